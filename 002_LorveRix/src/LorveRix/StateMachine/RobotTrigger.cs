@@ -1,0 +1,35 @@
+using Stateless;
+
+namespace LorveRix.StateMachine;
+
+/// <summary>
+/// Triggers for the RobotState machine; an unset field reads as ON_START_SCANNING, the zero member.
+/// </summary>
+public enum RobotTrigger
+{
+    ON_START_SCANNING,
+    ON_STOP_SCANNING,
+    ON_TOY_SELECTED,
+    ON_TOY_READY,
+    ON_READY_FAILED,
+    ON_NOT_SUPPORTED,
+    ON_VALIDATED,
+    ON_CONNECT_FAILED,
+    ON_QUERIED,
+    ON_FORCE_FIRMWARE_UPDATE,
+    ON_UPDATE_FOUND,
+    ON_UPDATE_FAILED,
+    ON_NO_UPDATE,
+    ON_DISCONNECTED,
+    ON_START_PROGRAM_FAILED,
+    ON_START_PROGRAM_SUCCESS,
+    DO_STOP_PROGRAM,
+    DID_STOP_PROGRAM,
+    ON_PROGRAM_ERROR,
+    ON_START_PROGRAM,
+    ON_FIRMWARE_VERSION_TOO_LOW,
+    ON_CONNECTING_TIMEOUT,
+    ON_FIRMWARE_UPDATE_COMPLETE,
+    BLE_DEVICE_NOT_READY,
+    ON_CONNECT_FAILED_IN_CHARGER
+}

@@ -1,0 +1,22 @@
+using System;
+using Sytavan.SDK.Robot.Convenience.UWP.API;
+
+namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.FactoryTest
+{
+    /// <summary>
+    /// Carries the reply to configuring a pin as a GPIO output; only the status is reported.
+    /// </summary>
+    public sealed class SetPinAsGpioOutputResponseEventArgs : EventArgs
+    {
+        public IResponseStatus ResponseStatus
+        {
+            get;
+            private set;
+        }
+
+        public SetPinAsGpioOutputResponseEventArgs(IResponseStatus responseStatus)
+        {
+            ResponseStatus = responseStatus;
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+
+namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
+{
+    /// <summary>
+    /// Carries the reply to a collision detection configuration request.
+    /// </summary>
+    public interface IConfigureCollisionDetectionResponse
+    {
+        event EventHandler<ConfigureCollisionDetectionResponseEventArgs> ConfigureCollisionDetectionResponseHandler;
+    }
+}

@@ -1,0 +1,15 @@
+using System.Threading.Tasks;
+using Sytavan.SDK.Core.Messages;
+
+namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
+{
+    /// <summary>
+    /// Requests the thermal protection status of the motors. The status comes back through the
+    /// response event.
+    /// </summary>
+    public interface IGetMotorThermalProtectionStatusCommand
+    {
+        void GetMotorThermalProtectionStatus();
+        Task GetMotorThermalProtectionStatusAsync();
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+using Sytavan.SDK.Core.Messages;
+
+namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
+{
+    /// <summary>
+    /// Raises the reply to an RGBC sensor values request for any subscribed handlers.
+    /// </summary>
+    public interface IGetRgbcSensorValuesResponse
+    {
+        event EventHandler<GetRgbcSensorValuesResponseEventArgs> GetRgbcSensorValuesResponseHandler;
+    }
+}

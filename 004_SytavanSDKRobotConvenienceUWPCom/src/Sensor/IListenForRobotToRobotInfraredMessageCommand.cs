@@ -1,0 +1,16 @@
+using System.Threading.Tasks;
+using Sytavan.SDK.Core.Messages;
+
+namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
+{
+    public interface IListenForRobotToRobotInfraredMessageCommand
+    {
+        /// <summary>
+        /// Listens for infraredCode for listenDuration. The unit of the duration is set by the
+        /// robot, not by this interface. Any message heard arrives through the received
+        /// notification.
+        /// </summary>
+        void ListenForRobotToRobotInfraredMessage(byte infraredCode, uint listenDuration);
+        Task ListenForRobotToRobotInfraredMessageAsync(byte infraredCode, uint listenDuration);
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+using Sytavan.SDK.Core.Messages;
+
+namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
+{
+    public interface IMotorThermalProtectionStatusNotify
+    {
+        /// <summary>
+        /// Raised when the robot sends an unrequested change in motor thermal protection status.
+        /// </summary>
+        event EventHandler<MotorThermalProtectionStatusNotifyEventArgs> MotorThermalProtectionStatusNotifyHandler;
+    }
+}

@@ -1,0 +1,13 @@
+using Sytavan.SDK.Core.Messages;
+
+namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
+{
+    internal interface IOnSetAccelerometerActivityThresholdResponse
+    {
+        /// <summary>
+        /// Internal hook that forwards the reply to a set-accelerometer-threshold request to the
+        /// implementer.
+        /// </summary>
+        void OnSetAccelerometerActivityThresholdResponse(SetAccelerometerActivityThresholdResponseEventArgs args);
+    }
+}

@@ -1,0 +1,13 @@
+using Sytavan.SDK.Core.Messages;
+
+namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
+{
+    internal interface IOnSetGyroActivityThresholdResponse
+    {
+        /// <summary>
+        /// Internal hook that forwards the reply to a set-gyro-activity-threshold request to the
+        /// implementer.
+        /// </summary>
+        void OnSetGyroActivityThresholdResponse(SetGyroActivityThresholdResponseEventArgs args);
+    }
+}

@@ -1,0 +1,14 @@
+using System.Threading.Tasks;
+using Sytavan.SDK.Core.Messages;
+
+namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
+{
+    public interface IResetLocatorXAndYCommand
+    {
+        /// <summary>
+        /// Resets the locator's X and Y position. The result comes back through the response event.
+        /// </summary>
+        void ResetLocatorXAndY();
+        Task ResetLocatorXAndYAsync();
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+using Sytavan.SDK.Core.Messages;
+
+namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
+{
+    public interface IResetLocatorXAndYResponse
+    {
+        /// <summary>
+        /// Raises the reply to a reset-locator-X-and-Y request for any subscribed handlers.
+        /// </summary>
+        event EventHandler<ResetLocatorXAndYResponseEventArgs> ResetLocatorXAndYResponseHandler;
+    }
+}

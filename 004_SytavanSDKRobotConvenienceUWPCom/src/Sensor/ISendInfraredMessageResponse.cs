@@ -1,0 +1,13 @@
+using System;
+using Sytavan.SDK.Core.Messages;
+
+namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
+{
+    public interface ISendInfraredMessageResponse
+    {
+        /// <summary>
+        /// Raises the reply to a send-infrared-message request for any subscribed handlers.
+        /// </summary>
+        event EventHandler<SendInfraredMessageResponseEventArgs> SendInfraredMessageResponseHandler;
+    }
+}

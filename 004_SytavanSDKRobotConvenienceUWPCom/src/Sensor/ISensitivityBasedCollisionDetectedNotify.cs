@@ -1,0 +1,14 @@
+using System;
+using Sytavan.SDK.Core.Messages;
+
+namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
+{
+    public interface ISensitivityBasedCollisionDetectedNotify
+    {
+        /// <summary>
+        /// Raised when a collision is detected using the configured sensitivity level, for any
+        /// subscribed handlers.
+        /// </summary>
+        event EventHandler<SensitivityBasedCollisionDetectedNotifyEventArgs> SensitivityBasedCollisionDetectedNotifyHandler;
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+using Sytavan.SDK.Core.Messages;
+
+namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
+{
+    public interface ISetGyroActivityThresholdResponse
+    {
+        /// <summary>
+        /// Raises the reply to a set-gyro-activity-threshold request for any subscribed handlers.
+        /// </summary>
+        event EventHandler<SetGyroActivityThresholdResponseEventArgs> SetGyroActivityThresholdResponseHandler;
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+using Sytavan.SDK.Core.Messages;
+
+namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
+{
+    public interface ISetSensorStreamingMaskResponse
+    {
+        /// <summary>
+        /// Raises the reply to a set-streaming-mask request for any subscribed handlers.
+        /// </summary>
+        event EventHandler<SetSensorStreamingMaskResponseEventArgs> SetSensorStreamingMaskResponseHandler;
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+using Sytavan.SDK.Core.Messages;
+
+namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
+{
+    public interface IStopRobotToRobotInfraredFollowingResponse
+    {
+        /// <summary>
+        /// Raises the reply to a stop-infrared-following request for any subscribed handlers,
+        /// ending that behaviour.
+        /// </summary>
+        event EventHandler<StopRobotToRobotInfraredFollowingResponseEventArgs> StopRobotToRobotInfraredFollowingResponseHandler;
+    }
+}

@@ -1,0 +1,11 @@
+using System.Threading.Tasks;
+
+namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.SystemInfo {
+    /// <summary>
+    /// Clears the event log on the default target.
+    /// </summary>
+    public interface IClearEventLogCommand {
+        void ClearEventLog();
+        Task ClearEventLogAsync();
+    }
+}

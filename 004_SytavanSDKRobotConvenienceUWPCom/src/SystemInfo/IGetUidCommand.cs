@@ -1,0 +1,11 @@
+using System.Threading.Tasks;
+
+namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.SystemInfo {
+    /// <summary>
+    /// Requests the unique identifier; the reply arrives as an event.
+    /// </summary>
+    public interface IGetUidCommand {
+        void GetUid();
+        Task GetUidAsync();
+    }
+}

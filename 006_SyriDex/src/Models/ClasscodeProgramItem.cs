@@ -1,0 +1,6 @@
+namespace SyriDex.Models
+{
+    public class ClasscodeProgramItem : ProgramItem
+    {
+    }
+}

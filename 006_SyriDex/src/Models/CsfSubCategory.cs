@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace SyriDex.Models
+{
+    public class CsfSubCategory
+    {
+        public string Title { get; set; }
+        public List<Lesson> Lessons { get; set; }
+    }
+}

@@ -1,0 +1,134 @@
+using CommunityToolkit.WinUI;
+using Sytavan.Edu.Helper;
+using Sytavan.Edu.Models;
+using Sytavan.Edu.Models.Filtering;
+using Sytavan.Edu.Repository.Sql;
+using SyriDex.Models;
+
+namespace SyriDex.Paging;
+
+/// <summary>
+/// Pages the programs teachers shared under one class code, caching cloud pages locally under
+/// FromClasscode.
+/// </summary>
+public class ClasscodeTeachersPagingSource : BasePagingSource<IContentItem>
+{
+    private DataQuery _defaultQuery = new DataQuery
+    {
+        DataType = DataManipulationType.ProgramsByClasscode,
+        DataManipulation = new DataManipulation()
+    };
+
+    private string _classcode;
+
+    public ClasscodeTeachersPagingSource(string classcode)
+    {
+        _classcode = classcode;
+    }
+
+    public override async Task<IEnumerable<IContentItem>> GetPagedItemsAsync(int pageIndex, int pageSize, CancellationToken cancellationToken = default)
+    {
+        Logger.Instance.Debug($"TeachersProgramsPagingSource pageIndex: {pageIndex}");
+
+        if (_searchAndFilterDataQuery != null)
+        {
+            return await SearchAndFilter(pageIndex);
+        }
+
+        // First load from local database
+        var response = await SytavanEduRepository.Instance.Programs.GetProgramsByTypeAsync(_defaultQuery,
+                        ProgramRequestType.FromClasscode, pageIndex, pageSize, onlyUploaded: false);
+        // Here every stored item counts toward the page, with no check on sync state.
+        int loadedDataCount = response?.Count ?? 0;
+        var nextLink = response?.NextPage;
+
+        if (ShouldLoadMore(loadedDataCount, nextLink, pageSize, pageIndex))
+        {
+            var nextPageIndex = GetPageNumber(response.NextPage);
+            Logger.Instance.Debug($"TeachersProgramsPagingSource API pageIndex: {nextPageIndex}");
+            // The class code passed to the constructor scopes this cloud request; the default
+            // query does not carry it.
+            var loadFromApiResponse = await _dataService.GetTeachersProgramsAsync(_classcode, nextPageIndex, _defaultQuery);
+
+            if ((loadFromApiResponse?.Count ?? 0) > 0)
+            {
+                foreach (var item in loadFromApiResponse.Items)
+                {
+                    // The FromClasscode tag keeps these items apart from the user's own cloud
+                    // programs in the local store.
+                    item.ProgramRequestType = ProgramRequestType.FromClasscode;
+                }
+
+                await SytavanEduRepository.Instance.Programs.UpsertAsync(loadFromApiResponse.Items.ToList(),
+                    new DataPagingToken
+                    {
+                        DataType = DataManipulationType.Programs,
+                        NextPage = loadFromApiResponse.NextPage,
+                        PreviousPage = loadFromApiResponse.PreviousPage,
+                        Updated = DateTimeOffset.Now
+                    });
+
+                // Reload from local database
+                response = await SytavanEduRepository.Instance.Programs.GetProgramsByTypeAsync(_defaultQuery,
+                    ProgramRequestType.FromClasscode, pageIndex, pageSize, onlyUploaded: false);
+            }
+        }
+
+        // Unlike the search path, the normal listing adds no "create program" tile.
+        var dataList = response.Items.Select(program => new MyProgramItem
+        {
+            ProgramData = program
+        }).ToList();
+
+        return dataList;
+    }
+
+    private async Task<IEnumerable<MyProgramItem>> SearchAndFilter(int pageIndex)
+    {
+        Logger.Instance.Debug($"TeachersProgramsPagingSource SearchAndFilter: {pageIndex}");
+
+        // Past page 0, a search keeps going only while the last cloud reply gave a next page.
+        if (pageIndex == 0 || !string.IsNullOrEmpty(_searchAndFilterPageToken.NextPage))
+        {
+            if (IsInternetAvailable())
+            {
+                // Search uses the class-code programs endpoint without _classcode, so results are
+                // not limited to this class code.
+                var loadFromApiResponse = await _dataService.GetMyClasscodeProgramsAsync(pageIndex + 1, _searchAndFilterDataQuery);
+
+                if ((loadFromApiResponse?.Count ?? 0) > 0)
+                {
+                    _searchAndFilterPageToken = new DataPagingToken
+                    {
+                        DataType = DataManipulationType.Programs,
+                        NextPage = loadFromApiResponse.NextPage,
+                        PreviousPage = loadFromApiResponse.PreviousPage,
+                        Updated = DateTimeOffset.Now
+                    };
+
+                    var dataList = loadFromApiResponse.Items.Select(program => new MyProgramItem
+                    {
+                        ProgramData = program,
+                    }).ToList();
+
+                    // Add 'Create program' item
+                    if (pageIndex == 0)
+                    {
+                        // The tile is added on the first search page only, and it carries no
+                        // ProgramData.
+                        var title = "create_program".GetLocalized("Resources");
+                        dataList.Insert(0, new MyProgramItem
+                        {
+                            Title = title,
+                            ImageUrl = "../Images/ic_plus_sign.svg"
+                        });
+                    }
+
+                    return dataList;
+                }
+            }
+        }
+
+        return new List<MyProgramItem>();
+    }
+}
