@@ -3,7 +3,7 @@ namespace Sytavan.Edu.Repository;
 using System;
 using System.Threading.Tasks;
 using Api;
-using Core.Helpers;
+using LorveRix.Helpers;
 using Helper;
 using Models;
 using Sql;

@@ -36,7 +36,7 @@ internal class HttpHelper
 
     #region Public Method(s)
 
-    public async Task<ServerResponse<T>> GetAsync<T>(string path, NameValueCollection? args, TimeoutType timeoutType = TimeoutType.Default)
+    public async Task<ServerResponse<T>> GetAsync<T>(string path, NameValueCollection? args = null, TimeoutType timeoutType = TimeoutType.Default)
     {
         // Offline short-circuit: no request is made and the caller gets error code 111 with status
         // 0.
@@ -85,7 +85,7 @@ internal class HttpHelper
     /// Takes an absolute URI and returns the raw body, or null on any exception; the status code is
     /// not checked, so an error page body is returned as text.
     /// </summary>
-    public async Task<string?> GetAsync(Uri uri, NameValueCollection? args, bool addAuth = false, TimeoutType timeoutType = TimeoutType.Default)
+    public async Task<string?> GetAsync(Uri uri, NameValueCollection? args = null, bool addAuth = false, TimeoutType timeoutType = TimeoutType.Default)
     {
         var uriBuilder = new UriBuilder(uri);
 
@@ -131,7 +131,7 @@ internal class HttpHelper
     /// Unlike GetAsync&lt;T&gt;, a thrown exception yields null rather than an error response, so
     /// callers must handle both.
     /// </summary>
-    public async Task<ServerResponse<T>?> OptionsAsync<T>(string path, NameValueCollection? args, TimeoutType timeoutType = TimeoutType.Default)
+    public async Task<ServerResponse<T>?> OptionsAsync<T>(string path, NameValueCollection? args = null, TimeoutType timeoutType = TimeoutType.Default)
     {
         if (!NetworkHelper.Instance.ConnectionInformation.IsInternetAvailable)
         {

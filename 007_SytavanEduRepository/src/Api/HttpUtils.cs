@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Net.Http;
 using System.Threading.Tasks;
-using LorveRix.Logger;
+using Sytavan.Edu.Helper;
 
 namespace Sytavan.Edu.Repository.Api;
 
@@ -53,7 +53,7 @@ public class HttpUtils
         }
         catch (Exception ex)
         {
-            LorveRix.Logger.Logger.Instance.Error(ex, "DownloadAsync error", false);
+            Logger.Instance.Error(ex, "DownloadAsync error", false);
         }
     }
 
@@ -73,7 +73,7 @@ public class HttpUtils
         }
         catch (Exception ex)
         {
-            LorveRix.Logger.Logger.Instance.Error(ex, "GetStringResponseAsync error", false);
+            Logger.Instance.Error(ex, "GetStringResponseAsync error", false);
         }
 
         // Reached on a non-success status or any exception.

@@ -24,7 +24,7 @@ public static class HttpExtensions
         httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 
         // Authorization
-        var token = Core.Helpers.LocalUserSettings.Instance.UserToken;
+        var token = LorveRix.Helpers.LocalUserSettings.Instance.UserToken;
         // The Authorization header is set only when a token is stored; without one, requests go
         // out anonymously rather than with an empty token.
         if (!string.IsNullOrEmpty(token?.Token))

@@ -3,7 +3,7 @@ namespace Sytavan.Edu.Repository.Sql;
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using Core.Helpers;
+using LorveRix.Helpers;
 using Helper;
 using Models;
 using Microsoft.EntityFrameworkCore;

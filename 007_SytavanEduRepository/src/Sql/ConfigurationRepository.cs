@@ -2,6 +2,7 @@ using Microsoft.EntityFrameworkCore;
 using Newtonsoft.Json;
 using Sytavan.Edu.Helper;
 using Sytavan.Edu.Models;
+using Sytavan.Edu.Repository.Api;
 
 namespace Sytavan.Edu.Repository.Sql
 {
