@@ -2,7 +2,6 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.WinUI;
 
 using Microsoft.Extensions.DependencyInjection;
-using Microsoft.Graphics.Canvas.Effects;
 using Microsoft.UI.Dispatching;
 
 using Newtonsoft.Json;
