@@ -317,6 +317,12 @@ namespace LorveRix.JavaScriptController
             // The source context goes up for each call. It is a by-value parameter, so each nested
             // call starts again from the value it was given.
             var err = Native.JsRunScript(script, currentSourceContext++, "", out result);
+            // Terminated only by RestartJavaScriptRuntime, after the error that made it stop was reported.
+            if (err == JavaScriptErrorCode.ScriptTerminated)
+            {
+                this.runtimeIsActive = false;
+                return;
+            }
             if (err != JavaScriptErrorCode.NoError)
             {
                 JavaScriptErrorObject errorObject = GetAndClearChakraError();
@@ -428,23 +434,28 @@ namespace LorveRix.JavaScriptController
             JavaScriptPropertyId columnProp = JavaScriptPropertyId.FromString("column");
             JavaScriptPropertyId stackProp = JavaScriptPropertyId.FromString("stack");
 
+            // A thrown value need not be an object, and only a compile error carries source, line
+            // and column: a runtime error has them undefined.
+            exc = exc.ConvertToObject();
+            bool IsSet(JavaScriptValue value) => value.IsValid && value.ValueType != JavaScriptValueType.Null && value.ValueType != JavaScriptValueType.Undefined;
+
             JavaScriptValue sourceValue = exc.GetProperty(sourceProp);
             JavaScriptValue messageValue = exc.GetProperty(messageProp);
             JavaScriptValue lineValue = exc.GetProperty(lineProp);
             JavaScriptValue columnValue = exc.GetProperty(columnProp);
             JavaScriptValue stackValue = exc.GetProperty(stackProp);
 
-            string source = sourceValue.IsValid && sourceValue.ValueType != JavaScriptValueType.Null
+            string source = IsSet(sourceValue)
                 ? sourceValue.ToString()
                 : string.Empty;
-            string message = messageValue.IsValid && messageValue.ValueType != JavaScriptValueType.Null
+            string message = IsSet(messageValue)
                 ? messageValue.ToString()
                 : string.Empty;
-            string stack = stackValue.IsValid && stackValue.ValueType != JavaScriptValueType.Null
+            string stack = IsSet(stackValue)
                 ? stackValue.ToString()
                 : string.Empty;
-            var lineNumber = lineValue.IsValid && lineValue.ValueType != JavaScriptValueType.Null ? lineValue.ToInt32() : 1;
-            var columnNumber = columnValue.IsValid && columnValue.ValueType != JavaScriptValueType.Null ? columnValue.ToInt32() : 1;
+            var lineNumber = IsSet(lineValue) ? lineValue.ToInt32() : 1;
+            var columnNumber = IsSet(columnValue) ? columnValue.ToInt32() : 1;
 
             if (string.IsNullOrEmpty(message))
             {
