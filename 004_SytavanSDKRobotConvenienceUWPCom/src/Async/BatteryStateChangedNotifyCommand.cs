@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using Sytavan.SDK.Robot.Convenience.UWP.API;
+using Sytavan.SDK.Robot.Convenience.UWP.Commands.Core;
 using Sytavan.SDK.Robot.Convenience.UWP.Toys;
 
 namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Async

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Sytavan.SDK.Robot.Convenience.UWP.API;
+using Sytavan.SDK.Robot.Convenience.UWP.Commands.Power;
 using Sytavan.SDK.Robot.Convenience.UWP.Toys;
 
 namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Core

@@ -1,4 +1,5 @@
 using System;
+using Sytavan.SDK.Robot.Convenience.UWP.Commands.Power;
 using Sytavan.SDK.Robot.Convenience.UWP.API;
 using Sytavan.SDK.Robot.Convenience.UWP.Toys;
 using Sytavan.SDK.Robot.Convenience.UWP.Utilities;

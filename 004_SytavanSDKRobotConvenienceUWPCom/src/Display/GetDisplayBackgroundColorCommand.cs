@@ -1,4 +1,3 @@
-using Sytavan.SDK.Robot.Convenience.Commands.Display;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -66,7 +65,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Display
         private void GetDisplayBackgroundColorInternal(byte targetId)
         {
 #pragma warning disable IDE0037 // Use inferred member name
-            _toy.SendApiCommand(21, 9, null, targetId: targetId);
+            _toy.SendApiCommand(21, 9, null, target: targetId);
 #pragma warning restore IDE0037 // Use inferred member name
         }
 
@@ -84,7 +83,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Display
         private async Task GetDisplayBackgroundColorInternalAsync(byte targetId)
         {
 #pragma warning disable IDE0037 // Use inferred member name
-            await _toy.SendApiCommandAsync(21, 9, null, targetId: targetId);
+            await _toy.SendApiCommandAsync(21, 9, null, target: targetId);
 #pragma warning restore IDE0037 // Use inferred member name
         }
 

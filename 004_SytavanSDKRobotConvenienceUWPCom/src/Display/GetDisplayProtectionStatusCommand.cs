@@ -1,4 +1,3 @@
-using Sytavan.SDK.Robot.Convenience.Commands.Display;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -59,7 +58,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Display
         private void GetDisplayProtectionStatusInternal(byte targetId)
         {
 #pragma warning disable IDE0037 // Use inferred member name
-            _toy.SendApiCommand(21, 12, null, targetId: targetId);
+            _toy.SendApiCommand(21, 12, null, target: targetId);
 #pragma warning restore IDE0037 // Use inferred member name
         }
 
@@ -77,7 +76,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Display
         private async Task GetDisplayProtectionStatusInternalAsync(byte targetId)
         {
 #pragma warning disable IDE0037 // Use inferred member name
-            await _toy.SendApiCommandAsync(21, 12, null, targetId: targetId);
+            await _toy.SendApiCommandAsync(21, 12, null, target: targetId);
 #pragma warning restore IDE0037 // Use inferred member name
         }
 

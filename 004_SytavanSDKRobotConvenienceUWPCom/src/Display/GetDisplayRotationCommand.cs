@@ -1,4 +1,3 @@
-using Sytavan.SDK.Robot.Convenience.Commands.Display;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -60,7 +59,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Display
         private void GetDisplayRotationInternal(byte targetId)
         {
 #pragma warning disable IDE0037 // Use inferred member name
-            _toy.SendApiCommand(21, 10, null, targetId: targetId);
+            _toy.SendApiCommand(21, 10, null, target: targetId);
 #pragma warning restore IDE0037 // Use inferred member name
         }
 
@@ -78,7 +77,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Display
         private async Task GetDisplayRotationInternalAsync(byte targetId)
         {
 #pragma warning disable IDE0037 // Use inferred member name
-            await _toy.SendApiCommandAsync(21, 10, null, targetId: targetId);
+            await _toy.SendApiCommandAsync(21, 10, null, target: targetId);
 #pragma warning restore IDE0037 // Use inferred member name
         }
 

@@ -1,4 +1,3 @@
-using Sytavan.SDK.Robot.Convenience.Commands.Display;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -62,7 +61,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Display
         private void GetLiveSensorMaskInternal(byte targetId)
         {
 #pragma warning disable IDE0037 // Use inferred member name
-            _toy.SendApiCommand(21, 21, null, targetId: targetId);
+            _toy.SendApiCommand(21, 21, null, target: targetId);
 #pragma warning restore IDE0037 // Use inferred member name
         }
 
@@ -80,7 +79,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Display
         private async Task GetLiveSensorMaskInternalAsync(byte targetId)
         {
 #pragma warning disable IDE0037 // Use inferred member name
-            await _toy.SendApiCommandAsync(21, 21, null, targetId: targetId);
+            await _toy.SendApiCommandAsync(21, 21, null, target: targetId);
 #pragma warning restore IDE0037 // Use inferred member name
         }
 

@@ -1,4 +1,3 @@
-using Sytavan.SDK.Robot.Convenience.Commands.Display;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -63,7 +62,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Display
         private void GetTextColorInternal(byte targetId)
         {
 #pragma warning disable IDE0037 // Use inferred member name
-            _toy.SendApiCommand(21, 8, null, targetId: targetId);
+            _toy.SendApiCommand(21, 8, null, target: targetId);
 #pragma warning restore IDE0037 // Use inferred member name
         }
 
@@ -81,7 +80,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Display
         private async Task GetTextColorInternalAsync(byte targetId)
         {
 #pragma warning disable IDE0037 // Use inferred member name
-            await _toy.SendApiCommandAsync(21, 8, null, targetId: targetId);
+            await _toy.SendApiCommandAsync(21, 8, null, target: targetId);
 #pragma warning restore IDE0037 // Use inferred member name
         }
 

@@ -1,4 +1,3 @@
-using Sytavan.SDK.Robot.Convenience.Commands.Display;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -59,7 +58,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Display
             // The payload is always 5 bytes: the id, then 1 for looping or 0 for not looping.
             Data.Add((byte)(isLooping ? 1 : 0));
 #pragma warning disable IDE0037 // Use inferred member name
-            _toy.SendApiCommand(21, 16, Data.ToArray(), targetId: targetId);
+            _toy.SendApiCommand(21, 16, Data.ToArray(), target: targetId);
 #pragma warning restore IDE0037 // Use inferred member name
         }
 
@@ -83,7 +82,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Display
             Data.AddRange(animationIdBytes);
             Data.Add((byte)(isLooping ? 1 : 0));
 #pragma warning disable IDE0037 // Use inferred member name
-            await _toy.SendApiCommandAsync(21, 16, Data.ToArray(), targetId: targetId);
+            await _toy.SendApiCommandAsync(21, 16, Data.ToArray(), target: targetId);
 #pragma warning restore IDE0037 // Use inferred member name
         }
 

@@ -1,4 +1,3 @@
-using Sytavan.SDK.Robot.Convenience.Commands.Display;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -58,7 +57,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Display
             Data.Add(green);
             Data.Add(blue);
 #pragma warning disable IDE0037 // Use inferred member name
-            _toy.SendApiCommand(21, 2, Data.ToArray(), targetId: targetId);
+            _toy.SendApiCommand(21, 2, Data.ToArray(), target: targetId);
 #pragma warning restore IDE0037 // Use inferred member name
         }
 
@@ -81,7 +80,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Display
             Data.Add(green);
             Data.Add(blue);
 #pragma warning disable IDE0037 // Use inferred member name
-            await _toy.SendApiCommandAsync(21, 2, Data.ToArray(), targetId: targetId);
+            await _toy.SendApiCommandAsync(21, 2, Data.ToArray(), target: targetId);
 #pragma warning restore IDE0037 // Use inferred member name
         }
 

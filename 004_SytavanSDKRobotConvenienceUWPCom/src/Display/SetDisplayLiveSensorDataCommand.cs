@@ -1,4 +1,3 @@
-using Sytavan.SDK.Robot.Convenience.Commands.Display;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -58,7 +57,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Display
             var sensorMaskBytes = BitConverter.GetBytes(sensorMask); Array.Reverse(sensorMaskBytes);
             Data.AddRange(sensorMaskBytes);
 #pragma warning disable IDE0037 // Use inferred member name
-            _toy.SendApiCommand(21, 20, Data.ToArray(), targetId: targetId);
+            _toy.SendApiCommand(21, 20, Data.ToArray(), target: targetId);
 #pragma warning restore IDE0037 // Use inferred member name
         }
 
@@ -80,7 +79,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Display
             var sensorMaskBytes = BitConverter.GetBytes(sensorMask); Array.Reverse(sensorMaskBytes);
             Data.AddRange(sensorMaskBytes);
 #pragma warning disable IDE0037 // Use inferred member name
-            await _toy.SendApiCommandAsync(21, 20, Data.ToArray(), targetId: targetId);
+            await _toy.SendApiCommandAsync(21, 20, Data.ToArray(), target: targetId);
 #pragma warning restore IDE0037 // Use inferred member name
         }
 

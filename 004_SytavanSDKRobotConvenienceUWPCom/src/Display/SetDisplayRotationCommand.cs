@@ -1,4 +1,3 @@
-using Sytavan.SDK.Robot.Convenience.Commands.Display;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -55,7 +54,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Display
             // The enum is sent as a single byte, so only values up to 255 survive the cast.
             Data.Add((byte)rotation);
 #pragma warning disable IDE0037 // Use inferred member name
-            _toy.SendApiCommand(21, 11, Data.ToArray(), targetId: targetId);
+            _toy.SendApiCommand(21, 11, Data.ToArray(), target: targetId);
 #pragma warning restore IDE0037 // Use inferred member name
         }
 
@@ -76,7 +75,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Display
             // This must match the synchronous one-byte payload.
             Data.Add((byte)rotation);
 #pragma warning disable IDE0037 // Use inferred member name
-            await _toy.SendApiCommandAsync(21, 11, Data.ToArray(), targetId: targetId);
+            await _toy.SendApiCommandAsync(21, 11, Data.ToArray(), target: targetId);
 #pragma warning restore IDE0037 // Use inferred member name
         }
 

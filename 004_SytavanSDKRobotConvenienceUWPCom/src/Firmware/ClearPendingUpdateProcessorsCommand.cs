@@ -18,7 +18,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Firmware {
             
             // Replies that carry this device/command pair are routed to this instance, so the pair
             // must match the one used in SendApiCommand below.
-            _toy.RegisterApiResponseHandler(0x1dU, 0x26U, this);
+            _toy.RegisterApiResponseHandler(0x1d, 0x26, this);
         }
         
         void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source) {
@@ -49,7 +49,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Firmware {
             for (int i = 0; i < processorIds.Length && i < 255; i++) {
                 processorIds0.Add(processorIds[i]);
             }
-            _toy.SendApiCommand(0x1dU, 0x26U, processorIds0.ToArray(), targetId);
+            _toy.SendApiCommand(0x1d, 0x26, processorIds0.ToArray(), targetId);
         }
                 
         public async Task ClearPendingUpdateProcessorsAsync(byte[] processorIds) {
@@ -67,7 +67,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Firmware {
             for (int i = 0; i < processorIds.Length && i < 255; i++) {
                 processorIds0.Add(processorIds[i]);
             }
-            await _toy.SendApiCommandAsync(0x1dU, 0x26U, processorIds0.ToArray(), targetId);
+            await _toy.SendApiCommandAsync(0x1d, 0x26, processorIds0.ToArray(), targetId);
         }
     }
 }

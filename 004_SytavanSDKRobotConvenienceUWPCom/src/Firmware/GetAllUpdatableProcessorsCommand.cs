@@ -18,7 +18,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Firmware {
             
             // This pair must stay in step with the pair passed to SendApiCommand, or replies will
             // not reach this handler.
-            _toy.RegisterApiResponseHandler(0x1dU, 0x16U, this);
+            _toy.RegisterApiResponseHandler(0x1d, 0x16, this);
         }
         
         void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source) {
@@ -43,7 +43,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Firmware {
                                         
         private void GetAllUpdatableProcessorsInternal(byte targetId) {
             // A null payload means the request is sent with no body.
-            _toy.SendApiCommand(0x1dU, 0x16U, null, targetId);
+            _toy.SendApiCommand(0x1d, 0x16, null, targetId);
         }
                 
         public async Task GetAllUpdatableProcessorsAsync() {
@@ -56,7 +56,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Firmware {
         }
         
         private async Task GetAllUpdatableProcessorsInternalAsync(byte targetId) {
-            await _toy.SendApiCommandAsync(0x1dU, 0x16U, null, targetId);
+            await _toy.SendApiCommandAsync(0x1d, 0x16, null, targetId);
         }
     }
 }

@@ -16,7 +16,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Firmware {
         internal GetCurrentApplicationIdCommand(Toy toy) {
             _toy = toy;
             
-            _toy.RegisterApiResponseHandler(0x1dU, 0x15U, this);
+            _toy.RegisterApiResponseHandler(0x1d, 0x15, this);
         }
         
         void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source) {
@@ -50,7 +50,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Firmware {
                                         
         private void GetCurrentApplicationIdInternal(byte targetId) {
             // This request has no body; the reply carries the id.
-            _toy.SendApiCommand(0x1dU, 0x15U, null, targetId);
+            _toy.SendApiCommand(0x1d, 0x15, null, targetId);
         }
                 
         public async Task GetCurrentApplicationIdAsync() {
@@ -63,7 +63,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Firmware {
         }
         
         private async Task GetCurrentApplicationIdInternalAsync(byte targetId) {
-            await _toy.SendApiCommandAsync(0x1dU, 0x15U, null, targetId);
+            await _toy.SendApiCommandAsync(0x1d, 0x15, null, targetId);
         }
     }
 }

@@ -15,7 +15,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Firmware {
         internal GetPendingUpdateFlagsCommand(Toy toy) {
             _toy = toy;
             
-            _toy.RegisterApiResponseHandler(0x1dU, 13U, this);
+            _toy.RegisterApiResponseHandler(0x1d, 13, this);
         }
         
         void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source) {
@@ -50,7 +50,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Firmware {
         }
                                         
         private void GetPendingUpdateFlagsInternal(byte targetId) {
-            _toy.SendApiCommand(0x1dU, 13U, null, targetId);
+            _toy.SendApiCommand(0x1d, 13, null, targetId);
         }
                 
         public async Task GetPendingUpdateFlagsAsync() {
@@ -63,7 +63,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Firmware {
         }
         
         private async Task GetPendingUpdateFlagsInternalAsync(byte targetId) {
-            await _toy.SendApiCommandAsync(0x1dU, 13U, null, targetId);
+            await _toy.SendApiCommandAsync(0x1d, 13, null, targetId);
         }
     }
 }

@@ -15,7 +15,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Firmware {
         internal GetPendingUpdateForProcessorsCommand(Toy toy) {
             _toy = toy;
             
-            _toy.RegisterApiResponseHandler(0x1dU, 0x1bU, this);
+            _toy.RegisterApiResponseHandler(0x1d, 0x1b, this);
         }
         
         void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source) {
@@ -54,7 +54,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Firmware {
         }
                                         
         private void GetPendingUpdateForProcessorsInternal(byte targetId) {
-            _toy.SendApiCommand(0x1dU, 0x1bU, null, targetId);
+            _toy.SendApiCommand(0x1d, 0x1b, null, targetId);
         }
                 
         public async Task GetPendingUpdateForProcessorsAsync() {
@@ -67,7 +67,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Firmware {
         }
         
         private async Task GetPendingUpdateForProcessorsInternalAsync(byte targetId) {
-            await _toy.SendApiCommandAsync(0x1dU, 0x1bU, null, targetId);
+            await _toy.SendApiCommandAsync(0x1d, 0x1b, null, targetId);
         }
     }
 }

@@ -1,5 +1,3 @@
-using Sytavan.SDK.Robot.Core.Commands.Io;
-using Sytavan.SDK.Robot.Core.Commands.Io.Device;
 using System;
 using System.Threading.Tasks;
 

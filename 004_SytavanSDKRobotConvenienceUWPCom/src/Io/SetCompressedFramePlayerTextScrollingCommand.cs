@@ -57,7 +57,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
             // The text is ISO-8859-1 bytes placed after the five fixed bytes, with no length
             // prefix added here. For example, "Hi" gives a seven-byte payload. Text that is null
             // fails before anything is sent.
-            byte[] textBytes = text.ToIso88591ByteArray();
+            byte[] textBytes = SytavanUtilities.ToIso88591ByteArray(text);
             parameters.AddRange(textBytes);
             _toy.SendApiCommand(26, 59, parameters.ToArray(), targetId);
         }
@@ -79,7 +79,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
             parameters.Add(speed);
             parameters.Add((byte)(isLoopEnabled == true ? 0x01 : 0x00));
             // Same layout as the synchronous path: five fixed bytes, then the text bytes.
-            byte[] textBytes = text.ToIso88591ByteArray();
+            byte[] textBytes = SytavanUtilities.ToIso88591ByteArray(text);
             parameters.AddRange(textBytes);
 
             await _toy.SendApiCommandAsync(26, 59, parameters.ToArray(), targetId);

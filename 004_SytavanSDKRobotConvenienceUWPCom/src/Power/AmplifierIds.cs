@@ -1,6 +1,3 @@
-using Sytavan.SDK.Robot.Core.Commands.Power;
-using Sytavan.SDK.Robot.Core.Commands.Power.Device;
-using Sytavan.SDK.Robot.Core.Commands.Power.Types;
 
 namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Power
 {

@@ -1,5 +1,4 @@
 using System.Threading.Tasks;
-using Sytavan.SDK.Core.Messages;
 
 namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
 {

@@ -1,5 +1,4 @@
 using System;
-using Sytavan.SDK.Core.Messages;
 
 namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
 {

@@ -1,4 +1,3 @@
-using Sytavan.SDK.Core.Messages;
 
 namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
 {

@@ -117,7 +117,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.API
             if(APIBridge.Instance.VerboseOutput)
             {
                 // Form string
-                var response = string.Format("[CP]: ReceivedAPIFailure, OID:[{0}], DID:[{1}], CID:[{2}], MRSP:[{3}], MRSP-Description:[{4}]", e.NativeObjectId, e.DID, e.CID, e.MRSP, ReponseStatus.ReadableStatus(e.MRSP));
+                var response = string.Format("[CP]: ReceivedAPIFailure, OID:[{0}], DID:[{1}], CID:[{2}], MRSP:[{3}], MRSP-Description:[{4}]", e.NativeObjectId, e.DID, e.CID, e.MRSP, (MRSPCodes)e.MRSP);
 
                 // Log response
                 System.Diagnostics.Debug.WriteLine(response);

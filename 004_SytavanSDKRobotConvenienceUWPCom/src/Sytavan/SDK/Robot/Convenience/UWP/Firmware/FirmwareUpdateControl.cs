@@ -342,7 +342,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Firmware
                         // prefix; others are readied directly.
                         if (_updaterType == FirmwareUpdateType.Classic.Value)
                         {
-                            ToyBox.Instance.LookForToys(new NamePrefixToyFilter("SYTAVAN-"));
+                            ToyBox.Instance.LookForToys(new NamePrefixToyFilter(new[] { "SYTAVAN-" }), 0f);
                         }
                         else
                         {

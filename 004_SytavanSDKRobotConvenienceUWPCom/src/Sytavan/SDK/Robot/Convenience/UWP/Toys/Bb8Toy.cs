@@ -9,6 +9,8 @@ using Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan;
 using Sytavan.SDK.Robot.Convenience.UWP.Controls;
 using Sytavan.SDK.Robot.Convenience.UWP.Controls.v1;
 using Sytavan.SDK.Robot.Convenience.UWP.Sensors;
+using RawMotorModes = Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan.RawMotorModes;
+using StatsControl = Sytavan.SDK.Robot.Convenience.UWP.Controls.v1.StatsControl;
 
 namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
 {
@@ -67,7 +69,8 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         IWillSleepNotify,
         ICollisionDetectedNotify,
         IGyroMaxNotify,
-        IDidSleepNotify
+        IDidSleepNotify,
+        IOnBatteryStateChangedNotify, IOnBeginReflashResponse, IOnBoostResponse, IOnCollisionDetectedNotify, IOnConfigureCollisionDetectionResponse, IOnConfigureLocatorResponse, IOnDidSleepNotify, IOnEnableBatteryStateChangedNotifyResponse, IOnGetBluetoothInfoResponse, IOnGetChargerStateResponse, IOnGetChassisIdResponse, IOnGetFactoryConfigBlockCrcResponse, IOnGetPersistentOptionsResponse, IOnGetPowerStateResponse, IOnGetSkuResponse, IOnGetTemperatureResponse, IOnGetTemporaryOptionsResponse, IOnGetVersionsResponse, IOnGyroMaxNotify, IOnHereIsPageResponse, IOnJumpToBootloaderResponse, IOnJumpToMainResponse, IOnPingResponse, IOnRollResponse, IOnSelfLevelResponse, IOnSensorStreamingDataNotify, IOnSetBackLedBrightnessResponse, IOnSetBluetoothNameResponse, IOnSetDataStreamingResponse, IOnSetHeadingResponse, IOnSetInactivityTimeoutResponse, IOnSetMainLedResponse, IOnSetMotionTimeoutResponse, IOnSetPersistentOptionsResponse, IOnSetRawMotorsResponse, IOnSetRotationRateResponse, IOnSetStabilizationResponse, IOnSetTemporaryOptionsResponse, IOnSleepResponse, IOnWillSleepNotify
     {
         #region Command Fields
 

@@ -16,6 +16,8 @@ using Sytavan.SDK.Robot.Convenience.UWP.Sensors;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using RawMotorModes = Sytavan.SDK.Robot.Convenience.UWP.Commands.Drive.RawMotorModes;
+using StatsControl = Sytavan.SDK.Robot.Convenience.UWP.Controls.v2.StatsControl;
 
 namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
 {
@@ -23,7 +25,8 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
     /// BB-9E toy
     /// </summary>
     internal sealed class Bb9EToy : Toy,
-        IBb9EToy, Controls.IToyLedControl, Controls.IToyMultiLedControl, Controls.IToyDriveControl, Controls.IToyStatsControl, Controls.IToySensorControl, IPingCommand, IPingResponse, IGetApiProtocolVersionCommand, IGetApiProtocolVersionResponse, ISendCommandToShellCommand, ISendCommandToShellResponse, ISendStringToConsole, IGetMainAppVersionCommand, IGetMainAppVersionResponse, IGetBootloaderVersionCommand, IGetBootloaderVersionResponse, IGetBoardRevisionCommand, IGetBoardRevisionResponse, IGetMacAddressCommand, IGetMacAddressResponse, IGetStatsIdCommand, IGetStatsIdResponse, IGetSecondaryMainAppVersionCommand, IGetSecondaryMainAppVersionResponse, IGetSecondaryMainAppVersionNotify, IGetProcessorNameCommand, IGetProcessorNameResponse, IGetSecondaryMcuBootloaderVersionCommand, IGetSecondaryMcuBootloaderVersionResponse, IGetSecondaryMcuBootloaderVersionNotify, IGetThreeCharacterSkuCommand, IGetThreeCharacterSkuResponse, ISetPlayModeCommand, ISetPlayModeResponse, IEnterDeepSleepCommand, IEnterDeepSleepResponse, ISleepCommand, ISleepResponse, IGetBatteryVoltageCommand, IGetBatteryVoltageResponse, IGetBatteryStateCommand, IGetBatteryStateResponse, IEnableBatteryStateChangedNotifyCommand, IEnableBatteryStateChangedNotifyResponse, IBatteryStateChangedNotify, IWakeCommand, IWakeResponse, IWillSleepNotify, IDidSleepNotify, IEnableBatteryVoltageStateChangeNotifyCommand, IEnableBatteryVoltageStateChangeNotifyResponse, IBatteryVoltageStateChangeNotify, ISetRawMotorsCommand, ISetRawMotorsResponse, IResetYawCommand, IResetYawResponse, IDriveWithHeadingCommand, IDriveWithHeadingResponse, ISetStabilizationCommand, ISetStabilizationResponse, IPlayAnimationCommand, IPlayAnimationResponse, IPlayAnimationCompleteNotify, IStopAnimationCommand, IStopAnimationResponse, IEnableIdleAnimationsCommand, IEnableIdleAnimationsResponse, IEnableTrophyModeCommand, IEnableTrophyModeResponse, IGetTrophyModeEnabledCommand, IGetTrophyModeEnabledResponse, ISetSensorStreamingMaskCommand, ISetSensorStreamingMaskResponse, IGetSensorStreamingMaskCommand, IGetSensorStreamingMaskResponse, ISensorStreamingDataNotify, ISetExtendedSensorStreamingMaskCommand, ISetExtendedSensorStreamingMaskResponse, IGetExtendedSensorStreamingMaskCommand, IGetExtendedSensorStreamingMaskResponse, IEnableGyroMaxNotifyCommand, IEnableGyroMaxNotifyResponse, IGyroMaxNotify, IConfigureCollisionDetectionCommand, IConfigureCollisionDetectionResponse, ICollisionDetectedNotify, IResetLocatorXAndYCommand, IResetLocatorXAndYResponse, ISetLocatorFlagsCommand, ISetLocatorFlagsResponse, ISetAccelerometerActivityThresholdCommand, ISetAccelerometerActivityThresholdResponse, IEnableAccelerometerActivityNotifyCommand, IEnableAccelerometerActivityNotifyResponse, IAccelerometerActivityNotify, ISetGyroActivityThresholdCommand, ISetGyroActivityThresholdResponse, IEnableGyroActivityNotifyCommand, IEnableGyroActivityNotifyResponse, IGyroActivityNotify, ISetBluetoothNameCommand, ISetBluetoothNameResponse, IGetBluetoothNameCommand, IGetBluetoothNameResponse, IPlayAudioFileCommand, IPlayAudioFileResponse, IPlayAudioFile, ISetAllLedsWith16BitMaskCommand, ISetAllLedsWith16BitMaskResponse, IStartIdleLedAnimationCommand, IStartIdleLedAnimationResponse, IGetPendingUpdateFlagsCommand, IGetPendingUpdateFlagsResponse, IGetFactoryModeChallengeCommand, IGetFactoryModeChallengeResponse, IEnterFactoryModeCommand, IEnterFactoryModeResponse, IGetChassisIdCommand, IGetChassisIdResponse
+        IBb9EToy, Controls.IToyLedControl, Controls.IToyMultiLedControl, Controls.IToyDriveControl, Controls.IToyStatsControl, Controls.IToySensorControl, IPingCommand, IPingResponse, IGetApiProtocolVersionCommand, IGetApiProtocolVersionResponse, ISendCommandToShellCommand, ISendCommandToShellResponse, ISendStringToConsole, IGetMainAppVersionCommand, IGetMainAppVersionResponse, IGetBootloaderVersionCommand, IGetBootloaderVersionResponse, IGetBoardRevisionCommand, IGetBoardRevisionResponse, IGetMacAddressCommand, IGetMacAddressResponse, IGetStatsIdCommand, IGetStatsIdResponse, IGetSecondaryMainAppVersionCommand, IGetSecondaryMainAppVersionResponse, IGetSecondaryMainAppVersionNotify, IGetProcessorNameCommand, IGetProcessorNameResponse, IGetSecondaryMcuBootloaderVersionCommand, IGetSecondaryMcuBootloaderVersionResponse, IGetSecondaryMcuBootloaderVersionNotify, IGetThreeCharacterSkuCommand, IGetThreeCharacterSkuResponse, ISetPlayModeCommand, ISetPlayModeResponse, IEnterDeepSleepCommand, IEnterDeepSleepResponse, ISleepCommand, ISleepResponse, IGetBatteryVoltageCommand, IGetBatteryVoltageResponse, IGetBatteryStateCommand, IGetBatteryStateResponse, IEnableBatteryStateChangedNotifyCommand, IEnableBatteryStateChangedNotifyResponse, IBatteryStateChangedNotify, IWakeCommand, IWakeResponse, IWillSleepNotify, IDidSleepNotify, IEnableBatteryVoltageStateChangeNotifyCommand, IEnableBatteryVoltageStateChangeNotifyResponse, IBatteryVoltageStateChangeNotify, ISetRawMotorsCommand, ISetRawMotorsResponse, IResetYawCommand, IResetYawResponse, IDriveWithHeadingCommand, IDriveWithHeadingResponse, ISetStabilizationCommand, ISetStabilizationResponse, IPlayAnimationCommand, IPlayAnimationResponse, IPlayAnimationCompleteNotify, IStopAnimationCommand, IStopAnimationResponse, IEnableIdleAnimationsCommand, IEnableIdleAnimationsResponse, IEnableTrophyModeCommand, IEnableTrophyModeResponse, IGetTrophyModeEnabledCommand, IGetTrophyModeEnabledResponse, ISetSensorStreamingMaskCommand, ISetSensorStreamingMaskResponse, IGetSensorStreamingMaskCommand, IGetSensorStreamingMaskResponse, ISensorStreamingDataNotify, ISetExtendedSensorStreamingMaskCommand, ISetExtendedSensorStreamingMaskResponse, IGetExtendedSensorStreamingMaskCommand, IGetExtendedSensorStreamingMaskResponse, IEnableGyroMaxNotifyCommand, IEnableGyroMaxNotifyResponse, IGyroMaxNotify, IConfigureCollisionDetectionCommand, IConfigureCollisionDetectionResponse, ICollisionDetectedNotify, IResetLocatorXAndYCommand, IResetLocatorXAndYResponse, ISetLocatorFlagsCommand, ISetLocatorFlagsResponse, ISetAccelerometerActivityThresholdCommand, ISetAccelerometerActivityThresholdResponse, IEnableAccelerometerActivityNotifyCommand, IEnableAccelerometerActivityNotifyResponse, IAccelerometerActivityNotify, ISetGyroActivityThresholdCommand, ISetGyroActivityThresholdResponse, IEnableGyroActivityNotifyCommand, IEnableGyroActivityNotifyResponse, IGyroActivityNotify, ISetBluetoothNameCommand, ISetBluetoothNameResponse, IGetBluetoothNameCommand, IGetBluetoothNameResponse, IPlayAudioFileCommand, IPlayAudioFileResponse, IPlayAudioFile, ISetAllLedsWith16BitMaskCommand, ISetAllLedsWith16BitMaskResponse, IStartIdleLedAnimationCommand, IStartIdleLedAnimationResponse, IGetPendingUpdateFlagsCommand, IGetPendingUpdateFlagsResponse, IGetFactoryModeChallengeCommand, IGetFactoryModeChallengeResponse, IEnterFactoryModeCommand, IEnterFactoryModeResponse, IGetChassisIdCommand, IGetChassisIdResponse,
+        IOnAccelerometerActivityNotify, IOnBatteryStateChangedNotify, IOnBatteryVoltageStateChangeNotify, IOnCollisionDetectedNotify, IOnConfigureCollisionDetectionResponse, IOnDidSleepNotify, IOnDriveWithHeadingResponse, IOnEnableAccelerometerActivityNotifyResponse, IOnEnableBatteryStateChangedNotifyResponse, IOnEnableBatteryVoltageStateChangeNotifyResponse, IOnEnableGyroActivityNotifyResponse, IOnEnableGyroMaxNotifyResponse, IOnEnableIdleAnimationsResponse, IOnEnableTrophyModeResponse, IOnEnterDeepSleepResponse, IOnEnterFactoryModeResponse, IOnGetApiProtocolVersionResponse, IOnGetBatteryStateResponse, IOnGetBatteryVoltageResponse, IOnGetBluetoothNameResponse, IOnGetBoardRevisionResponse, IOnGetBootloaderVersionResponse, IOnGetChassisIdResponse, IOnGetExtendedSensorStreamingMaskResponse, IOnGetFactoryModeChallengeResponse, IOnGetMacAddressResponse, IOnGetMainAppVersionResponse, IOnGetPendingUpdateFlagsResponse, IOnGetProcessorNameResponse, IOnGetSecondaryMainAppVersionNotify, IOnGetSecondaryMainAppVersionResponse, IOnGetSecondaryMcuBootloaderVersionNotify, IOnGetSecondaryMcuBootloaderVersionResponse, IOnGetSensorStreamingMaskResponse, IOnGetStatsIdResponse, IOnGetThreeCharacterSkuResponse, IOnGetTrophyModeEnabledResponse, IOnGyroActivityNotify, IOnGyroMaxNotify, IOnPingResponse, IOnPlayAnimationCompleteNotify, IOnPlayAnimationResponse, IOnPlayAudioFile, IOnPlayAudioFileResponse, IOnResetLocatorXAndYResponse, IOnResetYawResponse, IOnSendCommandToShellResponse, IOnSendStringToConsole, IOnSensorStreamingDataNotify, IOnSetAccelerometerActivityThresholdResponse, IOnSetAllLedsWith16BitMaskResponse, IOnSetBluetoothNameResponse, IOnSetExtendedSensorStreamingMaskResponse, IOnSetGyroActivityThresholdResponse, IOnSetLocatorFlagsResponse, IOnSetPlayModeResponse, IOnSetRawMotorsResponse, IOnSetSensorStreamingMaskResponse, IOnSetStabilizationResponse, IOnSleepResponse, IOnStartIdleLedAnimationResponse, IOnStopAnimationResponse, IOnWakeResponse, IOnWillSleepNotify
     {
         // Each field below wraps one robot command or notification. Every one is handed this toy,
         // which forwards its replies to the matching explicit interface method further down.
@@ -202,13 +205,13 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
             // together with a bit to tell the two apart.
             var quaternionSensor = new SensorGroup("quaternion", 1, quaternionSensorValues);
             sensors.Add(quaternionSensor);
-            var quaternionX = new Sensor(0x0200_0000, "x");
+            var quaternionX = new Sensor(0x0200_0000, "x", null);
             quaternionSensorValues.Add(quaternionX);
-            var quaternionY = new Sensor(0x0100_0000, "y");
+            var quaternionY = new Sensor(0x0100_0000, "y", null);
             quaternionSensorValues.Add(quaternionY);
-            var quaternionZ = new Sensor(0x0080_0000, "z");
+            var quaternionZ = new Sensor(0x0080_0000, "z", null);
             quaternionSensorValues.Add(quaternionZ);
-            var quaternionW = new Sensor(0x0040_0000, "w");
+            var quaternionW = new Sensor(0x0040_0000, "w", null);
             quaternionSensorValues.Add(quaternionW);
 
             // The attitude bits are pitch 0x0004_0000, roll 0x0002_0000 and yaw 0x0001_0000.
@@ -216,11 +219,11 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
             var attitudeSensorValues = new List<Sensor>();
             var attitudeSensor = new SensorGroup("attitude", 1, attitudeSensorValues);
             sensors.Add(attitudeSensor);
-            var attitudePitchSensor = new Sensor(0x0004_0000, "pitch");
+            var attitudePitchSensor = new Sensor(0x0004_0000, "pitch", null);
             attitudeSensorValues.Add(attitudePitchSensor);
-            var attitudeRollSensor = new Sensor(0x0002_0000, "roll");
+            var attitudeRollSensor = new Sensor(0x0002_0000, "roll", null);
             attitudeSensorValues.Add(attitudeRollSensor);
-            var attitudeYawSensor = new Sensor(0x0001_0000, "yaw");
+            var attitudeYawSensor = new Sensor(0x0001_0000, "yaw", null);
             attitudeSensorValues.Add(attitudeYawSensor);
 
             // The accelerometer bits are x 0x8000, y 0x4000 and z 0x2000. Together they give
@@ -228,18 +231,18 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
             var accelerometerSensorValues = new List<Sensor>();
             var accelerometerSensor = new SensorGroup("accelerometer", 1, accelerometerSensorValues);
             sensors.Add(accelerometerSensor);
-            var accelerometerX = new Sensor(0x0000_8000, "x");
+            var accelerometerX = new Sensor(0x0000_8000, "x", null);
             accelerometerSensorValues.Add(accelerometerX);
-            var accelerometerY = new Sensor(0x0000_4000, "y");
+            var accelerometerY = new Sensor(0x0000_4000, "y", null);
             accelerometerSensorValues.Add(accelerometerY);
-            var accelerometerZ = new Sensor(0x0000_2000, "z");
+            var accelerometerZ = new Sensor(0x0000_2000, "z", null);
             accelerometerSensorValues.Add(accelerometerZ);
 
             // This group holds a single sensor, and its name matches the group name.
             var accelOneSensorValues = new List<Sensor>();
             var accelOneSensor = new SensorGroup("accelOne", 1, accelOneSensorValues);
             sensors.Add(accelOneSensor);
-            var accelOneSensorOne = new Sensor(0x0000_0200, "accelOne");
+            var accelOneSensorOne = new Sensor(0x0000_0200, "accelOne", null);
             accelOneSensorValues.Add(accelOneSensorOne);
 
             // The locator readings are scaled with "@var * 100.0", where @var stands for the raw
@@ -268,14 +271,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
             var speedSensorValues = new List<Sensor>();
             var speedSensor = new SensorGroup("speed", 1, speedSensorValues);
             sensors.Add(speedSensor);
-            var speedSensorSpeed = new Sensor(0x0000_0004, "speed");
+            var speedSensorSpeed = new Sensor(0x0000_0004, "speed", null);
             speedSensorValues.Add(speedSensorSpeed);
 
             // coreTime uses bit 0x0000_0002, the lowest bit used in any group with argument 1.
             var coreTimeSensorValues = new List<Sensor>();
             var coreTimeSensor = new SensorGroup("coreTime", 1, coreTimeSensorValues);
             sensors.Add(coreTimeSensor);
-            var coreTimeSensorCoreTime = new Sensor(0x0000_0002, "coreTime");
+            var coreTimeSensorCoreTime = new Sensor(0x0000_0002, "coreTime", null);
             coreTimeSensorValues.Add(coreTimeSensorCoreTime);
 
             // Gyroscope is the only group with a second argument of 2. Its bit values 0x0200_0000,

@@ -10,6 +10,7 @@ using Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor;
 using Sytavan.SDK.Robot.Convenience.UWP.Commands.Io;
 using Sytavan.SDK.Robot.Convenience.UWP.Commands.FactoryTest;
 using Sytavan.SDK.Robot.Convenience.UWP.Utilities;
+using StatsControl = Sytavan.SDK.Robot.Convenience.UWP.Controls.v2.StatsControl;
 
 namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
 {

@@ -8,6 +8,8 @@ using Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan;
 using Sytavan.SDK.Robot.Convenience.UWP.Controls;
 using Sytavan.SDK.Robot.Convenience.UWP.Controls.v1;
 using Sytavan.SDK.Robot.Convenience.UWP.Sensors;
+using RawMotorModes = Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan.RawMotorModes;
+using StatsControl = Sytavan.SDK.Robot.Convenience.UWP.Controls.v1.StatsControl;
 
 namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
 {
@@ -16,7 +18,8 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
     /// call. Each response or notification is forwarded through its own event, with this toy as the
     /// sender.
     /// </summary>
-    sealed class OllieToy : Toy, IOllieToy
+    sealed class OllieToy : Toy, IOllieToy,
+        IOnBatteryStateChangedNotify, IOnBeginReflashResponse, IOnBoostResponse, IOnCollisionDetectedNotify, IOnConfigureCollisionDetectionResponse, IOnConfigureLocatorResponse, IOnDidSleepNotify, IOnEnableBatteryStateChangedNotifyResponse, IOnGetBluetoothInfoResponse, IOnGetChargerStateResponse, IOnGetChassisIdResponse, IOnGetPersistentOptionsResponse, IOnGetPowerStateResponse, IOnGetSkuResponse, IOnGetTemperatureResponse, IOnGetTemporaryOptionsResponse, IOnGetVersionsResponse, IOnGyroMaxNotify, IOnHereIsPageResponse, IOnJumpToBootloaderResponse, IOnJumpToMainResponse, IOnPingResponse, IOnRollResponse, IOnSelfLevelResponse, IOnSensorStreamingDataNotify, IOnSetBackLedBrightnessResponse, IOnSetBluetoothNameResponse, IOnSetDataStreamingResponse, IOnSetHeadingResponse, IOnSetInactivityTimeoutResponse, IOnSetMainLedResponse, IOnSetMotionTimeoutResponse, IOnSetPersistentOptionsResponse, IOnSetRawMotorsResponse, IOnSetRotationRateResponse, IOnSetStabilizationResponse, IOnSetTemporaryOptionsResponse, IOnSleepResponse, IOnWillSleepNotify
     {
         readonly PingCommand _pingCommand;
         readonly GetVersionsCommand _getVersionsCommand;

@@ -10,6 +10,8 @@ using Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan;
 using Sytavan.SDK.Robot.Convenience.UWP.Controls;
 using Sytavan.SDK.Robot.Convenience.UWP.Controls.v1;
 using Sytavan.SDK.Robot.Convenience.UWP.Sensors;
+using RawMotorModes = Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan.RawMotorModes;
+using StatsControl = Sytavan.SDK.Robot.Convenience.UWP.Controls.v1.StatsControl;
 
 namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
 {
@@ -238,9 +240,9 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
                     // 65536 is 1 << 16. Asking for all of attitude means OR-ing them: 262144 |
                     // 131072 | 65536 = 458752 (0x70000). Two sensors must never share a bit, or
                     // selecting one would select both.
-                    children.Add(new Sensor(262144, "pitch"));
-                    children.Add(new Sensor(131072, "roll"));
-                    children.Add(new Sensor(65536, "yaw"));
+                    children.Add(new Sensor(262144, "pitch", null));
+                    children.Add(new Sensor(131072, "roll", null));
+                    children.Add(new Sensor(65536, "yaw", null));
                 }
 
                 {
@@ -275,8 +277,8 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
 
                     // backEmf has no scaling expression, so its raw values are reported as they
                     // arrive. left is bit 6 and right is bit 5, which together give 96.
-                    children.Add(new Sensor(64, "left"));
-                    children.Add(new Sensor(32, "right"));
+                    children.Add(new Sensor(64, "left", null));
+                    children.Add(new Sensor(32, "right", null));
                 }
 
                 {
@@ -302,8 +304,8 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
 
                     // The locator axes have no scaling expression and use bits 27 and 26,
                     // 0x0C000000 together.
-                    children.Add(new Sensor(134217728, "x"));
-                    children.Add(new Sensor(67108864, "y"));
+                    children.Add(new Sensor(134217728, "x", null));
+                    children.Add(new Sensor(67108864, "y", null));
                 }
 
                 {
@@ -313,7 +315,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
 
                     // This single-sensor group reuses the group name as the sensor name, and the
                     // sensor takes bit 25.
-                    children.Add(new Sensor(33554432, "accelOne"));
+                    children.Add(new Sensor(33554432, "accelOne", null));
                 }
 
                 {
@@ -333,7 +335,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
                     sensors.Add(group);
 
                     // speed takes bit 22, the lowest bit of any tag-2 sensor.
-                    children.Add(new Sensor(4194304, "speed"));
+                    children.Add(new Sensor(4194304, "speed", null));
                 }
 
                 // The list of groups is handed over only after all nine groups are filled, in the

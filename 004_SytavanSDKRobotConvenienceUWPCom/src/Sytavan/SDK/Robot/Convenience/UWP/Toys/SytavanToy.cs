@@ -8,6 +8,7 @@ using Sytavan.SDK.Robot.Convenience.UWP.Commands.Core;
 using Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan;
 using Sytavan.SDK.Robot.Convenience.UWP.Controls;
 using Sytavan.SDK.Robot.Convenience.UWP.Sensors;
+using RawMotorModes = Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan.RawMotorModes;
 
 namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
 {
@@ -17,7 +18,8 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
     /// region follows one shape: an event, an explicit interface callback that raises it, and a
     /// fire-and-forget method paired with an awaitable one.
     /// </summary>
-    internal sealed class SytavanToy : Toy, ISytavanToy
+    internal sealed class SytavanToy : Toy, ISytavanToy,
+        IOnBatteryStateChangedNotify, IOnBeginReflashResponse, IOnBoostResponse, IOnCollisionDetectedNotify, IOnConfigureCollisionDetectionResponse, IOnConfigureLocatorResponse, IOnDidSleepNotify, IOnEnableBatteryStateChangedNotifyResponse, IOnGetBluetoothInfoResponse, IOnGetChargerStateResponse, IOnGetChassisIdResponse, IOnGetPersistentOptionsResponse, IOnGetPowerStateResponse, IOnGetTemperatureResponse, IOnGetTemporaryOptionsResponse, IOnGetVersionsResponse, IOnGyroMaxNotify, IOnHereIsPageResponse, IOnJumpToBootloaderResponse, IOnJumpToMainResponse, IOnPingResponse, IOnRollResponse, IOnSelfLevelResponse, IOnSensorStreamingDataNotify, IOnSetBackLedBrightnessResponse, IOnSetBluetoothNameResponse, IOnSetDataStreamingResponse, IOnSetHeadingResponse, IOnSetInactivityTimeoutResponse, IOnSetMainLedResponse, IOnSetMotionTimeoutResponse, IOnSetPersistentOptionsResponse, IOnSetRawMotorsResponse, IOnSetRotationRateResponse, IOnSetStabilizationResponse, IOnSetTemporaryOptionsResponse, IOnSleepResponse, IOnWillSleepNotify
     {
         #region Backing Fields
 
@@ -168,13 +170,13 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
                 // example, 262144 is 2^18, 131072 is 2^17 and 65536 is 2^16, so pitch, roll and
                 // yaw together give 458752. Changing a value to one already used in the same group
                 // number would make the two sensors impossible to select apart.
-                var sensor1 = new Sensor(262144u, "pitch");
+                var sensor1 = new Sensor(262144u, "pitch", null);
                 sensors.Add(sensor1);
 
-                var sensor2 = new Sensor(131072u, "roll");
+                var sensor2 = new Sensor(131072u, "roll", null);
                 sensors.Add(sensor2);
 
-                var sensor3 = new Sensor(65536u, "yaw");
+                var sensor3 = new Sensor(65536u, "yaw", null);
                 sensors.Add(sensor3);
             }
 
@@ -191,22 +193,13 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
                 // The raw accelerometer sample is divided by 4096, so 4096 raw becomes 1.0 and
                 // -8192 raw becomes -2.0. The ".0" makes the division floating point when the
                 // expression is evaluated, so 2048 gives 0.5 rather than 0.
-                var sensor1 = new Sensor(32768u, "x")
-                {
-                    Conversion = "@var / 4096.0"
-                };
+                var sensor1 = new Sensor(32768u, "x", "@var / 4096.0");
                 sensors.Add(sensor1);
 
-                var sensor2 = new Sensor(16384u, "y")
-                {
-                    Conversion = "@var / 4096.0"
-                };
+                var sensor2 = new Sensor(16384u, "y", "@var / 4096.0");
                 sensors.Add(sensor2);
 
-                var sensor3 = new Sensor(8192u, "z")
-                {
-                    Conversion = "@var / 4096.0"
-                };
+                var sensor3 = new Sensor(8192u, "z", "@var / 4096.0");
                 sensors.Add(sensor3);
             }
 
@@ -222,22 +215,13 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
 
                 // The raw gyroscope sample is scaled by one tenth, so 125 raw becomes 12.5 and -30
                 // raw becomes -3.0.
-                var sensor1 = new Sensor(4096u, "x")
-                {
-                    Conversion = "@var * 0.1"
-                };
+                var sensor1 = new Sensor(4096u, "x", "@var * 0.1");
                 sensors.Add(sensor1);
 
-                var sensor2 = new Sensor(2048u, "y")
-                {
-                    Conversion = "@var * 0.1"
-                };
+                var sensor2 = new Sensor(2048u, "y", "@var * 0.1");
                 sensors.Add(sensor2);
 
-                var sensor3 = new Sensor(1024u, "z")
-                {
-                    Conversion = "@var * 0.1"
-                };
+                var sensor3 = new Sensor(1024u, "z", "@var * 0.1");
                 sensors.Add(sensor3);
             }
 
@@ -253,10 +237,10 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
 
                 // The back EMF sensors have no Conversion, so their raw values are passed on
                 // unscaled. The same holds for attitude, locator, accelOne and speed.
-                var sensor1 = new Sensor(64u, "left");
+                var sensor1 = new Sensor(64u, "left", null);
                 sensors.Add(sensor1);
 
-                var sensor2 = new Sensor(32u, "right");
+                var sensor2 = new Sensor(32u, "right", null);
                 sensors.Add(sensor2);
             }
 
@@ -273,28 +257,16 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
                 // 2147483648 is 2^31, the top bit of a 32-bit mask. It needs the u suffix because
                 // it does not fit in an int. The quaternion sensors take the four highest bits,
                 // 2^31 down to 2^28.
-                var sensor1 = new Sensor(2147483648u, "x")
-                {
-                    Conversion = "@var / 10000.0"
-                };
+                var sensor1 = new Sensor(2147483648u, "x", "@var / 10000.0");
                 sensors.Add(sensor1);
 
-                var sensor2 = new Sensor(1073741824u, "y")
-                {
-                    Conversion = "@var / 10000.0"
-                };
+                var sensor2 = new Sensor(1073741824u, "y", "@var / 10000.0");
                 sensors.Add(sensor2);
 
-                var sensor3 = new Sensor(536870912u, "z")
-                {
-                    Conversion = "@var / 10000.0"
-                };
+                var sensor3 = new Sensor(536870912u, "z", "@var / 10000.0");
                 sensors.Add(sensor3);
 
-                var sensor4 = new Sensor(268435456u, "w")
-                {
-                    Conversion = "@var / 10000.0"
-                };
+                var sensor4 = new Sensor(268435456u, "w", "@var / 10000.0");
                 sensors.Add(sensor4);
             }
 
@@ -310,10 +282,10 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
 
                 // The locator sensors take 2^27 and 2^26, directly below the quaternion bits, so
                 // the group 2 bits run without gaps from 2^31 down to 2^22.
-                var sensor1 = new Sensor(134217728u, "x");
+                var sensor1 = new Sensor(134217728u, "x", null);
                 sensors.Add(sensor1);
 
-                var sensor2 = new Sensor(67108864u, "y");
+                var sensor2 = new Sensor(67108864u, "y", null);
                 sensors.Add(sensor2);
             }
 
@@ -328,7 +300,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
                 sensorGroups.Add(group);
 
                 // This group holds a single sensor whose name is the same as the group's name.
-                var sensor1 = new Sensor(33554432u, "accelOne");
+                var sensor1 = new Sensor(33554432u, "accelOne", null);
                 sensors.Add(sensor1);
             }
 
@@ -344,16 +316,10 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
 
                 // Velocity is scaled by one tenth, the same as the gyroscope, so 37 raw becomes
                 // 3.7.
-                var sensor1 = new Sensor(16777216u, "x")
-                {
-                    Conversion = "@var * 0.1"
-                };
+                var sensor1 = new Sensor(16777216u, "x", "@var * 0.1");
                 sensors.Add(sensor1);
 
-                var sensor2 = new Sensor(8388608u, "y")
-                {
-                    Conversion = "@var * 0.1"
-                };
+                var sensor2 = new Sensor(8388608u, "y", "@var * 0.1");
                 sensors.Add(sensor2);
             }
 
@@ -368,7 +334,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
                 sensorGroups.Add(group);
 
                 // 4194304 is 2^22, the lowest bit used by any group number 2 sensor.
-                var sensor1 = new Sensor(4194304u, "speed");
+                var sensor1 = new Sensor(4194304u, "speed", null);
                 sensors.Add(sensor1);
             }
 

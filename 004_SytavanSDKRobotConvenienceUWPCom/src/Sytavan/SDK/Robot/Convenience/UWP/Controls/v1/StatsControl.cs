@@ -8,6 +8,8 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Controls.v1
     using Sytavan.SDK.Robot.Convenience.UWP.Commands.SystemInfo;
     using Sytavan.SDK.Robot.Convenience.UWP.Logger;
     using Sytavan.SDK.Robot.Convenience.UWP.Toys;
+    using IGetSkuCommand = Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan.IGetSkuCommand;
+    using GetSkuResponseEventArgs = Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan.GetSkuResponseEventArgs;
 
     /// <summary>
     /// A basic debug/utility panel of sorts provided with reference implementations.
