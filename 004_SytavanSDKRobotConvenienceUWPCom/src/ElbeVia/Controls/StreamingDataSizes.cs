@@ -20,10 +20,9 @@ namespace ElbeVia.Controls {
         public byte NumberOfBytes { get { return _numberOfBytes; } }
 
         /// <summary>
-        /// This constructor is the only code that fills the lookup, and nothing shown calls it, so
-        /// ValueOf relies on _valueById already holding the sizes.
+        /// Fills the lookup ValueOf reads, once the three sizes exist.
         /// </summary>
-        private StreamingDataSizes() {
+        static StreamingDataSizes() {
             _valueById.Add(EightBit._id, EightBit);
             _valueById.Add(SixteenBit._id, SixteenBit);
             _valueById.Add(ThirtyTwoBit._id, ThirtyTwoBit);

@@ -72,8 +72,8 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Sistrs
 
             var inner = split[1];
 
-            // An input with nothing after '(' has an empty inner string and this indexing throws.
-            if (inner[inner.Length - 1] != ')')
+            // An input with nothing after '(' has an empty inner string, which lacks the ')' too.
+            if (inner.Length == 0 || inner[inner.Length - 1] != ')')
             {
                 Logger.SdkLogger.Instance.Error("Could not build Sistr, args string is missing closing parenthesis");
                 return null;

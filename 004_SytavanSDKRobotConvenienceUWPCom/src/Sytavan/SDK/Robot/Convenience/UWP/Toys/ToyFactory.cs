@@ -6,8 +6,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
     internal static class ToyFactory
     {
         /// <summary>
-        /// Keys are exactly three characters or longer. CreateToy looks up only the first three
-        /// characters, so a key longer than three, such as "SYTAVAN-", can never match a lookup.
+        /// Keys are the name up to and including its first '-', upper-cased.
         /// </summary>
         internal static readonly Dictionary<string, ToyTypes> ToyTypesByPrefix = new Dictionary<string, ToyTypes>
         {
@@ -33,9 +32,9 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// </summary>
         internal static IToy CreateToy(INativeBridgeAdapter nativeBridgeAdapter, int nativeToy, string toyName, string discoveryString)
         {
-            // Names shorter than three characters make Substring throw, and a null name throws
-            // before the lookup. Upper-casing makes "bb-8" resolve the same as "BB-8".
-            string prefix = toyName.Substring(0, 3).ToUpper();
+            // A null name throws before the lookup. Upper-casing makes "bb-8" resolve the same as
+            // "BB-8", and "Sytavan-1234" the same as "SYTAVAN-".
+            string prefix = toyName.Substring(0, toyName.IndexOf('-') + 1).ToUpper();
 
             // Returns null for an unrecognised prefix. The caller still records a null toy against
             // its native object id, so that id stays mapped to nothing.
