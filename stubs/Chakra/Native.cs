@@ -44,10 +44,21 @@ namespace ChakraHost.Hosting
         [ThreadStatic]
         private static Context current;
 
+        /// <summary>
+        /// The handles made during each native function call running on this thread. Those the
+        /// function did not AddRef are freed when it returns, as the engine would collect them.
+        /// </summary>
+        [ThreadStatic]
+        private static Stack<List<nint>> callScopes;
+
         private static nint NewHandle(object target, Runtime owner)
         {
             var handle = (nint)Interlocked.Increment(ref lastHandle);
             handles[handle] = new Handle { Target = target, Owner = owner };
+            if (callScopes?.Count > 0)
+            {
+                callScopes.Peek().Add(handle);
+            }
             return handle;
         }
 
@@ -182,7 +193,7 @@ namespace ChakraHost.Hosting
 
         /// <summary>
         /// Jint runs promise jobs from its own queue at the end of each script and call, so the
-        /// callback is kept but never needed.
+        /// host's queue is never handed one.
         /// </summary>
         public static JavaScriptErrorCode JsSetPromiseContinuationCallback(JavaScriptPromiseContinuationCallback promiseContinuationCallback, nint callbackState)
         {
@@ -308,41 +319,64 @@ namespace ChakraHost.Hosting
                 ClrFunction created = null;
                 created = new ClrFunction(context.Engine, "", (self, values) =>
                 {
-                    var arguments = new JavaScriptValue[values.Length + 1];
-                    arguments[0] = Wrap(context, self);
-                    for (int i = 0; i < values.Length; i++)
-                    {
-                        arguments[i + 1] = Wrap(context, values[i]);
-                    }
-
-                    JavaScriptValue returned;
+                    (callScopes ??= new Stack<List<nint>>()).Push(new List<nint>());
                     try
                     {
-                        returned = nativeFunction(Wrap(context, created), false, arguments, (ushort)arguments.Length, callbackData);
+                        return CallNative(context, nativeFunction, created, self, values, callbackData);
                     }
-                    catch (Exception e) when (e is not ExecutionCanceledException && context.Exception == null)
+                    finally
                     {
-                        if (e is JavaScriptScriptException scriptException && Target<JsValue>(scriptException.Error.reference) is JsValue thrown)
+                        foreach (nint handle in callScopes.Pop())
                         {
-                            throw new JintScriptException(thrown);
+                            if (handles.TryGetValue(handle, out Handle entry) && entry.Count == 0)
+                            {
+                                handles.TryRemove(handle, out _);
+                            }
                         }
-                        throw new JintScriptException(context.Engine.Intrinsics.Error, e.Message);
                     }
-                    catch (Exception) when (context.Exception != null)
-                    {
-                        returned = JavaScriptValue.Invalid;
-                    }
-
-                    if (context.Exception != null)
-                    {
-                        JsValue pending = context.Exception;
-                        context.Exception = null;
-                        throw new JintScriptException(pending);
-                    }
-                    return Target<JsValue>(returned.reference) ?? JsValue.Undefined;
                 });
                 return created;
             });
+        }
+
+        /// <summary>
+        /// Calls the host's function with this and the arguments as handles; its result is read
+        /// before the handles of the call are freed.
+        /// </summary>
+        private static JsValue CallNative(Context context, JavaScriptNativeFunction nativeFunction, ClrFunction created, JsValue self, JsValue[] values, nint callbackData)
+        {
+            var arguments = new JavaScriptValue[values.Length + 1];
+            arguments[0] = Wrap(context, self);
+            for (int i = 0; i < values.Length; i++)
+            {
+                arguments[i + 1] = Wrap(context, values[i]);
+            }
+
+            JavaScriptValue returned;
+            try
+            {
+                returned = nativeFunction(Wrap(context, created), false, arguments, (ushort)arguments.Length, callbackData);
+            }
+            catch (Exception e) when (e is not ExecutionCanceledException && context.Exception == null)
+            {
+                if (e is JavaScriptScriptException scriptException && Target<JsValue>(scriptException.Error.reference) is JsValue thrown)
+                {
+                    throw new JintScriptException(thrown);
+                }
+                throw new JintScriptException(context.Engine.Intrinsics.Error, e.Message);
+            }
+            catch (Exception) when (context.Exception != null)
+            {
+                returned = JavaScriptValue.Invalid;
+            }
+
+            if (context.Exception != null)
+            {
+                JsValue pending = context.Exception;
+                context.Exception = null;
+                throw new JintScriptException(pending);
+            }
+            return Target<JsValue>(returned.reference) ?? JsValue.Undefined;
         }
 
         public static JavaScriptErrorCode JsGetAndClearException(out JavaScriptValue exception)
