@@ -222,16 +222,16 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan
 
         void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source)
         {
-            if (data == null || data.Length < 7)
+            if (data == null || data.Length < 4)
                 return;
-            int i = 0;
-            var disableSleepInCharger = data[i++] != 0;
-            var enableVectorDrive = data[i++] != 0;
-            var disableSelfLevelInCharger = data[i++] != 0;
-            var enableTailLightAlwaysOn = data[i++] != 0;
-            var enableMotionTimeout = data[i++] != 0;
-            var enableGyroMaxNotify = data[i++] != 0;
-            var enableFullSpeed = data[i++] != 0;
+            var bits = (FeatureSettings)BitConverter.ToUInt32(data.Take(4).Reverse().ToArray(), 0);
+            var disableSleepInCharger = bits.HasFlag(FeatureSettings.DisableSleepInCharger);
+            var enableVectorDrive = bits.HasFlag(FeatureSettings.EnableVectorDrive);
+            var disableSelfLevelInCharger = bits.HasFlag(FeatureSettings.DisableSelfLevelInCharger);
+            var enableTailLightAlwaysOn = bits.HasFlag(FeatureSettings.EnableTailLightAlwaysOn);
+            var enableMotionTimeout = bits.HasFlag(FeatureSettings.EnableMotionTimeout);
+            var enableGyroMaxNotify = bits.HasFlag(FeatureSettings.EnableGyroMaxNotify);
+            var enableFullSpeed = bits.HasFlag(FeatureSettings.EnableFullSpeed);
             (_toy as IOnGetPersistentOptionsResponse)?.OnGetPersistentOptionsResponse(new GetPersistentOptionsResponseEventArgs(new ResponseStatus(source), disableSleepInCharger, enableVectorDrive, disableSelfLevelInCharger, enableTailLightAlwaysOn, enableMotionTimeout, enableGyroMaxNotify, enableFullSpeed));
         }
 
@@ -257,16 +257,16 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan
 
         void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source)
         {
-            if (data == null || data.Length < 7)
+            if (data == null || data.Length < 4)
                 return;
-            int i = 0;
-            var disableSleepInCharger = data[i++] != 0;
-            var enableVectorDrive = data[i++] != 0;
-            var disableSelfLevelInCharger = data[i++] != 0;
-            var enableTailLightAlwaysOn = data[i++] != 0;
-            var enableMotionTimeout = data[i++] != 0;
-            var enableGyroMaxNotify = data[i++] != 0;
-            var enableFullSpeed = data[i++] != 0;
+            var bits = (FeatureSettings)BitConverter.ToUInt32(data.Take(4).Reverse().ToArray(), 0);
+            var disableSleepInCharger = bits.HasFlag(FeatureSettings.DisableSleepInCharger);
+            var enableVectorDrive = bits.HasFlag(FeatureSettings.EnableVectorDrive);
+            var disableSelfLevelInCharger = bits.HasFlag(FeatureSettings.DisableSelfLevelInCharger);
+            var enableTailLightAlwaysOn = bits.HasFlag(FeatureSettings.EnableTailLightAlwaysOn);
+            var enableMotionTimeout = bits.HasFlag(FeatureSettings.EnableMotionTimeout);
+            var enableGyroMaxNotify = bits.HasFlag(FeatureSettings.EnableGyroMaxNotify);
+            var enableFullSpeed = bits.HasFlag(FeatureSettings.EnableFullSpeed);
             (_toy as IOnGetTemporaryOptionsResponse)?.OnGetTemporaryOptionsResponse(new GetTemporaryOptionsResponseEventArgs(new ResponseStatus(source), disableSleepInCharger, enableVectorDrive, disableSelfLevelInCharger, enableTailLightAlwaysOn, enableMotionTimeout, enableGyroMaxNotify, enableFullSpeed));
         }
 

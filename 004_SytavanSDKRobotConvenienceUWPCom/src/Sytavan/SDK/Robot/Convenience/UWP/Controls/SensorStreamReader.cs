@@ -84,7 +84,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Controls
 			}
 		}
 
-		private static SensorDataArgs Create(string groupName, float[] data)
+		internal static SensorDataArgs Create(string groupName, float[] data)
 		{
 			switch (groupName)
 			{
@@ -99,6 +99,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Controls
 				case "backEmf": return new SensorDataBackEmfArgs(data);
 				case "coreTime": return new SensorDataCoreTimeArgs(data);
 				case "ambientLight": return new SensorDataAmbientLightArgs(data);
+				case "colorDetection": return new SensorDataColorDetectionArgs(data[4] > 0, data);
 				default: return null;
 			}
 		}

@@ -20,6 +20,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         Controls.IToyMultiLedControl,
         Controls.IToyDriveControl,
         Controls.IToyStatsControl,
+        Controls.IToySensorControl,
         Controls.IToyMatrixAnimationControl,
         IPingTargetCommand,
         IPingCommand,

@@ -19,6 +19,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         Controls.IToyMultiLedControl,
         Controls.IToyDriveControl,
         Controls.IToyStatsControl,
+        Controls.IToySensorControl,
         IPingTargetCommand,
         IPingCommand,
         IPingResponse,

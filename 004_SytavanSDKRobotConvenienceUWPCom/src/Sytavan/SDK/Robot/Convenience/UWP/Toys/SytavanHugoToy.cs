@@ -64,11 +64,13 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         private readonly Controls.v2.LedControl _ledControl;
         private readonly Controls.v2.DriveControl _driveControl;
         private readonly Controls.v2.StatsControl _statsControl;
+        private readonly Controls.v2.StreamingSensorControl _sensorControl;
 
         public Controls.ILedControl LedControl => _ledControl;
         public Controls.IMultiLedControl MultiLedControl => _ledControl;
         public Controls.IDriveControl DriveControl => _driveControl;
         public Controls.IStatsControl StatsControl => _statsControl;
+        public Controls.ISensorControl SensorControl => _sensorControl;
 
         public override ToyTypes ToyType => ToyTypes.SytavanHugo;
 
@@ -121,6 +123,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
             _ledControl = new Controls.v2.LedControl(this);
             _driveControl = new Controls.v2.DriveControl(this);
             _statsControl = new Controls.v2.StatsControl(this);
+            _sensorControl = new Controls.v2.StreamingSensorControl(this, false);
         }
 
         public event EventHandler<PingResponseEventArgs> PingResponseHandler;
