@@ -384,9 +384,8 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         if (string.IsNullOrEmpty(name))
           return;
 
-        // An empty advertising string is passed through, so the entry in the found-toy map
-        // replaces any earlier one for that name.
-        BleManager_HandleToyDiscovered(this, new ToyFoundEventArgs(name, rssi, ""));
+        // The entry in the found-toy map replaces any earlier one for that name.
+        BleManager_HandleToyDiscovered(this, new ToyFoundEventArgs(name, rssi, _nativeBridgeAdapter.IdentifierFromDiscoveryString(discoveryString)));
       }
       catch (Exception exception)
       {
