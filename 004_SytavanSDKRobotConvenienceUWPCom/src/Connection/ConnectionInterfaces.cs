@@ -80,4 +80,9 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Connection
     {
         void OnGetBluetoothAdvertisingNameResponse(GetBluetoothAdvertisingNameResponseEventArgs args);
     }
+
+    public interface IForceBleDisconnectResponse
+    {
+        event EventHandler<ForceBleDisconnectResponseEventArgs> ForceBleDisconnectResponseHandler;
+    }
 }

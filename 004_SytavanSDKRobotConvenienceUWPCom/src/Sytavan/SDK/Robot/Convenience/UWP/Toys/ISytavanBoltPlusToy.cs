@@ -189,6 +189,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         ISetAllLedsWith32BitMaskResponse,
         IForceBleDisconnectTargetCommand,
         IForceBleDisconnectCommand,
+        IForceBleDisconnectResponse,
         IEnableAnimationCompleteAsyncsCommand,
         IEnableAnimationCompleteAsyncsResponse,
         IEnableDisplayProtectionAsyncsCommand,
