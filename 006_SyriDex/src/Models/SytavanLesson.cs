@@ -1,0 +1,15 @@
+using Sytavan.Edu.Models;
+
+namespace SyriDex.Models
+{
+    public class SytavanLesson : Lesson
+    {
+        public SytavanLesson()
+        {
+        }
+
+        public SytavanLesson(EduLesson eduLesson) : base(eduLesson)
+        {
+        }
+    }
+}
