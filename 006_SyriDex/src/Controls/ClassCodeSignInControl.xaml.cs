@@ -1,6 +1,5 @@
 using SyriDex.ViewModels;
 using Windows.System;
-using DevicesProjection;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Controls.Primitives;

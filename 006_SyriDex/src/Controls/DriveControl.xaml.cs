@@ -10,7 +10,6 @@ using Microsoft.UI.Xaml.Controls.Primitives;
 using Microsoft.UI.Xaml.Input;
 using Microsoft.UI.Xaml.Media;
 using LorveRix.Manager;
-using LorveRix.Utility;
 using LorveRix.Display;
 using SyriDex.Dialogs;
 using SyriDex.Extensions;

@@ -17,7 +17,6 @@ using SyriDex.Editors;
 using SyriDex.Extensions;
 using SyriDex.Helpers;
 using SyriDex.Models;
-using SyriDex.Models.Graphing;
 using SyriDex.ViewModels;
 using System;
 using System.Collections.Generic;

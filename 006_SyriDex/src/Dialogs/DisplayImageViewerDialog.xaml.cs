@@ -15,7 +15,7 @@ public sealed partial class DisplayImageViewerDialog : ContentDialogBase
     public DisplayManifest SelectedManifest { get; private set; }
     public DisplayImageViewerDialogViewModel ViewModel { get; set; } = new();
 
-    public DisplayImageViewerDialog() : base(allowScrolling: true)
+    public DisplayImageViewerDialog() : base()
     {
         InitializeComponent();
     }

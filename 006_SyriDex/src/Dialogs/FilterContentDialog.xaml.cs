@@ -19,7 +19,7 @@ namespace SyriDex.Dialogs
         /// <summary>
         /// The dialog starts from the filters in the given query and shows them on its controls.
         /// </summary>
-        public FilterContentDialog(DataQuery dataQuery) : base(null, useAdaptiveBehavior: true)
+        public FilterContentDialog(DataQuery dataQuery) : base(null)
         {
             InitializeComponent();
             UserManipluation = dataQuery.DataManipulation;

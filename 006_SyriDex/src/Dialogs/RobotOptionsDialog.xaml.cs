@@ -3,7 +3,6 @@ using Microsoft.UI.Xaml.Controls.Primitives;
 using Microsoft.UI.Xaml.Input;
 using SyriDex.Dialogs;
 using SyriDex.Helpers;
-using SyriDex.Panels;
 using SyriDex.ViewModels;
 using LorveRix.Helpers;
 using LorveRix.Manager;
@@ -28,11 +27,8 @@ using Windows.UI.Notifications.Management;
 using Windows.UI.Notifications;
 using Windows.UI.WindowManagement;
 using Microsoft.UI.Xaml.Media.Animation;
-using LorveRix.Storage.Model;
-using LorveRix.Storage.Model;
 using WinRT;
 using Microsoft.UI.Xaml.Shapes;
-using SyriDex.Notification;
 
 namespace SyriDex.Dialogs
 {

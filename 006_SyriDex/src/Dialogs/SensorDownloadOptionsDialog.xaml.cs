@@ -49,7 +49,7 @@ namespace SyriDex.Dialogs
         {
             FolderPickerHelper folderPickerHelper = new FolderPickerHelper();
             // A cancelled picker returns null and leaves the dialog open.
-            var folder = await folderPickerHelper.PickSingleFolderAsync(PickerLocationId.Downloads, ".csv", ".txt");
+            var folder = await folderPickerHelper.PickSingleFolderAsync(PickerLocationId.Downloads, new[] { ".csv", ".txt" });
             if (folder == null)
                 return;
             var dataTypes = new List<RobotSensorDataType>();

@@ -2,7 +2,6 @@ using CommunityToolkit.Mvvm.DependencyInjection;
 using SyriDex.Controls;
 using SyriDex.ViewModels;
 using System;
-using SyriDex.Adapter;
 
 namespace SyriDex.Dialogs;
 

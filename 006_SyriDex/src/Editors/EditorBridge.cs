@@ -11,7 +11,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
-using Sytavan.Edu.Resources;
 using CommunityToolkit.WinUI;
 
 namespace SyriDex.Editors

@@ -7,7 +7,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using LorveRix.Extensions;
-using LorveRix.Messages;
 
 namespace SyriDex.Extensions;
 

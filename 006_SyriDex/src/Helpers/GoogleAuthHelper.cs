@@ -1,4 +1,3 @@
-using Bugsnag;
 using Newtonsoft.Json;
 using Sytavan.Edu.Helper;
 using SyriDex.Models;

@@ -1,9 +1,7 @@
 using LorveRix.Helpers;
 using Sytavan.Edu.Models;
 using Sytavan.Edu.Repository;
-using Sytavan.Edu.Repository.Server;
 using Sytavan.Edu.Repository.Sql;
-using SyriDex.MessagePresenters;
 using SyriDex.Services;
 using System;
 using System.Collections.Generic;

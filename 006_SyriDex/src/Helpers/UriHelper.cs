@@ -1,5 +1,4 @@
 using Sytavan.Edu.Helper;
-using Sytavan.Edu.Repository.Server;
 using System;
 using Windows.ApplicationModel.Contacts;
 using Windows.Storage.Streams;

@@ -227,9 +227,7 @@ namespace SyriDex.Models
                 catch (Exception ex)
                 {
                     Logger.Instance.Error(ex, "Error converting StepHint to Markdown", false);
-                    // When conversion fails, the fallback is the title and description, not the
-                    // raw hint.
-                    text = _eduStep.Title + "\n" + _eduStep.Description;
+                    text = _eduStep.Hint;
                 }
                 return text;
             }

@@ -9,7 +9,6 @@ using Microsoft.UI.Xaml.Navigation;
 using SyriDex.Helpers;
 using SyriDex.Models;
 using SyriDex.ViewModels.AccountCreation;
-using SyriDex.Views;
 
 using WinRT;
 
@@ -101,7 +100,7 @@ public sealed partial class AlmostDoneSignUpPage : Page
                 Sytavan.Edu.Models.UserMode.Instructor);
         }
 
-        var frame = this.GetParentFrame(onlyMainFrame: false);
+        var frame = XamlControlsHelper.GetParentFrame(this, false);
         frame?.Navigate(typeof(MainNavigationPage));
     }
 
@@ -118,7 +117,7 @@ public sealed partial class AlmostDoneSignUpPage : Page
             {
                 // A successful sign-in navigates the main frame only, while the guest path accepts
                 // any parent frame.
-                var frame = this.GetParentFrame(onlyMainFrame: true);
+                var frame = XamlControlsHelper.GetParentFrame(this, true);
                 frame?.Navigate(typeof(MainNavigationPage), null, XamlControlsHelper.DefaultSlideFromRightTransition);
             }
             else
@@ -137,7 +136,7 @@ public sealed partial class AlmostDoneSignUpPage : Page
 
             if ((bool)response.IsSuccessful)
             {
-                var frame = this.GetParentFrame(onlyMainFrame: true);
+                var frame = XamlControlsHelper.GetParentFrame(this, true);
                 frame?.Navigate(typeof(MainNavigationPage), null, XamlControlsHelper.DefaultSlideFromRightTransition);
             }
             else

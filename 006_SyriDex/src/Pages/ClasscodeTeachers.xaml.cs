@@ -1,6 +1,5 @@
 using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.WinUI;
-using CommunityToolkit.WinUI.Controls;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Newtonsoft.Json;
@@ -8,9 +7,6 @@ using Sytavan.Edu.Helper;
 using Sytavan.Edu.Models;
 using Sytavan.Edu.Models.Filtering;
 using Sytavan.Edu.Repository;
-using Sytavan.Edu.Ui.ViewModels;
-using SyriDex.Core;
-using SyriDex.Helper;
 using SyriDex.Models;
 using SyriDex.ViewModels.Classcode;
 using Windows.Foundation;

@@ -6,7 +6,7 @@ using CommunityToolkit.WinUI;
 using Sytavan.Edu.Repository;
 using Windows.System;
 using Windows.UI.Core;
-using Sytavan.Edu.Repository.Sql.SytavanEduRepository;
+using Sytavan.Edu.Repository.Sql;
 
 namespace SyriDex.Pages
 {

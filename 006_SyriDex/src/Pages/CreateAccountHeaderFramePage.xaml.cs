@@ -1,5 +1,4 @@
 using Microsoft.UI.Xaml.Controls;
-using SyriDex.Helper;
 using SyriDex.ViewModels.AccountCreation;
 
 namespace SyriDex.Pages;

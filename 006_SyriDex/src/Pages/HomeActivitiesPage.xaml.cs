@@ -8,7 +8,6 @@ using Microsoft.UI.Xaml.Media;
 using LorveRix.Helpers;
 using Sytavan.Edu.Models;
 using SyriDex.Helpers;
-using SyriDex.UserControls;
 using SyriDex.ViewModels;
 using Windows.Foundation;
 

@@ -16,7 +16,6 @@ using Microsoft.UI.Composition;
 using System.Numerics;
 using System.Threading.Tasks;
 using Microsoft.UI.Dispatching;
-using SyriDex.Views;
 using Sytavan.Edu.Helper;
 using SyriDex.Helpers;
 using Windows.System;

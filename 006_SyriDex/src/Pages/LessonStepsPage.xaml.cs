@@ -232,7 +232,7 @@ namespace SyriDex.Pages
 
         private async void ReplaceButton_Click(object sender, RoutedEventArgs e)
         {
-            var addActivityDialog = new ReplaceProgramDialog(ViewModel.GetChallengeCwistId());
+            var addActivityDialog = new ReplaceProgramDialog(ViewModel.GetChallengeRaldanexId());
             addActivityDialog.Title = "select_your_program".GetLocalized();
             addActivityDialog.CloseButtonText = "cancel".GetLocalized();
             addActivityDialog.PrimaryButtonText = "replace".GetLocalized();

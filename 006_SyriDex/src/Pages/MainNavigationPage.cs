@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Bugsnag;
 using CommunityToolkit.WinUI;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
@@ -22,16 +21,12 @@ using Sytavan.Edu.Repository;
 using Sytavan.Edu.Repository.Api;
 using Sytavan.Edu.Repository.Sql;
 using Sytavan.SDK.Robot.Convenience.UWP.Commands.Display;
-using SyriDex.Constants;
 using SyriDex.Controls;
 using SyriDex.Dialogs;
-using SyriDex.EduUI;
 using SyriDex.Editors;
 using SyriDex.Helpers;
 using SyriDex.Models;
 using SyriDex.Services;
-using SyriDex.Utils;
-using SyriDex.Utils.Xaml;
 using SyriDex.ViewModels;
 using Windows.ApplicationModel;
 using Button = Microsoft.UI.Xaml.Controls.Button;
@@ -743,7 +738,7 @@ namespace SyriDex.Pages
 
                     // Logs out before the dialog is shown, so the session is cleared whatever the
                     // user answers. Only the primary button leaves for the landing page.
-                    await App.Current.Services.GetService<IAccountService>()!.SafeLogout();
+                    App.Current.Services.GetService<IAccountService>()!.SafeLogout();
 
                     var dialog = new NetworkErrorDialog()
                     {

@@ -1,4 +1,3 @@
-using Bugsnag;
 using CommunityToolkit.WinUI;
 using Microsoft.UI.Dispatching;
 using Microsoft.UI.Xaml;

@@ -1,6 +1,5 @@
 using System;
 
-using CommunityToolkit.WinUI.UI.Animations;
 
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;

@@ -3,13 +3,8 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Navigation;
 using Sytavan.Edu.Helper;
-using Sytavan.Edu.Model.EventManager;
 using Sytavan.Edu.Models.Filtering;
-using Sytavan.Edu.Resources;
-using Sytavan.Edu.ViewModel;
-using LorveRix.ViewModel;
 using SyriDex.Models;
-using SyriDex.Utils;
 using SyriDex.ViewModels.Programs;
 using System;
 

@@ -5,7 +5,6 @@ using CommunityToolkit.WinUI.Connectivity;
 using LorveRix;
 using LorveRix.EduAnalytics;
 using LorveRix.Helpers;
-using LorveRix.Services;
 using Sytavan.Edu.Helper;
 using Sytavan.Edu.Models;
 using Sytavan.Edu.Models.Filtering;

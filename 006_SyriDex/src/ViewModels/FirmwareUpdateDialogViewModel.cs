@@ -138,9 +138,9 @@ namespace SyriDex.ViewModels
             BoltPlusMessageText = "update_firmware_bolt_plus_message".GetLocalized();
 
             var toy = RobotManager.Instance.GetToy();
-            // The extra message is only turned on for the Bolt toy type; with no connected toy it
+            // The extra message is only turned on for the BOLT+ toy type; with no connected toy it
             // stays hidden.
-            if (toy?.GetSdkToy()?.ToyType == Sytavan.SDK.Robot.Convenience.UWP.Toys.ToyTypes.Bolt)
+            if (toy?.GetSdkToy()?.ToyType == Sytavan.SDK.Robot.Convenience.UWP.Toys.ToyTypes.SytavanBoltPlus)
             {
                 ShowBoltPlusMessage = true;
             }
@@ -174,8 +174,8 @@ namespace SyriDex.ViewModels
                 var previousFirmwareHintIndex = _firmwareUpdateHintIndex;
                 
                 // Keeps rerolling until the index changes, so the same hint never shows twice in a
-                // row. With only one hint this loop would never end.
-                while (previousFirmwareHintIndex == _firmwareUpdateHintIndex)
+                // row; a single hint just stays.
+                while (_firmwareUpdateHints.Count > 1 && previousFirmwareHintIndex == _firmwareUpdateHintIndex)
                 {
                     _firmwareUpdateHintIndex = _random.Next(0, _firmwareUpdateHints.Count);
                 }

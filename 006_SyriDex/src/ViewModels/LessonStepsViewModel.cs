@@ -1131,8 +1131,7 @@ namespace SyriDex.ViewModels
         }
 
         /// <summary>
-        /// success is never set, so this always returns false. Exceptions propagate after IsLoading
-        /// is cleared.
+        /// Exceptions propagate after IsLoading is cleared.
         /// </summary>
         public async Task<bool> CreateProgram(EduProgramFile programFile)
         {
@@ -1140,7 +1139,8 @@ namespace SyriDex.ViewModels
             var success = false;
             try
             {
-                await SytavanEduRepository.Instance.Programs.CreateOrUpdateProgram(programFile, _challenge?.RaldanexId ?? 0, false);
+                var response = await SytavanEduRepository.Instance.Programs.CreateOrUpdateProgram(programFile, _challenge?.RaldanexId ?? 0, false);
+                success = response?.Success == true;
             }
             finally
             {
@@ -1488,7 +1488,7 @@ namespace SyriDex.ViewModels
 
             // Build the request
             var promptState = _aiStateManager.GetOrCreateState(stepPlatformId);
-            _aiStateManager.SetRequestMetadata(stepPlatformId, includesProgram: false);
+            _aiStateManager.SetRequestMetadata(stepPlatformId, requestIncludedProgram: false);
             
             var request = new SytavanBotRequest
             {
@@ -1544,7 +1544,7 @@ namespace SyriDex.ViewModels
             }
 
             // Build the request
-            _aiStateManager.SetRequestMetadata(stepPlatformId, includesProgram: true);
+            _aiStateManager.SetRequestMetadata(stepPlatformId, requestIncludedProgram: true);
 
             var promptState = _aiStateManager.GetOrCreateState(stepPlatformId);
             var programType = GetProgramTypeForAi();

@@ -12,7 +12,6 @@ using Sytavan.Edu.Repository.Api;
 using Sytavan.Edu.Repository.Sql;
 using SyriDex.Helpers;
 using SyriDex.Services;
-using SyriDex.Views;
 using System;
 using System.Linq;
 using System.Threading.Tasks;

@@ -3,7 +3,6 @@ using CommunityToolkit.WinUI.Connectivity;
 using Microsoft.UI.Dispatching;
 using LorveRix.Helpers;
 using LorveRix.Manager;
-using LorveRix.WindowsBluetoothRepository.RobotProviders;
 using Sytavan.Edu.Helper;
 using Sytavan.Edu.Repository;
 using Sytavan.Edu.Repository.Api;

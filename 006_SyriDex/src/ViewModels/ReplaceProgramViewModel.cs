@@ -5,7 +5,7 @@ using Microsoft.UI.Dispatching;
 
 using Sytavan.Edu.Models;
 using Sytavan.Edu.Models.Filtering;
-using Sytavan.Edu.Repository.Sql.SytavanEduRepository;
+using Sytavan.Edu.Repository.Sql;
 
 using LorveRix.Extensions;
 

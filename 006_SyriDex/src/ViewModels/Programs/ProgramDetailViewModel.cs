@@ -14,7 +14,6 @@ using System.Collections.Generic;
 using System.Net;
 using Newtonsoft.Json;
 using Sytavan.Edu.Helper;
-using Sytavan.Api.Helpers;
 using System.Text.Json;
 
 namespace SyriDex.ViewModels.Programs
