@@ -5,6 +5,7 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.Windows.AppLifecycle;
 using LorveRix.EduAnalytics;
+using LorveRix.Extensions;
 using LorveRix.Helpers;
 using Sytavan.Edu.Helper;
 using Sytavan.Edu.Models;
@@ -96,10 +97,9 @@ namespace SyriDex
             NavigateUserToCurrentLandingPage();
             CurrentWindow.Activate();
 
-            if (AccountManager.Instance.IsAuthenticated)
-            {
-                await UpdateLocalDataFromServer.Instance.RefreshAsync();
-            }
+            // Token, curriculum data, tags, AI configuration and program sync, in the background.
+            _ = UpdateLocalDataFromServer.Instance.RefreshAsync()
+                .ContinueWith(t => t.HandleContinue("App UpdateLocalDataFromServer.RefreshAsync error"));
         }
 
         /// <summary>

@@ -140,7 +140,11 @@ namespace SyriDex.Pages
 
         void EndpointSelector_DropDownClosed(object sender, object e)
         {
-
+            // Stored for the next start; the platform clients keep the address they were made with.
+            if (EndpointSelector.SelectedItem is EndpointConfiguration.EndpointConfigurationType endpointConfiguration)
+            {
+                LocalUserSettings.Instance.SetEndpointConfiguration(endpointConfiguration);
+            }
         }
 
         /// <summary>

@@ -309,6 +309,8 @@ namespace SyriDex.Services
             // Wipe out refresh time to ensure data sync.
             LocalUserSettings.Instance.SetLastMyProgramsRefresh(DateTimeOffset.MinValue);
             await _dataService.SyncProgramChangesAsync(true);
+            // The new session's curriculum data, tags and AI configuration.
+            await Helpers.UpdateLocalDataFromServer.Instance.RefreshAsync(true);
         }
 
         private string PropertyFromType()

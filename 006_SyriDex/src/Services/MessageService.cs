@@ -46,7 +46,7 @@ public class MessageService : IMessageService
 
     public async Task SyncMessagesAsync(List<Message> messages)
     {
-        await SytavanEduRepository.Instance.Messages.SyncMessagesAsync(messages.ToList<EduMessage>());
+        await SytavanEduRepository.Instance.Messages.SyncMessagesAsync(messages.Select(m => m.EduMessage).ToList());
     }
 
     /// <summary>
@@ -56,7 +56,7 @@ public class MessageService : IMessageService
     public async Task MarkViewedAsync(Message message)
     {
         message.IsViewed = true;
-        await SytavanEduRepository.Instance.Messages.UpsertAsync(message);
+        await SytavanEduRepository.Instance.Messages.UpsertAsync(message.EduMessage);
         await SytavanEduApiService.Instance.Messages.MarkViewedAsync(message.Id);
     }
 
