@@ -59,6 +59,10 @@ namespace SyriDex
 
             InitializeComponent();
             Resources["MainThemeValue"] = ElementTheme.Light;
+            Resources["sprk_blue_color"] = Windows.UI.Color.FromArgb(0xFF, 0x00, 0x85, 0xCA);
+            Resources["sprk_black_color"] = Windows.UI.Color.FromArgb(0xFF, 0x00, 0x00, 0x00);
+            Resources["sprk_grey_color"] = Windows.UI.Color.FromArgb(0xFF, 0x8A, 0x8A, 0x8A);
+            Resources["sprk_white"] = Windows.UI.Color.FromArgb(0xFF, 0xFF, 0xFF, 0xFF);
             UnhandledException += App_UnhandledException;
         }
 

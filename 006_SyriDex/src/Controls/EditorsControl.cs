@@ -48,7 +48,7 @@ namespace SyriDex.Controls
         public CancellationTokenSource ProgramLoadCancellationTokenSource { get; private set; }
 
         private EditorsViewModel ViewModel = new EditorsViewModel();
-        private DispatcherQueue _dispatcherQueue = DispatcherQueue.GetForCurrentThread();
+        private Microsoft.UI.Dispatching.DispatcherQueue _dispatcherQueue = Microsoft.UI.Dispatching.DispatcherQueue.GetForCurrentThread();
         private MatrixAnimationLoadingDialog? _matrixAnimationLoadingDialog;
         private EditorWebInterface? _editorWebInterface;
         private EditorBridge? _appBridge;

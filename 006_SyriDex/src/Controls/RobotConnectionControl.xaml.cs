@@ -2,6 +2,7 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using System.Diagnostics.CodeAnalysis;
 using System.Timers;
+using Timer = System.Timers.Timer;
 using CommunityToolkit.WinUI;
 using Microsoft.UI.Xaml.Controls.Primitives;
 using LorveRix.EduAnalytics;

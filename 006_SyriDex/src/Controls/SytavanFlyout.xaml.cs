@@ -1,4 +1,5 @@
 using System.Timers;
+using Timer = System.Timers.Timer;
 using CommunityToolkit.WinUI;
 using Microsoft.UI.Dispatching;
 using Microsoft.UI.Xaml;

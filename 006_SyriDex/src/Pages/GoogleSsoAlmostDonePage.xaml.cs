@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using Windows.UI;
 using Microsoft.UI.Xaml.Documents;
 using CommunityToolkit.WinUI.Connectivity;
-using NoInternetContentDialog = SyriDex.Helpers.NoInternetContentDialog;
 using Sytavan.Edu.Helper;
 
 namespace SyriDex.Pages

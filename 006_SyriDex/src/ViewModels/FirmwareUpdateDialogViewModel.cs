@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Timers;
+using Timer = System.Timers.Timer;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.WinUI;
 using Microsoft.UI.Dispatching;
