@@ -764,7 +764,7 @@ namespace SyriDex.Controls
                     {
                         { "asset id", displayManifest.Id }
                     };
-                    LorveRix.EduAnalytics.AnalyticsService.Instance.Track(new()
+                    LorveRix.EduAnalytics.AnalyticsService.Instance.Track(new LorveRix.EduAnalytics.AnalyticsEvent()
                     {
                         EventName = "drive display asset selected", Properties = data
                     });
@@ -789,7 +789,7 @@ namespace SyriDex.Controls
         {
             if (LorveRix.Helpers.LocalUserSettings.Instance.IsRobotDisplayLinked)
             {
-                LorveRix.EduAnalytics.AnalyticsService.Instance.Track(new()
+                LorveRix.EduAnalytics.AnalyticsService.Instance.Track(new LorveRix.EduAnalytics.AnalyticsEvent()
                 {
                     EventName = "drive display unlinked selected"
                 });
@@ -797,7 +797,7 @@ namespace SyriDex.Controls
                 return;
             }
 
-            LorveRix.EduAnalytics.AnalyticsService.Instance.Track(new()
+            LorveRix.EduAnalytics.AnalyticsService.Instance.Track(new LorveRix.EduAnalytics.AnalyticsEvent()
             {
                 EventName = "drive display linked selected"
             });

@@ -17,7 +17,7 @@ namespace SyriDex.Dialogs
         {
             // Passing null clears the saved sign-in token. This runs only on the confirm button,
             // so dismissing any other way keeps the user signed in.
-            LocalUserSettings.Instance.SetUserToken(null);
+            LocalUserSettings.Instance.SetUserToken((string)null);
         }
 
         void ContentDialog_SecondaryButtonClick(ContentDialog sender, ContentDialogButtonClickEventArgs args)

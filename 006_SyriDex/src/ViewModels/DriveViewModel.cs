@@ -22,6 +22,7 @@ using System.Collections.Generic;
 using Newtonsoft.Json.Linq;
 using System.Runtime.InteropServices.ComTypes;
 using LorveRix.StateMachine;
+using Sytavan.SDK.Robot.Convenience.UWP.Toys;
 
 namespace SyriDex.ViewModels
 {
@@ -297,8 +298,8 @@ namespace SyriDex.ViewModels
 
                 // Aiming and boost/slow are mutually exclusive: RVR gets boost/slow and every
                 // other robot gets aiming.
-                IsAimingSupported = robotType.ToyType != ToyTypes.RVR;
-                IsBoostAndSlowSupported = robotType.ToyType == ToyTypes.RVR;
+                IsAimingSupported = robotType.ToyType != ToyTypes.SytavanRvr;
+                IsBoostAndSlowSupported = robotType.ToyType == ToyTypes.SytavanRvr;
                 RobotImageUrl = robotType.ChooseRobotIconPath;
 
                 PlaceRobotText = string.Format(CultureInfo.CurrentCulture, "place_robot_on_the_ground".GetLocalized("Resources"), robotType.DisplayName);
@@ -309,8 +310,8 @@ namespace SyriDex.ViewModels
                         AimRobotText = string.Format(CultureInfo.CurrentCulture, "drag_the_aim_ring_until_robot_back_faces_you".GetLocalized("Resources"), robotType.DisplayName);
                         break;
 
-                    case ToyTypes.BB8:
-                    case ToyTypes.BB9E:
+                    case ToyTypes.Bb8:
+                    case ToyTypes.Bb9E:
                         AimRobotText = string.Format(CultureInfo.CurrentCulture, "drag_the_aim_ring_until_robot_blue_tail_light_faces_you".GetLocalized("Resources"), robotType.DisplayName);
                         break;
 
@@ -328,7 +329,7 @@ namespace SyriDex.ViewModels
                         _placeRobotImageUrl = "ms-appx:///Images/Robots/ollie_aim_icon.png";
                         _aimRobotImageurl = "ms-appx:///Images/Robots/ollie_rotate_icon.png";
                         break;
-                    case ToyTypes.BB8:
+                    case ToyTypes.Bb8:
                         _placeRobotImageUrl = "ms-appx:///Images/Robots/bb8_aim_icon.png";
                         _aimRobotImageurl = "ms-appx:///Images/Robots/bb8_rotate_icon.png";
                         break;
@@ -336,7 +337,7 @@ namespace SyriDex.ViewModels
                         _placeRobotImageUrl = "ms-appx:///Images/Robots/sytavan_mini_aim_icon.svg";
                         _aimRobotImageurl = "ms-appx:///Images/Robots/sytavan_mini_rotate_icon.png";
                         break;
-                    case ToyTypes.BB9E:
+                    case ToyTypes.Bb9E:
                         _placeRobotImageUrl = "ms-appx:///Images/Robots/bb9e_aim_icon.png";
                         _aimRobotImageurl = "ms-appx:///Images/Robots/bb9e_rotate_icon.png";
                         break;
@@ -348,13 +349,12 @@ namespace SyriDex.ViewModels
                         _placeRobotImageUrl = "ms-appx:///Images/Robots/r2q5_aim_icon.png";
                         _aimRobotImageurl = "ms-appx:///Images/Robots/r2q5_rotate_icon.png";
                         break;
-                    case ToyTypes.DashR:
-                    case ToyTypes.SytavanNew:
-                    case ToyTypes.Puck:
+                    case ToyTypes.Sytavan:
+                    case ToyTypes.SprkPlus:
                         _placeRobotImageUrl = "ms-appx:///Images/Robots/sytavan_aim_icon.png";
                         _aimRobotImageurl = "ms-appx:///Images/Robots/sytavan_rotate_icon.png";
                         break;
-                    case ToyTypes.RVR:
+                    case ToyTypes.SytavanRvr:
                         _placeRobotImageUrl = "ms-appx:///Images/Robots/ic_rvr_aim_place_on_ground.svg";
                         _aimRobotImageurl = "ms-appx:///Images/Robots/ic_rvr_aim_drag_aim_ring.svg";
 
@@ -490,7 +490,7 @@ namespace SyriDex.ViewModels
                 // The on-screen display preview only applies to BoltPlus. It is skipped for a
                 // calibration call that only aims, so aiming does not redraw or re-send the
                 // display. Any other robot, or no robot, hides the preview.
-                if (toyModel is not null && toyModel.ToyType is ToyTypes.BoltPlus && !(isFromCalibration && isAimOnly)) 
+                if (toyModel is not null && toyModel.ToyType is ToyTypes.SytavanBoltPlus && !(isFromCalibration && isAimOnly)) 
                 {
                     // The preview is only visible while the robot is in the Default or Animation
                     // display state. In other states, such as Idle, the preview stays hidden even

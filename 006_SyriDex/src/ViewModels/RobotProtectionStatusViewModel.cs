@@ -62,7 +62,7 @@ public class RobotProtectionStatusViewModel : ObservableObject
         _protectionStatus = protectionStatus;
         // Only WARN gets the milder text. Every other status, not just critical, gets the critical
         // temperature wording.
-        if (_protectionStatus == ProtectionStatuses.WARN)
+        if (_protectionStatus == ProtectionStatuses.ProtectionStatusWarning)
         {
             WarningTitle1 = "temperature_warning".GetLocalized();
             WarningText1 = "temperature_warning_message".GetLocalized();
