@@ -22,6 +22,7 @@ namespace TelneRio
         private readonly Dictionary<int, byte[]> _kept = new Dictionary<int, byte[]>();
         private DateTime _connectedAt, _lastTick, _movingSince, _stopAt;
         private bool _collided;
+        private static string _loadedSetting;
 
         public static IReadOnlyList<Robot> InRange { get; private set; } = new List<Robot>();
 
@@ -67,10 +68,16 @@ namespace TelneRio
             Voltage = volts > 0 ? volts : 4.1;
         }
 
+        /// <summary>
+        /// The robots stay the same devices (with their state) while the setting does not change.
+        /// </summary>
         internal static void Load(string setting)
         {
-            InRange = (string.IsNullOrWhiteSpace(setting) ? DefaultSetting : setting)
-                .Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries)
+            setting = string.IsNullOrWhiteSpace(setting) ? DefaultSetting : setting;
+            if (setting == _loadedSetting)
+                return;
+            _loadedSetting = setting;
+            InRange = setting.Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries)
                 .Select((entry, index) => new Robot(entry, index)).ToList();
         }
 
@@ -136,7 +143,7 @@ namespace TelneRio
                 X += distance * Math.Sin(Heading * Math.PI / 180);
                 Y += distance * Math.Cos(Heading * Math.PI / 180);
                 Drain(VoltsPerSecondAtFullSpeed * seconds * Speed / 255);
-                if (!_collided && now - _movingSince >= TimeSpan.FromSeconds(1.5))
+                if (!_collided && now - _movingSince >= TimeSpan.FromSeconds(1))
                 {
                     _collided = true;
                     Collide(now);

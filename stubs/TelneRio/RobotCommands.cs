@@ -19,8 +19,6 @@ namespace TelneRio
 
         private static Command Set(Action<Robot, byte[], byte> change) => (r, d, t) => { change(r, d, t); return null; };
 
-        private byte[] Options(byte cid) => Enumerable.Range(0, 7).Select(b => (byte)((_kept.TryGetValue(K(0x02, cid), out var v) ? U32(v, 0) : 0) >> b & 1)).ToArray();
-
         private double Temperature => 25 + (4.1 - Voltage) * 50;
 
         private void RawMotors(byte[] d) => Drive(Signed(d[0], d[1]) / 2 + Signed(d[2], d[3]) / 2, Heading, false);
@@ -36,15 +34,6 @@ namespace TelneRio
             for (int bit = 0; bit < 64 && value < d.Length; bit++)
                 if ((mask & (1UL << bit)) != 0)
                     Leds[bit] = d[value++];
-        }
-
-        private void DriveTo(byte[] d)
-        {
-            var dx = F32(d, 2) * 100 - X;
-            var dy = F32(d, 6) * 100 - Y;
-            var speed = Math.Abs((sbyte)d[10] * 2);
-            if (speed > 0)
-                Drive(speed, (int)Math.Round(Math.Atan2(dx, dy) * 180 / Math.PI), false, Math.Sqrt(dx * dx + dy * dy) / 100 / (MetersPerSecondAtFullSpeed * speed / 255));
         }
 
         private static readonly Dictionary<int, Command> Commands = new Dictionary<int, Command>
@@ -80,9 +69,9 @@ namespace TelneRio
             { K(0x02, 0x33), Set((r, d, t) => r.RawMotors(d)) },
             { K(0x02, 0x34), Keep(0x02, 0x34) },
             { K(0x02, 0x35), Keep(0x02, 0x35) },
-            { K(0x02, 0x36), (r, d, t) => r.Options(0x35) },
+            { K(0x02, 0x36), Kept(0x02, 0x35, Be(0u)) },
             { K(0x02, 0x37), Keep(0x02, 0x37) },
-            { K(0x02, 0x38), (r, d, t) => r.Options(0x37) },
+            { K(0x02, 0x38), Kept(0x02, 0x37, Be(0u)) },
             // ApiAndShell (0x10)
             { K(0x10, 0x00), (r, d, t) => d },
             { K(0x10, 0x01), (r, d, t) => Be((byte)2, (byte)0) },
@@ -112,17 +101,9 @@ namespace TelneRio
             { K(0x11, 0x39), (r, d, t) => Be((ulong)(DateTime.UtcNow - r._connectedAt).TotalMilliseconds) },
             { K(0x11, 0x3A), (r, d, t) => Be(0u, 0u, 0u) },
             { K(0x11, 0x3B), Ok }, { K(0x11, 0x3C), Ok },
-            { K(0x11, 0x3D), Enable(0x11, 0x3D) },
-            { K(0x11, 0x3F), (r, d, t) => Be((byte)0) },
-            { K(0x11, 0x44), Ok },
             { K(0x11, 0x47), (r, d, t) => Be(r.Mac.Split(':').Select(h => Convert.ToByte(h, 16)).ToArray(), r.StatsId) },
-            { K(0x11, 0x49), Ok },
             // SystemMode (0x12)
             { K(0x12, 0x26), Keep(0x12, 0x26) },
-            { K(0x12, 0x27), Kept(0x12, 0x26, Be((ushort)0)) },
-            { K(0x12, 0x29), Keep(0x12, 0x29) },
-            { K(0x12, 0x2B), Kept(0x12, 0x2C, Be(false)) },
-            { K(0x12, 0x2C), Keep(0x12, 0x2C) },
             // Power (0x13)
             { K(0x13, 0x00), Set((r, d, t) => r.Sleep()) },
             { K(0x13, 0x01), Set((r, d, t) => r.Sleep()) },
@@ -140,25 +121,12 @@ namespace TelneRio
             { K(0x13, 0x24), (r, d, t) => Be(true, r._kept.TryGetValue(K(0x13, 0x23), out var c) ? c : Be(0.001f, 0f)) },
             { K(0x13, 0x25), (r, d, t) => Be((float)r.Voltage) },
             { K(0x13, 0x26), (r, d, t) => Be(3.7f, 3.5f, 3.4f) },
-            { K(0x13, 0x27), (r, d, t) => Be((float)(0.1 + 1.5 * r.Speed / 255)) },
             { K(0x13, 0x28), (r, d, t) => Be((byte)0) },
             { K(0x13, 0x2A), Ok },
             // Display (0x15)
-            { K(0x15, 0x01), (r, d, t) => Be((byte)0) },
-            { K(0x15, 0x02), Keep(0x15, 0x02) },
-            { K(0x15, 0x03), Set((r, d, t) => { r._kept[K(0x15, 0x08)] = d[^8..^5]; r._kept[K(0x15, 0x02)] = d[^5..^2]; }) },
-            { K(0x15, 0x06), (r, d, t) => Be((byte)0) },
-            { K(0x15, 0x08), Kept(0x15, 0x08, Be((byte)255, (byte)255, (byte)255)) },
-            { K(0x15, 0x09), Kept(0x15, 0x02, Be((byte)0, (byte)0, (byte)0)) },
-            { K(0x15, 0x0A), Kept(0x15, 0x0B, Be((byte)0)) },
-            { K(0x15, 0x0B), Keep(0x15, 0x0B) },
-            { K(0x15, 0x0C), (r, d, t) => Be((byte)0) },
-            { K(0x15, 0x10), (r, d, t) => { r._kept[K(0x15, 0x10)] = d; if (d[4] == 0 && r._enabled.Contains(K(0x15, 0x18))) r.Later(0x15, 0x1B, d[..4]); return null; } },
-            { K(0x15, 0x14), Keep(0x15, 0x14) },
-            { K(0x15, 0x15), Kept(0x15, 0x14, Be(0u)) },
             { K(0x15, 0x18), Enable(0x15, 0x18) },
             { K(0x15, 0x19), Enable(0x15, 0x19) },
-            { K(0x15, 0x1A), (r, d, t) => Be(!r._kept.TryGetValue(K(0x15, 0x10), out var a) || a[4] == 0) },
+            { K(0x15, 0x1A), (r, d, t) => Be(true) },
             // Drive (0x16); normalized speeds are -127..127
             { K(0x16, 0x01), Set((r, d, t) => r.RawMotors(d)) },
             { K(0x16, 0x06), Set((r, d, t) => r.Drive(r.Speed, 0, r.Reverse)) },
@@ -167,12 +135,7 @@ namespace TelneRio
             { K(0x16, 0x25), Enable(0x16, 0x25) },
             { K(0x16, 0x27), Enable(0x16, 0x27) },
             { K(0x16, 0x29), (r, d, t) => Be(false) },
-            { K(0x16, 0x33), Set((r, d, t) => r.Drive((sbyte)d[0] + (sbyte)d[1], r.Heading, false)) },
-            { K(0x16, 0x35), Set((r, d, t) => r.Drive((sbyte)d[1] * 2, r.Heading + (sbyte)d[0] / 4, (d[2] & 1) != 0)) },
-            { K(0x16, 0x39), Set((r, d, t) => r.DriveTo(d)) },
             { K(0x16, 0x3C), Set((r, d, t) => r.Drive(0, r.Heading, false)) },
-            { K(0x16, 0x49), Set((r, d, t) => r.Drive((sbyte)d[2] * 2, I16(d, 0), false, F32(d, 3) / (MetersPerSecondAtFullSpeed * Math.Abs((sbyte)d[2] * 2 + 0.01) / 255))) },
-            { K(0x16, 0x4C), Set((r, d, t) => r.Drive((sbyte)d[2] * 2, I16(d, 0), false, F32(d, 3))) },
             // Animatronic (0x17)
             { K(0x17, 0x05), Set((r, d, t) => r.Later(0x17, 0x11, d[..2])) },
             { K(0x17, 0x0D), (r, d, t) => { r._kept[K(0x17, 0x0D)] = d; if (r._enabled.Contains(K(0x17, 0x2A))) r.Later(0x17, 0x26, d[..1]); return null; } },
@@ -186,7 +149,6 @@ namespace TelneRio
             { K(0x17, 0x2A), Enable(0x17, 0x2A) },
             { K(0x17, 0x2B), Ok },
             { K(0x17, 0x2C), Keep(0x17, 0x2C) },
-            { K(0x17, 0x38), Enable(0x17, 0x38) },
             // Sensor (0x18)
             { K(0x18, 0x01), Set((r, d, t) => { if (t == 0xFF) r._slots.Clear(); else r._slots.Remove(t); }) },
             { K(0x18, 0x04), Keep(0x18, 0x04) },
@@ -218,51 +180,34 @@ namespace TelneRio
             { K(0x18, 0x27), Keep(0x18, 0x27) },
             { K(0x18, 0x28), Set((r, d, t) => r._colorInterval = d[0] != 0 ? U16(d, 1) : (ushort)0) },
             { K(0x18, 0x29), (r, d, t) => Be((float)r.Quantity("light")) },
-            { K(0x18, 0x2A), Enable(0x18, 0x2A) },
             { K(0x18, 0x2B), Set((r, d, t) => r.Later(0x18, 0x03, r.ColorReading())) },
             // Connection (0x19)
             { K(0x19, 0x03), Keep(0x19, 0x03) },
             { K(0x19, 0x04), (r, d, t) => r._kept.TryGetValue(K(0x19, 0x03), out var n) ? Be(n, (byte)0) : Be(r.Name) },
-            { K(0x19, 0x05), (r, d, t) => Be(r.Name) },
             { K(0x19, 0x1D), Set((r, d, t) => { var id = r.ObjectId; r._core.Post(() => r._core.Drop(id)); }) },
             // Io (0x1A); LEDs by channel index (main LED red, green, blue = 0, 1, 2; back LED 3)
-            { K(0x1A, 0x04), Set((r, d, t) => Array.Copy(d, 1, r.Leds, d[0], 3)) },
             { K(0x1A, 0x07), (r, d, t) => d },
             { K(0x1A, 0x08), Keep(0x1A, 0x08) },
-            { K(0x1A, 0x09), Kept(0x1A, 0x08, Be((byte)128)) },
             { K(0x1A, 0x0A), Ok },
             { K(0x1A, 0x0E), Set((r, d, t) => r.SetLeds(d, 2)) },
             { K(0x1A, 0x19), Ok },
             { K(0x1A, 0x1A), Set((r, d, t) => r.SetLeds(d, 4)) },
-            { K(0x1A, 0x1B), Set((r, d, t) => r.SetLeds(d, 8)) },
             { K(0x1A, 0x1C), Set((r, d, t) => r.SetLeds(d, 1)) },
-            { K(0x1A, 0x2D), Ok }, { K(0x1A, 0x2E), Ok }, { K(0x1A, 0x2F), Ok },
-            { K(0x1A, 0x30), (r, d, t) => { r._kept[K(0x1A, 0x34)] = Be(r._kept.GetValueOrDefault(K(0x1A, 0x34), new byte[0]), d[..2]); return d[..2]; } },
+            { K(0x1A, 0x2D), Ok }, { K(0x1A, 0x2F), Ok },
             { K(0x1A, 0x31), Ok },
             { K(0x1A, 0x32), Set((r, d, t) => r.Later(0x1A, 0x51, Be((byte)0))) },
-            { K(0x1A, 0x33), Ok },
-            { K(0x1A, 0x34), Kept(0x1A, 0x34, new byte[0]) },
-            { K(0x1A, 0x35), Ok }, { K(0x1A, 0x36), Ok }, { K(0x1A, 0x37), Ok },
-            { K(0x1A, 0x38), Set((r, d, t) => { if (d[1] == 0) r.Later(0x1A, 0x51, Be((byte)0)); }) },
-            { K(0x1A, 0x39), Ok }, { K(0x1A, 0x3A), Ok },
+            { K(0x1A, 0x3A), Ok },
             { K(0x1A, 0x3B), Set((r, d, t) => { if (d[4] == 0) r.Later(0x1A, 0x3C, Be((byte)0)); }) },
-            { K(0x1A, 0x41), Ok }, { K(0x1A, 0x42), Ok },
+            { K(0x1A, 0x42), Ok },
             { K(0x1A, 0x44), Kept(0x1A, 0x45, new byte[0]) },
             { K(0x1A, 0x45), Keep(0x1A, 0x45) },
             { K(0x1A, 0x46), (r, d, t) => Floor.Where(f => Math.Abs(f[0] - d[0]) + Math.Abs(f[1] - d[1]) + Math.Abs(f[2] - d[2]) <= 3 * (255 - d[3])).Select(f => f[3]).ToArray() },
             { K(0x1A, 0x47), Keep(0x1A, 0x47) },
             { K(0x1A, 0x48), Ok },
-            { K(0x1A, 0x4C), (r, d, t) => Be((byte)0) },
-            { K(0x1A, 0x4D), Ok }, { K(0x1A, 0x4E), Ok },
+            { K(0x1A, 0x4D), Ok },
             { K(0x1A, 0x50), Enable(0x1A, 0x50) },
-            // Firmware (0x1D): nothing pending; a reset drops the link
-            { K(0x1D, 0x0D), (r, d, t) => Be(r._kept.ContainsKey(K(0x1D, 0x1A)) ? 1u : 0u) },
-            { K(0x1D, 0x15), (r, d, t) => Be((byte)1) },
-            { K(0x1D, 0x16), Ok }, { K(0x1D, 0x18), Ok },
-            { K(0x1D, 0x1A), (r, d, t) => { r._kept[K(0x1D, 0x1A)] = d; return Be((byte)1); } },
-            { K(0x1D, 0x1B), (r, d, t) => Be(r._kept.ContainsKey(K(0x1D, 0x1A))) },
-            { K(0x1D, 0x1C), Set((r, d, t) => { var id = r.ObjectId; r._core.Post(() => r._core.Drop(id)); }) },
-            { K(0x1D, 0x26), Set((r, d, t) => r._kept.Remove(K(0x1D, 0x1A))) },
+            // Firmware (0x1D): no update pending
+            { K(0x1D, 0x0D), (r, d, t) => Be(0u) },
             // FactoryTest (0x1F)
             { K(0x1F, 0x13), (r, d, t) => Be((uint)r.StatsId * 7919u) },
             { K(0x1F, 0x14), Set((r, d, t) => r._enabled.Add(K(0x1F, 0x14))) },
@@ -270,11 +215,6 @@ namespace TelneRio
             { K(0x1F, 0x27), (r, d, t) => Be(r.ChassisId) },
             { K(0x1F, 0x31), Enable(0x1F, 0x31) },
             { K(0x1F, 0x34), (r, d, t) => Be(r._enabled.Contains(K(0x1F, 0x14))) },
-            { K(0x1F, 0x58), (r, d, t) => Be(r._kept.TryGetValue((int)U32(d, 0) << 16 | K(0x1F, 0x59), out var level) && level[0] != 0) },
-            { K(0x1F, 0x59), Set((r, d, t) => r._kept[(int)U32(d, 0) << 16 | K(0x1F, 0x59)] = d[4..5]) },
-            { K(0x1F, 0x5A), Ok }, { K(0x1F, 0x5B), Ok }, { K(0x1F, 0x5C), Ok }, { K(0x1F, 0x5D), Ok }, { K(0x1F, 0x5E), Ok },
-            { K(0x1F, 0x60), (r, d, t) => d.Skip(1).Where(a => a == 0x29 || a == 0x68).ToArray() },
-            { K(0x1F, 0x6A), Ok }, { K(0x1F, 0x6B), Ok }, { K(0x1F, 0x6C), Ok },
         };
     }
 }
