@@ -12,7 +12,7 @@ namespace TelneRio
         /// "fail" answers a connect with state 3, "charger" with state 6; VOLTS is the starting battery voltage.
         /// </summary>
         public const string Setting = "TELNERIO_ROBOTS";
-        public const string DefaultSetting = "SB-4F21,BB-9C07";
+        private const string DefaultSetting = "SB-4F21,BB-9C07";
         private static readonly string[] Prefixes = { "BB-", "2B-", "SK-", "GB-", "D2-", "Q5-", "SM-", "SB-", "SD-", "RV-", "HG-", "BP-" };
         private const double MetersPerSecondAtFullSpeed = 2.0;
         private const double VoltsPerSecondAtFullSpeed = 0.01;
@@ -29,20 +29,20 @@ namespace TelneRio
         public string Name { get; }
         public string Identifier { get; }
         public sbyte Rssi { get; }
-        public bool IsV1 { get; }
+        internal bool IsV1 { get; }
         public string Mac { get; }
         public byte ModelNumber { get; }
-        public ushort ChassisId { get; }
+        internal ushort ChassisId { get; }
         public ushort StatsId { get; }
-        public string Sku { get; }
-        public int ConnectState { get; }
-        public int ObjectId { get; private set; }
+        internal string Sku { get; }
+        internal int ConnectState { get; }
+        internal int ObjectId { get; private set; }
         public bool IsConnected => ObjectId != 0;
         public ushort Heading { get; private set; }
         public byte Speed { get; private set; }
-        public bool Reverse { get; private set; }
-        public double X { get; private set; }
-        public double Y { get; private set; }
+        internal bool Reverse { get; private set; }
+        internal double X { get; private set; }
+        internal double Y { get; private set; }
         public double Voltage { get; private set; }
         public byte[] Leds { get; } = new byte[64];
 
@@ -228,8 +228,6 @@ namespace TelneRio
         private static short I16(byte[] d, int i) => (short)U16(d, i);
 
         private static uint U32(byte[] d, int i) => ((uint)U16(d, i) << 16) | U16(d, i + 2);
-
-        private static float F32(byte[] d, int i) => BitConverter.ToSingle(d.Skip(i).Take(4).Reverse().ToArray(), 0);
 
         /// <summary>
         /// Big-endian payload from values: byte, bool, (u)short, uint, ulong, float, string (NUL-terminated), byte[].
