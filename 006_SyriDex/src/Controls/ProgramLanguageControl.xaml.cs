@@ -6,7 +6,6 @@ using Microsoft.UI.Xaml.Media;
 using Microsoft.UI.Xaml.Media.Imaging;
 using Microsoft.UI.Xaml.Navigation;
 using Sytavan.Edu.Models;
-using Sytavan.Edu.Models.Interfaces;
 using LorveRix.Extensions;
 using SyriDex.Helpers;
 using System;

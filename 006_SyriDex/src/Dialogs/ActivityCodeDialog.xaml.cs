@@ -17,7 +17,6 @@ using Sytavan.Edu.Repository.Sql;
 using SyriDex.Models;
 using SyriDex.ViewModels;
 using LessonDetails = SyriDex.Models.LessonDetails;
-using Project = Sytavan.Edu.Models.Project;
 
 using Windows.Storage;
 using Windows.Storage.Streams;

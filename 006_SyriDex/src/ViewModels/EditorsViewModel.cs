@@ -22,7 +22,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using Windows.ApplicationModel.DataTransfer;
-using User = Sytavan.Edu.Models.User;
 
 namespace SyriDex.ViewModels
 {

@@ -10,7 +10,6 @@ using LorveRix.Manager;
 using LorveRix.Robot;
 using Sytavan.Edu.Helper;
 using Sytavan.Edu.Models;
-using Sytavan.SDK.Robot.Convenience.UWP.Commands.Configure;
 using Sytavan.SDK.Robot.Convenience.UWP.Firmware;
 
 using LorveRix.Extensions;

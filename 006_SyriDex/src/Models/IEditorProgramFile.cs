@@ -1,0 +1,16 @@
+using Sytavan.Edu.Models;
+
+namespace SyriDex.Models
+{
+    /// <summary>
+    /// A program as the editors load it; ToJson gives the document the editor page receives.
+    /// </summary>
+    public interface IEditorProgramFile
+    {
+        string Identifier { get; }
+        string Name { get; }
+        ProgramLanguage ProgramLanguage { get; }
+        EduCanvasType CanvasType { get; }
+        string ToJson();
+    }
+}
