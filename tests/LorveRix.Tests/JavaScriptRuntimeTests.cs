@@ -67,7 +67,10 @@ public class JavaScriptRuntimeTests
         using var host = new Host();
         new JavaScriptConsoleBridge().RegisterWithJavascript();
 
-        Assert.Equal("42", host.Eval("console.log('sum', 1 + 2, {a: 1}); 6 * 7"));
+        // The console writes to the app's log; what shows is each argument after this, as JavaScript shows it.
+        Assert.Equal("42", host.Eval("var shown = []; function item(n) { return { toString: () => (shown.push(n), n) }; } "
+            + "console.log(item('a'), item('b')); console.warn(item('c')); 6 * 7"));
+        Assert.Equal("a,b,c", host.Eval("shown.join()"));
     }
 
     [Fact]

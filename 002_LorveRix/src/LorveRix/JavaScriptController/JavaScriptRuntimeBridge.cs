@@ -116,7 +116,7 @@ namespace LorveRix.JavaScriptController
                     // In canvas mode the program is first passed through the bundled Transformer
                     // as a string literal, and the rewritten source is read back from the result's
                     // code property.
-                    if (LorveRix.Manager.RobotManager.Instance.CurrentCanvasType == EduCanvasType.CANVAS)
+                    if (LorveRix.Manager.RobotManager.Instance.CurrentCanvasType == EduCanvasType.TEXT)
                     {
                         var code = TransformUserCode(userCode);
 
