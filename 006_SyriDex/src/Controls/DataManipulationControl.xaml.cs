@@ -89,12 +89,12 @@ namespace SyriDex.Controls
             {
                 switch (DataManipulation)
                 {
-                    case DataManipulationType.CommunityCoding:
-                    case DataManipulationType.QuizzesAndSurvey:
+                    case DataManipulationType.COMMUNITY_LESSONS:
+                    case DataManipulationType.COMMUNITY_PROGRAMS:
                         return string.Format("search_section".GetLocalized("Resources"),
                             "community".GetLocalized("Resources"));
-                    case DataManipulationType.OfficialCoding:
-                    case DataManipulationType.GettingStarted:
+                    case DataManipulationType.SYTAVAN_LESSONS:
+                    case DataManipulationType.SYTAVAN_PROGRAMS:
                         return string.Format("search_section".GetLocalized("Resources"),
                             "sytavan".GetLocalized("Resources"));
                     default:
@@ -106,9 +106,9 @@ namespace SyriDex.Controls
         }
 
         /// <summary>
-        /// The Reference type hides the whole toolbar.
+        /// NONE hides the whole toolbar.
         /// </summary>
-        private bool IsVisible => DataManipulation != DataManipulationType.Reference;
+        private bool IsVisible => DataManipulation != DataManipulationType.NONE;
         /// <summary>
         /// Search, sort and filter are shown only for types whose underlying value is below 9, so
         /// reordering the enum changes which types get them.

@@ -473,7 +473,7 @@ namespace SyriDex.Controls
 
             // RVR is driven as a speed and rotation pair, not as a heading. Tank-style mixing
             // happens in RobotManager.
-            if (RobotManager.Instance.IsConnectedToyOfType(Sytavan.Edu.Models.ToyTypes.RVR))
+            if (RobotManager.Instance.IsConnectedToyOfType(Sytavan.SDK.Robot.Convenience.UWP.Toys.ToyTypes.SytavanRvr))
             {
                 if (_warningIssued)
                 {
@@ -571,7 +571,7 @@ namespace SyriDex.Controls
             // off and stops, so a stale drive state ends itself.
             if (!_warningIssued && _isRobotDriving)
             {
-                if (RobotManager.Instance.IsConnectedToyOfType(Sytavan.Edu.Models.ToyTypes.RVR))
+                if (RobotManager.Instance.IsConnectedToyOfType(Sytavan.SDK.Robot.Convenience.UWP.Toys.ToyTypes.SytavanRvr))
                     RobotManager.Instance.SetRcDriveSpeedAndRotationRate(_lastLinearSpeed, _lastRotationRate);
                 else
                     Drive(_distanceFromCenter, _driveHeading, _isReverse);

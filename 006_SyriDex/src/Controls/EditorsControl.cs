@@ -143,7 +143,7 @@ namespace SyriDex.Controls
                     
                     EditorsCommunication.Instance.ProgramTypeLoaded(_programType);
                     if (editorProgram.ProgramFile != null &&
-                        editorProgram.ProgramFile.CanvasType == EduCanvasType.Codeblocks)
+                        editorProgram.ProgramFile.CanvasType == EduCanvasType.TEXT)
                     {
                         ProgramLanguage lang = editorProgram.ProgramFile.ProgramLanguage;
                         // Text-canvas (Codeblocks) programs with an Unknown language are reported
@@ -268,7 +268,7 @@ namespace SyriDex.Controls
             // Same language rule as in SetProgram: the saved program's language is reported, with
             // Unknown on a Codeblocks program treated as JavaScript.
             if (response.SavedProgram.ProgramFile != null &&
-                response.SavedProgram.ProgramFile.CanvasType == EduCanvasType.Codeblocks)
+                response.SavedProgram.ProgramFile.CanvasType == EduCanvasType.TEXT)
             {
                 ProgramLanguage lang = response.SavedProgram.ProgramFile.ProgramLanguage;
                 EditorsCommunication.Instance.ProgramLanguageChanged(lang == ProgramLanguage.Unknown ? ProgramLanguage.JavaScript : lang);
@@ -300,11 +300,11 @@ namespace SyriDex.Controls
             ViewModel.FlyoutMessage = flyoutMessage;
             // The flyout icon follows the saved program's canvas: text for Codeblocks, draw for
             // Draw, and block for any other type or a null program.
-            if (savedProgram != null && savedProgram.CanvasType == EduCanvasType.Codeblocks)
+            if (savedProgram != null && savedProgram.CanvasType == EduCanvasType.TEXT)
             {
                 ViewModel.FlyoutImage = "../Images/view_button_icon_text.png";
             }
-            else if (savedProgram != null && savedProgram.CanvasType == EduCanvasType.Draw)
+            else if (savedProgram != null && savedProgram.CanvasType == EduCanvasType.DRAW)
             {
                 ViewModel.FlyoutImage = "../Images/view_button_icon_draw.png";
             }
@@ -346,7 +346,7 @@ namespace SyriDex.Controls
             }
             else
             {
-                await RobotConnectionHelper.ShowConnectRobot(Content.XamlRoot, RobotConnectionStatus.RobotDisConnected);
+                await RobotConnectionHelper.ShowConnectRobot(Content.XamlRoot, RobotConnectionStatus.DISCONNECTED);
             }
         }
 
@@ -428,7 +428,7 @@ namespace SyriDex.Controls
 
         private void RobotManage_JavaScriptError(object? sender, JavaScriptErrorObject errorObject)
         {
-            if (_programType == EduCanvasType.Codeblocks && errorObject != null)
+            if (_programType == EduCanvasType.TEXT && errorObject != null)
             {
                 _editorWebInterface!.ShowError(errorObject);
             }
@@ -552,7 +552,7 @@ namespace SyriDex.Controls
                 // On connect, the editor theme and robot are refreshed before the listeners are
                 // attached. On disconnect, any running program is stopped and all listeners are
                 // removed.
-                if (robotConnectionStatus == RobotConnectionStatus.ConnectToToy)
+                if (robotConnectionStatus == RobotConnectionStatus.CONNECTED)
                 {
                     await _editorWebInterface?.SetCurrentTheme()!;
                     await _editorWebInterface?.SetConnectedRobot()!;
@@ -562,7 +562,7 @@ namespace SyriDex.Controls
                     SetAmbientLightListeners();
                     RobotManager.Instance.FireRobotConnected();
                 }
-                else if (robotConnectionStatus == RobotConnectionStatus.RobotDisConnected)
+                else if (robotConnectionStatus == RobotConnectionStatus.DISCONNECTED)
                 {
                     RobotManager.Instance?.StopProgram();
                     UnSetMatrixListeners();

@@ -63,13 +63,13 @@ namespace SyriDex.Controls
 
             switch (canvasType)
             {
-                case EduCanvasType.Blocks:
+                case EduCanvasType.BLOCK:
                     ViewModel.IsBlockProgram = true;
                     break;
-                case EduCanvasType.Javascript:
+                case EduCanvasType.TEXT:
                     ViewModel.IsTextProgram = true;
                     break;
-                case EduCanvasType.Draw:
+                case EduCanvasType.DRAW:
                     ViewModel.IsDrawProgram = true;
                     break;
             }

@@ -53,7 +53,7 @@ namespace SyriDex.Controls
             // taken over here.
             if (RobotManager.Instance.IsRobotConnected)
             {
-                ViewModel.CurrentRobotConnectionStatus = RobotConnectionStatus.Connected;
+                ViewModel.CurrentRobotConnectionStatus = RobotConnectionStatus.CONNECTED;
             }
         }
         private void RobotConnectionControl_Unloaded(object sender, RoutedEventArgs e)
@@ -148,7 +148,7 @@ namespace SyriDex.Controls
 
 
             // We only want to pop open this flyout when we are disconnected.
-            if (e != RobotConnectionStatus.Disconnected)
+            if (e != RobotConnectionStatus.DISCONNECTED)
             {
                 return;
             }

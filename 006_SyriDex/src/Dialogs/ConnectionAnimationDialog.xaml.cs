@@ -225,7 +225,7 @@ public sealed partial class ConnectionAnimationDialog : ContentDialogBase
                 return;
             }
 
-            if (robotConnectionStatus == RobotConnectionStatus.ERROR)
+            if (robotConnectionStatus == RobotConnectionStatus.FAILED)
             {
                 // Failed to connect, but the problem is that the toy is still in charger.
                 CancelConnectionTimer();

@@ -196,7 +196,7 @@ namespace SyriDex.Dialogs
             DispatcherQueue.EnqueueAsync(() =>
             {
                 // Only show the language options if the selected program type matches one canvas type
-                ViewModel.ShowProgramLanguageSection = e.CanvasType is EduCanvasType.Code;
+                ViewModel.ShowProgramLanguageSection = e.CanvasType is EduCanvasType.TEXT;
             });
         }
     }

@@ -37,7 +37,7 @@ public sealed partial class FirmwareUpdateDialog : ContentDialogBase
     {
         await DispatcherQueue.EnqueueAsync(() =>
         {
-            if (fwuStatus.State == RobotFirmwareUpdateState.Finished)
+            if (fwuStatus.State == RobotFirmwareUpdateState.COMPLETED)
                 Dismiss();
         });
     }

@@ -55,7 +55,7 @@ namespace SyriDex.Dialogs
             var dataTypes = new List<RobotSensorDataType>();
 
             if (accelerometerCheckbox.IsChecked == true)
-            { dataTypes.Add(RobotSensorDataType.Accelerometer); }
+            { dataTypes.Add(RobotSensorDataType.Acceleration); }
             if (colorCheckbox.IsChecked == true)
             { dataTypes.Add(RobotSensorDataType.Color); }
             if (distanceCheckbox.IsChecked == true)
@@ -63,7 +63,7 @@ namespace SyriDex.Dialogs
             if (gyroscopeCheckbox.IsChecked == true)
             { dataTypes.Add(RobotSensorDataType.Gyroscope); }
             if (locationCheckbox.IsChecked == true)
-            { dataTypes.Add(RobotSensorDataType.Locator); }
+            { dataTypes.Add(RobotSensorDataType.Location); }
             if (orientationCheckbox.IsChecked == true)
             { dataTypes.Add(RobotSensorDataType.Orientation); }
             if (velocityCheckbox.IsChecked == true)

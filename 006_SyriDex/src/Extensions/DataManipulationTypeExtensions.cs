@@ -11,38 +11,38 @@ namespace SyriDex.Extensions
         {
             switch (dataManipulationType)
             {
-                case DataManipulationType.MyPrograms:
+                case DataManipulationType.MY_PROGRAMS:
                     return new SortByType[]
                     {
                         SortByType.Relevancy, SortByType.ByUpdatedDate, SortByType.ByCreatedDate
                     };
-                case DataManipulationType.Marketplace:
+                case DataManipulationType.COMMUNITY_PROGRAMS:
                     return new SortByType[]
                     {
                         SortByType.Relevancy, SortByType.MostLiked, SortByType.ByUpdatedDate, SortByType.ByCreatedDate
                     };
-                case DataManipulationType.MyResources:
+                case DataManipulationType.TEACHERS:
                     return new SortByType[]
                     {
                         SortByType.Relevancy, SortByType.ByUpdatedDate, SortByType.ByCreatedDate, SortByType.Popularity
                     };
-                case DataManipulationType.MyClasses:
+                case DataManipulationType.SYTAVAN_PROGRAMS:
                     return new SortByType[]
                     {
                         SortByType.Relevancy, SortByType.Popularity, SortByType.AlphaOrderAZ, SortByType.AlphaOrderZA
                     };
-                case DataManipulationType.Students:
+                case DataManipulationType.CLASSMATES:
                     return new SortByType[]
                     {
                         SortByType.Relevancy, SortByType.FirstName, SortByType.LastName, SortByType.LastTabletSignIn
                     };
-                case DataManipulationType.ClassSelector:
+                case DataManipulationType.WORKBOOK:
                     return new SortByType[]
                     {
                         SortByType.Relevancy, SortByType.AlphaOrderAZ, SortByType.AlphaOrderZA
                     };
-                case DataManipulationType.STEMResources:
-                    // STEMResources gets no sort options at all.
+                case DataManipulationType.CSF_LESSONS:
+                    // CSF_LESSONS gets no sort options at all.
                     return new SortByType[0];
 
             }

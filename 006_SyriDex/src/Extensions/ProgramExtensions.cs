@@ -15,11 +15,11 @@ namespace SyriDex.Extensions
             {
                 image = "../Images/ic_vw_white_big.svg";
             }
-            else if (eduLessonProgram?.CanvasType == EduCanvasType.JavaScript)
+            else if (eduLessonProgram?.CanvasType == EduCanvasType.TEXT)
             {
                 image = "../Images/canvas_type_card_icon_text.png";
             }
-            else if (eduLessonProgram?.CanvasType == EduCanvasType.Draw)
+            else if (eduLessonProgram?.CanvasType == EduCanvasType.DRAW)
             {
                 image = "../Images/canvas_type_card_icon_draw.png";
             }

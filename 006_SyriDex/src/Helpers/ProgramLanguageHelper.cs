@@ -21,8 +21,8 @@ namespace SyriDex.Helpers
         /// <summary>
         /// Every access builds a new item, so two reads are never reference-equal.
         /// </summary>
-        public static ProgramLanguageHelperItem PYTHON { get => new ProgramLanguageHelperItem(ProgramLanguage.py, 0, "/Images/python_logo_only_white.svg", "/Images/python_logo_only_blue.svg", "python".GetLocalized("Resources")); }
+        public static ProgramLanguageHelperItem PYTHON { get => new ProgramLanguageHelperItem(ProgramLanguage.Python, 0, "/Images/python_logo_only_white.svg", "/Images/python_logo_only_blue.svg", "python".GetLocalized("Resources")); }
 
-        public static ProgramLanguageHelperItem JAVASCRIPT { get => new ProgramLanguageHelperItem(ProgramLanguage.js, 1, "/Images/js_logo_only_white.svg", "/Images/js_logo_only_blue.svg", "javascript".GetLocalized("Resources")); }
+        public static ProgramLanguageHelperItem JAVASCRIPT { get => new ProgramLanguageHelperItem(ProgramLanguage.JavaScript, 1, "/Images/js_logo_only_white.svg", "/Images/js_logo_only_blue.svg", "javascript".GetLocalized("Resources")); }
     }
 }

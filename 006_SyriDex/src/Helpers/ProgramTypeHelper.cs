@@ -21,11 +21,11 @@ namespace SyriDex.Helpers
             };
         }
 
-        public static ProgramType DRAW { get => new ProgramType(EduCanvasType.draw, 0, "/Images/canvas_type_draw_white.png", "/Images/canvas_type_draw_blue.png", "draw".GetLocalized("Resources")); }
+        public static ProgramType DRAW { get => new ProgramType(EduCanvasType.DRAW, 0, "/Images/canvas_type_draw_white.png", "/Images/canvas_type_draw_blue.png", "draw".GetLocalized("Resources")); }
 
-        public static ProgramType BLOCKS { get => new ProgramType(EduCanvasType.blockly, 1, "/Images/canvas_type_block_white.png", "/Images/canvas_type_block_blue.png", "blocks".GetLocalized("Resources")); }
+        public static ProgramType BLOCKS { get => new ProgramType(EduCanvasType.BLOCK, 1, "/Images/canvas_type_block_white.png", "/Images/canvas_type_block_blue.png", "blocks".GetLocalized("Resources")); }
 
-        public static ProgramType TEXT { get => new ProgramType(EduCanvasType.text, 2, "/Images/canvas_type_text_white.png", "/Images/canvas_type_text_blue.png", "text".GetLocalized("Resources")); }
+        public static ProgramType TEXT { get => new ProgramType(EduCanvasType.TEXT, 2, "/Images/canvas_type_text_white.png", "/Images/canvas_type_text_blue.png", "text".GetLocalized("Resources")); }
 
         /// <summary>
         /// EXPLORE_MEDIA and any unlisted type share the generic "content" message.

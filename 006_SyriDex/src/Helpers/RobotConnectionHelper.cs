@@ -31,7 +31,7 @@ public static class RobotConnectionHelper
     /// </summary>
     public static async Task<RobotConnectionStatus> ShowConnectRobot(XamlRoot root, RobotConnectionStatus status)
     {
-        var newStatus = RobotConnectionStatus.NotConnected;
+        var newStatus = RobotConnectionStatus.DISCONNECTED;
         // The Bluetooth-off branch repeats the Bluetooth-on flow once the user has enabled
         // Bluetooth, so changes to one branch must be mirrored in the other.
         var bluetoothEnabled = await BluetoothHelper.IsBluetoothEnabledAsync();
@@ -39,7 +39,7 @@ public static class RobotConnectionHelper
         {
             if (await ShowBluetoothWarning(root))
             {
-                if (status == RobotConnectionStatus.Connected)
+                if (status == RobotConnectionStatus.CONNECTED)
                 {
                     var robotOptionsDialog = new RobotOptionsDialog
                     {
@@ -58,7 +58,7 @@ public static class RobotConnectionHelper
                         RobotManager.Instance.FireForceUpdateFirmware();
                     }
 
-                    newStatus = RobotConnectionStatus.Connected;
+                    newStatus = RobotConnectionStatus.CONNECTED;
                 }
                 else
                 {
@@ -86,7 +86,7 @@ public static class RobotConnectionHelper
                             if (scanForRobotsDialog.SelectedRobot != null)
                             {
                                 await ReadyRobot(scanForRobotsDialog.SelectedRobot, root);
-                                newStatus = RobotConnectionStatus.Connected;
+                                newStatus = RobotConnectionStatus.CONNECTED;
                             }
                             else
                             {
@@ -95,7 +95,7 @@ public static class RobotConnectionHelper
                                 // Clearing the robot type and calling this method again sends the
                                 // user back to the type picker. Closing the picker without a
                                 // choice ends the recursion with NotConnected.
-                                newStatus = await ShowConnectRobot(root, RobotConnectionStatus.NotConnected);
+                                newStatus = await ShowConnectRobot(root, RobotConnectionStatus.DISCONNECTED);
                             }
                         }
                     }
@@ -110,26 +110,26 @@ public static class RobotConnectionHelper
                         if (scanForRobotsDialog.SelectedRobot != null)
                         {
                             await ReadyRobot(scanForRobotsDialog.SelectedRobot, root);
-                            newStatus = RobotConnectionStatus.Connected;
+                            newStatus = RobotConnectionStatus.CONNECTED;
                         }
                         else
                         {
                             // Cancelling the scan forgets the saved robot type, so the retry asks
                             // for the type again.
                             LocalUserSettings.Instance.SetUserRobotType(default);
-                            newStatus = await ShowConnectRobot(root, RobotConnectionStatus.NotConnected);
+                            newStatus = await ShowConnectRobot(root, RobotConnectionStatus.DISCONNECTED);
                         }
                     }
                 }
             }
             else
             {
-                newStatus = RobotConnectionStatus.NotConnected;
+                newStatus = RobotConnectionStatus.DISCONNECTED;
             }
         }
         else
         {
-            if (status == RobotConnectionStatus.Connected)
+            if (status == RobotConnectionStatus.CONNECTED)
             {
                 var robotOptionsDialog = new RobotOptionsDialog
                 {
@@ -148,7 +148,7 @@ public static class RobotConnectionHelper
                     RobotManager.Instance.FireForceUpdateFirmware();
                 }
 
-                newStatus = RobotConnectionStatus.Connected;
+                newStatus = RobotConnectionStatus.CONNECTED;
             }
             else
             {
@@ -172,12 +172,12 @@ public static class RobotConnectionHelper
                         if (scanForRobotsDialog.SelectedRobot != null)
                         {
                             await ReadyRobot(scanForRobotsDialog.SelectedRobot, root);
-                            newStatus = RobotConnectionStatus.Connected;
+                            newStatus = RobotConnectionStatus.CONNECTED;
                         }
                         else
                         {
                             LocalUserSettings.Instance.SetUserRobotType(null);
-                            newStatus = await ShowConnectRobot(root, RobotConnectionStatus.NotConnected);
+                            newStatus = await ShowConnectRobot(root, RobotConnectionStatus.DISCONNECTED);
                         }
                     }
                 }
@@ -192,13 +192,13 @@ public static class RobotConnectionHelper
                     if (scanForRobotsDialog.SelectedRobot != null)
                     {
                         await ReadyRobot(scanForRobotsDialog.SelectedRobot, root);
-                        newStatus = RobotConnectionStatus.Connected;
+                        newStatus = RobotConnectionStatus.CONNECTED;
                     }
                     else
                     {
                         // set back to default robot type
                         LocalUserSettings.Instance.SetUserRobotType(null);
-                        newStatus = await ShowConnectRobot(root, RobotConnectionStatus.NotConnected);
+                        newStatus = await ShowConnectRobot(root, RobotConnectionStatus.DISCONNECTED);
                     }
                 }
             }

@@ -81,17 +81,17 @@ namespace SyriDex.Models
                 switch (value)
                 {
                     case "draw":
-                        this._eduProgramFile.CanvasType = EduCanvasType.Draw;
+                        this._eduProgramFile.CanvasType = EduCanvasType.DRAW;
                         break;
                     case "text":
-                        this._eduProgramFile.CanvasType = EduCanvasType.Text;
+                        this._eduProgramFile.CanvasType = EduCanvasType.TEXT;
                         break;
                     case "blocks":
-                        this._eduProgramFile.CanvasType = EduCanvasType.Blocks;
+                        this._eduProgramFile.CanvasType = EduCanvasType.BLOCK;
                         break;
                     // Unknown or null types fall back to blocks.
                     default:
-                        this._eduProgramFile.CanvasType = EduCanvasType.Blocks;
+                        this._eduProgramFile.CanvasType = EduCanvasType.BLOCK;
                         break;
                 }
             }
@@ -129,7 +129,7 @@ namespace SyriDex.Models
         /// </summary>
         public ProgramLanguage ProgramLanguage => this._eduProgramFile?.ProgramLanguage ?? ProgramLanguage.SytavanBlocks;
 
-        public EduCanvasType CanvasType => this._eduProgramFile?.CanvasType ?? EduCanvasType.Blocks;
+        public EduCanvasType CanvasType => this._eduProgramFile?.CanvasType ?? EduCanvasType.BLOCK;
 
         public string ToJson()
         {

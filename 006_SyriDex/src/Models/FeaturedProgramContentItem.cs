@@ -35,9 +35,9 @@ namespace SyriDex.Models
             {
                 switch (this.CanvasType)
                 {
-                    case EduCanvasType.Text:
+                    case EduCanvasType.TEXT:
                         return "ms-appx:///Images/canvas_type_card_icon_text.png";
-                    case EduCanvasType.Draw:
+                    case EduCanvasType.DRAW:
                         return "ms-appx:///Images/canvas_type_card_icon_draw.png";
                     default:
                         return "ms-appx:///Images/canvas_type_card_icon_block.png";

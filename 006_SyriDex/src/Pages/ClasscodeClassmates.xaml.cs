@@ -13,7 +13,7 @@ namespace SyriDex.Pages
     {
         protected override EditorProgramType ProgramType => EditorProgramType.CLASSMATES_PROGRAM;
 
-        protected override DataManipulationType DefaultDataManipulationType => DataManipulationType.None;
+        protected override DataManipulationType DefaultDataManipulationType => DataManipulationType.CLASSMATES;
 
         private ClasscodeClassmatesViewModel ViewModel = new ClasscodeClassmatesViewModel();
 

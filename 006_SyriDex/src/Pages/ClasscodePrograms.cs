@@ -27,7 +27,7 @@ public sealed partial class ClasscodePrograms : ProgramsBase
     private ClasscodeProgramsViewModel ViewModel = new ClasscodeProgramsViewModel();
     protected override EditorProgramType ProgramType => EditorProgramType.USER_PROGRAM;
 
-    protected override Sytavan.Edu.Models.Filtering.DataManipulationType DefaultDataManipulationType => Sytavan.Edu.Models.Filtering.DataManipulationType.Sort_By_Program_Updated;
+    protected override Sytavan.Edu.Models.Filtering.DataManipulationType DefaultDataManipulationType => Sytavan.Edu.Models.Filtering.DataManipulationType.MY_PROGRAMS;
 
     public ClasscodePrograms()
     {

@@ -19,7 +19,7 @@ public sealed partial class ClasscodeTeachers : ProgramsBase
 
     private ClasscodeTeachersViewModel ViewModel = new ClasscodeTeachersViewModel();
     private string NoSharedTeacherPrograms = "no_shared_teacher_programs".GetLocalized();
-    protected override DataManipulationType DefaultDataManipulationType => DataManipulationType.Default;
+    protected override DataManipulationType DefaultDataManipulationType => DataManipulationType.TEACHERS;
 
     public ClasscodeTeachers()
     {

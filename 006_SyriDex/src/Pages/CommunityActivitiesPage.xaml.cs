@@ -54,7 +54,7 @@ public sealed partial class CommunityActivitiesPage : ContentPageBase
         if (e is QuerySubmittedEventArgs evtArgs)
             ViewModel.QuerySubmitted(new DataQuery
             {
-                DataType = DataManipulationType.Lessons, 
+                DataType = DataManipulationType.COMMUNITY_LESSONS, 
                 DataManipulation = evtArgs.Manipulation
             });
     }

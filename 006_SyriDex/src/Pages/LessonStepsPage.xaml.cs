@@ -191,7 +191,7 @@ namespace SyriDex.Pages
         private async Task ShowCreateProgram()
         {
             var userProgramLanguageHelperItem =
-                LocalUserSettings.Instance.PreferredLanguage == ProgramLanguage.PYTHON ?
+                LocalUserSettings.Instance.PreferredLanguage == ProgramLanguage.Python ?
                 ProgramLanguageHelper.PYTHON :
                 ProgramLanguageHelper.JAVASCRIPT;
 

@@ -58,21 +58,21 @@ namespace SyriDex.Pages
         /// </summary>
         private readonly List<NavigationPage> _pages = new()
         {
-            new NavigationPage { Tag = "mainWindow", Page = typeof(MainWindow), Title = "", DataManipulationType = DataManipulationType.None },
-            new NavigationPage { Tag = "activities", Page = typeof(HomeActivitiesPage), Title = "lessons".GetLocalized(), DataManipulationType = DataManipulationType.None },
-            new NavigationPage { Tag = "myprograms", Page = typeof(MyProgramsPage), Title = "my_programs".GetLocalized(), DataManipulationType = DataManipulationType.MyProgram },
-            new NavigationPage { Tag = "spheroprograms", Page = typeof(SytavanProgramsPage), Title = "programs".GetLocalized(), DataManipulationType = DataManipulationType.SytavanProgram },
-            new NavigationPage { Tag = "workbook", Page = typeof(WorkbookPage), Title = "workbook".GetLocalized(), DataManipulationType = DataManipulationType.Challenge },
-            new NavigationPage { Tag = "spheroactivities", Page = typeof(SytavanActivitiesPage), Title = "lessons".GetLocalized(), DataManipulationType = DataManipulationType.SytavanActivity },
-            new NavigationPage { Tag = "communityactivities", Page = typeof(CommunityActivitiesPage), Title = "lessons".GetLocalized(), DataManipulationType = DataManipulationType.CommunityActivity },
-            new NavigationPage { Tag = "csf", Page = typeof(CsfPage), Title = "csf".GetLocalized(), DataManipulationType = DataManipulationType.None },
-            new NavigationPage { Tag = "ccactivites", Page = typeof(ClasscodeActivities), Title = "lessons".GetLocalized(), DataManipulationType = DataManipulationType.None },
-            new NavigationPage { Tag = "ccprograms", Page = typeof(ClasscodePrograms), Title = "my_programs".GetLocalized(), DataManipulationType = DataManipulationType.None },
-            new NavigationPage { Tag = "ccresources", Page = typeof(ClasscodeTeachers), Title = "resources".GetLocalized(), DataManipulationType = DataManipulationType.None },
-            new NavigationPage { Tag = "ccclassmates", Page = typeof(ClasscodeClassmates), Title = "classmates".GetLocalized(), DataManipulationType = DataManipulationType.None },
-            new NavigationPage { Tag = "classesinstructor", Page = typeof(ClassesPage), Title = "classes".GetLocalized(), DataManipulationType = DataManipulationType.ProfileCache },
-            new NavigationPage { Tag = "classesparent", Page = typeof(ClassesPage), Title = "children_title".GetLocalized(), DataManipulationType = DataManipulationType.ProfileCache },
-            new NavigationPage { Tag = "userprofile", Page = typeof(ProfilePage), Title = "sign_in".GetLocalized(), DataManipulationType = DataManipulationType.ProfileCache }
+            new NavigationPage { Tag = "mainWindow", Page = typeof(MainWindow), Title = "", DataManipulationType = DataManipulationType.NONE },
+            new NavigationPage { Tag = "activities", Page = typeof(HomeActivitiesPage), Title = "lessons".GetLocalized(), DataManipulationType = DataManipulationType.NONE },
+            new NavigationPage { Tag = "myprograms", Page = typeof(MyProgramsPage), Title = "my_programs".GetLocalized(), DataManipulationType = DataManipulationType.MY_PROGRAMS },
+            new NavigationPage { Tag = "spheroprograms", Page = typeof(SytavanProgramsPage), Title = "programs".GetLocalized(), DataManipulationType = DataManipulationType.SYTAVAN_PROGRAMS },
+            new NavigationPage { Tag = "workbook", Page = typeof(WorkbookPage), Title = "workbook".GetLocalized(), DataManipulationType = DataManipulationType.WORKBOOK },
+            new NavigationPage { Tag = "spheroactivities", Page = typeof(SytavanActivitiesPage), Title = "lessons".GetLocalized(), DataManipulationType = DataManipulationType.SYTAVAN_LESSONS },
+            new NavigationPage { Tag = "communityactivities", Page = typeof(CommunityActivitiesPage), Title = "lessons".GetLocalized(), DataManipulationType = DataManipulationType.COMMUNITY_LESSONS },
+            new NavigationPage { Tag = "csf", Page = typeof(CsfPage), Title = "csf".GetLocalized(), DataManipulationType = DataManipulationType.NONE },
+            new NavigationPage { Tag = "ccactivites", Page = typeof(ClasscodeActivities), Title = "lessons".GetLocalized(), DataManipulationType = DataManipulationType.NONE },
+            new NavigationPage { Tag = "ccprograms", Page = typeof(ClasscodePrograms), Title = "my_programs".GetLocalized(), DataManipulationType = DataManipulationType.NONE },
+            new NavigationPage { Tag = "ccresources", Page = typeof(ClasscodeTeachers), Title = "resources".GetLocalized(), DataManipulationType = DataManipulationType.NONE },
+            new NavigationPage { Tag = "ccclassmates", Page = typeof(ClasscodeClassmates), Title = "classmates".GetLocalized(), DataManipulationType = DataManipulationType.NONE },
+            new NavigationPage { Tag = "classesinstructor", Page = typeof(ClassesPage), Title = "classes".GetLocalized(), DataManipulationType = DataManipulationType.REFRESH_ONLY },
+            new NavigationPage { Tag = "classesparent", Page = typeof(ClassesPage), Title = "children_title".GetLocalized(), DataManipulationType = DataManipulationType.REFRESH_ONLY },
+            new NavigationPage { Tag = "userprofile", Page = typeof(ProfilePage), Title = "sign_in".GetLocalized(), DataManipulationType = DataManipulationType.REFRESH_ONLY }
         };
 
         public MainNavigationPage()
@@ -199,7 +199,7 @@ namespace SyriDex.Pages
 
                 var selectedIndex = 0;
 
-                if (LocalUserSettings.Instance.UserType == UserMode.ClassCode)
+                if (LocalUserSettings.Instance.UserType == UserMode.Classcode)
                 {
                     AddMenuItemsClassCode();
                 }
@@ -632,8 +632,8 @@ namespace SyriDex.Pages
             // settings, and a block or text canvas. A missing bot config counts as disabled.
             ViewModel.ShowAiButton = visibleIfLoaded && ViewModel.HasCanvas &&
                                      (LocalUserSettings.Instance.SytavanBotConfig?.Enabled ?? false) &&
-                                     (ViewModel.CanvasType == EduCanvasType.Block ||
-                                      ViewModel.CanvasType == EduCanvasType.Text);
+                                     (ViewModel.CanvasType == EduCanvasType.BLOCK ||
+                                      ViewModel.CanvasType == EduCanvasType.TEXT);
         }
         private void SetMoreMenuState(bool visibleIfLoaded)
         {
@@ -721,7 +721,7 @@ namespace SyriDex.Pages
                 {
                     await RobotConnectionHelper.ShowFirmwareUpdateDialog(XamlRoot);
                 }
-                else if (robotFirmwareUpdateStatus.State == RobotFirmwareUpdateState.Failed)
+                else if (robotFirmwareUpdateStatus.State == RobotFirmwareUpdateState.InstallationFailed)
                 {
                     await RobotConnectionHelper.ShowFirmwareUpdateFailedDialog(XamlRoot);
                 }

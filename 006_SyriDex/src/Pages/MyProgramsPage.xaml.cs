@@ -37,7 +37,7 @@ public sealed partial class MyProgramsPage : ProgramsBase
     /// </summary>
     protected override Sytavan.Edu.Models.Filtering.DataManipulationType DefaultDataManipulationType =>
         Sytavan.Edu.Repository.AccountManager.Instance.IsAuthenticated && CommunityToolkit.WinUI.Connectivity.NetworkHelper.Instance.ConnectionInformation.IsInternetAvailable
-        ? Sytavan.Edu.Models.Filtering.DataManipulationType.Default : Sytavan.Edu.Models.Filtering.DataManipulationType.SortAscending;
+        ? Sytavan.Edu.Models.Filtering.DataManipulationType.MY_PROGRAMS : Sytavan.Edu.Models.Filtering.DataManipulationType.REFRESH_ONLY;
 
     private async void GridView_ItemClick(object sender, ItemClickEventArgs e)
     {

@@ -120,7 +120,7 @@ namespace SyriDex.Pages
             try
             {
                 //default language
-                var defaultLanguage = LocalUserSettings.Instance.PreferredLanguage == ProgramLanguage.PYTHON
+                var defaultLanguage = LocalUserSettings.Instance.PreferredLanguage == ProgramLanguage.Python
                     ? ProgramLanguageHelper.PYTHON
                     : ProgramLanguageHelper.JAVASCRIPT;
 

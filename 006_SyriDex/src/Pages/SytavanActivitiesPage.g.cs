@@ -49,7 +49,7 @@ namespace SyriDex.Pages
             {
                 ViewModel.QuerySubmitted(new DataQuery
                 {
-                    DataType = DataManipulationType.SytavanActivities,
+                    DataType = DataManipulationType.SYTAVAN_LESSONS,
                     DataManipulation = args.Manipulation
                 });
             }

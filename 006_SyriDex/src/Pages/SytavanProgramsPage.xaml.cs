@@ -17,7 +17,7 @@ namespace SyriDex.Pages
     {
         protected override EditorProgramType ProgramType => EditorProgramType.SAMPLE_PROGRAM;
 
-        protected override DataManipulationType DefaultDataManipulationType => DataManipulationType.Search;
+        protected override DataManipulationType DefaultDataManipulationType => DataManipulationType.SYTAVAN_PROGRAMS;
 
         private SytavanProgramViewModel ViewModel = new SytavanProgramViewModel();
 

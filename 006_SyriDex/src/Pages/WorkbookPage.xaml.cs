@@ -61,7 +61,7 @@ public sealed partial class WorkbookPage : ContentPageBase
         {
             ViewModel.QuerySubmitted(new DataQuery()
             {
-                DataType = DataManipulationType.Search,
+                DataType = DataManipulationType.WORKBOOK,
                 DataManipulation = args.Manipulation
             });
         }

@@ -24,7 +24,7 @@ public class ClasscodeClassmatesPagingSource : BasePagingSource<IContentItem>
     private string _classcode;
     private DataQuery _defaultQuery = new()
     {
-        DataType = DataManipulationType.DDD_SEARCH,
+        DataType = DataManipulationType.CLASSMATES,
         DataManipulation = new(),
     };
     public ClasscodeClassmatesPagingSource(string classcode)
@@ -65,7 +65,7 @@ public class ClasscodeClassmatesPagingSource : BasePagingSource<IContentItem>
 
                 await SytavanEduRepository.Instance.Programs.UpsertAsync(response.Items.ToList(), new()
                 {
-                    DataType = DataManipulationType.DDD_SEARCH,
+                    DataType = DataManipulationType.CLASSMATES,
                     NextPage = response.NextPage,
                     PreviousPage = response.PreviousPage,
                     Updated = DateTimeOffset.Now
@@ -98,7 +98,7 @@ public class ClasscodeClassmatesPagingSource : BasePagingSource<IContentItem>
                 {
                     _searchAndFilterPageToken = new()
                     {
-                        DataType = DataManipulationType.DataQuery,
+                        DataType = DataManipulationType.CLASSMATES,
                         NextPage = response.NextPage,
                         PreviousPage = response.PreviousPage,
                         Updated = DateTimeOffset.Now,

@@ -15,7 +15,7 @@ public class ClasscodeProgramsPagingSource : BasePagingSource<IContentItem>
 {
     private DataQuery _defaultQuery = new DataQuery
     {
-        DataType = DataManipulationType.Programs,
+        DataType = DataManipulationType.MY_PROGRAMS,
         DataManipulation = new DataManipulation()
     };
 
@@ -61,7 +61,7 @@ public class ClasscodeProgramsPagingSource : BasePagingSource<IContentItem>
                 await SytavanEduRepository.Instance.Programs.UpsertAsync(loadFromApiResponse.Items.ToList(),
                     new DataPagingToken
                     {
-                        DataType = DataManipulationType.Programs,
+                        DataType = DataManipulationType.MY_PROGRAMS,
                         NextPage = loadFromApiResponse.NextPage,
                         PreviousPage = loadFromApiResponse.PreviousPage,
                         Updated = DateTimeOffset.Now
@@ -113,7 +113,7 @@ public class ClasscodeProgramsPagingSource : BasePagingSource<IContentItem>
                 {
                     _searchAndFilterPageToken = new DataPagingToken
                     {
-                        DataType = DataManipulationType.Programs,
+                        DataType = DataManipulationType.MY_PROGRAMS,
                         NextPage = loadFromApiResponse.NextPage,
                         PreviousPage = loadFromApiResponse.PreviousPage,
                         Updated = DateTimeOffset.Now

@@ -15,7 +15,7 @@ public class ClasscodeTeachersPagingSource : BasePagingSource<IContentItem>
 {
     private DataQuery _defaultQuery = new DataQuery
     {
-        DataType = DataManipulationType.ProgramsByClasscode,
+        DataType = DataManipulationType.TEACHERS,
         DataManipulation = new DataManipulation()
     };
 
@@ -62,7 +62,7 @@ public class ClasscodeTeachersPagingSource : BasePagingSource<IContentItem>
                 await SytavanEduRepository.Instance.Programs.UpsertAsync(loadFromApiResponse.Items.ToList(),
                     new DataPagingToken
                     {
-                        DataType = DataManipulationType.Programs,
+                        DataType = DataManipulationType.TEACHERS,
                         NextPage = loadFromApiResponse.NextPage,
                         PreviousPage = loadFromApiResponse.PreviousPage,
                         Updated = DateTimeOffset.Now
@@ -100,7 +100,7 @@ public class ClasscodeTeachersPagingSource : BasePagingSource<IContentItem>
                 {
                     _searchAndFilterPageToken = new DataPagingToken
                     {
-                        DataType = DataManipulationType.Programs,
+                        DataType = DataManipulationType.TEACHERS,
                         NextPage = loadFromApiResponse.NextPage,
                         PreviousPage = loadFromApiResponse.PreviousPage,
                         Updated = DateTimeOffset.Now

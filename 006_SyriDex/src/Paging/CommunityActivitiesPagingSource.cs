@@ -18,7 +18,7 @@ public class CommunityActivitiesPagingSource : BasePagingSource<IContentItem>
 {
     private DataQuery _defaultQuery = new DataQuery
     {
-        DataType = DataManipulationType.CommunityLessons,
+        DataType = DataManipulationType.COMMUNITY_LESSONS,
         DataManipulation = new DataManipulation()
     };
 
@@ -47,7 +47,7 @@ public class CommunityActivitiesPagingSource : BasePagingSource<IContentItem>
                 await SytavanEduRepository.Instance.Activities.UpsertAsync(apiResponse.Items.ToList(),
                     new DataPagingToken
                     {
-                        DataType = DataManipulationType.CommunityLessons,
+                        DataType = DataManipulationType.COMMUNITY_LESSONS,
                         NextPage = apiResponse.NextPage,
                         PreviousPage = apiResponse.PreviousPage,
                         Updated = DateTimeOffset.Now
@@ -76,7 +76,7 @@ public class CommunityActivitiesPagingSource : BasePagingSource<IContentItem>
             {
                 _searchAndFilterPageToken = new DataPagingToken
                 {
-                    DataType = DataManipulationType.CommunityLessons,
+                    DataType = DataManipulationType.COMMUNITY_LESSONS,
                     NextPage = response.NextPage,
                     PreviousPage = response.PreviousPage,
                     Updated = DateTimeOffset.Now

@@ -23,7 +23,7 @@ public class MyProgramsPagingSource : BasePagingSource<IContentItem>
 {
     private DataQuery _defaultQuery = new()
     {
-        DataType = DataManipulationType.Programming,
+        DataType = DataManipulationType.MY_PROGRAMS,
         DataManipulation = new DataManipulation()
     };
     
@@ -38,7 +38,7 @@ public class MyProgramsPagingSource : BasePagingSource<IContentItem>
         var response = await SytavanEduRepository.Instance.Programs.GetMyProgramsAsync(_defaultQuery, pageIndex, pageSize);
         // Only synchronized programs count toward deciding whether the store holds enough, so
         // locally pending programs do not stop a refill from the service.
-        var totalPendingSync = response?.Items.Where(item => item.SyncState == SyncState.Synchronized).Count() ?? 0;
+        var totalPendingSync = response?.Items.Where(item => item.SyncState == SyncState.Synced).Count() ?? 0;
         if (ShouldLoadMore(totalPendingSync, response?.NextPage, pageSize, pageIndex))
         {
             var newPageIndex = GetPageNumber(response.NextPage);
@@ -55,7 +55,7 @@ public class MyProgramsPagingSource : BasePagingSource<IContentItem>
                 }
                 await SytavanEduRepository.Instance.Programs.UpsertAsync(apiResponse.Items.ToList(), new DataPagingToken
                 {
-                    DataType = DataManipulationType.Programming,
+                    DataType = DataManipulationType.MY_PROGRAMS,
                     NextPage = apiResponse.NextPage,
                     PreviousPage = apiResponse.PreviousPage,
                     Updated = DateTimeOffset.Now
@@ -96,7 +96,7 @@ public class MyProgramsPagingSource : BasePagingSource<IContentItem>
             {
                 _searchAndFilterPageToken = new DataPagingToken
                 {
-                    DataType = DataManipulationType.Programming,
+                    DataType = DataManipulationType.MY_PROGRAMS,
                     NextPage = response.NextPage,
                     PreviousPage = response.PreviousPage,
                     Updated = DateTimeOffset.Now

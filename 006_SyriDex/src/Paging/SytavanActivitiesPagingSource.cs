@@ -18,7 +18,7 @@ public class SytavanActivitiesPagingSource : BasePagingSource<IContentItem>
 {
     private DataQuery _defaultQuery = new DataQuery
     {
-        DataType = DataManipulationType.SytavanLessons,
+        DataType = DataManipulationType.SYTAVAN_LESSONS,
         DataManipulation = new DataManipulation()
     };
 
@@ -44,7 +44,7 @@ public class SytavanActivitiesPagingSource : BasePagingSource<IContentItem>
                 // following page.
                 await SytavanEduRepository.Instance.Activities.UpsertAsync(apiResponse.Items.ToList(), new DataPagingToken
                 {
-                    DataType = DataManipulationType.SytavanLessons,
+                    DataType = DataManipulationType.SYTAVAN_LESSONS,
                     NextPage = apiResponse.NextPage,
                     PreviousPage = apiResponse.PreviousPage,
                     Updated = DateTimeOffset.Now
@@ -71,7 +71,7 @@ public class SytavanActivitiesPagingSource : BasePagingSource<IContentItem>
             {
                 _searchAndFilterPageToken = new DataPagingToken
                 {
-                    DataType = DataManipulationType.SytavanLessons,
+                    DataType = DataManipulationType.SYTAVAN_LESSONS,
                     NextPage = response.NextPage,
                     PreviousPage = response.PreviousPage,
                     Updated = DateTimeOffset.Now

@@ -17,7 +17,7 @@ public class SytavanProgramsPagingSource : BasePagingSource<IContentItem>
 {
     private DataQuery _defaultQuery = new DataQuery()
     {
-        DataType = DataManipulationType.PROGRAMS,
+        DataType = DataManipulationType.SYTAVAN_PROGRAMS,
         DataManipulation = new DataManipulation()
     };
 
@@ -60,7 +60,7 @@ public class SytavanProgramsPagingSource : BasePagingSource<IContentItem>
                 // update DB with new items
                 await SytavanEduRepository.Instance.Programs.UpsertAsync(pageableResponseApi.Items.ToList(), new DataPagingToken()
                 {
-                    DataType = DataManipulationType.PROGRAMS,
+                    DataType = DataManipulationType.SYTAVAN_PROGRAMS,
                     NextPage = pageableResponseApi.NextPage,
                     PreviousPage = pageableResponseApi.PreviousPage,
                     Updated = DateTimeOffset.Now
@@ -105,7 +105,7 @@ public class SytavanProgramsPagingSource : BasePagingSource<IContentItem>
                     // set search/filter pagetoken
                     _searchAndFilterPageToken = new DataPagingToken()
                     {
-                        DataType = DataManipulationType.PROGRAMS,
+                        DataType = DataManipulationType.SYTAVAN_PROGRAMS,
                         NextPage = pageableResponseApi.NextPage,
                         PreviousPage = pageableResponseApi.PreviousPage,
                         Updated = DateTimeOffset.Now

@@ -20,7 +20,7 @@ public class WorkbookPagingSource : BasePagingSource<IContentItem>
         DataType = DataManipulationType.WORKBOOK,
         DataManipulation = new DataManipulation()
         {
-            OrderBy = SortByType.LAST_UPDATED
+            OrderBy = SortByType.ByUpdatedDate
         }
     };
 

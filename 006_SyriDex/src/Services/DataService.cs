@@ -345,12 +345,12 @@ namespace SyriDex.Services
                         {
                             tasks.Add(Task.Run(async () =>
                             {
-                                var activityResponse = await SytavanEduApiService.Instance.Activities.GetSytavanActivitiesAsync(1, new DataQuery { DataType = DataManipulationType.FeaturedLessons, DataManipulation = new DataManipulation() });
+                                var activityResponse = await SytavanEduApiService.Instance.Activities.GetSytavanActivitiesAsync(1, new DataQuery { DataType = DataManipulationType.SYTAVAN_LESSONS, DataManipulation = new DataManipulation() });
                                 if ((activityResponse?.Count ?? 0) > 0)
                                 {
                                     await SytavanEduRepository.Instance.Activities.UpsertAsync(activityResponse.Items.ToList(), new DataPagingToken()
                                     {
-                                        DataType = DataManipulationType.FeaturedLessons,
+                                        DataType = DataManipulationType.SYTAVAN_LESSONS,
                                         NextPage = activityResponse.NextPage,
                                         PreviousPage = activityResponse.PreviousPage,
                                         Updated = DateTimeOffset.Now
@@ -407,13 +407,13 @@ namespace SyriDex.Services
             {
                 if (AccountManager.Instance.IsAuthenticated)
                 {
-                    var workbookResponse = await SytavanEduApiService.Instance.Activities.GetMyWorkbookAsync(1, new DataQuery { DataType = DataManipulationType.Recents, DataManipulation = new DataManipulation() });
+                    var workbookResponse = await SytavanEduApiService.Instance.Activities.GetMyWorkbookAsync(1, new DataQuery { DataType = DataManipulationType.WORKBOOK, DataManipulation = new DataManipulation() });
                     var pageableActivityResponse = HandelResponse(workbookResponse);
                     if ((pageableActivityResponse?.Count ?? 0) > 0)
                     {
                         await SytavanEduRepository.Instance.Activities.UpsertAsync(pageableActivityResponse.Items.ToList(), new DataPagingToken()
                         {
-                            DataType = DataManipulationType.Recents,
+                            DataType = DataManipulationType.WORKBOOK,
                             NextPage = pageableActivityResponse.NextPage,
                             PreviousPage = pageableActivityResponse.PreviousPage,
                             Updated = DateTimeOffset.Now
@@ -429,13 +429,13 @@ namespace SyriDex.Services
 
         private async Task UpdateRecentActivities()
         {
-            var workbookResponse = await SytavanEduApiService.Instance.Activities.GetMyWorkbookAsync(1, new DataQuery { DataType = DataManipulationType.Recents, DataManipulation = new DataManipulation() });
+            var workbookResponse = await SytavanEduApiService.Instance.Activities.GetMyWorkbookAsync(1, new DataQuery { DataType = DataManipulationType.WORKBOOK, DataManipulation = new DataManipulation() });
             var recentActivities = HandelResponse(workbookResponse);
             if ((recentActivities?.Count ?? 0) > 0)
             {
                 await SytavanEduRepository.Instance.Activities.UpsertAsync(recentActivities.Items.ToList(), new DataPagingToken()
                 {
-                    DataType = DataManipulationType.Recents,
+                    DataType = DataManipulationType.WORKBOOK,
                     NextPage = recentActivities.NextPage,
                     PreviousPage = recentActivities.PreviousPage,
                     Updated = DateTimeOffset.Now
@@ -445,7 +445,7 @@ namespace SyriDex.Services
 
         private async Task UpdateUserFeaturedPrograms()
         {
-            var programsResponse = await SytavanEduApiService.Instance.Programs.GetSytavanProgramsAsync(1, new DataQuery { DataType = DataManipulationType.Spheroplay, DataManipulation = new DataManipulation() });
+            var programsResponse = await SytavanEduApiService.Instance.Programs.GetSytavanProgramsAsync(1, new DataQuery { DataType = DataManipulationType.SYTAVAN_PROGRAMS, DataManipulation = new DataManipulation() });
             var pageableProgramResponse = HandelResponse(programsResponse);
             if ((pageableProgramResponse?.Count ?? 0) > 0)
             {
@@ -458,7 +458,7 @@ namespace SyriDex.Services
 
                 await SytavanEduRepository.Instance.Programs.UpsertAsync(pageableProgramResponse.Items.ToList(), new DataPagingToken()
                 {
-                    DataType = DataManipulationType.Spheroplay,
+                    DataType = DataManipulationType.SYTAVAN_PROGRAMS,
                     NextPage = pageableProgramResponse.NextPage,
                     PreviousPage = pageableProgramResponse.PreviousPage,
                     Updated = DateTimeOffset.Now
@@ -473,11 +473,11 @@ namespace SyriDex.Services
             // programs.
             if (LocalUserSettings.Instance.UserType == UserMode.Educator)
             {
-                programsResponse = await SytavanEduApiService.Instance.Programs.GetMyClasscodeProgramsAsync(1, new DataQuery { DataType = DataManipulationType.Programs, DataManipulation = new DataManipulation() });
+                programsResponse = await SytavanEduApiService.Instance.Programs.GetMyClasscodeProgramsAsync(1, new DataQuery { DataType = DataManipulationType.MY_PROGRAMS, DataManipulation = new DataManipulation() });
             }
             else
             {
-                programsResponse = await SytavanEduApiService.Instance.Programs.GetMyProgramsAsync(1, new DataQuery { DataType = DataManipulationType.Programs, DataManipulation = new DataManipulation() });
+                programsResponse = await SytavanEduApiService.Instance.Programs.GetMyProgramsAsync(1, new DataQuery { DataType = DataManipulationType.MY_PROGRAMS, DataManipulation = new DataManipulation() });
             }
 
             var pageableProgramResponse = HandelResponse(programsResponse);
@@ -490,7 +490,7 @@ namespace SyriDex.Services
 
                 await SytavanEduRepository.Instance.Programs.UpsertAsync(pageableProgramResponse.Items.ToList(), new DataPagingToken()
                 {
-                    DataType = DataManipulationType.Programs,
+                    DataType = DataManipulationType.MY_PROGRAMS,
                     NextPage = pageableProgramResponse.NextPage,
                     PreviousPage = pageableProgramResponse.PreviousPage,
                     Updated = DateTimeOffset.Now

@@ -105,7 +105,7 @@ namespace SyriDex.ViewModels
             // Only text programs carry a language marker in Data; block and draw programs start
             // with empty data.
             var programDataString = "";
-            if(ProgramType.CanvasType == EduCanvasType.Text)
+            if(ProgramType.CanvasType == EduCanvasType.TEXT)
             {
                 // Any language other than Python falls back to JavaScript.
                 if (Language.ProgramLanguage == ProgramLanguage.Python)
@@ -150,15 +150,15 @@ namespace SyriDex.ViewModels
             if (result.Success)
             {
                 Dictionary<string, string> _customProps = new();
-                if (programFile.CanvasType == EduCanvasType.Block)
+                if (programFile.CanvasType == EduCanvasType.BLOCK)
                 {
                     _customProps["type"] = "block";
                 }
-                else if (programFile.CanvasType == EduCanvasType.Draw)
+                else if (programFile.CanvasType == EduCanvasType.DRAW)
                 {
                     _customProps["type"] = "draw";
                 }
-                else if (programFile.CanvasType == EduCanvasType.Text)
+                else if (programFile.CanvasType == EduCanvasType.TEXT)
                 {
                     _customProps["type"] = "text";
                     // Read from the file's ProgramLanguage, not from Data, so a new text program

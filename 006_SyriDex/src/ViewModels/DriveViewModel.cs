@@ -266,12 +266,12 @@ namespace SyriDex.ViewModels
         {
             // On connect, the content for the newly connected robot is rebuilt before listeners
             // are told, so handlers see the updated properties.
-            if (e == RobotConnectionStatus.Connected)
+            if (e == RobotConnectionStatus.CONNECTED)
             {
                 UpdateRobotContent();
                 RobotConnected?.Invoke(this, EventArgs.Empty);
             }
-            if (e == RobotConnectionStatus.Disconnected)
+            if (e == RobotConnectionStatus.DISCONNECTED)
             {
                 RobotDisconnected?.Invoke(this, EventArgs.Empty);
             }

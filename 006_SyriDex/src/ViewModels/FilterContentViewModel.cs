@@ -225,8 +225,8 @@ namespace SyriDex.ViewModels
 
             // Program type and likes apply to projects, programs and sort queries; the grade,
             // standard, tag and language filters only show for lessons and activities.
-            IsProgramType = _dataQuery is { DataType: DataManipulationType.Project or DataManipulationType.Program or DataManipulationType.Sort };
-            ShouldShowExtraLessonFilters = _dataQuery is { DataType: DataManipulationType.Lesson or DataManipulationType.Activity };
+            IsProgramType = _dataQuery is { DataType: DataManipulationType.COMMUNITY_PROGRAMS or DataManipulationType.MY_PROGRAMS or DataManipulationType.SYTAVAN_PROGRAMS };
+            ShouldShowExtraLessonFilters = _dataQuery is { DataType: DataManipulationType.SYTAVAN_LESSONS or DataManipulationType.COMMUNITY_LESSONS };
 
             var selectedRobots = _dataQuery?.DataManipulation?.RobotTypes;
 

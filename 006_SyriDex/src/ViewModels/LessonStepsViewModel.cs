@@ -1124,7 +1124,7 @@ namespace SyriDex.ViewModels
                 // answer list also yields Complete.
                 completionStatus = _challenge?.ChallengeAnswers?.Any(ca => string.IsNullOrEmpty(ca.Answer)) ?? true
                     ? EduChallengeStatus.Incomplete
-                    : EduChallengeStatus.Complete;
+                    : EduChallengeStatus.COMPLETE;
             }
 
             return completionStatus;
@@ -1651,9 +1651,9 @@ namespace SyriDex.ViewModels
             // types map to blocks.
             return canvasType switch
             {
-                EduCanvasType.Text when language == ProgramLanguage.Python => ProgramTypeConstants.Python,
-                EduCanvasType.Text => ProgramTypeConstants.JavaScript,
-                EduCanvasType.Freeform => ProgramTypeConstants.Draw,
+                EduCanvasType.TEXT when language == ProgramLanguage.Python => ProgramTypeConstants.Python,
+                EduCanvasType.TEXT => ProgramTypeConstants.JavaScript,
+                EduCanvasType.DRAW => ProgramTypeConstants.Draw,
                 _ => ProgramTypeConstants.Block // Default to blocks
             };
         }

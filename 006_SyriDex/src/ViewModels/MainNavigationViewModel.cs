@@ -56,14 +56,14 @@ namespace SyriDex.ViewModels
         string _classes;
         string _children;
         bool _showMoreMenu;
-        DataManipulationType _pageDataManipulation = DataManipulationType.NotSet;
+        DataManipulationType _pageDataManipulation = DataManipulationType.NONE;
 		bool _showAiButton;
 		/// <summary>
 		/// A public field, not a property, so bindings and change notifications do not see updates
 		/// to it.
 		/// </summary>
 		public EduCanvasType? CanvasType;
-        RobotConnectionStatus _robotConnectionStatus = RobotConnectionStatus.NotConnected;
+        RobotConnectionStatus _robotConnectionStatus = RobotConnectionStatus.DISCONNECTED;
         RobotFirmwareUpdateStatus _robotFirmwareUpdateStatus;
 
 

@@ -44,7 +44,7 @@ public class ReplaceProgramViewModel : ObservableObject
     private DispatcherQueue _dispatcherQueue = DispatcherQueue.GetForCurrentThread();
     private DataQuery _defaultQuery = new()
     { 
-        DataType = DataManipulationType.ALL,
+        DataType = DataManipulationType.MY_PROGRAMS,
         DataManipulation = new()
     };
     public ObservableCollection<IContentItem> ProgramItems = new ObservableCollection<IContentItem>();

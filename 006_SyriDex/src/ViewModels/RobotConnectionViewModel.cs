@@ -43,7 +43,7 @@ namespace SyriDex.ViewModels
 
         public bool IsRobotConnected => RobotManager.Instance.IsRobotConnected;
 
-        private RobotConnectionStatus _robotConnectionStatus = RobotConnectionStatus.Disconnected;
+        private RobotConnectionStatus _robotConnectionStatus = RobotConnectionStatus.DISCONNECTED;
         private string _connectedRobotName = null;
         private string _connectedRobotImage = null;
         public RobotConnectionStatus CurrentRobotConnectionStatus
@@ -55,7 +55,7 @@ namespace SyriDex.ViewModels
                 // already see the new status.
                 SetProperty(ref _robotConnectionStatus, value);
 
-                if(_robotConnectionStatus == RobotConnectionStatus.Connected)
+                if(_robotConnectionStatus == RobotConnectionStatus.CONNECTED)
                 {
                     // A Connected status is expected to come with a toy; a null toy here would
                     // throw on the subscription.
@@ -78,7 +78,7 @@ namespace SyriDex.ViewModels
 
                 // A non-empty name means a robot was connected since the last disconnect flyout,
                 // so a Disconnected status without a prior connection shows no flyout.
-                if(_robotConnectionStatus == RobotConnectionStatus.Disconnected && !string.IsNullOrEmpty(_connectedRobotName))
+                if(_robotConnectionStatus == RobotConnectionStatus.DISCONNECTED && !string.IsNullOrEmpty(_connectedRobotName))
                 {
                     // Not awaited: the flyout and the handler run later on the UI thread, after
                     // the battery reset below has already been queued.
@@ -173,7 +173,7 @@ namespace SyriDex.ViewModels
             {
                 case AppActivationState.Activated:
                     {
-                        if (CurrentRobotConnectionStatus == RobotConnectionStatus.Disconnected &&
+                        if (CurrentRobotConnectionStatus == RobotConnectionStatus.DISCONNECTED &&
                             RobotConnectionHelper.PreviouslySelectedRobot != null &&
                             !RobotConnectionHelper.UserDisconnectRequested)
                         {
@@ -203,7 +203,7 @@ namespace SyriDex.ViewModels
             RobotConnectionStatus prevStatus = CurrentRobotConnectionStatus;
             CurrentRobotConnectionStatus = robotConnectionStatus;
 
-            if(prevStatus == RobotConnectionStatus.Connected && CurrentRobotConnectionStatus == RobotConnectionStatus.Disconnected)
+            if(prevStatus == RobotConnectionStatus.CONNECTED && CurrentRobotConnectionStatus == RobotConnectionStatus.DISCONNECTED)
             {
                 // Only a Connected to Disconnected change starts the reconnect window; every other
                 // change clears it.
@@ -216,8 +216,8 @@ namespace SyriDex.ViewModels
             
             // Prompts immediately only while the app is active; if inactive, ActivatedHandler
             // prompts on return within the time window.
-            if (prevStatus == RobotConnectionStatus.Connected &&
-                robotConnectionStatus == RobotConnectionStatus.Disconnected &&
+            if (prevStatus == RobotConnectionStatus.CONNECTED &&
+                robotConnectionStatus == RobotConnectionStatus.DISCONNECTED &&
                 !RobotConnectionHelper.UserDisconnectRequested &&
                 App.Current.IsActive)
             {
@@ -234,7 +234,7 @@ namespace SyriDex.ViewModels
         {
             // A null power keeps the current battery image and only refreshes the label, or the
             // connect icon's enabled or disabled variant when disconnected.
-            UpdateBatteryImage(null, CurrentRobotConnectionStatus == RobotConnectionStatus.Connected, enabled);
+            UpdateBatteryImage(null, CurrentRobotConnectionStatus == RobotConnectionStatus.CONNECTED, enabled);
         }
 
         /// <summary>
@@ -269,27 +269,27 @@ namespace SyriDex.ViewModels
                             BatteryLevelImage = _baseBatteryImagePath + "connected_battery_charging.svg";
                         }
                         break;
-                    case RobotPowerLevel.Level1:
+                    case RobotPowerLevel.Percent19To0:
                         {
                             BatteryLevelImage = _baseBatteryImagePath + "connected_battery_level1.svg";
                         }
                         break;
-                    case RobotPowerLevel.Level2:
+                    case RobotPowerLevel.Percent39To20:
                         {
                             BatteryLevelImage = _baseBatteryImagePath + "connected_battery_level2.svg";
                         }
                         break;
-                    case RobotPowerLevel.Level3:
+                    case RobotPowerLevel.Percent59To40:
                         {
                             BatteryLevelImage = _baseBatteryImagePath + "connected_battery_level3.svg";
                         }
                         break;
-                    case RobotPowerLevel.Level4:
+                    case RobotPowerLevel.Percent79To60:
                         {
                             BatteryLevelImage = _baseBatteryImagePath + "connected_battery_level4.svg";
                         }
                         break;
-                    case RobotPowerLevel.Level5:
+                    case RobotPowerLevel.Percent100To80:
                         {
                             BatteryLevelImage = _baseBatteryImagePath + "connected_battery_level5.svg";
                         }

@@ -400,23 +400,23 @@ public class RobotOptionsViewModel : ObservableObject
         {
             BatteryLevelImage = _baseBatteryImagePath + "battery_charging.svg";
         }
-        else if (robotPower.RobotPowerLevel == RobotPowerLevel.Low)
+        else if (robotPower.RobotPowerLevel == RobotPowerLevel.Percent19To0)
         {
             BatteryLevelImage = _baseBatteryImagePath + "battery_level1.svg";
         }
-        else if (robotPower.RobotPowerLevel == RobotPowerLevel.Medium)
+        else if (robotPower.RobotPowerLevel == RobotPowerLevel.Percent39To20)
         {
             BatteryLevelImage = _baseBatteryImagePath + "battery_level2.svg";
         }
-        else if (robotPower.RobotPowerLevel == RobotPowerLevel.Medium2)
+        else if (robotPower.RobotPowerLevel == RobotPowerLevel.Percent59To40)
         {
             BatteryLevelImage = _baseBatteryImagePath + "battery_level3.svg";
         }
-        else if (robotPower.RobotPowerLevel == RobotPowerLevel.Good)
+        else if (robotPower.RobotPowerLevel == RobotPowerLevel.Percent79To60)
         {
             BatteryLevelImage = _baseBatteryImagePath + "battery_level4.svg";
         }
-        else if (robotPower.RobotPowerLevel == RobotPowerLevel.Full)
+        else if (robotPower.RobotPowerLevel == RobotPowerLevel.Percent100To80)
         {
             BatteryLevelImage = _baseBatteryImagePath + "battery_level5.svg";
         }

@@ -117,7 +117,7 @@ public class RobotWarningViewModel : ObservableObject
         _robotWarning = robotWarning;
         switch (_robotWarning.State)
         {
-            case RobotWarningState.Efuse:
+            case RobotWarningState.ElectronicFuse:
                 WarningTitle1 = "efuse_warning".GetLocalized();
                 WarningText1 = "efuse_warning_text1".GetLocalized();
                 WarningTitle2 = "how_to_fix".GetLocalized();

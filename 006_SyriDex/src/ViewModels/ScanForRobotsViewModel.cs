@@ -201,7 +201,7 @@ public class ScanForRobotsViewModel : ObservableObject
     /// </summary>
     public void SetStatus(RobotConnectionStatus status)
     {
-        if(status == RobotConnectionStatus.Failed)
+        if(status == RobotConnectionStatus.FAILED)
         {
             _dispatcherQueue.EnqueueAsync(() =>
             {

@@ -32,7 +32,7 @@ namespace SyriDex.ViewModels.Programs
             {
                 // Remove them locally first so that the IncrementalLoadingCollection 
                 // returns the items from the local db instead of querying the remote api.
-                await _dataService.SafeDeleteProgramsAsync(ProgramRequestType.MyProgram);
+                await _dataService.SafeDeleteProgramsAsync(ProgramRequestType.MyPrograms);
 
                 await ProgramItems.RefreshAsync();
             });

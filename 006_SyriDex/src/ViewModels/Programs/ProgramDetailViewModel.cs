@@ -313,8 +313,8 @@ namespace SyriDex.ViewModels.Programs
                 ProgramItem = programItem;
                 // Text and Draw canvases have their own icons; any other type, or a missing
                 // program, gets the block icon.
-                ViewProgramUrl = ProgramItem?.ProgramData?.CanvasType == EduCanvasType.Text ? "../Images/view_button_icon_text.png" :
-                ProgramItem?.ProgramData?.CanvasType == EduCanvasType.Draw ? "../Images/view_button_icon_draw.png" : "../Images/view_button_icon_block.png";
+                ViewProgramUrl = ProgramItem?.ProgramData?.CanvasType == EduCanvasType.TEXT ? "../Images/view_button_icon_text.png" :
+                ProgramItem?.ProgramData?.CanvasType == EduCanvasType.DRAW ? "../Images/view_button_icon_draw.png" : "../Images/view_button_icon_block.png";
 
                 // A missing program or flag reads as private.
                 PublicPrivate = ProgramItem?.ProgramData?.IsPublic ?? false ? "public_status".GetLocalized("Resources") : "private_status".GetLocalized("Resources");
@@ -445,7 +445,7 @@ namespace SyriDex.ViewModels.Programs
                 // Update metadata
                 SyncState = SyncState.PendingSync,
                 ModifiedDate = DateTimeOffset.Now,
-                ProgramRequestType = ProgramRequestType.MyProgram,
+                ProgramRequestType = ProgramRequestType.MyPrograms,
                 Status = EduProgramStatus.Offline,
                 IsPublic = false,
                 Description = ProgramItem.Description,

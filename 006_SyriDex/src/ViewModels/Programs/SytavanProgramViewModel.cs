@@ -18,7 +18,7 @@ namespace SyriDex.ViewModels.Programs
         {
             // Clearing the cached ready-made programs first makes the refresh fetch them again
             // rather than read stale local copies.
-            await SytavanEduRepository.Instance.Programs.DeleteAllAsync(ProgramRequestType.SytavanProgram);
+            await SytavanEduRepository.Instance.Programs.DeleteAllAsync(ProgramRequestType.SytavanPrograms);
             await ProgramItems.RefreshAsync();
         }
     }
