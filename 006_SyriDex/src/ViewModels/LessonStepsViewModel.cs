@@ -593,7 +593,7 @@ namespace SyriDex.ViewModels
                 // Get the local challenge content item first before checking for program update
                 if (lesson is not Challenge)
                 {
-                    var challenge = await SytavanEduRepository.Instance.Activities.GetChallengeByOriginalIdAsync(lesson.RaldanexId);
+                    var challenge = await SytavanEduRepository.Instance.Activities.GetChallengeByOriginalIdAsync(lesson.CwistId);
                     if (challenge != null)
                     {
                         LessonContentItem = new Challenge(challenge);
@@ -607,7 +607,7 @@ namespace SyriDex.ViewModels
                     LessonContentItem = lesson;
                 }
 
-                var lessonDetail = await SytavanEduRepository.Instance.Activities.GetActivityDetailAsync(LessonContentItem?.RaldanexId ?? 0);
+                var lessonDetail = await SytavanEduRepository.Instance.Activities.GetActivityDetailAsync(LessonContentItem?.CwistId ?? 0);
                 if (lessonDetail == null)
                 {
                     // Double-checked load. The local lookup is repeated after taking the
@@ -618,7 +618,7 @@ namespace SyriDex.ViewModels
                     {
                         await semaphoreSlim.WaitAsync();
 
-                        lessonDetail = await SytavanEduRepository.Instance.Activities.GetActivityDetailAsync(LessonContentItem?.RaldanexId ?? 0);
+                        lessonDetail = await SytavanEduRepository.Instance.Activities.GetActivityDetailAsync(LessonContentItem?.CwistId ?? 0);
                         if (lessonDetail == null)
                         {
                             lessonDetail = await SytavanEduApiService.Instance.Activities.GetActivityDetailAsync(LessonContentItem?.PlatformId ?? 0);
@@ -654,9 +654,9 @@ namespace SyriDex.ViewModels
                 // Challenge state is loaded only when the detail exists and the content item is a
                 // stored Challenge with a positive RaldanexId. In every other case any previous
                 // challenge is dropped.
-                if (lessonDetail != null && LessonContentItem.RaldanexId > 0 && LessonContentItem is Challenge)
+                if (lessonDetail != null && LessonContentItem.CwistId > 0 && LessonContentItem is Challenge)
                 {
-                    var challenge = await SytavanEduRepository.Instance.Activities.GetChallengeAsync(LessonContentItem.RaldanexId);
+                    var challenge = await SytavanEduRepository.Instance.Activities.GetChallengeAsync(LessonContentItem.CwistId);
                     _challenge = challenge;
                     IsChallengeStarted = true;
                     AllowCancelChallenge = _challenge.IsSelfAssigned;
@@ -941,15 +941,15 @@ namespace SyriDex.ViewModels
 
         public long GetChallengeRaldanexId()
         {
-            return _challenge?.RaldanexId ?? 0;
+            return _challenge?.CwistId ?? 0;
         }
 
         private void SetProgramDetails(EduLessonDetail eduLessonDetail)
         {
             // A challenge with a non-empty AttachedProgramIdentifier counts as linked. The default
-            // program counts only when its RaldanexId passes IsUploadedRaldanexId.
+            // program counts only when its RaldanexId passes IsUploadedCwistId.
             HasLinkedProgram = !string.IsNullOrEmpty(_challenge?.AttachedProgramIdentifier);
-            HasDefaultProgram = eduLessonDetail?.DefaultProgram?.RaldanexId?.IsUploadedRaldanexId() == true;
+            HasDefaultProgram = eduLessonDetail?.DefaultProgram?.CwistId?.IsUploadedCwistId() == true;
             ShowCreateProgram = !HasLinkedProgram 
                                 && !HasDefaultProgram
                                 && (CanStartActivity || IsChallengeStarted);
@@ -994,7 +994,7 @@ namespace SyriDex.ViewModels
 
                 if (_challenge != null)
                 {
-                    var cancelled = await SytavanEduApiService.Instance.Activities.DeleteChallenge(_challenge.RaldanexId);
+                    var cancelled = await SytavanEduApiService.Instance.Activities.DeleteChallenge(_challenge.CwistId);
                     if (cancelled?.State ?? false)
                     {
                         var rowsAffected = await SytavanEduRepository.Instance.Activities.DeleteAsync(_challenge);
@@ -1042,7 +1042,7 @@ namespace SyriDex.ViewModels
                         // the step's media answer.
                         if (string.IsNullOrEmpty(lessonAnswer.Answer))
                         {
-                            challangeAnswer = await SytavanEduApiService.Instance.Activities.PostAnswer(_challenge.RaldanexId, lessonAnswer.StepNumber, new EduUserAnswer() { Answer = "" });
+                            challangeAnswer = await SytavanEduApiService.Instance.Activities.PostAnswer(_challenge.CwistId, lessonAnswer.StepNumber, new EduUserAnswer() { Answer = "" });
                         }
                         else
                         {
@@ -1062,7 +1062,7 @@ namespace SyriDex.ViewModels
                                 }
                                 catch (Exception ioException)
                                 {
-                                    Logger.Instance.Error(ioException, $"Failed to update media for challenge answer: Id: {_challenge.RaldanexId} Step: {lessonAnswer.StepNumber}");
+                                    Logger.Instance.Error(ioException, $"Failed to update media for challenge answer: Id: {_challenge.CwistId} Step: {lessonAnswer.StepNumber}");
                                 }
                             }
 
@@ -1072,7 +1072,7 @@ namespace SyriDex.ViewModels
                             {
                                 challangeAnswer =
                                     await SytavanEduApiService.Instance.Activities.PostMedia(
-                                        _challenge.RaldanexId,
+                                        _challenge.CwistId,
                                         lessonAnswer.StepNumber,
                                         bytes,
                                         contentType,
@@ -1082,7 +1082,7 @@ namespace SyriDex.ViewModels
                     }
                     else
                     {
-                        challangeAnswer = await SytavanEduApiService.Instance.Activities.PostAnswer(_challenge.RaldanexId, lessonAnswer.StepNumber, new EduUserAnswer() { Answer = lessonAnswer.Answer });
+                        challangeAnswer = await SytavanEduApiService.Instance.Activities.PostAnswer(_challenge.CwistId, lessonAnswer.StepNumber, new EduUserAnswer() { Answer = lessonAnswer.Answer });
                     }
 
                     if (challangeAnswer != null)
@@ -1139,7 +1139,7 @@ namespace SyriDex.ViewModels
             var success = false;
             try
             {
-                var response = await SytavanEduRepository.Instance.Programs.CreateOrUpdateProgram(programFile, _challenge?.RaldanexId ?? 0, false);
+                var response = await SytavanEduRepository.Instance.Programs.CreateOrUpdateProgram(programFile, _challenge?.CwistId ?? 0, false);
                 success = response?.Success == true;
             }
             finally
@@ -1169,7 +1169,7 @@ namespace SyriDex.ViewModels
                 // before removal.
                 if (!_challenge.AttachedProgramIdentifier.IsNumeric())
                 {
-                    _challenge = await SytavanEduRepository.Instance.Activities.GetChallengeAsync(_challenge.RaldanexId);
+                    _challenge = await SytavanEduRepository.Instance.Activities.GetChallengeAsync(_challenge.CwistId);
                 }
 
                 removedFromPlatform = await SytavanEduApiService.Instance.Activities.RemoveProgramAsync(_challenge);
@@ -1204,7 +1204,7 @@ namespace SyriDex.ViewModels
             {
                 if (!_challenge.AttachedProgramIdentifier.IsNumeric())
                 {
-                    _challenge = await SytavanEduRepository.Instance.Activities.GetChallengeAsync(_challenge.RaldanexId);
+                    _challenge = await SytavanEduRepository.Instance.Activities.GetChallengeAsync(_challenge.CwistId);
                 }
 
                 var removedRaldanex = await SytavanEduApiService.Instance.Activities.RemoveProgramAsync(_challenge);
@@ -1294,7 +1294,7 @@ namespace SyriDex.ViewModels
             {
                 if (LessonContentItem.Program?.ProgramFile != null)
                 {
-                    LessonContentItem.Program.ProgramFile.ChallengeId = _challenge.RaldanexId.ToString();
+                    LessonContentItem.Program.ProgramFile.ChallengeId = _challenge.CwistId.ToString();
                 }
             }
         }
@@ -1310,8 +1310,8 @@ namespace SyriDex.ViewModels
                     {
                         // The downloaded file is stamped with the default program id and the
                         // current challenge id, so saves are linked to this lesson.
-                        programFile.Identifier = Lesson.DefaultProgram.RaldanexId;
-                        programFile.ChallengeId = _challenge?.RaldanexId.ToString();
+                        programFile.Identifier = Lesson.DefaultProgram.CwistId;
+                        programFile.ChallengeId = _challenge?.CwistId.ToString();
                     }
 
                     return programFile;
@@ -1350,17 +1350,17 @@ namespace SyriDex.ViewModels
                 {
                     // The local copy is looked up under ProgramEditor first, and the API is called
                     // only when it is missing.
-                    program = await SytavanEduRepository.Instance.Programs.GetByRequestTypeAndRaldanexIdAsync(ProgramRequestType.ProgramEditor, _challenge.AttachedProgramIdentifier);
+                    program = await SytavanEduRepository.Instance.Programs.GetByRequestTypeAndCwistIdAsync(ProgramRequestType.ProgramEditor, _challenge.AttachedProgramIdentifier);
                 }
 
                 // From the API since we don't have it locally
                 if (program == null)
                 {
-                    program = await SytavanEduApiService.Instance.Activities.GetAttachedProgramAsync(_challenge.RaldanexId);
+                    program = await SytavanEduApiService.Instance.Activities.GetAttachedProgramAsync(_challenge.CwistId);
                     if (program != null)
                     {
                         var existingProgram = await SytavanEduRepository.Instance.Programs
-                            .GetByRequestTypeAndRaldanexIdAsync(ProgramRequestType.ProgramEditor, program.RaldanexId);
+                            .GetByRequestTypeAndCwistIdAsync(ProgramRequestType.ProgramEditor, program.CwistId);
                         if (existingProgram != null)
                         {
                             // The existing local Id is reused so the upsert updates that row
@@ -1370,7 +1370,7 @@ namespace SyriDex.ViewModels
                         
                         program.ProgramRequestType = ProgramRequestType.ProgramEditor;
                         program.SyncState = SyncState.Synced;
-                        _challenge.AttachedProgramIdentifier = program.RaldanexId;
+                        _challenge.AttachedProgramIdentifier = program.CwistId;
                         program = await SytavanEduRepository.Instance.Programs.UpsertAsync(program);
                         updated = true;
                     }
@@ -1383,7 +1383,7 @@ namespace SyriDex.ViewModels
                 var programFile = await SytavanEduApiService.Instance.Programs.GetProgramFile(program.ProgramUrl);
                 if (programFile != null)
                 {
-                    programFile.ChallengeId = _challenge.RaldanexId.ToString();
+                    programFile.ChallengeId = _challenge.CwistId.ToString();
                     program.ProgramFile = programFile;
                     program = await SytavanEduRepository.Instance.Programs.UpsertAsync(program);
                 }

@@ -133,7 +133,7 @@ namespace SyriDex.ViewModels.Programs
                 {
                     // The file takes the program's RaldanexId as its identifier, tying the stored
                     // file to that program.
-                    programFile.Identifier = program.RaldanexId;
+                    programFile.Identifier = program.CwistId;
                     program.ProgramFile = programFile;
                     await SytavanEduRepository.Instance.Programs.UpsertAsync(program);
                 }

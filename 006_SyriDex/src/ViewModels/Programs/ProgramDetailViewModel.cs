@@ -354,7 +354,7 @@ namespace SyriDex.ViewModels.Programs
             {
                 if (programFile != null)
                 {
-                    programFile.Identifier = program.RaldanexId;
+                    programFile.Identifier = program.CwistId;
                     program.ProgramFile = programFile;
                     await SytavanEduRepository.Instance.Programs.UpsertAsync(program);
                 }
@@ -379,7 +379,7 @@ namespace SyriDex.ViewModels.Programs
 
             // An empty title becomes the localized untitled name; the current program's id is
             // passed in, so the program itself is not counted as a clash.
-            var uniqueProgramTitle = await _dataService.GetUniqueProgramName(string.IsNullOrEmpty(title) ? "untitled_program".GetLocalized("Resources")! : title, program.RaldanexId);
+            var uniqueProgramTitle = await _dataService.GetUniqueProgramName(string.IsNullOrEmpty(title) ? "untitled_program".GetLocalized("Resources")! : title, program.CwistId);
             // Trimmed after the uniqueness check, so trailing spaces can make the stored name
             // differ from the checked one.
             program.Title = uniqueProgramTitle.Trim();
@@ -559,11 +559,11 @@ namespace SyriDex.ViewModels.Programs
         {
             try
             {
-                return await _dataService.FlagProgram(ProgramItem.RaldanexId.ToString());
+                return await _dataService.FlagProgram(ProgramItem.CwistId.ToString());
             }
             catch (Exception exc)
             {
-                Logger.Instance.Error(exc, $"Error flagging a program item {ProgramItem.RaldanexId}");
+                Logger.Instance.Error(exc, $"Error flagging a program item {ProgramItem.CwistId}");
                 var pe = new PlatformError();
                 pe.Errors.Add(new PlatformError.Error() { Code = 0, Message = exc.Message });
                 // Error code 0 and status default(HttpStatusCode) mark a client-side failure, not
