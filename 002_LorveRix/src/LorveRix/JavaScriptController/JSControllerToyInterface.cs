@@ -403,7 +403,7 @@ namespace LorveRix.JavaScriptController
             byte blue = (byte)arguments[3].ConvertToNumber().ToInt32();
 
             Logger.Instance.Information($"JSControllerToyInterface.SetMainLed r: {red} g: {green} b: {blue}");
-            RobotManager.Instance.SetMainLed(red, green, blue);
+            RobotManager.Instance.SetMainLed(red, green, blue, false);
             return JavaScriptValue.Invalid;
         }
 
