@@ -48,7 +48,7 @@ public class AccountManager
         {
             try
             {
-                if (LocalUserSettings.Instance.UserProfileType == EduProfileType.INSTRUCTOR)
+                if (LocalUserSettings.Instance.UserProfileType == EduProfileType.Instructor)
                 {
                     _profile = await SytavanEduRepository.Instance.Accounts
                         .GetInstructorProfile();

@@ -64,8 +64,12 @@ namespace Sytavan.Edu.Models
         [JsonProperty("min_grade")]
         public int? MinimumGrade { get; set; }
         public DateTimeOffset? Modified { get; set; }
-        public bool? PaidContent { get; set; }
+        public bool PaidContent { get; set; }
         public bool PaidContentPurchased { get; set; }
+
+        [NotMapped]
+        [JsonIgnore]
+        public List<ProgramRobot> ProgramRobots => ProgramRobot.GetProgramRobots(Robots);
     }
 
     /// <summary>One step of a lesson (owned table EduStep, keyed by its own Id).</summary>
@@ -74,7 +78,7 @@ namespace Sytavan.Edu.Models
     {
         [Key]
         public long Id { get; set; }
-        public long? PlatformId { get; set; }
+        public int PlatformId { get; set; }
         public string? Title { get; set; }
         public string? Description { get; set; }
         public string? Hint { get; set; }
@@ -187,10 +191,10 @@ namespace Sytavan.Edu.Models
         public List<EduChallengeAnswer> ChallengeAnswers { get; set; } = new List<EduChallengeAnswer>();
         public List<EduImage> Images { get; set; } = new List<EduImage>();
         public List<EduChallengeLesson> Lessons { get; set; } = new List<EduChallengeLesson>();
-        public bool? IsSelfAssigned { get; set; }
+        public bool IsSelfAssigned { get; set; }
         public int? LikeCount { get; set; }
         public long? OriginalActivityId { get; set; }
-        public int? Progression { get; set; }
+        public long? Progression { get; set; }
         public string? RegularImageUrl { get; set; }
         public EduChallengeStatus Status { get; set; }
 

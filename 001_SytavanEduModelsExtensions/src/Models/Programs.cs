@@ -54,6 +54,8 @@ namespace Sytavan.Edu.Models
         public bool SharedWithClassmates { get; set; }
         public bool SharedWithTeacher { get; set; }
         public EduProgramStatus Status { get; set; }
+        public string? CreatorName { get; set; }
+        public string? KidOrParent { get; set; }
 
         [JsonIgnore]
         public EduProgramFile? ProgramFile { get; set; }
@@ -119,13 +121,13 @@ namespace Sytavan.Edu.Models
         public string Name { get; set; }
         public string? Summary { get; set; }
         public EduCanvasType CanvasType { get; set; }
-        public ProgramLanguage? ProgramLanguage { get; set; }
+        public ProgramLanguage ProgramLanguage { get; set; }
         public string? ChallengeId { get; set; }
         public string? Data { get; set; }
         public string? Media { get; set; }
         public string? MediaContentType { get; set; }
         public DateTimeOffset ModifiedOn { get; set; }
-        public List<EduProgramRobot> Robots { get; set; } = new List<EduProgramRobot>();
+        public IEnumerable<EduProgramRobot> Robots { get; set; } = new List<EduProgramRobot>();
 
         /// <summary>The document as uploaded and as the editors load it.</summary>
         public string ToJson()

@@ -9,23 +9,23 @@ namespace Sytavan.Edu.Models
     /// </summary>
     public class RobotType
     {
-        public static readonly RobotType BOLT = new RobotType(ToyTypes.SytavanBolt, "bolt", "BOLT", ToyPrefix.SytavanBoltPrefix, "bolt", true);
-        public static readonly RobotType BOLT_PLUS = new RobotType(ToyTypes.SytavanBoltPlus, "bolt+", "BOLT+", ToyPrefix.SytavanBoltPlusPrefix, "bolt_plus", true);
-        public static readonly RobotType RVR = new RobotType(ToyTypes.SytavanRvr, "rvr", "RVR", ToyPrefix.SytavanRvrPrefix, "rvr", false);
-        public static readonly RobotType MINI = new RobotType(ToyTypes.SytavanMini, "mini", "Mini", ToyPrefix.SytavanMiniPrefix, "sytavan_mini", false);
-        public static readonly RobotType SPRK2 = new RobotType(ToyTypes.SprkPlus, "sprk+", "SPRK+", ToyPrefix.SprkPlusPrefix, "sprk2", false);
-        public static readonly RobotType SYTAVAN = new RobotType(ToyTypes.Sytavan, "sytavan", "Sytavan", ToyPrefix.SytavanPrefix, "sytavan", false);
-        public static readonly RobotType OLLIE = new RobotType(ToyTypes.Ollie, "ollie", "Ollie", ToyPrefix.OlliePrefix, "ollie", false);
-        public static readonly RobotType BB8 = new RobotType(ToyTypes.Bb8, "bb-8", "BB-8", ToyPrefix.Bb8Prefix, "bb8", false);
-        public static readonly RobotType BB9E = new RobotType(ToyTypes.Bb9E, "bb-9e", "BB-9E", ToyPrefix.Bb9EPrefix, "bb9e", false);
-        public static readonly RobotType R2D2 = new RobotType(ToyTypes.R2D2, "r2-d2", "R2-D2", ToyPrefix.R2D2Prefix, "r2d2", true);
-        public static readonly RobotType R2Q5 = new RobotType(ToyTypes.R2Q5, "r2-q5", "R2-Q5", ToyPrefix.R2Q5Prefix, "r2q5", true);
+        public static readonly RobotType BOLT = new RobotType(ToyTypes.SytavanBolt, "bolt", "BOLT", ToyPrefix.SytavanBoltPrefix, "bolt", true, true);
+        public static readonly RobotType BOLT_PLUS = new RobotType(ToyTypes.SytavanBoltPlus, "bolt+", "BOLT+", ToyPrefix.SytavanBoltPlusPrefix, "bolt_plus", true, true);
+        public static readonly RobotType RVR = new RobotType(ToyTypes.SytavanRvr, "rvr", "RVR", ToyPrefix.SytavanRvrPrefix, "rvr", false, true);
+        public static readonly RobotType MINI = new RobotType(ToyTypes.SytavanMini, "mini", "Mini", ToyPrefix.SytavanMiniPrefix, "sytavan_mini", false, true);
+        public static readonly RobotType SPRK2 = new RobotType(ToyTypes.SprkPlus, "sprk+", "SPRK+", ToyPrefix.SprkPlusPrefix, "sprk2", false, true);
+        public static readonly RobotType SYTAVAN = new RobotType(ToyTypes.Sytavan, "sytavan", "Sytavan", ToyPrefix.SytavanPrefix, "sytavan", false, true);
+        public static readonly RobotType OLLIE = new RobotType(ToyTypes.Ollie, "ollie", "Ollie", ToyPrefix.OlliePrefix, "ollie", false, true);
+        public static readonly RobotType BB8 = new RobotType(ToyTypes.Bb8, "bb-8", "BB-8", ToyPrefix.Bb8Prefix, "bb8", false, true);
+        public static readonly RobotType BB9E = new RobotType(ToyTypes.Bb9E, "bb-9e", "BB-9E", ToyPrefix.Bb9EPrefix, "bb9e", false, true);
+        public static readonly RobotType R2D2 = new RobotType(ToyTypes.R2D2, "r2-d2", "R2-D2", ToyPrefix.R2D2Prefix, "r2d2", true, false);
+        public static readonly RobotType R2Q5 = new RobotType(ToyTypes.R2Q5, "r2-q5", "R2-Q5", ToyPrefix.R2Q5Prefix, "r2q5", true, false);
 
         public RobotType()
         {
         }
 
-        private RobotType(ToyTypes toyType, string typeName, string displayName, string prefix, string icon, bool hasExternalSpeaker)
+        private RobotType(ToyTypes toyType, string typeName, string displayName, string prefix, string icon, bool hasExternalSpeaker, bool canSetColor)
         {
             ToyType = toyType;
             TypeName = typeName;
@@ -33,6 +33,7 @@ namespace Sytavan.Edu.Models
             Prefix = prefix;
             Icon = icon;
             HasExternalSpeaker = hasExternalSpeaker;
+            CanSetColor = canSetColor;
         }
 
         public ToyTypes ToyType { get; set; }
@@ -49,10 +50,16 @@ namespace Sytavan.Edu.Models
 
         public bool HasExternalSpeaker { get; set; }
 
+        /// <summary>Whether the robot has a main LED the user's colour is shown on.</summary>
+        public bool CanSetColor { get; set; }
+
         public RobotBatteryType BatteryType { get; set; }
 
         [JsonIgnore]
         public string ChooseRobotDisplayName => DisplayName;
+
+        [JsonIgnore]
+        public string DriveIconPath => $"ms-appx:///Images/Robots/{Icon}_drive.png";
 
         [JsonIgnore]
         public string ChooseRobotIconPath => $"ms-appx:///Images/Robots/{Icon}_choose.png";

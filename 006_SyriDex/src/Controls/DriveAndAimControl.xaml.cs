@@ -55,7 +55,7 @@ namespace SyriDex.Controls
             else
             {
                 // Driving opens only if the connect dialog reports Success.
-                if (await Helpers.RobotConnectionHelper.ShowConnectRobot(XamlRoot, Sytavan.Edu.Models.RobotConnectionStatus.FAILED) == Sytavan.Edu.Models.RobotConnectionStatus.Success)
+                if (await Helpers.RobotConnectionHelper.ShowConnectRobot(XamlRoot, Sytavan.Edu.Models.RobotConnectionStatus.FAILED) == Sytavan.Edu.Models.RobotConnectionStatus.CONNECTED)
                 {
                     Helpers.DriveCommunications.Instance.DriveClicked(e);
                 }
@@ -82,7 +82,7 @@ namespace SyriDex.Controls
             {
                 // Aiming opens only on a Success result; a cancelled or failed connection leaves
                 // the control unchanged.
-                if (await Helpers.RobotConnectionHelper.ShowConnectRobot(XamlRoot, Sytavan.Edu.Models.RobotConnectionStatus.FAILED) == Sytavan.Edu.Models.RobotConnectionStatus.Success)
+                if (await Helpers.RobotConnectionHelper.ShowConnectRobot(XamlRoot, Sytavan.Edu.Models.RobotConnectionStatus.FAILED) == Sytavan.Edu.Models.RobotConnectionStatus.CONNECTED)
                 {
                     Helpers.DriveCommunications.Instance.AimClicked(e);
                 }

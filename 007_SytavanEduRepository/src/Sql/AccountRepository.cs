@@ -31,18 +31,18 @@ public class AccountRepository
 
     public bool IsStudent()
     {
-        return LocalUserSettings.Instance.UserProfileType == EduProfileType.STUDENT;
+        return LocalUserSettings.Instance.UserProfileType == EduProfileType.Student;
     }
 
     public bool IsInstructor()
     {
-        return LocalUserSettings.Instance.UserProfileType == EduProfileType.INSTRUCTOR;
+        return LocalUserSettings.Instance.UserProfileType == EduProfileType.Instructor;
     }
 
     public async Task<bool> IsParentProfile()
     {
         // Short-circuits, so the instructor table is queried only for instructor accounts.
-        return LocalUserSettings.Instance.UserProfileType == EduProfileType.INSTRUCTOR && (await GetInstructorProfile())?.IsParentProfile == true;
+        return LocalUserSettings.Instance.UserProfileType == EduProfileType.Instructor && (await GetInstructorProfile())?.IsParentProfile == true;
     }
 
     /// <summary>

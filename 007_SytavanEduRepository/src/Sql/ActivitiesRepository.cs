@@ -619,7 +619,7 @@ namespace Sytavan.Edu.Repository.Sql
         public async Task DeleteAllSytavanLessonsAsync()
         {
             var paginationData = await _db.DataPaging
-                                            .FirstOrDefaultAsync(p => p.DataType == DataType.EduLessonSytavan);
+                                            .FirstOrDefaultAsync(p => p.DataType == DataManipulationType.SYTAVAN_LESSONS);
 
             if (paginationData != null)
             {
@@ -641,7 +641,7 @@ namespace Sytavan.Edu.Repository.Sql
         public async Task DeleteAllCommunityLessons()
         {
             var paginationData = await _db.DataPaging
-                                            .FirstOrDefaultAsync(p => p.DataType == DataType.EduLessonCommunity);
+                                            .FirstOrDefaultAsync(p => p.DataType == DataManipulationType.COMMUNITY_LESSONS);
 
             if (paginationData != null)
             {
@@ -659,7 +659,7 @@ namespace Sytavan.Edu.Repository.Sql
         public async Task DeleteWorkbookAsync()
         {
             var paginationData = await _db.DataPaging
-                                            .FirstOrDefaultAsync(p => p.DataType == DataType.EduLessonMyWorkshop);
+                                            .FirstOrDefaultAsync(p => p.DataType == DataManipulationType.WORKBOOK);
 
             if (paginationData != null)
             {

@@ -522,19 +522,19 @@ namespace Sytavan.Edu.Repository.Sql
                 switch (programRequestType)
                 {
                     case ProgramRequestType.MyPrograms:
-                        pagination = await _db.DataPaging.FirstOrDefaultAsync(d => d.DataType == DataType.MyPrograms);
+                        pagination = await _db.DataPaging.FirstOrDefaultAsync(d => d.DataType == DataManipulationType.MY_PROGRAMS);
                         break;
                     case ProgramRequestType.SharedPrograms:
-                        pagination = await _db.DataPaging.FirstOrDefaultAsync(d => d.DataType == DataType.MyPrograms);
+                        pagination = await _db.DataPaging.FirstOrDefaultAsync(d => d.DataType == DataManipulationType.MY_PROGRAMS);
                         break;
                     case ProgramRequestType.ChallengePrograms:
-                        pagination = await _db.DataPaging.FirstOrDefaultAsync(d => d.DataType == DataType.SharedPrograms);
+                        pagination = await _db.DataPaging.FirstOrDefaultAsync(d => d.DataType == DataManipulationType.CLASSMATES);
                         break;
                     case ProgramRequestType.SytavanPrograms:
-                        pagination = await _db.DataPaging.FirstOrDefaultAsync(d => d.DataType == DataType.SytavanPrograms);
+                        pagination = await _db.DataPaging.FirstOrDefaultAsync(d => d.DataType == DataManipulationType.SYTAVAN_PROGRAMS);
                         break;
                     case ProgramRequestType.Search:
-                        pagination = await _db.DataPaging.FirstOrDefaultAsync(d => d.DataType == DataType.MyPrograms);
+                        pagination = await _db.DataPaging.FirstOrDefaultAsync(d => d.DataType == DataManipulationType.MY_PROGRAMS);
                         break;
                     default:
                         break;
@@ -566,7 +566,7 @@ namespace Sytavan.Edu.Repository.Sql
                 // MyPrograms paging token is cleared only when rows were deleted.
                 if(await _db.Database.ExecuteSqlRawAsync(query, (int)programRequestType, (int)SyncState.SyncedWithUpdatablePlatform) > 0)
                 {
-                    DataPagingToken? pagination = await _db.DataPaging.FirstOrDefaultAsync(d => d.DataType == DataType.MyPrograms);
+                    DataPagingToken? pagination = await _db.DataPaging.FirstOrDefaultAsync(d => d.DataType == DataManipulationType.MY_PROGRAMS);
                     if (pagination != null)
                         _db.DataPaging.Remove(pagination);
                 }
@@ -646,11 +646,11 @@ namespace Sytavan.Edu.Repository.Sql
             {
                 switch (eduProgramFile.CanvasType)
                 {
-                    case EduCanvasType.Text:
+                    case EduCanvasType.TEXT:
                         eventProperties["type"] = "text";
                         eventProperties["program language"] = eduProgramFile.ProgramLanguage == ProgramLanguage.Python ? "python" : "javascript";
                         break;
-                    case EduCanvasType.Drawing:
+                    case EduCanvasType.DRAW:
                         eventProperties["type"] = "draw";
                         break;
                     default:

@@ -173,13 +173,13 @@ namespace LorveRix.Manager
         public void RobotConnectFailed()
         {
             Logger.Instance.Debug("RobotManagerConnection.RobotConnectFailed");
-            SetRobotConnectionStatus(RobotConnectionStatus.CONNECT_FAILED);
+            SetRobotConnectionStatus(RobotConnectionStatus.FAILED);
         }
         
         public void RobotConnectFailedInCharger()
         {
             Logger.Instance.Debug("RobotManagerConnection.RobotConnectFailedInCharger");
-            SetRobotConnectionStatus(RobotConnectionStatus.CONNECT_FAILED_IN_CHARGER);
+            SetRobotConnectionStatus(RobotConnectionStatus.FAILED_IN_CHARGER);
         }
 
         public void StartConnectionTimer()

@@ -122,7 +122,7 @@ namespace LorveRix.Manager
                         // here while the warning is being shown sees it already set and does
                         // nothing.
                         _isWarningBattery = true;
-                        SetRobotWarning(new RobotWarning { State = RobotWarningState.LOW_BATTERY, RobotName = _activeToy?.Name });
+                        SetRobotWarning(new RobotWarning { State = RobotWarningState.LowBattery, RobotName = _activeToy?.Name });
                     }
                 }
             }
@@ -140,7 +140,7 @@ namespace LorveRix.Manager
                         _isCriticalBattery == false)
                     {
                         _isCriticalBattery = true;
-                        SetRobotWarning(new RobotWarning { State = RobotWarningState.CRITICAL_BATTERY, RobotName = _activeToy?.Name });
+                        SetRobotWarning(new RobotWarning { State = RobotWarningState.CriticalLowBattery, RobotName = _activeToy?.Name });
                     }
                 }
             }

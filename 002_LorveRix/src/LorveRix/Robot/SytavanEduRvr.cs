@@ -259,7 +259,7 @@ namespace LorveRix.Robot
                 case ThermalProtectionStatus.Warning:
                     RobotManager.Instance.SetRobotWarning(new RobotWarning()
                     {
-                        State = RobotWarningState.MotorThermalWarning
+                        State = RobotWarningState.Overheating
                     });
                     AnalyticsService.Instance.Track(new AnalyticsEvent()
                     {
@@ -270,7 +270,7 @@ namespace LorveRix.Robot
                 case ThermalProtectionStatus.Critical:
                     RobotManager.Instance.SetRobotWarning(new RobotWarning()
                     {
-                        State = RobotWarningState.MotorThermalCritical
+                        State = RobotWarningState.CriticalOverheating
                     });
                     AnalyticsService.Instance.Track(new AnalyticsEvent()
                     {
@@ -358,7 +358,7 @@ namespace LorveRix.Robot
                 });
                 RobotManager.Instance.SetRobotWarning(new RobotWarning()
                 {
-                    State = RobotWarningState.MotorStall
+                    State = RobotWarningState.StallProtection
                 });
             }
         }
