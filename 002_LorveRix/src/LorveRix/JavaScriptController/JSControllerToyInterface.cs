@@ -932,17 +932,17 @@ namespace LorveRix.JavaScriptController
             Sytavan.SDK.Robot.Convenience.UWP.Commands.Io.FrameRotationOptions frameRotation;
             switch(matrixRotation) {
                 case 90 :
-                    frameRotation = Sytavan.SDK.Robot.Convenience.UWP.Commands.Io.FrameRotationOptions.Rotation90Degrees;
+                    frameRotation = Sytavan.SDK.Robot.Convenience.UWP.Commands.Io.FrameRotationOptions.Rotate90Degrees;
                     break;
                 case 180 :
-                    frameRotation = Sytavan.SDK.Robot.Convenience.UWP.Commands.Io.FrameRotationOptions.Rotation180Degrees;
+                    frameRotation = Sytavan.SDK.Robot.Convenience.UWP.Commands.Io.FrameRotationOptions.Rotate180Degrees;
                     break;
                 case 270 :
-                    frameRotation = Sytavan.SDK.Robot.Convenience.UWP.Commands.Io.FrameRotationOptions.Rotation270Degrees;
+                    frameRotation = Sytavan.SDK.Robot.Convenience.UWP.Commands.Io.FrameRotationOptions.Rotate270Degrees;
                     break;
                 case 0 :
                 default :
-                    frameRotation = Sytavan.SDK.Robot.Convenience.UWP.Commands.Io.FrameRotationOptions.None;
+                    frameRotation = Sytavan.SDK.Robot.Convenience.UWP.Commands.Io.FrameRotationOptions.Normal;
                     break;
             }
             RobotManager.Instance.SetCompressedFramePlayerFrameRotation(frameRotation);
@@ -1147,13 +1147,13 @@ namespace LorveRix.JavaScriptController
             // other value give no transition.
             switch (fadeFrames) {
                 case "none" :
-                    fadeOption = Sytavan.SDK.Robot.Convenience.UWP.Commands.Io.FadeOverrideOptions.NoTransition;
+                    fadeOption = Sytavan.SDK.Robot.Convenience.UWP.Commands.Io.FadeOverrideOptions.NoFading;
                     break;
                 case "fade" :
-                    fadeOption = Sytavan.SDK.Robot.Convenience.UWP.Commands.Io.FadeOverrideOptions.Transition;
+                    fadeOption = Sytavan.SDK.Robot.Convenience.UWP.Commands.Io.FadeOverrideOptions.FadingAnimations;
                     break;
                 default:
-                    fadeOption = Sytavan.SDK.Robot.Convenience.UWP.Commands.Io.FadeOverrideOptions.NoTransition;
+                    fadeOption = Sytavan.SDK.Robot.Convenience.UWP.Commands.Io.FadeOverrideOptions.NoFading;
                     break;
             }
             RobotManager.Instance.OverrideMatrixAnimationGlobalSettings(fps, fadeOption);
