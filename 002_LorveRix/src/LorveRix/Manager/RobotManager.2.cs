@@ -13,16 +13,12 @@ using Sytavan.Edu.Helper;
 using Sytavan.Edu.Models;
 using Sytavan.SDK.Robot.Convenience.UWP.Commands.Animatronic;
 using Sytavan.SDK.Robot.Convenience.UWP.Commands.Display;
-using Sytavan.SDK.Robot.Convenience.UWP.Commands.Locomotion;
 using Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor;
-using Sytavan.SDK.Robot.Convenience.UWP.Models.Colors;
 using Sytavan.SDK.Robot.Convenience.UWP.Sensors;
 using Sytavan.SDK.Robot.Convenience.UWP.MatrixAnimations;
 using Sytavan.SDK.Robot.Convenience.UWP.Commands.Io;
 using LorveRix.Display;
 using LorveRix.JavaScriptController;
-using LorveRix.SoftwareInteraction;
-using LorveRix.SoftwareInteraction.Datatypes;
 
 namespace LorveRix.Manager
 {
@@ -803,7 +799,7 @@ namespace LorveRix.Manager
         /// </summary>
         /// <param name="color"></param>
         /// <param name="notSupportedHandler"></param>
-        public void SetDisplayColor(Color color, SytavanEduToy.NotSupportedHandler? notSupportedHandler = null)
+        public void SetDisplayColor(Windows.UI.Color color, SytavanEduToy.NotSupportedHandler? notSupportedHandler = null)
         {
             _activeToy?.SetDisplayColor(color.R, color.G, color.B, notSupportedHandler);
         }

@@ -5,11 +5,11 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
 using System.Timers;
+using Timer = System.Timers.Timer;
 using Newtonsoft.Json;
 using LorveRix.EduAnalytics;
 using LorveRix.Robot;
 using LorveRix.StateMachine;
-using LorveRix.Util;
 using Sytavan.Edu.Models;
 using Sytavan.Edu.Helper;
 using Sytavan.SDK.Robot;
@@ -604,11 +604,10 @@ namespace LorveRix.Manager
             // too-low-version path. With no active toy nothing fires.
             if (_activeToy is SytavanEduBoltPlus)
             {
-                _robotStateMachine.FireTriggerThreadSafe(
-                    _robotStateMachine.IsInState(RobotState.FIRMWARE_UPDATE_CHECK)
-                        ? RobotTrigger.UPDATE_FIRMWARE
-                        : RobotTrigger.UPDATE_FIRMWARE_FORCE
-                );
+                if (_robotStateMachine.IsInState(RobotState.FIRMWARE_UPDATE_CHECK))
+                    ForceUpdateFirmware();
+                else
+                    _robotStateMachine.FireTriggerThreadSafe(RobotTrigger.ON_FORCE_FIRMWARE_UPDATE);
             }
             else if (_activeToy != null)
             {

@@ -9,15 +9,12 @@ using Sytavan.Edu.Cms;
 using LorveRix.EduAnalytics;
 using LorveRix.Robot;
 using LorveRix.StateMachine;
-using Sytavan.Edu.Format;
 using Sytavan.Edu.Helper;
 using Sytavan.Edu.Models;
 using Sytavan.SDK.Robot.Convenience.UWP;
-using Sytavan.SDK.Robot.Convenience.UWP.Core.Connection;
 using Sytavan.SDK.Robot.Convenience.UWP.Firmware;
 using Sytavan.SDK.Robot.Convenience.UWP.Firmware.Events;
 using Sytavan.SDK.Robot.Convenience.UWP.Toys;
-using Sytavan.SDK.Robot.Library.UWP.TargetedCore;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -230,7 +227,7 @@ namespace LorveRix.Manager
                 // The manifest's minimum version is wrapped with its path so it can be compared
                 // against the bundled asset's version. A positive CompareTo result means the
                 // minimum is greater, so the bundled file is too old.
-                var currentVersion = new FirmwareVersion(file.MinVersion, file.Path);
+                var currentVersion = new FirmwareAsset(file.Path, file.MinVersion).GetFirmwareVersion();
 
                 if (file.Path.Value == FirmwareUpdatePath.NordicBinPath.Value)
                 {
@@ -647,24 +644,24 @@ namespace LorveRix.Manager
                 var filesJS = robot.Value<JObject>()["files"];
 
                 // Manifest robot names map to SDK toy types by exact, case-sensitive match. Any
-                // other name becomes Unknown and its whole entry is dropped.
+                // other name becomes Invalid and its whole entry is dropped.
                 var robotType = robotTypeJS.Value<string>() switch
                 {
-                    "SYTAVAN" => ToyTypes.Sytavan1,
-                    "OLLIE" => ToyTypes.Mini,
-                    "BB-8" => ToyTypes.BB8,
-                    "SPRK+" => ToyTypes.SytavanSprkPlus,
-                    "BB-9E" => ToyTypes.BB9E,
+                    "SYTAVAN" => ToyTypes.Sytavan,
+                    "OLLIE" => ToyTypes.Ollie,
+                    "BB-8" => ToyTypes.Bb8,
+                    "SPRK+" => ToyTypes.SprkPlus,
+                    "BB-9E" => ToyTypes.Bb9E,
                     "R2-Q5" => ToyTypes.R2Q5,
                     "R2-D2" => ToyTypes.R2D2,
-                    "MINI" => ToyTypes.Javelin,
+                    "MINI" => ToyTypes.SytavanMini,
                     "BOLT" => ToyTypes.SytavanBolt,
-                    "RVR" => ToyTypes.SytavanRVR,
-                    "BOLT-PLUS" => ToyTypes.BoltPlus,
-                    _ => ToyTypes.Unknown
+                    "RVR" => ToyTypes.SytavanRvr,
+                    "BOLT-PLUS" => ToyTypes.SytavanBoltPlus,
+                    _ => ToyTypes.Invalid
                 };
 
-                if (robotType is not ToyTypes.Unknown)
+                if (robotType is not ToyTypes.Invalid)
                 {
                     var files = new List<FirmwareAsset>();
                     foreach (var file in filesJS)

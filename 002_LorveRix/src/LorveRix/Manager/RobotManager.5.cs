@@ -9,29 +9,21 @@ using Newtonsoft.Json;
 
 using Sytavan.SDK.Robot.Convenience.UWP.Commands;
 using Sytavan.SDK.Robot.Convenience.UWP.Commands.Display;
-using Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensors;
 using Sytavan.SDK.Robot.Convenience.UWP.Commands.SystemInfo;
 using Sytavan.SDK.Robot.Convenience.UWP.Firmware;
 using Sytavan.SDK.Robot.Convenience.UWP.Toys;
 using Sytavan.SDK.Robot.Convenience.UWP.Toys.Events;
 
-using LorveRix.Command;
-using LorveRix.Command.Argument;
 using LorveRix.EduAnalytics;
 using LorveRix.Robot;
 using LorveRix.StateMachine;
 using Sytavan.Edu.Helper;
-using Sytavan.Edu.Helper.Definitions;
 using Sytavan.Edu.Models;
 
-using LorveRix.UINavigationController;
-using LorveRix.Enumeration;
 using LorveRix.JavaScriptController;
 
-using Sytavan.Edu.Cms.Entity.Dto;
 
 using LorveRix.Display;
-using LorveRix.Models;
 
 using Windows.Storage;
 using Windows.Storage.Streams;

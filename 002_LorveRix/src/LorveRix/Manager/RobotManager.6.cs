@@ -9,20 +9,12 @@ using Windows.UI.Xaml;
 using LorveRix.Helpers;
 using LorveRix.Robot;
 using LorveRix.StateMachine;
-using Sytavan.Edu.Helpers;
 using Sytavan.Edu.Helper;
 using Sytavan.Edu.Helper.EventActions;
-using Sytavan.Edu.Helper.Notifications;
 using Sytavan.Edu.Models;
-using Sytavan.SDK.Cloud.DTO;
-using Sytavan.SDK.Core.Internal.Ble;
-using Sytavan.SDK.Core.Internal.Locks;
-using Sytavan.SDK.Core.Internal.Versions.Types;
 using Sytavan.SDK.Robot.Convenience.UWP.Commands.Core;
 using Sytavan.SDK.Robot.Convenience.UWP.Firmware;
 using Sytavan.SDK.Robot.Convenience.UWP.Utilities;
-using Sytavan.Models.Capabilities.UWP.Robot.Capabilities;
-using Sytavan.Models.Robot.UWP.Collisions;
 
 using Sytavan.SDK.Robot.Convenience.UWP;
 using Stateless;
@@ -231,7 +223,7 @@ namespace LorveRix.Manager
         {
             // ENTER_EDITORS is sent only when coming from discovery or from a disconnect while in
             // the editors. Other ways into this state keep the robot's current state.
-            if (t.Source == RobotDisplayState.Discover || t.Source == RobotDisplayState.EditorsDisconnected)
+            if (t.Source == RobotDisplayState.Disconnected || t.Source == RobotDisplayState.EditorsDisconnected)
             {
                 _activeToy?.SetRobotState(RobotStateEvent.ENTER_EDITORS);
             }

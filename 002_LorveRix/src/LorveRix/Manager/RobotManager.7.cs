@@ -7,14 +7,10 @@ using System.Threading.Tasks;
 using CommunityToolkit.WinUI.Connectivity;
 using Newtonsoft.Json;
 using LorveRix.Helpers;
-using LorveRix.Identity;
-using LorveRix.Models.API.Platform;
 using LorveRix.Robot;
-using LorveRix.Robot.Provider;
 using LorveRix.StateMachine;
 using Sytavan.Edu.Helper;
 using Sytavan.SDK.Robot.Convenience.UWP.Firmware;
-using Sytavan.SDK.Robot.Enums;
 using Stateless;
 using Windows.Networking.Connectivity;
 

@@ -192,7 +192,7 @@ public partial class RobotManager
         {
             try
             {
-                return _activeToy?.State == ToyStates.Ready;
+                return _activeToy?.State == ToyStates.Connected;
             }
             catch (Exception e)
             {
@@ -806,7 +806,7 @@ public partial class RobotManager
         _activeToy?.SetLiveSensorDataWithSensorMask(sensorMask);
     }
 
-    public void SetRawMotor(RawMotorModes leftMode, byte leftSpeed, RawMotorModes rightMode, byte rightSpeed, SytavanEduToy.NotSupportedHandler notSupportedHandler = null)
+    public void SetRawMotor(Sytavan.SDK.Robot.Convenience.UWP.Controls.RawMotorModes leftMode, byte leftSpeed, Sytavan.SDK.Robot.Convenience.UWP.Controls.RawMotorModes rightMode, byte rightSpeed, SytavanEduToy.NotSupportedHandler notSupportedHandler = null)
     {
         if (!IsRobotConnected)
             return;

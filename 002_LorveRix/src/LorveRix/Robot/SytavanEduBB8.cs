@@ -1,6 +1,7 @@
 using System.Diagnostics.CodeAnalysis;
 using Sytavan.Edu.Helper;
 using Sytavan.Edu.Models;
+using Models = Sytavan.Edu.Models;
 using Sytavan.SDK.Robot.Convenience.UWP.Toys;
 
 namespace LorveRix.Robot

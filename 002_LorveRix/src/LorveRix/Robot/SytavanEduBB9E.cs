@@ -2,6 +2,7 @@ using System.Diagnostics.CodeAnalysis;
 using Newtonsoft.Json;
 using Sytavan.Edu.Helper;
 using Sytavan.Edu.Models;
+using Models = Sytavan.Edu.Models;
 using Sytavan.SDK.Robot.Convenience.UWP.Toys;
 
 namespace LorveRix.Robot

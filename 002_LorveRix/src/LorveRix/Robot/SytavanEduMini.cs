@@ -5,7 +5,6 @@ using Sytavan.SDK.Robot.Convenience.UWP.Commands.SystemInfo;
 using Sytavan.SDK.Robot.Convenience.UWP.Commands.Firmware;
 using Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor;
 using Sytavan.SDK.Robot.Convenience.UWP.Commands.Power;
-using LorveRix.Robot.Event;
 
 namespace LorveRix.Robot
 {

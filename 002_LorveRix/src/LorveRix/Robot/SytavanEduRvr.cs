@@ -38,7 +38,7 @@ namespace LorveRix.Robot
             // These two requests are not awaited, so the constructor returns before the robot
             // answers; their replies come in later through the Enable...ResponseHandler methods.
             _rvrToy.EnableGyroMaxNotifyAsync(true);
-            _rvrToy.EnableEfuseAsync(EfuseIds.All);
+            _rvrToy.EnableEfuseAsync(EfuseIds.PrimaryEfuse);
 
             // Subscribes the base listeners and this class's listeners in one call, because this
             // override calls the base first.
@@ -156,7 +156,7 @@ namespace LorveRix.Robot
         /// </summary>
         public async Task EnableEfuse()
         {
-            await _rvrToy.EnableEfuseAsync(EfuseIds.All);
+            await _rvrToy.EnableEfuseAsync(EfuseIds.PrimaryEfuse);
         }
 
         /// <summary>
@@ -256,7 +256,7 @@ namespace LorveRix.Robot
             ThermalProtectionStatus thermalStatus = MotorThermalState(args);
             switch (thermalStatus)
             {
-                case ThermalProtectionStatus.Warning:
+                case ThermalProtectionStatus.Warn:
                     RobotManager.Instance.SetRobotWarning(new RobotWarning()
                     {
                         State = RobotWarningState.Overheating
@@ -288,15 +288,15 @@ namespace LorveRix.Robot
         /// </summary>
         private ThermalProtectionStatus MotorThermalState(ThermalProtectionResponse args)
         {
-            ThermalProtectionStatus status = ThermalProtectionStatus.Normal;
+            ThermalProtectionStatus status = ThermalProtectionStatus.Ok;
 
             if (args.LeftMotorStatus == ThermalProtectionStatus.Critical || args.RightMotorStatus == ThermalProtectionStatus.Critical)
             {
                 status = ThermalProtectionStatus.Critical;
             }
-            else if (args.LeftMotorStatus == ThermalProtectionStatus.Warning || args.RightMotorStatus == ThermalProtectionStatus.Warning)
+            else if (args.LeftMotorStatus == ThermalProtectionStatus.Warn || args.RightMotorStatus == ThermalProtectionStatus.Warn)
             {
-                status = ThermalProtectionStatus.Warning;
+                status = ThermalProtectionStatus.Warn;
             }
             return status;
         }

@@ -3,7 +3,6 @@ using Sytavan.SDK.Robot.Convenience.UWP.Commands.Async;
 using Sytavan.SDK.Robot.Convenience.UWP.Commands.Core;
 using Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan;
 using Sytavan.SDK.Robot.Convenience.UWP.Toys;
-using Sytavan.SDK.Robot.Convenience.UWP.Util;
 using Sytavan.Edu.Helper;
 using Sytavan.Edu.Models;
 

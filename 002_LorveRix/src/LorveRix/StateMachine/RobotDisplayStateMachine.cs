@@ -1,5 +1,4 @@
 using LorveRix.Manager;
-using LorveRix.Robot.SytavanEduToy;
 using Sytavan.Edu.Helper;
 using Stateless;
 using Color = Windows.UI.Color;
