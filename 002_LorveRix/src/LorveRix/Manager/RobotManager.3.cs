@@ -98,6 +98,7 @@ namespace LorveRix.Manager
 
                 SetRobotConnectionStatus(RobotConnectionStatus.CONNECTING);
 
+                _isScanning = true;
                 await ToyBox.Instance.ReadyToyAsync(_selectedToy.ToyName);
 
                 AnalyticsService.Instance.Track(new AnalyticsEvent { EventName = "connect robot tapped" });
@@ -626,6 +627,7 @@ namespace LorveRix.Manager
             {
                 Logger.Instance.Error("In RobotManagerFirmware with activeToy = null");
                 _robotStateMachine.FireTriggerThreadSafe(RobotTrigger.ON_CONNECT_FAILED);
+                return;
             }
 
             // Check the main firmware

@@ -564,11 +564,11 @@ namespace LorveRix.Manager
                 // in the list decides the reported value.
                 foreach (var updatedAsset in assetsNeedingUpdate)
                 {
-                    if (updatedAsset.Path == FirmwareUpdatePath.StBinPath)
+                    if (updatedAsset.Path.Value == FirmwareUpdatePath.StBinPath.Value)
                     {
                         eventProperties["latest version st"] = updatedAsset.Version;
                     }
-                    else if (updatedAsset.Path == FirmwareUpdatePath.V1BinPath)
+                    else if (updatedAsset.Path.Value == FirmwareUpdatePath.V1BinPath.Value)
                     {
                         eventProperties["latest version v1"] = updatedAsset.Version;
                     }

@@ -442,9 +442,10 @@ namespace LorveRix.Manager
 
         internal void OnSecondaryMainAppVersionResponse(GetSecondaryMainAppVersionResponseEventArgs responseArgs)
         {
-            // Unsuccessful or null responses are dropped. Only status code 2 during validation
-            // marks the secondary images with "0.0.0" and finishes validation.
-            if (responseArgs == null || !(responseArgs.ResponseStatus?.IsSuccessful ?? false))
+            // Null responses and failures other than status code 2 are dropped. Status code 2 (bad
+            // command id: no secondary processor) during validation marks the secondary images with
+            // "0.0.0" and finishes validation.
+            if (responseArgs == null || !(responseArgs.ResponseStatus?.IsSuccessful ?? false) && responseArgs.ResponseStatus?.StatusCode != RESPONSE_CODE_BAD_COMMAND_ID)
             {
                 return;
             }

@@ -596,29 +596,29 @@ namespace LorveRix.Manager
             {
                 // Any power level not listed here, including a missing one, clears the display. A
                 // null robotPower would throw here.
-                if (robotPower.RobotPowerLevel == RobotPowerLevel.Percent100To80)
+                if (robotPower.RobotPowerLevel == RobotPowerLevel.Charging)
                 {
-                    SetDisplayImage("4", null);
+                    SetDisplayImage(RobotDisplayAssets.BATTERY_IMAGE_CHARGING, null);
+                }
+                else if (robotPower.RobotPowerLevel == RobotPowerLevel.Percent100To80)
+                {
+                    SetDisplayImage(RobotDisplayAssets.BATTERY_IMAGE_FULL, null);
                 }
                 else if (robotPower.RobotPowerLevel == RobotPowerLevel.Percent79To60)
                 {
-                    SetDisplayImage("9", null);
+                    SetDisplayImage(RobotDisplayAssets.BATTERY_IMAGE_NORMAL, null);
                 }
                 else if (robotPower.RobotPowerLevel == RobotPowerLevel.Percent59To40)
                 {
-                    SetDisplayImage("8", null);
+                    SetDisplayImage(RobotDisplayAssets.BATTERY_IMAGE_HALF, null);
                 }
                 else if (robotPower.RobotPowerLevel == RobotPowerLevel.Percent39To20)
                 {
-                    SetDisplayImage("7", null);
+                    SetDisplayImage(RobotDisplayAssets.BATTERY_IMAGE_LOW, null);
                 }
-                else if (robotPower.RobotPowerLevel == RobotPowerLevel.Percent19To0)
+                else if (robotPower.RobotPowerLevel == RobotPowerLevel.Percent19To0 || robotPower.RobotPowerLevel == RobotPowerLevel.Percent0)
                 {
-                    SetDisplayImage("6", null);
-                }
-                else if (robotPower.RobotPowerLevel == RobotPowerLevel.Percent0)
-                {
-                    SetDisplayImage("5", null);
+                    SetDisplayImage(RobotDisplayAssets.BATTERY_IMAGE_CRITICAL, null);
                 }
                 else
                 {

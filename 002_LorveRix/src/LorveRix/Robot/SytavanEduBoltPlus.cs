@@ -175,6 +175,7 @@ namespace LorveRix.Robot
             _boltPlusToy.SetCompressedFramePlayerTextScrollingNotifyHandler -= SetCompressedFramePlayerTextScrollingNotifyHandler;
             _boltPlusToy.BatteryVoltageStateChangeNotifyHandler -= BatteryVoltageStateChangeNotifyHandler;
             _boltPlusToy.EnableBatteryVoltageStateChangeNotifyResponseHandler -= EnableBatteryVoltageStateChangeNotifyResponseHandler;
+            _boltPlusToy.GetBatteryVoltageStateResponseHandler -= GetBatteryVoltageStateResponseHandler;
             _boltPlusToy.EnableGyroMaxNotifyResponseHandler -= EnableGyroMaxNotifyResponseHandler;
             _boltPlusToy.GyroMaxNotifyHandler -= GyroMaxNotifyHandler;
             _boltPlusToy.ConfigureSensitivityBasedCollisionDetectionResponseHandler -= ConfigureSensitivityBasedCollisionDetectionResponseHandler;
