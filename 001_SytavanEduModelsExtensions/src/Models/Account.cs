@@ -66,7 +66,7 @@ namespace Sytavan.Edu.Models
     {
         public long ClassCodeId { get; set; }
         public string ClassCode { get; set; }
-        public string Name { get; set; }
+        public string? Name { get; set; }
     }
 
     [JsonObject(NamingStrategyType = typeof(SnakeCaseNamingStrategy))]
@@ -81,7 +81,7 @@ namespace Sytavan.Edu.Models
     {
         public long Id { get; set; }
         public string ClassCode { get; set; }
-        public string Name { get; set; }
+        public string? Name { get; set; }
     }
 
     [JsonObject(NamingStrategyType = typeof(SnakeCaseNamingStrategy))]
@@ -123,9 +123,9 @@ namespace Sytavan.Edu.Models
     public class EduMessage
     {
         public long Id { get; set; }
-        public string Title { get; set; }
-        public string Body { get; set; }
-        public string Link { get; set; }
+        public string? Title { get; set; }
+        public string? Body { get; set; }
+        public string? Link { get; set; }
         public DateTimeOffset Date { get; set; }
         public bool IsViewed { get; set; }
     }
@@ -135,7 +135,7 @@ namespace Sytavan.Edu.Models
     public class EduSchoolStandard
     {
         public int Id { get; set; }
-        public string Title { get; set; }
+        public string? Title { get; set; }
         public List<string> EducationLevels { get; set; } = new List<string>();
         public List<string> StandardSetCategories { get; set; } = new List<string>();
     }
@@ -145,7 +145,7 @@ namespace Sytavan.Edu.Models
     public class EduThemeTag
     {
         public int Id { get; set; }
-        public string Title { get; set; }
+        public string? Title { get; set; }
     }
 
     /// <summary>A lesson language (table EduLanguages).</summary>
@@ -153,7 +153,7 @@ namespace Sytavan.Edu.Models
     public class EduLanguage
     {
         public int Id { get; set; }
-        public string Name { get; set; }
+        public string? Name { get; set; }
         public int PlatformOrder { get; set; }
     }
 

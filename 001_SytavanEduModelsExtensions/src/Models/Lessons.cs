@@ -57,6 +57,8 @@ namespace Sytavan.Edu.Models
         public List<EduTag> ClassTags { get; set; } = new List<EduTag>();
         public List<EduTag> SubjectTags { get; set; } = new List<EduTag>();
         public List<EduJurisdiction> Jurisdictions { get; set; } = new List<EduJurisdiction>();
+        public EduTag? Duration { get; set; }
+        public string? ThingsYouNeed { get; set; }
         public bool IsFavourite { get; set; }
         public int? LikeCount { get; set; }
         [JsonProperty("max_grade")]
@@ -122,6 +124,10 @@ namespace Sytavan.Edu.Models
     [JsonObject(NamingStrategyType = typeof(SnakeCaseNamingStrategy))]
     public class EduImage
     {
+        /// <summary>Local key only; every owner's table numbers its images itself.</summary>
+        [Key]
+        [JsonIgnore]
+        public long Id { get; set; }
         public EduImageSize? Large { get; set; }
         public EduImageSize? Regular { get; set; }
         public EduImageSize? Small { get; set; }
@@ -150,8 +156,15 @@ namespace Sytavan.Edu.Models
     [JsonObject(NamingStrategyType = typeof(SnakeCaseNamingStrategy))]
     public class EduTag
     {
+        /// <summary>
+        /// The key of the owner's tag table, numbered locally (the same platform tag appears under
+        /// many lessons); filters set it to the chosen item.
+        /// </summary>
+        [Key]
+        [JsonIgnore]
         public long Id { get; set; }
-        public string Name { get; set; }
+        public string? Name { get; set; }
+        public string? Title { get; set; }
     }
 
     [JsonObject(NamingStrategyType = typeof(SnakeCaseNamingStrategy))]

@@ -34,7 +34,7 @@ namespace Sytavan.Edu.Models
         [JsonIgnore]
         public long Id { get; set; }
         public string? CwistId { get; set; }
-        public string Title { get; set; }
+        public string? Title { get; set; }
         public string? Description { get; set; }
         public EduCanvasType CanvasType { get; set; }
         public List<EduProgramRobot> EduRobots { get; set; } = new List<EduProgramRobot>();
@@ -50,7 +50,7 @@ namespace Sytavan.Edu.Models
         public string? Media { get; set; }
         public string? MediaContentType { get; set; }
         public DateTimeOffset ModifiedDate { get; set; }
-        public string ProgramUrl { get; set; }
+        public string? ProgramUrl { get; set; }
         public bool SharedWithClassmates { get; set; }
         public bool SharedWithTeacher { get; set; }
         public EduProgramStatus Status { get; set; }

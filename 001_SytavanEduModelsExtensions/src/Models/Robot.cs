@@ -19,7 +19,7 @@ namespace Sytavan.Edu.Models
 
     public class RobotPower
     {
-        public RobotPowerLevel RobotPowerLevel { get; set; }
+        public RobotPowerLevel? RobotPowerLevel { get; set; }
         public RobotPowerState RobotPowerState { get; set; }
         public object State { get; set; }
         public float Value { get; set; }

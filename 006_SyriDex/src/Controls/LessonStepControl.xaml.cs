@@ -140,7 +140,7 @@ public sealed partial class LessonStepControl : UserControl
                 // A cancelled save picker gives no path, and then nothing is downloaded.
                 if (!string.IsNullOrEmpty(file?.Path))
                 {
-                    await Sytavan.Edu.Helper.HttpUtils.Instance.DownloadAsync(fileItem.Url, file.Path);
+                    await Sytavan.Edu.Repository.Api.HttpUtils.Instance.DownloadAsync(fileItem.Url, file.Path);
                 }
             }
         }

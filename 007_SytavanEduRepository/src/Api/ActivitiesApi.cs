@@ -9,7 +9,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Sytavan.Edu.Helper;
 using Sytavan.Edu.Models;
-using Sytavan.Edu.Models.EduConstants;
 using Sytavan.Edu.Models.Filtering;
 using JObject = Newtonsoft.Json.Linq.JObject;
 

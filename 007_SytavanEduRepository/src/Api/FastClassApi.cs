@@ -1,7 +1,6 @@
 using Newtonsoft.Json.Linq;
 using Sytavan.Edu.Helper;
 using Sytavan.Edu.Models;
-using Sytavan.Edu.Models.EduConstants;
 using System;
 using System.Net.Http;
 using System.Text;
