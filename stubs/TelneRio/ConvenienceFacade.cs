@@ -28,7 +28,7 @@ namespace TelneRio
                     return 0;
                 Robot.Load(Environment.GetEnvironmentVariable(Robot.Setting));
                 var outbox = _outbox = new BlockingCollection<Action>();
-                new Thread(() => { foreach (var action in outbox.GetConsumingEnumerable()) Run(action); }) { IsBackground = true, Name = "TelneRio core" }.Start();
+                new Thread(() => { foreach (var action in outbox.GetConsumingEnumerable()) action(); }) { IsBackground = true, Name = "TelneRio core" }.Start();
                 _timer = new Timer(_ => Post(Tick), null, 100, 20);
             }
             return 0;
@@ -164,17 +164,5 @@ namespace TelneRio
         }
 
         private void Sistr(int sistrId, string sistr) => SistrReceivedHandler?.Invoke(this, new SistrReceivedArgs(sistrId, sistr));
-
-        private static void Run(Action action)
-        {
-            try
-            {
-                action();
-            }
-            catch (Exception)
-            {
-                // An exception thrown by a subscriber goes back to the core, which carries on.
-            }
-        }
     }
 }

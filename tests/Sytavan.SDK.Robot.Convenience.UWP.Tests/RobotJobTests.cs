@@ -1,6 +1,8 @@
+using Sytavan.SDK.Robot.Convenience.UWP.Bridge;
 using Sytavan.SDK.Robot.Convenience.UWP.Controls;
 using Sytavan.SDK.Robot.Convenience.UWP.Firmware;
 using Sytavan.SDK.Robot.Convenience.UWP.Sensors;
+using Sytavan.SDK.Robot.Convenience.UWP.Sistrs;
 using Sytavan.SDK.Robot.Convenience.UWP.Toys;
 using StandInRobot = TelneRio.Robot;
 
@@ -165,7 +167,13 @@ public class RobotJobTests
         var outcome = Events.Next(update, fileExists ? nameof(update.FwuComplete) : nameof(update.FwuFailed));
         var cleanup = Events.Next(update, nameof(update.FwuCleanup));
         var reconnected = fileExists ? Events.Next(box, nameof(box.ToyReady), null, e => e.Toy.Name == V2) : Task.FromResult<object>(null);
-        await update.Start();
+        // Started on the core's thread with another core sistr (the Bluetooth state) queued behind.
+        var started = new TaskCompletionSource<Task>();
+        EventHandler<ReceivedSistrEventArgs> start = null;
+        start = (s, e) => { NativeBridge.ReceivedSistr -= start; NativeBridge.SendSistr("b:getbthstate()"); started.SetResult(update.Start()); };
+        NativeBridge.ReceivedSistr += start;
+        NativeBridge.SendSistr("b:getbthstate()");
+        await await started.Task;
         await outcome;
         await cleanup;
         Assert.Equal(fileExists ? 1f : 0f, progress.DefaultIfEmpty().Max());

@@ -377,12 +377,9 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Firmware
             SdkLogger.Instance.Information(string.Format("FWU got sistr from core: {0}", SistrFactory.MakeSistr(pSistr)));
 
             var name = pSistr.Name;
-            // Every core message is expected to carry a numeric "state" field; otherwise the parse
-            // throws.
-            int state = int.Parse(pSistr.DataDictionary["state"]);
 
             // State 0 on a toy state change marks the disconnect that starts the update.
-            if (name == "toychangedstate" && state == 0)
+            if (name == "toychangedstate" && int.Parse(pSistr.DataDictionary["state"]) == 0)
             {
                 SdkLogger.Instance.Information(string.Format("Toy {0} disconnected.", _toy.Name));
                 HandleToyDisconnected();
