@@ -77,8 +77,8 @@ namespace Sytavan.Edu.Models
         }
 
         /// <summary>
-        /// The family whose prefix starts the advertised name (case as advertised), or null for a
-        /// name no family claims.
+        /// The family of an advertised name, read as the SDK's ToyFactory reads it: the name up to
+        /// and including its first '-', upper-cased, is the prefix. Null for a name no family claims.
         /// </summary>
         public static RobotType? GetRobotTypeFromDeviceName(string name)
         {
@@ -87,7 +87,8 @@ namespace Sytavan.Edu.Models
                 return null;
             }
 
-            return GetRobotList().Concat(GetLegacyRobotList()).FirstOrDefault(robotType => name.StartsWith(robotType.Prefix, StringComparison.Ordinal));
+            var prefix = name.Substring(0, name.IndexOf('-') + 1).ToUpperInvariant();
+            return GetRobotList().Concat(GetLegacyRobotList()).FirstOrDefault(robotType => robotType.Prefix == prefix);
         }
 
         /// <summary>
