@@ -15,9 +15,10 @@ public class RobotJobTests
     private static readonly Lazy<Task<IToyBox>> Box = new(async () =>
     {
         Environment.SetEnvironmentVariable(StandInRobot.Setting, $"{V2},{V1},SM-77A1:fail,2B-3D10:charger");
-        await ToyBox.Instance.InitializeAsync();
+        await ToyBox.Instance.InitializeAsync(Log);
         return ToyBox.Instance;
     });
+    private static readonly LogRecorder Log = new();
 
     private static StandInRobot RobotNamed(string name) => StandInRobot.InRange.Single(r => r.Name == name);
 
@@ -28,6 +29,13 @@ public class RobotJobTests
             return toy;
         dynamic ready = await Events.Next(box, nameof(box.ToyReady), () => box.ReadyToyAsync(name), e => e.Toy.Name == name);
         return ready.Toy;
+    }
+
+    [Fact]
+    public async Task InitializeEnablesTheCoresLogging()
+    {
+        await Box.Value;
+        Assert.Contains("Sending sistr: b:setlogs(enable=1;)", Log.Lines);
     }
 
     [Theory]
@@ -207,4 +215,15 @@ internal static class Events
     }
 
     private static EventHandler<T> Handler<T>(Action<object> raise) => (s, e) => raise(e);
+}
+
+// Keeps the lines the SDK logs.
+internal sealed class LogRecorder : Microsoft.Extensions.Logging.ILogger
+{
+    public readonly System.Collections.Concurrent.ConcurrentQueue<string> Lines = new();
+
+    public IDisposable BeginScope<TState>(TState state) => null;
+    public bool IsEnabled(Microsoft.Extensions.Logging.LogLevel logLevel) => true;
+    public void Log<TState>(Microsoft.Extensions.Logging.LogLevel logLevel, Microsoft.Extensions.Logging.EventId eventId, TState state, Exception exception, Func<TState, Exception, string> formatter) =>
+        Lines.Enqueue(formatter(state, exception));
 }

@@ -68,20 +68,19 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
 
     #region Methods
     /// <summary>
-    /// Logging is enabled before the native bridge initialises, so the bridge's start-up can be
-    /// logged. Filter, scan and connect calls need this method to have run first, or they only log
-    /// a null-reference error.
+    /// Logging is enabled once the native bridge is initialised, as the bridge only sends to an
+    /// initialised core. Filter, scan and connect calls need this method to have run first, or they
+    /// only log a null-reference error.
     /// </summary>
     public async Task InitializeAsync(ILogger logger = null, LogLevel logLevel = LogLevel.Information)
     {
-      if (logger != null)
-        await NativeBridge.EnableLoggingAsync(true, logger, logLevel);
-
       bluetoothManager = new BluetoothManager();
       bluetoothManager.HandleToyDiscovered += BleManager_HandleToyDiscovered;
       bluetoothManager.HandleClassicToysDiscovered += BleManager_HandleClassicToyDiscovered;
 
       await NativeBridge.InitAsync();
+      if (logger != null)
+        await NativeBridge.EnableLoggingAsync(true, logger, logLevel);
 
       _nativeBridgeAdapter = new NativeBridgeAdapter();
       // Subscribed after InitAsync, so sistrs received during native start-up are not handled.
