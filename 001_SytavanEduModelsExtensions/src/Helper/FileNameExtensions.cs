@@ -16,6 +16,20 @@ namespace Sytavan.Edu.Helper
             { ".avi", "video/x-msvideo" },
         };
 
+        private static readonly Dictionary<string, string> TypeNames = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
+        {
+            { ".txt", "Plain Text" },
+            { ".csv", "Comma Separated Values" },
+            { ".json", "JSON" },
+            { ".lab", "Program" },
+        };
+
+        /// <summary>The name a save dialog shows for an extension such as ".csv", or null for an unknown one.</summary>
+        public static string? FileExtensionToTypeName(this string extension)
+        {
+            return TypeNames.TryGetValue(extension, out var typeName) ? typeName : null;
+        }
+
         /// <summary>The MIME type of a file name's extension, or null when it is not a known media type.</summary>
         public static string? ContentType(this string fileName)
         {

@@ -1,5 +1,5 @@
 using Microsoft.UI.Xaml;
-using Sytavan.Edu.Repository.Extensions;
+using Sytavan.Edu.Helper;
 using Windows.Storage;
 using Windows.Storage.Pickers;
 using WinRT;
