@@ -14,7 +14,7 @@ public class RobotJobTests
     private const string V2 = "SB-4F21", V1 = "BB-9C07";
     private static readonly Lazy<Task<IToyBox>> Box = new(async () =>
     {
-        Environment.SetEnvironmentVariable(StandInRobot.Setting, $"{V2},{V1},SM-77A1:fail,2B-3D10:charger");
+        Environment.SetEnvironmentVariable(StandInRobot.Setting, $"{V2},{V1},SM-77A1:fail,2B-3D10:charger,BP-6E02,RV-51B3,D2-88C4,Q5-2A7F");
         await ToyBox.Instance.InitializeAsync(Log);
         return ToyBox.Instance;
     });
@@ -99,6 +99,19 @@ public class RobotJobTests
         dynamic mac = await Events.Next(bolt, "GetMacAddressResponseHandler", () => bolt.GetMacAddressAsync());
         dynamic statsId = await Events.Next(bolt, "GetStatsIdResponseHandler", () => bolt.GetStatsIdAsync());
         Assert.Equal((RobotNamed(V2).Mac, RobotNamed(V2).StatsId), ((string)mac.MacAddress, (ushort)statsId.StatsId));
+    }
+
+    [Theory]
+    [InlineData(V2)]
+    [InlineData("BP-6E02")]
+    [InlineData("RV-51B3")]
+    [InlineData("D2-88C4")]
+    [InlineData("Q5-2A7F")]
+    public async Task InitCollectsTheToysStats(string name)
+    {
+        Controls.StatsControl.Enable();
+        var toy = await Connected(name);
+        await Events.Next(Log, nameof(Log.Logged), () => toy.Init(), e => ((string)e).StartsWith("Stats ") && ((string)e).Contains(name));
     }
 
     [Theory]
@@ -217,13 +230,17 @@ internal static class Events
     private static EventHandler<T> Handler<T>(Action<object> raise) => (s, e) => raise(e);
 }
 
-// Keeps the lines the SDK logs.
+// Keeps the lines the SDK logs and raises each.
 internal sealed class LogRecorder : Microsoft.Extensions.Logging.ILogger
 {
     public readonly System.Collections.Concurrent.ConcurrentQueue<string> Lines = new();
+    public event EventHandler<string> Logged;
 
     public IDisposable BeginScope<TState>(TState state) => null;
     public bool IsEnabled(Microsoft.Extensions.Logging.LogLevel logLevel) => true;
-    public void Log<TState>(Microsoft.Extensions.Logging.LogLevel logLevel, Microsoft.Extensions.Logging.EventId eventId, TState state, Exception exception, Func<TState, Exception, string> formatter) =>
+    public void Log<TState>(Microsoft.Extensions.Logging.LogLevel logLevel, Microsoft.Extensions.Logging.EventId eventId, TState state, Exception exception, Func<TState, Exception, string> formatter)
+    {
         Lines.Enqueue(formatter(state, exception));
+        Logged?.Invoke(this, formatter(state, exception));
+    }
 }

@@ -16,7 +16,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
     /// <summary>
     /// BOLT toy: v2 protocol on two processors, with the 8x8 LED matrix.
     /// </summary>
-    internal sealed class SytavanBoltToy : Toy, ISytavanBoltToy, IOnPingResponse, IOnGetApiProtocolVersionResponse, IOnGetMainAppVersionResponse, IOnGetBootloaderVersionResponse, IOnGetMacAddressResponse, IOnGetStatsIdResponse, IOnGetSkuResponse, IOnGetModelNumberResponse, IOnGetUidResponse, IOnGetThreeCharacterSkuResponse, IOnGetChassisIdResponse, IOnSleepResponse, IOnWakeResponse, IOnEnterDeepSleepResponse, IOnWillSleepNotify, IOnDidSleepNotify, IOnGetBatteryVoltageResponse, IOnGetBatteryPercentageResponse, IOnGetBatteryStateResponse, IOnGetBatteryVoltageStateResponse, IOnEnableBatteryVoltageStateChangeNotifyResponse, IOnBatteryVoltageStateChangeNotify, IOnDriveWithHeadingResponse, IOnResetYawResponse, IOnSetRawMotorsResponse, IOnSetStabilizationResponse, IOnStopWithCustomDecelerationResponse, IOnEnableGyroMaxNotifyResponse, IOnGyroMaxNotify, IOnConfigureCollisionDetectionResponse, IOnCollisionDetectedNotify, IOnConfigureStreamingServiceResponse, IOnStartStreamingServiceResponse, IOnStopStreamingServiceResponse, IOnClearStreamingServiceResponse, IOnStreamingServiceDataNotify, IOnGetPendingUpdateFlagsResponse, IOnSetBluetoothNameResponse, IOnGetBluetoothNameResponse, IOnEnableChargerStateChangedNotifyResponse, IOnChargerStateChangedNotify, IOnGetChargerStateResponse, IOnMagnetometerCalibrateToNorthResponse, IOnMagnetometerNorthYawNotify, IOnEnableRobotInfraredMessageNotifyResponse, IOnRobotToRobotInfraredMessageReceivedNotify, IOnSendInfraredMessageResponse, IOnGetAmbientLightSensorValueResponse, IOnSetCompressedFramePlayerOneColorResponse, IOnSetCompressedFramePlayerPixelResponse, IOnSetCompressedFramePlayerSingleCharacterResponse, IOnSetCompressedFramePlayerTextScrollingResponse, IOnSetCompressedFramePlayerTextScrollingNotify, IOnSetCompressedFramePlayerFrameRotationResponse, IOnPlayCompressedFramePlayerAnimationResponse, IOnSaveCompressedFramePlayerAnimationResponse, IOnSaveCompressedFramePlayer64BitFrameResponse, IOnCompressedFramePlayerAnimationCompleteNotify, IOnSetAllLedsWith8BitMaskResponse
+    internal sealed class SytavanBoltToy : Toy, ISytavanBoltToy, IOnPingResponse, IOnGetApiProtocolVersionResponse, IOnGetMainAppVersionResponse, IOnGetBootloaderVersionResponse, IOnGetMacAddressResponse, IOnGetStatsIdResponse, IOnGetSkuResponse, IOnGetUidResponse, IOnGetThreeCharacterSkuResponse, IOnSleepResponse, IOnWakeResponse, IOnEnterDeepSleepResponse, IOnWillSleepNotify, IOnDidSleepNotify, IOnGetBatteryVoltageResponse, IOnGetBatteryPercentageResponse, IOnGetBatteryStateResponse, IOnGetBatteryVoltageStateResponse, IOnEnableBatteryVoltageStateChangeNotifyResponse, IOnBatteryVoltageStateChangeNotify, IOnDriveWithHeadingResponse, IOnResetYawResponse, IOnSetRawMotorsResponse, IOnSetStabilizationResponse, IOnStopWithCustomDecelerationResponse, IOnEnableGyroMaxNotifyResponse, IOnGyroMaxNotify, IOnConfigureCollisionDetectionResponse, IOnCollisionDetectedNotify, IOnConfigureStreamingServiceResponse, IOnStartStreamingServiceResponse, IOnStopStreamingServiceResponse, IOnClearStreamingServiceResponse, IOnStreamingServiceDataNotify, IOnGetPendingUpdateFlagsResponse, IOnSetBluetoothNameResponse, IOnGetBluetoothNameResponse, IOnEnableChargerStateChangedNotifyResponse, IOnChargerStateChangedNotify, IOnGetChargerStateResponse, IOnMagnetometerCalibrateToNorthResponse, IOnMagnetometerNorthYawNotify, IOnEnableRobotInfraredMessageNotifyResponse, IOnRobotToRobotInfraredMessageReceivedNotify, IOnSendInfraredMessageResponse, IOnGetAmbientLightSensorValueResponse, IOnSetCompressedFramePlayerOneColorResponse, IOnSetCompressedFramePlayerPixelResponse, IOnSetCompressedFramePlayerSingleCharacterResponse, IOnSetCompressedFramePlayerTextScrollingResponse, IOnSetCompressedFramePlayerTextScrollingNotify, IOnSetCompressedFramePlayerFrameRotationResponse, IOnPlayCompressedFramePlayerAnimationResponse, IOnSaveCompressedFramePlayerAnimationResponse, IOnSaveCompressedFramePlayer64BitFrameResponse, IOnCompressedFramePlayerAnimationCompleteNotify, IOnSetAllLedsWith8BitMaskResponse
     {
         private readonly PingCommand _pingCommand;
         private readonly GetApiProtocolVersionCommand _getApiProtocolVersionCommand;
@@ -25,10 +25,8 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         private readonly GetMacAddressCommand _getMacAddressCommand;
         private readonly GetStatsIdCommand _getStatsIdCommand;
         private readonly GetSkuCommand _getSkuCommand;
-        private readonly GetModelNumberCommand _getModelNumberCommand;
         private readonly GetUidCommand _getUidCommand;
         private readonly GetThreeCharacterSkuCommand _getThreeCharacterSkuCommand;
-        private readonly GetChassisIdCommand _getChassisIdCommand;
         private readonly SleepCommand _sleepCommand;
         private readonly WakeCommand _wakeCommand;
         private readonly EnterDeepSleepCommand _enterDeepSleepCommand;
@@ -102,10 +100,8 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
             _getMacAddressCommand = new GetMacAddressCommand(this);
             _getStatsIdCommand = new GetStatsIdCommand(this);
             _getSkuCommand = new GetSkuCommand(this);
-            _getModelNumberCommand = new GetModelNumberCommand(this);
             _getUidCommand = new GetUidCommand(this);
             _getThreeCharacterSkuCommand = new GetThreeCharacterSkuCommand(this);
-            _getChassisIdCommand = new GetChassisIdCommand(this);
             _sleepCommand = new SleepCommand(this);
             _wakeCommand = new WakeCommand(this);
             _enterDeepSleepCommand = new EnterDeepSleepCommand(this);
@@ -210,13 +206,6 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         public Task GetSkuAsync(byte targetId) => _getSkuCommand.GetSkuAsync(targetId);
         void IOnGetSkuResponse.OnGetSkuResponse(GetSkuResponseEventArgs args) => GetSkuResponseHandler?.Invoke(this, args);
 
-        public event EventHandler<GetModelNumberResponseEventArgs> GetModelNumberResponseHandler;
-        public void GetModelNumber() => _getModelNumberCommand.GetModelNumber();
-        public void GetModelNumber(byte targetId) => _getModelNumberCommand.GetModelNumber(targetId);
-        public Task GetModelNumberAsync() => _getModelNumberCommand.GetModelNumberAsync();
-        public Task GetModelNumberAsync(byte targetId) => _getModelNumberCommand.GetModelNumberAsync(targetId);
-        void IOnGetModelNumberResponse.OnGetModelNumberResponse(GetModelNumberResponseEventArgs args) => GetModelNumberResponseHandler?.Invoke(this, args);
-
         public event EventHandler<GetUidResponseEventArgs> GetUidResponseHandler;
         public void GetUid() => _getUidCommand.GetUid();
         public void GetUid(byte targetId) => _getUidCommand.GetUid(targetId);
@@ -230,13 +219,6 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         public Task GetThreeCharacterSkuAsync() => _getThreeCharacterSkuCommand.GetThreeCharacterSkuAsync();
         public Task GetThreeCharacterSkuAsync(byte targetId) => _getThreeCharacterSkuCommand.GetThreeCharacterSkuAsync(targetId);
         void IOnGetThreeCharacterSkuResponse.OnGetThreeCharacterSkuResponse(GetThreeCharacterSkuResponseEventArgs args) => GetThreeCharacterSkuResponseHandler?.Invoke(this, args);
-
-        public event EventHandler<GetChassisIdResponseEventArgs> GetChassisIdResponseHandler;
-        public void GetChassisId() => _getChassisIdCommand.GetChassisId();
-        public void GetChassisId(byte targetId) => _getChassisIdCommand.GetChassisId(targetId);
-        public Task GetChassisIdAsync() => _getChassisIdCommand.GetChassisIdAsync();
-        public Task GetChassisIdAsync(byte targetId) => _getChassisIdCommand.GetChassisIdAsync(targetId);
-        void IOnGetChassisIdResponse.OnGetChassisIdResponse(GetChassisIdResponseEventArgs args) => GetChassisIdResponseHandler?.Invoke(this, args);
 
         public event EventHandler<SleepResponseEventArgs> SleepResponseHandler;
         public void Sleep() => _sleepCommand.Sleep();

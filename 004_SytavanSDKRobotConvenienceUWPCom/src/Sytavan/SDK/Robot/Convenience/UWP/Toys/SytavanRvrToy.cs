@@ -17,7 +17,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
     /// <summary>
     /// RVR toy: v2 protocol on two processors, with motor, efuse and color sensor services.
     /// </summary>
-    internal sealed class SytavanRvrToy : Toy, ISytavanRvrToy, IOnPingResponse, IOnGetApiProtocolVersionResponse, IOnGetMainAppVersionResponse, IOnGetBootloaderVersionResponse, IOnGetMacAddressResponse, IOnGetStatsIdResponse, IOnGetSkuResponse, IOnGetModelNumberResponse, IOnGetUidResponse, IOnGetThreeCharacterSkuResponse, IOnGetChassisIdResponse, IOnSleepResponse, IOnWakeResponse, IOnEnterDeepSleepResponse, IOnWillSleepNotify, IOnDidSleepNotify, IOnGetBatteryVoltageResponse, IOnGetBatteryPercentageResponse, IOnGetBatteryStateResponse, IOnGetBatteryVoltageStateResponse, IOnEnableBatteryVoltageStateChangeNotifyResponse, IOnBatteryVoltageStateChangeNotify, IOnDriveWithHeadingResponse, IOnResetYawResponse, IOnSetRawMotorsResponse, IOnSetStabilizationResponse, IOnStopWithCustomDecelerationResponse, IOnEnableGyroMaxNotifyResponse, IOnGyroMaxNotify, IOnConfigureCollisionDetectionResponse, IOnCollisionDetectedNotify, IOnConfigureStreamingServiceResponse, IOnStartStreamingServiceResponse, IOnStopStreamingServiceResponse, IOnClearStreamingServiceResponse, IOnStreamingServiceDataNotify, IOnGetPendingUpdateFlagsResponse, IOnSetBluetoothNameResponse, IOnGetBluetoothNameResponse, IOnEnableChargerStateChangedNotifyResponse, IOnChargerStateChangedNotify, IOnGetChargerStateResponse, IOnMagnetometerCalibrateToNorthResponse, IOnMagnetometerNorthYawNotify, IOnEnableRobotInfraredMessageNotifyResponse, IOnRobotToRobotInfraredMessageReceivedNotify, IOnSendInfraredMessageResponse, IOnGetAmbientLightSensorValueResponse, IOnConfigureCollisionThresholdResponse, IOnConfigureSensitivityBasedCollisionDetectionResponse, IOnEnableSensitivityBasedCollisionDetectionNotifyResponse, IOnSensitivityBasedCollisionDetectedNotify, IOnSetAllLedsWith32BitMaskResponse, IOnEnableEfuseResponse, IOnEfuseFaultOccurredNotify, IOnGetEfuseFaultStatusResponse, IOnEnableMotorFaultNotifyResponse, IOnMotorFaultNotify, IOnEnableMotorStallNotifyResponse, IOnMotorStallNotify, IOnGetMotorFaultStateResponse, IOnEnableMotorCurrentNotifyResponse, IOnMotorCurrentNotify, IOnEnableMotorThermalProtectionStatusNotifyResponse, IOnMotorThermalProtectionStatusNotify, IOnGetMotorTemperatureResponse, IOnGetMotorThermalProtectionStatusResponse, IOnEnableColorDetectionResponse, IOnEnableColorDetectionNotifyResponse, IOnColorDetectionNotify, IOnGetCurrentDetectedColorReadingResponse
+    internal sealed class SytavanRvrToy : Toy, ISytavanRvrToy, IOnPingResponse, IOnGetApiProtocolVersionResponse, IOnGetMainAppVersionResponse, IOnGetBootloaderVersionResponse, IOnGetMacAddressResponse, IOnGetStatsIdResponse, IOnGetSkuResponse, IOnGetUidResponse, IOnGetThreeCharacterSkuResponse, IOnGetChassisIdResponse, IOnSleepResponse, IOnWakeResponse, IOnEnterDeepSleepResponse, IOnWillSleepNotify, IOnDidSleepNotify, IOnGetBatteryVoltageResponse, IOnGetBatteryPercentageResponse, IOnGetBatteryStateResponse, IOnGetBatteryVoltageStateResponse, IOnEnableBatteryVoltageStateChangeNotifyResponse, IOnBatteryVoltageStateChangeNotify, IOnDriveWithHeadingResponse, IOnResetYawResponse, IOnSetRawMotorsResponse, IOnSetStabilizationResponse, IOnStopWithCustomDecelerationResponse, IOnEnableGyroMaxNotifyResponse, IOnGyroMaxNotify, IOnConfigureCollisionDetectionResponse, IOnCollisionDetectedNotify, IOnConfigureStreamingServiceResponse, IOnStartStreamingServiceResponse, IOnStopStreamingServiceResponse, IOnClearStreamingServiceResponse, IOnStreamingServiceDataNotify, IOnGetPendingUpdateFlagsResponse, IOnSetBluetoothNameResponse, IOnGetBluetoothNameResponse, IOnEnableChargerStateChangedNotifyResponse, IOnChargerStateChangedNotify, IOnGetChargerStateResponse, IOnMagnetometerCalibrateToNorthResponse, IOnMagnetometerNorthYawNotify, IOnEnableRobotInfraredMessageNotifyResponse, IOnRobotToRobotInfraredMessageReceivedNotify, IOnSendInfraredMessageResponse, IOnGetAmbientLightSensorValueResponse, IOnConfigureCollisionThresholdResponse, IOnConfigureSensitivityBasedCollisionDetectionResponse, IOnEnableSensitivityBasedCollisionDetectionNotifyResponse, IOnSensitivityBasedCollisionDetectedNotify, IOnSetAllLedsWith32BitMaskResponse, IOnEnableEfuseResponse, IOnEfuseFaultOccurredNotify, IOnGetEfuseFaultStatusResponse, IOnEnableMotorFaultNotifyResponse, IOnMotorFaultNotify, IOnEnableMotorStallNotifyResponse, IOnMotorStallNotify, IOnGetMotorFaultStateResponse, IOnEnableMotorCurrentNotifyResponse, IOnMotorCurrentNotify, IOnEnableMotorThermalProtectionStatusNotifyResponse, IOnMotorThermalProtectionStatusNotify, IOnGetMotorTemperatureResponse, IOnGetMotorThermalProtectionStatusResponse, IOnEnableColorDetectionResponse, IOnEnableColorDetectionNotifyResponse, IOnColorDetectionNotify, IOnGetCurrentDetectedColorReadingResponse
     {
         private readonly PingCommand _pingCommand;
         private readonly GetApiProtocolVersionCommand _getApiProtocolVersionCommand;
@@ -26,7 +26,6 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         private readonly GetMacAddressCommand _getMacAddressCommand;
         private readonly GetStatsIdCommand _getStatsIdCommand;
         private readonly GetSkuCommand _getSkuCommand;
-        private readonly GetModelNumberCommand _getModelNumberCommand;
         private readonly GetUidCommand _getUidCommand;
         private readonly GetThreeCharacterSkuCommand _getThreeCharacterSkuCommand;
         private readonly GetChassisIdCommand _getChassisIdCommand;
@@ -113,7 +112,6 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
             _getMacAddressCommand = new GetMacAddressCommand(this);
             _getStatsIdCommand = new GetStatsIdCommand(this);
             _getSkuCommand = new GetSkuCommand(this);
-            _getModelNumberCommand = new GetModelNumberCommand(this);
             _getUidCommand = new GetUidCommand(this);
             _getThreeCharacterSkuCommand = new GetThreeCharacterSkuCommand(this);
             _getChassisIdCommand = new GetChassisIdCommand(this);
@@ -231,13 +229,6 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         public Task GetSkuAsync() => _getSkuCommand.GetSkuAsync();
         public Task GetSkuAsync(byte targetId) => _getSkuCommand.GetSkuAsync(targetId);
         void IOnGetSkuResponse.OnGetSkuResponse(GetSkuResponseEventArgs args) => GetSkuResponseHandler?.Invoke(this, args);
-
-        public event EventHandler<GetModelNumberResponseEventArgs> GetModelNumberResponseHandler;
-        public void GetModelNumber() => _getModelNumberCommand.GetModelNumber();
-        public void GetModelNumber(byte targetId) => _getModelNumberCommand.GetModelNumber(targetId);
-        public Task GetModelNumberAsync() => _getModelNumberCommand.GetModelNumberAsync();
-        public Task GetModelNumberAsync(byte targetId) => _getModelNumberCommand.GetModelNumberAsync(targetId);
-        void IOnGetModelNumberResponse.OnGetModelNumberResponse(GetModelNumberResponseEventArgs args) => GetModelNumberResponseHandler?.Invoke(this, args);
 
         public event EventHandler<GetUidResponseEventArgs> GetUidResponseHandler;
         public void GetUid() => _getUidCommand.GetUid();
