@@ -975,13 +975,12 @@ namespace LorveRix.Robot
         }
 
         /// <summary>
-        /// The display shows the app's state: in the editors the robot's default display, and nothing of its own
-        /// while a program draws on it.
+        /// The app's state (editors open, program running) as the robot is told it; the SDK has no command that
+        /// carries it, so it is only logged.
         /// </summary>
         public void SetRobotState(RobotStateEvent robotStateEvent)
         {
-            Logger.Instance.Debug($"SetRobotState {robotStateEvent}");
-            Run<DisplayCommands.IEnableDisplayProtectionAsyncsCommand>(t => t.EnableDisplayProtectionAsyncsAsync(robotStateEvent != RobotStateEvent.ENTER_PROGRAM), null);
+            Logger.Instance.Debug($"SetRobotState {robotStateEvent} {Name}");
         }
 
         #endregion
