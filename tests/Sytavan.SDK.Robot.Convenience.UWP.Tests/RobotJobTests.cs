@@ -132,7 +132,7 @@ public class RobotJobTests
         };
         sensors.SensorDataHandler += handler;
         sensors.Interval = 50;
-        sensors.Enable(new[] { "locator", "attitude" });
+        sensors.Enable(sensors.SupportedSensorGroupNames);
         drive.RollStart(90, 128);
         await moved.Task.WaitAsync(TimeSpan.FromSeconds(3));
         drive.RollStop(90);

@@ -11,7 +11,8 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Controls.v2
 {
 	/// <summary>
 	/// v2 sensor streaming through streaming services: one slot (token) per processor, configured
-	/// with the enabled services and started with the interval in milliseconds. A data notify holds,
+	/// with at most five enabled services (the 15 configuration bytes ConfigureStreamingService
+	/// sends) and started with the interval in milliseconds. A data notify holds,
 	/// for each enabled service of its slot by id and each attribute by index, an unsigned
 	/// big-endian value of the service's size, scaled from its full range to the attribute's
 	/// minimum..maximum. Service ids are chosen here (see the README).
@@ -30,7 +31,6 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Controls.v2
 			_toy = toy;
 			var motion = new StreamingServiceSlot(2, Secondary);
 			var light = new StreamingServiceSlot(1, Primary);
-			motion.AddStreamingService(Service(0x0000, "quaternion", -1, 1, "w", "x", "y", "z"));
 			motion.AddStreamingService(Service(0x0001, "attitude", -180, 180, "pitch", "roll", "yaw"));
 			motion.AddStreamingService(Service(0x0002, "accelerometer", -16, 16, "x", "y", "z"));
 			motion.AddStreamingService(Service(0x0004, "gyroscope", -2000, 2000, "x", "y", "z"));
