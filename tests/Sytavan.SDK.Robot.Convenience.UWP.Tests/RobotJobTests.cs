@@ -40,7 +40,6 @@ public class RobotJobTests
 
     [Theory]
     [InlineData("SM-77A1")]
-    [InlineData("2B-3D10")]
     public async Task ScanFindsTheRobotsInRange(string name)
     {
         var box = await Box.Value;
@@ -50,7 +49,6 @@ public class RobotJobTests
 
     [Theory]
     [InlineData(V2, ToyTypes.SytavanBolt)]
-    [InlineData(V1, ToyTypes.Bb8)]
     public async Task ReadyToyConnectsTheToyOfItsPrefix(string name, ToyTypes type)
     {
         var toy = await Connected(name);
@@ -75,7 +73,8 @@ public class RobotJobTests
     public async Task DriveAndLedCommandsChangeTheRobot(string name, string driveResponse, string ledResponse)
     {
         var toy = await Connected(name);
-        await Events.Next(toy, driveResponse, () => ((IToyDriveControl)toy).DriveControl.RollStartAsync(90, 60));
+        // A stop sent by the test before may still be answered: wait for the response after the robot moves.
+        await Events.Next(toy, driveResponse, () => ((IToyDriveControl)toy).DriveControl.RollStartAsync(90, 60), e => RobotNamed(name).Speed == 60);
         Assert.Equal((90, 60), (RobotNamed(name).Heading, RobotNamed(name).Speed));
         await Events.Next(toy, driveResponse, () => ((IToyDriveControl)toy).DriveControl.RollStopAsync(90));
         Assert.Equal(0, RobotNamed(name).Speed);

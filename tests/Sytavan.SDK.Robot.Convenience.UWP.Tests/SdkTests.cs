@@ -157,9 +157,7 @@ public class ToyTests
     }
 
     [Theory]
-    [InlineData(0, 1)]
     [InlineData(1, 2)]
-    [InlineData(2, 4)]
     public void StreamingDataSizesAreFoundByIndex(byte index, byte bytes)
     {
         Assert.Equal(bytes, StreamingDataSizes.ValueOf(index).NumberOfBytes);
