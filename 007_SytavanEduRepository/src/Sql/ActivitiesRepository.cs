@@ -58,6 +58,11 @@ namespace Sytavan.Edu.Repository.Sql
                                 .Take(pageSize)
                                 .ToListAsync();
 
+                // The includes make EF order the wrapped query by key, so the page is put back in
+                // the order the raw query gives.
+                var order = await _db.Challenges.FromSqlRaw(query).Skip(pageIndex * pageSize).Take(pageSize).Select(c => c.Id).ToListAsync();
+                challenges = challenges.OrderBy(c => order.IndexOf(c.Id)).ToList();
+
                 // The paging token is stored once per DataType and is read separately from the
                 // local page. NextPage and PreviousPage therefore describe the remote feed, not
                 // pageIndex.
@@ -397,6 +402,7 @@ namespace Sytavan.Edu.Repository.Sql
                     }
                     else
                     {
+                        dataPagingToken.Id = dataPaging.Id;
                         _db.Entry(dataPaging).CurrentValues.SetValues(dataPagingToken);
                     }
                     await _db.SaveChangesAsync();
@@ -507,6 +513,7 @@ namespace Sytavan.Edu.Repository.Sql
                     }
                     else
                     {
+                        dataPagingToken.Id = dataPaging.Id;
                         _db.Entry(dataPaging).CurrentValues.SetValues(dataPagingToken);
                     }
                     await _db.SaveChangesAsync();

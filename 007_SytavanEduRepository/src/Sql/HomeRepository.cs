@@ -45,7 +45,7 @@ namespace Sytavan.Edu.Repository.Sql
             try {
                 // Enum compared as int so the filter translates to SQL; featured first, then lower
                 // Rank, then newest.
-                featuredPrograms = await _db.Programs.Where(p => (int)p.ProgramRequestType == (int)ProgramRequestType.SharedPrograms && !p.IsTutorial)
+                featuredPrograms = await _db.Programs.Where(p => (int)p.ProgramRequestType == (int)ProgramRequestType.SytavanPrograms && !p.IsTutorial)
                                         .OrderByDescending(p => p.IsFeatured)
                                         .ThenBy(p => p.Rank)
                                         .ThenByDescending(p => p.ModifiedDate)
@@ -68,7 +68,7 @@ namespace Sytavan.Edu.Repository.Sql
             }
 
             try {
-                localRecentPrograms = await _db.Programs.Where(p => (int)p.ProgramRequestType == (int)ProgramRequestType.LOCAL)
+                localRecentPrograms = await _db.Programs.Where(p => (int)p.ProgramRequestType == (int)ProgramRequestType.MyPrograms)
                                                         .OrderByDescending(p => p.ModifiedDate)
                                                         .Take(localUserLimit).AsNoTracking().ToListAsync();                                         
             } catch (Exception ex) {

@@ -174,27 +174,27 @@ public class SensorDataRepository
         // and 4. programId goes in as the {0} parameter; numberToKeep is written into the SQL
         // text.
         var query =
-            $"DELETE FROM ColorSensors WHERE SessionIndex NOT IN (SELECT DISTINCT SessionIndex FROM LocationSensors WHERE ProgramId = {{0}} ORDER BY SessionIndex DESC LIMIT {numberToKeep})";
+            $"DELETE FROM ColorSensors WHERE ProgramId = {{0}} AND SessionIndex NOT IN (SELECT DISTINCT SessionIndex FROM LocationSensors WHERE ProgramId = {{0}} ORDER BY SessionIndex DESC LIMIT {numberToKeep})";
         await _db.Database.ExecuteSqlRawAsync(query, programId);
         query =
-            $"DELETE FROM AccelerationSensors WHERE SessionIndex NOT IN (SELECT DISTINCT SessionIndex FROM LocationSensors WHERE ProgramId = {{0}} ORDER BY SessionIndex DESC LIMIT {numberToKeep})";
+            $"DELETE FROM AccelerationSensors WHERE ProgramId = {{0}} AND SessionIndex NOT IN (SELECT DISTINCT SessionIndex FROM LocationSensors WHERE ProgramId = {{0}} ORDER BY SessionIndex DESC LIMIT {numberToKeep})";
         await _db.Database.ExecuteSqlRawAsync(query, programId);
         query =
-            $"DELETE FROM AttitudeSensors WHERE SessionIndex NOT IN (SELECT DISTINCT SessionIndex FROM LocationSensors WHERE ProgramId = {{0}} ORDER BY SessionIndex DESC LIMIT {numberToKeep})";
+            $"DELETE FROM AttitudeSensors WHERE ProgramId = {{0}} AND SessionIndex NOT IN (SELECT DISTINCT SessionIndex FROM LocationSensors WHERE ProgramId = {{0}} ORDER BY SessionIndex DESC LIMIT {numberToKeep})";
         await _db.Database.ExecuteSqlRawAsync(query, programId);
         query =
-            $"DELETE FROM GyroscopeSensors WHERE SessionIndex NOT IN (SELECT DISTINCT SessionIndex FROM LocationSensors WHERE ProgramId = {{0}} ORDER BY SessionIndex DESC LIMIT {numberToKeep})";
+            $"DELETE FROM GyroscopeSensors WHERE ProgramId = {{0}} AND SessionIndex NOT IN (SELECT DISTINCT SessionIndex FROM LocationSensors WHERE ProgramId = {{0}} ORDER BY SessionIndex DESC LIMIT {numberToKeep})";
         await _db.Database.ExecuteSqlRawAsync(query, programId);
         query =
-            $"DELETE FROM VelocitySensors WHERE SessionIndex NOT IN (SELECT DISTINCT SessionIndex FROM LocationSensors WHERE ProgramId = {{0}} ORDER BY SessionIndex DESC LIMIT {numberToKeep})";
+            $"DELETE FROM VelocitySensors WHERE ProgramId = {{0}} AND SessionIndex NOT IN (SELECT DISTINCT SessionIndex FROM LocationSensors WHERE ProgramId = {{0}} ORDER BY SessionIndex DESC LIMIT {numberToKeep})";
         await _db.Database.ExecuteSqlRawAsync(query, programId);
         query =
-            $"DELETE FROM AmbientLightSensors WHERE SessionIndex NOT IN (SELECT DISTINCT SessionIndex FROM LocationSensors WHERE ProgramId = {{0}} ORDER BY SessionIndex DESC LIMIT {numberToKeep})";
+            $"DELETE FROM AmbientLightSensors WHERE ProgramId = {{0}} AND SessionIndex NOT IN (SELECT DISTINCT SessionIndex FROM LocationSensors WHERE ProgramId = {{0}} ORDER BY SessionIndex DESC LIMIT {numberToKeep})";
         await _db.Database.ExecuteSqlRawAsync(query, programId);
         // LocationSensors is trimmed last because every earlier statement reads its keep set from
         // this table.
         query =
-            $"DELETE FROM LocationSensors WHERE SessionIndex NOT IN (SELECT DISTINCT SessionIndex FROM LocationSensors WHERE ProgramId = {{0}} ORDER BY SessionIndex DESC LIMIT {numberToKeep})";
+            $"DELETE FROM LocationSensors WHERE ProgramId = {{0}} AND SessionIndex NOT IN (SELECT DISTINCT SessionIndex FROM LocationSensors WHERE ProgramId = {{0}} ORDER BY SessionIndex DESC LIMIT {numberToKeep})";
         await _db.Database.ExecuteSqlRawAsync(query, programId);
         // ExecuteSqlRawAsync already ran each DELETE; this call only flushes changes the context
         // was tracking.
