@@ -31,7 +31,6 @@ namespace TelneRio
         // Streaming services by id: value range and attributes, as the SDK's StreamingSensorControl defines them.
         private static readonly Dictionary<ushort, (double Min, double Max, string[] Names)> Services = new Dictionary<ushort, (double, double, string[])>
         {
-            { 0x0000, (-1, 1, new[] { "qw", "qx", "qy", "qz" }) },
             { 0x0001, (-180, 180, new[] { "pitch", "roll", "yaw" }) },
             { 0x0002, (-16, 16, new[] { "ax", "ay", "az" }) },
             { 0x0003, (0, 255, new[] { "red", "green", "blue", "index", "confidence" }) },
