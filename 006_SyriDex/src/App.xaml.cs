@@ -14,6 +14,7 @@ using SyriDex.Helpers;
 using SyriDex.Pages;
 using SyriDex.Services;
 using Windows.ApplicationModel;
+using AppInstance = Microsoft.Windows.AppLifecycle.AppInstance;
 using Windows.Storage;
 
 namespace SyriDex

@@ -211,8 +211,8 @@ namespace SyriDex.Controls
         private void DriveControl_LostFocus(object sender, RoutedEventArgs e)
         {
             // Keep focus on control while driving to support keyboard events
-            if (RobotManager.Instance.IsInDisplayState(LorveRix.StateMachine.RobotDisplayState.Aiming) ||
-                RobotManager.Instance.IsInDisplayState(LorveRix.StateMachine.RobotDisplayState.Driving))
+            if (RobotManager.Instance.IsInDisplayState(LorveRix.StateMachine.RobotDisplayState.Drive) ||
+                RobotManager.Instance.IsInDisplayState(LorveRix.StateMachine.RobotDisplayState.DriveEditors))
             {
                 // Focus is taken back only while aiming or driving. Otherwise the focus loss is
                 // left alone.
@@ -811,9 +811,9 @@ namespace SyriDex.Controls
             LorveRix.Helpers.LocalUserSettings.Instance.SetUserRobotColorBrightness(e.NewValue);
             ViewModel.SetBrightness(e.NewValue);
 
-            // While the display is Customized, brightness is saved and shown but not pushed as the
-            // user colour, so the customised look is not overwritten.
-            if (!RobotManager.Instance.IsInDisplayState(LorveRix.StateMachine.RobotDisplayState.Customized))
+            // While a program drives the robot (DriveProgramming), brightness is saved and shown but
+            // not pushed as the user colour, so the program's look is not overwritten.
+            if (!RobotManager.Instance.IsInDisplayState(LorveRix.StateMachine.RobotDisplayState.DriveProgramming))
                 ViewModel.SetRobotUserColor(colorSpectrum.Color, e.NewValue, false);
         }
 

@@ -204,7 +204,7 @@ namespace SyriDex.Controls
             Logger.Instance.Debug($"EditorsControl - ProgramLoadComplete Success: {args.Success} Error: {args.Error}");
 
             ViewModel.IsProgramLoading = false;
-            ProgramLoaded?.Invoke(this, new EditorLoadEventArgs(args.Error));
+            ProgramLoaded?.Invoke(this, new EditorLoadEventArgs(args.Error ?? EditorError.None));
         }
 
         private void AppBridge_ProgramStringReceived(object sender, ProgramStringEventArgs e)

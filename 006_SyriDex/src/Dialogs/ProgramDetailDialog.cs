@@ -87,7 +87,7 @@ public sealed partial class ProgramDetailDialog : ContentDialogBase
         {
             var pickerHelper = new FileSavePickerHelper();
             var name = ViewModel.ProgramItem?.Title ?? "";
-            StorageFile file = await pickerHelper.PickSaveFileAsync(Windows.Storage.Pickers.PickerLocationId.Downloads, name, ".lab");
+            StorageFile file = await pickerHelper.PickSaveFileAsync(Windows.Storage.Pickers.PickerLocationId.Downloads, name, new[] { ".lab" });
             // A null file means the picker was cancelled, so no error is shown and the dialog
             // stays as it is.
             if (file != null)

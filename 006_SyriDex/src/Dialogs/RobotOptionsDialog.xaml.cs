@@ -6,7 +6,6 @@ using SyriDex.Helpers;
 using SyriDex.ViewModels;
 using LorveRix.Helpers;
 using LorveRix.Manager;
-using abstractions = LorveRix.Robot.AbstractionsLayer;
 using sytavan_robot = LorveRix.Robot.SytavanEduToy;
 using System;
 using System.Threading.Tasks;

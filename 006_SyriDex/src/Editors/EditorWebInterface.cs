@@ -54,7 +54,7 @@ public class EditorWebInterface
         // defined by the time init reads it.
         SendToWebviewAsync(codeString);
 
-        var locale = CultureInfo.CurrentUICulture.GetCanvasLocalString();
+        var locale = CultureInfoExtentions.GetCanvasLocalString(CultureInfo.CurrentUICulture);
         var rtl = CultureInfo.CurrentCulture.TextInfo.IsRightToLeft.ToString().ToLowerInvariant();
 
         // The result of this call is discarded and the loaded library is never passed to init.

@@ -58,7 +58,7 @@ namespace SyriDex.Models
 
         public string ImageUrl => this._eduGettingStarted?.Image ?? "";
 
-        public string DisplayDate => this._eduGettingStarted?.Modified.GetLocalizedRelativeDateString() ?? "";
+        public string DisplayDate => this._eduGettingStarted?.Modified?.GetLocalizedRelativeDateString() ?? "";
 
         public bool HasLikes => ((this._eduGettingStarted?.LikeCount ?? 0) > 0);
 

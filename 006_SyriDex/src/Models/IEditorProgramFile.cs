@@ -7,10 +7,11 @@ namespace SyriDex.Models
     /// </summary>
     public interface IEditorProgramFile
     {
-        string Identifier { get; }
+        string Identifier { get; set; }
         string Name { get; }
         ProgramLanguage ProgramLanguage { get; }
         EduCanvasType CanvasType { get; }
+        string ChallengeId { get; set; }
         string ToJson();
     }
 }

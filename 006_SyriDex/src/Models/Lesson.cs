@@ -56,7 +56,7 @@ namespace SyriDex.Models
 
         public string ImageUrl => this._eduLesson?.Image ?? "";
 
-        public string DisplayDate => this._eduLesson?.Modified.GetLocalizedRelativeDateString() ?? "";
+        public string DisplayDate => this._eduLesson?.Modified?.GetLocalizedRelativeDateString() ?? "";
 
         public bool HasLikes => ((this._eduLesson?.LikeCount ?? 0) > 0);
 

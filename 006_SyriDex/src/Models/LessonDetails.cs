@@ -60,7 +60,7 @@ namespace SyriDex.Models
         /// </summary>
         public string ImageUrl => "";
 
-        public string DisplayDate => this._eduLessonDetail?.Modified.GetLocalizedRelativeDateString() ?? "";
+        public string DisplayDate => this._eduLessonDetail?.Modified?.GetLocalizedRelativeDateString() ?? "";
 
         public bool HasLikes => ((this._eduLessonDetail?.LikeCount ?? 0) > 0);
 

@@ -153,12 +153,12 @@ public sealed partial class AlmostDoneSignUpPage : Page
 
         if ((bool)response.IsSuccessful)
         {
-            await ApplicationDialogHelper.ShowResendActivationSuccess(this.XamlRoot, response?.PlatformError);
+            await ApplicationDialogHelper.ShowResendActivationSuccess<object>(this.XamlRoot, response?.PlatformError);
         }
         else
         {
             // General Platform Error
-            await ApplicationDialogHelper.ShowGeneralPlatformError(this.XamlRoot, response?.PlatformError);
+            await ApplicationDialogHelper.ShowGeneralPlatformError<object>(this.XamlRoot, response?.PlatformError);
         }
     }
 }

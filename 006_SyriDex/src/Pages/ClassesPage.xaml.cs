@@ -47,7 +47,7 @@ namespace SyriDex.Pages
 
             // Servers below API major version 2 get the single onboarding help page whatever the
             // account type.
-            if (config.PlatformConfig.ApiVersion.Major >= 2)
+            if (Version.Parse(config.PlatformConfig.ApiVersion).Major >= 2)
             {
                 if (AccountManager.Instance.IsParentProfile)
                 {
@@ -72,7 +72,7 @@ namespace SyriDex.Pages
 
             // Only instructors on API version 2 or later get the new class page; parents always
             // get the old class-or-family page, whatever the version.
-            if (config.PlatformConfig.ApiVersion.Major >= 2 && AccountManager.Instance.IsInstructor)
+            if (Version.Parse(config.PlatformConfig.ApiVersion).Major >= 2 && AccountManager.Instance.IsInstructor)
             {
                 _ = Windows.System.Launcher.LaunchUriAsync(new Uri(Config.Instance.ClassManagementUrl));
             }

@@ -74,7 +74,7 @@ public sealed partial class EditorsPage : Page
                     await new ProgramLoadErrorDialog
                     {
                         XamlRoot = this.XamlRoot,
-                        ErrorMessage = "error_newer_program_version".GetLocalized().Format("app_name".GetLocalized())
+                        ErrorMessage = string.Format("error_newer_program_version".GetLocalized(), "app_name".GetLocalized())
                     }.ShowAsync();
                     break;
             }

@@ -380,7 +380,7 @@ namespace SyriDex.Pages
 
         private void MarkdownTextBlock_LinkClicked(object sender, CommunityToolkit.WinUI.UI.Controls.LinkClickedEventArgs e)
         {
-            e.Link.SafeOpenUrl(XamlRoot);
+            UriHelper.SafeOpenUrl(e.Link, XamlRoot);
         }
     }
 }

@@ -734,7 +734,7 @@ namespace SyriDex.Pages
             {
                 try
                 {
-                    Analytics.TrackEvent(TrackingEventName.SESSION_INVALIDATED);
+                    LorveRix.EduAnalytics.AnalyticsService.Instance.Track(new LorveRix.EduAnalytics.AnalyticsEvent { EventName = "session invalidated" });
 
                     // Logs out before the dialog is shown, so the session is cleared whatever the
                     // user answers. Only the primary button leaves for the landing page.

@@ -10,6 +10,7 @@ using LorveRix.Manager;
 using Sytavan.Edu.Helper;
 using Sytavan.Edu.Repository.Sql;
 using Sytavan.SDK.Robot.Convenience.UWP.Commands;
+using Sensor = Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor;
 using SyriDex.ViewModels;
 using WebView2 = Microsoft.UI.Xaml.Controls.WebView2;
 using Sytavan.Edu.Models;

@@ -31,7 +31,7 @@ public class ClasscodeProgramsPagingSource : BasePagingSource<IContentItem>
         }
 
         // First load from local database
-        var response = await SytavanEduRepository.Instance.Programs.GetProgramsByTypeAsync(_defaultQuery, ProgramRequestType.FromCloud, pageIndex, pageSize, onlyUploaded: true);
+        var response = await SytavanEduRepository.Instance.Programs.GetProgramsByTypeAsync(_defaultQuery, ProgramRequestType.FromCloud, pageIndex, pageSize);
         // Only synced programs count toward the page, so a page padded with unsynced entries can
         // still trigger a cloud fetch.
         int loadedDataCount = response == null ? 0 : response.Items.Where(item => item.SyncState == SyncState.Synced).Count();
@@ -69,7 +69,7 @@ public class ClasscodeProgramsPagingSource : BasePagingSource<IContentItem>
 
                 // Reload from local database
                 response = await SytavanEduRepository.Instance.Programs.GetProgramsByTypeAsync(_defaultQuery,
-                    ProgramRequestType.FromCloud, pageIndex, pageSize, onlyUploaded: false);
+                    ProgramRequestType.FromCloud, pageIndex, pageSize);
             }
         }
 

@@ -37,7 +37,7 @@ public class ClasscodeTeachersPagingSource : BasePagingSource<IContentItem>
 
         // First load from local database
         var response = await SytavanEduRepository.Instance.Programs.GetProgramsByTypeAsync(_defaultQuery,
-                        ProgramRequestType.FromClasscode, pageIndex, pageSize, onlyUploaded: false);
+                        ProgramRequestType.FromClasscode, pageIndex, pageSize);
         // Here every stored item counts toward the page, with no check on sync state.
         int loadedDataCount = response?.Count ?? 0;
         var nextLink = response?.NextPage;
@@ -70,7 +70,7 @@ public class ClasscodeTeachersPagingSource : BasePagingSource<IContentItem>
 
                 // Reload from local database
                 response = await SytavanEduRepository.Instance.Programs.GetProgramsByTypeAsync(_defaultQuery,
-                    ProgramRequestType.FromClasscode, pageIndex, pageSize, onlyUploaded: false);
+                    ProgramRequestType.FromClasscode, pageIndex, pageSize);
             }
         }
 

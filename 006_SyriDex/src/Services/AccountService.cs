@@ -31,7 +31,7 @@ namespace SyriDex.Services
             try
             {
 
-                EduAnalytics.AnalyticsService.Instance.Track(new EduAnalytics.AnalyticsEvent
+                LorveRix.EduAnalytics.AnalyticsService.Instance.Track(new LorveRix.EduAnalytics.AnalyticsEvent
                 {
                     EventName = "sign in tapped",
                     Properties = new Dictionary<string, string>
@@ -127,7 +127,7 @@ namespace SyriDex.Services
         public async Task<bool> LoginClever(string accessToken, string profileType)
         {
 
-            EduAnalytics.AnalyticsService.Instance.Track(new EduAnalytics.AnalyticsEvent
+            LorveRix.EduAnalytics.AnalyticsService.Instance.Track(new LorveRix.EduAnalytics.AnalyticsEvent
             {
                 EventName = "sign in tapped",
                 Properties = new Dictionary<string, string>
@@ -185,7 +185,7 @@ namespace SyriDex.Services
         public async Task<ServerResponse<EduProfile>> LoginSytavan(string username, string password)
         {
 
-            EduAnalytics.AnalyticsService.Instance.Track(new EduAnalytics.AnalyticsEvent
+            LorveRix.EduAnalytics.AnalyticsService.Instance.Track(new LorveRix.EduAnalytics.AnalyticsEvent
             {
                 EventName = "sign in tapped",
                 Properties = new Dictionary<string, string>
@@ -237,7 +237,7 @@ namespace SyriDex.Services
 
         public async Task<ServerResponse<EduLoginResponse>> LoginFastClass(FastClassInfoResponse fastClassInfoResponse, string firstName, string lastInitial)
         {
-            EduAnalytics.AnalyticsService.Instance.Track(new EduAnalytics.AnalyticsEvent
+            LorveRix.EduAnalytics.AnalyticsService.Instance.Track(new LorveRix.EduAnalytics.AnalyticsEvent
             {
                 EventName = "sign in tapped",
                 Properties = new Dictionary<string, string>
@@ -267,11 +267,11 @@ namespace SyriDex.Services
             // username as is, and finally the email value as a username.
             if (Helpers.RegexHelper.IsValidEmail(email))
             {
-                return await SytavanEduApiService.Instance.Account.ResendActivationEmail(email);
+                return await SytavanEduApiService.Instance.Account.ResendActivationEmail(email, default);
             }
             else if (Helpers.RegexHelper.IsValidEmail(username))
             {
-                return await SytavanEduApiService.Instance.Account.ResendActivationEmail(username);
+                return await SytavanEduApiService.Instance.Account.ResendActivationEmail(username, default);
             }
             else if (!string.IsNullOrEmpty(username))
             {

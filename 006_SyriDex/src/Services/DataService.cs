@@ -147,7 +147,7 @@ namespace SyriDex.Services
                     await updateSemaphoreSlim.WaitAsync();
                     try
                     {
-                        var result = await SytavanEduRepository.Instance.Programs.UploadSingleProgram(program);
+                        var result = await SytavanEduRepository.Instance.Programs.UploadSingleProgram(program, null, false);
                         if (result.Success)
                         {
                             // save result program

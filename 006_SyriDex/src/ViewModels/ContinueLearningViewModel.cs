@@ -406,7 +406,7 @@ namespace SyriDex.ViewModels
             {
                 await _dispatcherQueue.EnqueueAsync(() => IsLoading = true);
 
-                EduLessonDetail lessonDetail = await _dataService.GetEduLessonDetail(contentItem);
+                EduLessonDetail lessonDetail = await _dataService.GetEduLessonDetail(contentItem, ProgramRequestType.Sytavan);
                 return lessonDetail != null;
             }
             catch (Exception e)

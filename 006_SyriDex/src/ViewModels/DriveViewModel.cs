@@ -388,7 +388,7 @@ namespace SyriDex.ViewModels
             UpdateRobotContent();
 
             //set colors when returning back from device drive/aim pages, we dont want to update it on launch since we want a black display
-            if (!RobotManager.Instance.IsInDisplayState(RobotDisplayState.Idle))
+            if (!RobotManager.Instance.IsInDisplayState(RobotDisplayState.DriveDisconnected))
             {
                 SetRobotUserColor(LocalUserSettings.Instance.GetUserRobotColor(), LocalUserSettings.Instance.UserRobotColorBrightness);
             }
@@ -450,7 +450,7 @@ namespace SyriDex.ViewModels
             if (!linked)
             {
                 // Detaching also asks the robot to reset to its default display.
-                RobotManager.Instance.SetDefaultDisplay();
+                RobotManager.Instance.SetDefaultDisplay(null);
             }
         }
 
@@ -492,10 +492,10 @@ namespace SyriDex.ViewModels
                 // display. Any other robot, or no robot, hides the preview.
                 if (toyModel is not null && toyModel.ToyType is ToyTypes.SytavanBoltPlus && !(isFromCalibration && isAimOnly)) 
                 {
-                    // The preview is only visible while the robot is in the Default or Animation
-                    // display state. In other states, such as Idle, the preview stays hidden even
+                    // The preview is only visible while the robot is in the Drive or DriveEditors
+                    // display state. In other states, such as DriveProgramming, the preview stays hidden even
                     // for BoltPlus.
-                    ShowRobotDisplay = RobotManager.Instance.IsInDisplayState(RobotDisplayState.Default) || RobotManager.Instance.IsInDisplayState(RobotDisplayState.Animation);
+                    ShowRobotDisplay = RobotManager.Instance.IsInDisplayState(RobotDisplayState.Drive) || RobotManager.Instance.IsInDisplayState(RobotDisplayState.DriveEditors);
                     DisplayBorderBackground = robotColor.ToHex();
 
                     // When the display is linked, it shows the LED colour as a solid background
@@ -507,10 +507,10 @@ namespace SyriDex.ViewModels
                         ShowRobotDisplayAnimation = false;
                         DisplayBackground = robotColor.ToHex();
                         DisplayLinkedImage = _defaultDisplayLinkedImage;
-                        if (RobotManager.Instance.IsInDisplayState(RobotDisplayState.Default) || RobotManager.Instance.IsInDisplayState(RobotDisplayState.Animation))
+                        if (RobotManager.Instance.IsInDisplayState(RobotDisplayState.Drive) || RobotManager.Instance.IsInDisplayState(RobotDisplayState.DriveEditors))
                         {
-                            // The colour goes to the physical display only in the Default or
-                            // Animation state, the same condition that controls the preview's
+                            // The colour goes to the physical display only in the Drive or
+                            // DriveEditors state, the same condition that controls the preview's
                             // visibility.
                             RobotManager.Instance.FireDisplayColor(robotColor);
                         }
@@ -539,9 +539,9 @@ namespace SyriDex.ViewModels
                         }
 
                         // The saved picture is re-sent to the robot only when there is one and the
-                        // display is in Default or Animation. Otherwise only the on-screen preview
+                        // display is in Drive or DriveEditors. Otherwise only the on-screen preview
                         // changes.
-                        if ((RobotManager.Instance.IsInDisplayState(RobotDisplayState.Default) || RobotManager.Instance.IsInDisplayState(RobotDisplayState.Animation))
+                        if ((RobotManager.Instance.IsInDisplayState(RobotDisplayState.Drive) || RobotManager.Instance.IsInDisplayState(RobotDisplayState.DriveEditors))
                             && manifest != null)
                         {
                             if (manifest.IsAnimation)

@@ -178,7 +178,7 @@ public class ScanForRobotsViewModel : ObservableObject
             {
                 ShowDetailRobotMessage = true;
             }
-            RobotManager.Instance.ScanForToys(new NamePrefixToyFilter(LocalUserSettings.Instance.UserRobotType.Prefix));
+            RobotManager.Instance.ScanForToys(new NamePrefixToyFilter(new[] { LocalUserSettings.Instance.UserRobotType.Prefix }));
         }
     }
 

@@ -123,7 +123,7 @@ public class CsfActivitiesViewModel : ObservableObject
                     // next load finds the cache empty and fetches again.
                     try
                     {
-                        await SytavanEduRepository.Instance.Activities.UpsertAsync(allLessons.ToList());
+                        await SytavanEduRepository.Instance.Activities.UpsertAsync(allLessons.ToList(), null);
                     }
                     catch (Exception e)
                     {

@@ -303,7 +303,7 @@ public class SensorDataViewModel : GraphingBaseViewModel
     		{
     			new LineSeries<SensorDataPoint>
     			{
-    				Values = GetSensorDataPoints<LocationSensor>(sensors, null), Fill = null, GeometryFill = null,
+    				Values = GetSensorDataPoints<LocationSensor>(sensors, null).ToList(), Fill = null, GeometryFill = null,
     				GeometrySize = 0, GeometryStroke = null, Stroke = new SolidColorPaint(graphBlue, strokeWidth),
     				LineSmoothness = 0
     			}
@@ -354,7 +354,7 @@ public class SensorDataViewModel : GraphingBaseViewModel
     				var color = colors != null ? colors[0] : graphBlue;
     				series.Add(new LineSeries<SensorDataPoint>
     				{
-    					Values = GetSensorDataPoints<T>(sensors, GraphButtonState.ButtonA),
+    					Values = GetSensorDataPoints<T>(sensors, GraphButtonState.ButtonA).ToList(),
     					Fill = null, GeometryFill = null, GeometrySize = 0, GeometryStroke = null, Stroke = new SolidColorPaint(color, strokeWidth),
     					LineSmoothness = 0
     				});
@@ -368,7 +368,7 @@ public class SensorDataViewModel : GraphingBaseViewModel
     				var color = colors != null ? colors[1] : graphGreen;
     				series.Add(new LineSeries<SensorDataPoint>
     				{
-    					Values = GetSensorDataPoints<T>(sensors, GraphButtonState.ButtonB),
+    					Values = GetSensorDataPoints<T>(sensors, GraphButtonState.ButtonB).ToList(),
     					Fill = null, GeometryFill = null, GeometrySize = 0, GeometryStroke = null, Stroke = new SolidColorPaint(color, strokeWidth),
     					LineSmoothness = 0
     				});
@@ -382,7 +382,7 @@ public class SensorDataViewModel : GraphingBaseViewModel
     				var color = colors != null ? colors[2] : graphPurple;
     				series.Add(new LineSeries<SensorDataPoint>
     				{
-    					Values = GetSensorDataPoints<T>(sensors, GraphButtonState.ButtonC),
+    					Values = GetSensorDataPoints<T>(sensors, GraphButtonState.ButtonC).ToList(),
     					Fill = null, GeometryFill = null, GeometrySize = 0, GeometryStroke = null, Stroke = new SolidColorPaint(color, strokeWidth),
     					LineSmoothness = 0
     				});
@@ -396,7 +396,7 @@ public class SensorDataViewModel : GraphingBaseViewModel
     				var color = colors != null ? colors[3] : graphYellow;
     				series.Add(new LineSeries<SensorDataPoint>
     				{
-    					Values = GetSensorDataPoints<T>(sensors, GraphButtonState.ButtonD),
+    					Values = GetSensorDataPoints<T>(sensors, GraphButtonState.ButtonD).ToList(),
     					Fill = null, GeometryFill = null, GeometrySize = 0, GeometryStroke = null, Stroke = new SolidColorPaint(color, strokeWidth),
     					LineSmoothness = 0
     				});
