@@ -22,6 +22,8 @@ namespace TelneRio
         private readonly Dictionary<int, byte[]> _kept = new Dictionary<int, byte[]>();
         private DateTime _connectedAt, _lastTick, _movingSince, _stopAt;
         private bool _collided;
+        private double _distanceLeft, _yawRate;
+        private byte _endCid;
         private static string _loadedSetting;
 
         public static IReadOnlyList<Robot> InRange { get; private set; } = new List<Robot>();
@@ -136,12 +138,15 @@ namespace TelneRio
             var seconds = (now - _lastTick).TotalSeconds;
             _lastTick = now;
             if (_stopAt != default && now >= _stopAt)
-                Drive(0, Heading, false);
+                End();
+            Heading = (ushort)(((Heading + (int)Math.Round(_yawRate * seconds)) % 360 + 360) % 360);
             if (Speed > 0)
             {
                 var distance = MetersPerSecond * 100 * seconds * (Reverse ? -1 : 1);
                 X += distance * Math.Sin(Heading * Math.PI / 180);
                 Y += distance * Math.Cos(Heading * Math.PI / 180);
+                if (_endCid == 0x4A && (_distanceLeft -= Math.Abs(distance)) <= 0)
+                    End();
                 Drain(VoltsPerSecondAtFullSpeed * seconds * Speed / 255);
                 if (!_collided && now - _movingSince >= TimeSpan.FromSeconds(1))
                 {
@@ -162,10 +167,24 @@ namespace TelneRio
                 _movingSince = DateTime.UtcNow;
                 _collided = false;
             }
+            if (speedByte == 0 && Speed > 0 && _collided)
+                Stall(false);
             Speed = speedByte;
             Heading = (ushort)(((heading % 360) + 360) % 360);
             Reverse = reverse || speed < 0;
             _stopAt = seconds > 0 ? DateTime.UtcNow.AddSeconds(seconds) : default;
+            _distanceLeft = _yawRate = _endCid = 0;
+        }
+
+        /// <summary>
+        /// A drive to a distance or for a time stops, and tells so with its end notify.
+        /// </summary>
+        private void End()
+        {
+            var endCid = _endCid;
+            Drive(0, Heading, false);
+            if (endCid != 0)
+                Notify(0x16, endCid, new byte[0]);
         }
 
         private void Collide(DateTime now)
@@ -182,7 +201,18 @@ namespace TelneRio
                 Notify(SensorDid, 0x02, Be((ushort)3, (ushort)Math.Abs(x), (ushort)Math.Abs(y), signs, (ushort)Math.Abs(x * speed / 4096), (ushort)Math.Abs(y * speed / 4096), (byte)10, ms));
                 if (_enabled.Contains(K(SensorDid, 0x1F)))
                     Notify(SensorDid, 0x20, Be((ulong)ms));
+                Stall(true);
             }
+        }
+
+        /// <summary>
+        /// Both motors stall while the robot pushes against what it hit, and run free again when it stops.
+        /// </summary>
+        private void Stall(bool triggered)
+        {
+            if (_enabled.Contains(K(0x16, 0x25)))
+                for (byte motor = 0; motor < 2; motor++)
+                    Notify(0x16, 0x26, Be(motor, triggered));
         }
 
         private void Drain(double volts)

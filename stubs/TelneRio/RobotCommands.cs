@@ -23,6 +23,10 @@ namespace TelneRio
 
         private void RawMotors(byte[] d) => Drive(Signed(d[0], d[1]) / 2 + Signed(d[2], d[3]) / 2, Heading, false);
 
+        private static int Normalized(byte value) => (sbyte)value * 255 / 127;
+
+        private static float F32(byte[] d, int i) => BitConverter.Int32BitsToSingle((int)U32(d, i));
+
         private static int Signed(byte mode, byte speed) => mode == 1 ? speed : mode == 2 ? -speed : 0;
 
         private void SetLeds(byte[] d, int maskBytes)
@@ -135,7 +139,10 @@ namespace TelneRio
             { K(0x16, 0x25), Enable(0x16, 0x25) },
             { K(0x16, 0x27), Enable(0x16, 0x27) },
             { K(0x16, 0x29), (r, d, t) => Be(false) },
+            { K(0x16, 0x35), Set((r, d, t) => { r.Drive(Normalized(d[1]), r.Heading, false); r._yawRate = Normalized(d[0]) * 180.0 / 255; }) },
             { K(0x16, 0x3C), Set((r, d, t) => r.Drive(0, r.Heading, false)) },
+            { K(0x16, 0x49), Set((r, d, t) => { r.Drive(Normalized(d[2]), I16(d, 0), false); r._distanceLeft = F32(d, 3) * 100; r._endCid = 0x4A; }) },
+            { K(0x16, 0x4C), Set((r, d, t) => { r.Drive(Normalized(d[2]), I16(d, 0), false, F32(d, 3)); r._endCid = 0x4D; }) },
             // Animatronic (0x17)
             { K(0x17, 0x05), Set((r, d, t) => r.Later(0x17, 0x11, d[..2])) },
             { K(0x17, 0x0D), (r, d, t) => { r._kept[K(0x17, 0x0D)] = d; if (r._enabled.Contains(K(0x17, 0x2A))) r.Later(0x17, 0x26, d[..1]); return null; } },

@@ -152,6 +152,25 @@ public class RobotJobTests
         drive.RollStop(0);
     }
 
+    [Fact]
+    public async Task MotorsDrivenIntoSomethingReportTheirStall()
+    {
+        var toy = await Connected("RV-51B3");
+        await ((Commands.Drive.IEnableMotorStallNotifyCommand)toy).EnableMotorStallNotifyAsync(true);
+        var drive = ((IToyDriveControl)toy).DriveControl;
+        dynamic stall = await Events.Next(toy, "MotorStallNotifyHandler", () => drive.RollStart(0, 200));
+        drive.RollStop(0);
+        Assert.Equal((Commands.Drive.MotorIndexes.LeftMotorIndex, true), (stall.MotorIndex, stall.IsTriggered));
+    }
+
+    [Fact]
+    public async Task DriveToDistanceStopsThereWithItsEndNotify()
+    {
+        var toy = await Connected("RV-51B3");
+        await Events.Next(toy, "ReachedEndDriveToDistanceAsyncHandler", () => ((Commands.Drive.IDriveDistanceAtYawNormalizedCommand)toy).DriveDistanceAtYawNormalized(90, 127, 0.4f));
+        Assert.Equal((90, 0), (RobotNamed("RV-51B3").Heading, RobotNamed("RV-51B3").Speed));
+    }
+
     [Theory]
     [InlineData(V2, true)]
     [InlineData(V1, true)]

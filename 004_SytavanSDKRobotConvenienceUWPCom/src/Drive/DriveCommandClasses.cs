@@ -143,7 +143,52 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Drive
 
         void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source)
         {
-            (_toy as IOnMotorStallNotify)?.OnMotorStallNotify(new MotorStallNotifyEventArgs(new ResponseStatus(source)));
+            if (data == null || data.Length < 2)
+                return;
+            int i = 0;
+            var motorIndex = (MotorIndexes)data[i++];
+            var isTriggered = data[i++] != 0;
+            (_toy as IOnMotorStallNotify)?.OnMotorStallNotify(new MotorStallNotifyEventArgs(new ResponseStatus(source), motorIndex, isTriggered));
+        }
+
+        void IApiResponseHandler.HandleApiFailure(byte mrsp, string mrspDescription, byte source)
+        {
+        }
+    }
+
+    internal sealed class ReachedEndDriveToDistanceAsyncCommand : IApiResponseHandler
+    {
+        private readonly Toy _toy;
+
+        internal ReachedEndDriveToDistanceAsyncCommand(Toy toy)
+        {
+            _toy = toy;
+            _toy.RegisterApiResponseHandler(0x16, 0x4A, this);
+        }
+
+        void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source)
+        {
+            (_toy as IOnReachedEndDriveToDistanceAsync)?.OnReachedEndDriveToDistanceAsync(new ReachedEndDriveToDistanceAsyncEventArgs(new ResponseStatus(source)));
+        }
+
+        void IApiResponseHandler.HandleApiFailure(byte mrsp, string mrspDescription, byte source)
+        {
+        }
+    }
+
+    internal sealed class ReachedEndDriveForTimeAsyncCommand : IApiResponseHandler
+    {
+        private readonly Toy _toy;
+
+        internal ReachedEndDriveForTimeAsyncCommand(Toy toy)
+        {
+            _toy = toy;
+            _toy.RegisterApiResponseHandler(0x16, 0x4D, this);
+        }
+
+        void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source)
+        {
+            (_toy as IOnReachedEndDriveForTimeAsync)?.OnReachedEndDriveForTimeAsync(new ReachedEndDriveForTimeAsyncEventArgs(new ResponseStatus(source)));
         }
 
         void IApiResponseHandler.HandleApiFailure(byte mrsp, string mrspDescription, byte source)

@@ -150,10 +150,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Drive
     public sealed class MotorStallNotifyEventArgs : EventArgs
     {
         public IResponseStatus ResponseStatus { get; private set; }
+        public MotorIndexes MotorIndex { get; private set; }
+        public bool IsTriggered { get; private set; }
 
-        public MotorStallNotifyEventArgs(IResponseStatus responseStatus)
+        public MotorStallNotifyEventArgs(IResponseStatus responseStatus, MotorIndexes motorIndex, bool isTriggered)
         {
             ResponseStatus = responseStatus;
+            MotorIndex = motorIndex;
+            IsTriggered = isTriggered;
         }
     }
 

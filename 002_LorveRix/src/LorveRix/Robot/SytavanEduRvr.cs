@@ -344,14 +344,13 @@ namespace LorveRix.Robot
         }
 
         /// <summary>
-        /// A stall on either motor gives the same warning; the SDK's stall notify carries no motor
-        /// index or trigger flag, so each notify is a stall. The null-conditional access keeps the
-        /// log line from throwing when args is null.
+        /// A stall on either motor gives the same warning; MotorIndex is only logged. The
+        /// null-conditional access keeps the log line from throwing when args is null.
         /// </summary>
         private void MotorStallNotifyHandler(object sender, MotorStallNotifyEventArgs args)
         {
-            Logger.Instance.Debug($"SytavanRvr - MotorStallNotifyEventArgs: {args?.ResponseStatus?.SourceId}");
-            if (args != null)
+            Logger.Instance.Debug($"SytavanRvr - MotorStallNotifyEventArgs: {args?.MotorIndex} {args?.IsTriggered}");
+            if (args?.IsTriggered == true)
             {
                 AnalyticsService.Instance.Track(new AnalyticsEvent()
                 {

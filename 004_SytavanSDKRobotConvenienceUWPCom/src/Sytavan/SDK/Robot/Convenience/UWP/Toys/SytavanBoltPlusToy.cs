@@ -17,7 +17,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
     /// <summary>
     /// BOLT+ toy: the BOLT commands plus its display and sensitivity-based collision detection.
     /// </summary>
-    internal sealed class SytavanBoltPlusToy : Toy, ISytavanBoltPlusToy, IOnPingResponse, IOnGetApiProtocolVersionResponse, IOnGetMainAppVersionResponse, IOnGetBootloaderVersionResponse, IOnGetMacAddressResponse, IOnGetStatsIdResponse, IOnGetSkuResponse, IOnGetUidResponse, IOnGetThreeCharacterSkuResponse, IOnSleepResponse, IOnWakeResponse, IOnEnterDeepSleepResponse, IOnWillSleepNotify, IOnDidSleepNotify, IOnGetBatteryVoltageResponse, IOnGetBatteryPercentageResponse, IOnGetBatteryStateResponse, IOnGetBatteryVoltageStateResponse, IOnEnableBatteryVoltageStateChangeNotifyResponse, IOnBatteryVoltageStateChangeNotify, IOnDriveWithHeadingResponse, IOnResetYawResponse, IOnSetRawMotorsResponse, IOnSetStabilizationResponse, IOnStopWithCustomDecelerationResponse, IOnEnableGyroMaxNotifyResponse, IOnGyroMaxNotify, IOnConfigureCollisionDetectionResponse, IOnCollisionDetectedNotify, IOnConfigureStreamingServiceResponse, IOnStartStreamingServiceResponse, IOnStopStreamingServiceResponse, IOnClearStreamingServiceResponse, IOnStreamingServiceDataNotify, IOnGetPendingUpdateFlagsResponse, IOnSetBluetoothNameResponse, IOnGetBluetoothNameResponse, IOnEnableChargerStateChangedNotifyResponse, IOnChargerStateChangedNotify, IOnGetChargerStateResponse, IOnMagnetometerCalibrateToNorthResponse, IOnMagnetometerNorthYawNotify, IOnEnableRobotInfraredMessageNotifyResponse, IOnRobotToRobotInfraredMessageReceivedNotify, IOnSendInfraredMessageResponse, IOnGetAmbientLightSensorValueResponse, IOnSetCompressedFramePlayerOneColorResponse, IOnSetCompressedFramePlayerPixelResponse, IOnSetCompressedFramePlayerSingleCharacterResponse, IOnSetCompressedFramePlayerTextScrollingResponse, IOnSetCompressedFramePlayerTextScrollingNotify, IOnSetCompressedFramePlayerFrameRotationResponse, IOnPlayCompressedFramePlayerAnimationResponse, IOnSaveCompressedFramePlayerAnimationResponse, IOnSaveCompressedFramePlayer64BitFrameResponse, IOnCompressedFramePlayerAnimationCompleteNotify, IOnConfigureCollisionThresholdResponse, IOnConfigureSensitivityBasedCollisionDetectionResponse, IOnEnableSensitivityBasedCollisionDetectionNotifyResponse, IOnSensitivityBasedCollisionDetectedNotify, IOnSetAllLedsWith32BitMaskResponse, IOnForceBleDisconnectResponse, IOnEnableAnimationCompleteAsyncsResponse, IOnEnableDisplayProtectionAsyncsResponse, IOnGetAnimationCompleteStatusResponse, IOnAnimationCompleteAsync, IOnDisplayProtectionChangedAsync
+    internal sealed class SytavanBoltPlusToy : Toy, ISytavanBoltPlusToy, IOnPingResponse, IOnGetApiProtocolVersionResponse, IOnGetMainAppVersionResponse, IOnGetBootloaderVersionResponse, IOnGetMacAddressResponse, IOnGetStatsIdResponse, IOnGetSkuResponse, IOnGetUidResponse, IOnGetThreeCharacterSkuResponse, IOnSleepResponse, IOnWakeResponse, IOnEnterDeepSleepResponse, IOnWillSleepNotify, IOnDidSleepNotify, IOnGetBatteryVoltageResponse, IOnGetBatteryPercentageResponse, IOnGetBatteryStateResponse, IOnGetBatteryVoltageStateResponse, IOnEnableBatteryVoltageStateChangeNotifyResponse, IOnBatteryVoltageStateChangeNotify, IOnDriveWithHeadingResponse, IOnResetYawResponse, IOnSetRawMotorsResponse, IOnSetStabilizationResponse, IOnStopWithCustomDecelerationResponse, IOnDriveDistanceAtYawNormalizedResponse, IOnDriveTimeAtYawNormalizedResponse, IOnReachedEndDriveToDistanceAsync, IOnReachedEndDriveForTimeAsync, IOnEnableGyroMaxNotifyResponse, IOnGyroMaxNotify, IOnConfigureCollisionDetectionResponse, IOnCollisionDetectedNotify, IOnConfigureStreamingServiceResponse, IOnStartStreamingServiceResponse, IOnStopStreamingServiceResponse, IOnClearStreamingServiceResponse, IOnStreamingServiceDataNotify, IOnGetPendingUpdateFlagsResponse, IOnSetBluetoothNameResponse, IOnGetBluetoothNameResponse, IOnEnableChargerStateChangedNotifyResponse, IOnChargerStateChangedNotify, IOnGetChargerStateResponse, IOnMagnetometerCalibrateToNorthResponse, IOnMagnetometerNorthYawNotify, IOnEnableRobotInfraredMessageNotifyResponse, IOnRobotToRobotInfraredMessageReceivedNotify, IOnSendInfraredMessageResponse, IOnGetAmbientLightSensorValueResponse, IOnSetCompressedFramePlayerOneColorResponse, IOnSetCompressedFramePlayerPixelResponse, IOnSetCompressedFramePlayerSingleCharacterResponse, IOnSetCompressedFramePlayerTextScrollingResponse, IOnSetCompressedFramePlayerTextScrollingNotify, IOnSetCompressedFramePlayerFrameRotationResponse, IOnPlayCompressedFramePlayerAnimationResponse, IOnSaveCompressedFramePlayerAnimationResponse, IOnSaveCompressedFramePlayer64BitFrameResponse, IOnCompressedFramePlayerAnimationCompleteNotify, IOnConfigureCollisionThresholdResponse, IOnConfigureSensitivityBasedCollisionDetectionResponse, IOnEnableSensitivityBasedCollisionDetectionNotifyResponse, IOnSensitivityBasedCollisionDetectedNotify, IOnSetAllLedsWith32BitMaskResponse, IOnForceBleDisconnectResponse, IOnEnableAnimationCompleteAsyncsResponse, IOnEnableDisplayProtectionAsyncsResponse, IOnGetAnimationCompleteStatusResponse, IOnAnimationCompleteAsync, IOnDisplayProtectionChangedAsync
     {
         private readonly PingCommand _pingCommand;
         private readonly GetApiProtocolVersionCommand _getApiProtocolVersionCommand;
@@ -44,6 +44,10 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         private readonly SetRawMotorsCommand _setRawMotorsCommand;
         private readonly SetStabilizationCommand _setStabilizationCommand;
         private readonly StopWithCustomDecelerationCommand _stopWithCustomDecelerationCommand;
+        private readonly DriveDistanceAtYawNormalizedCommand _driveDistanceAtYawNormalizedCommand;
+        private readonly DriveTimeAtYawNormalizedCommand _driveTimeAtYawNormalizedCommand;
+        private readonly ReachedEndDriveToDistanceAsyncCommand _reachedEndDriveToDistanceAsyncCommand;
+        private readonly ReachedEndDriveForTimeAsyncCommand _reachedEndDriveForTimeAsyncCommand;
         private readonly EnableGyroMaxNotifyCommand _enableGyroMaxNotifyCommand;
         private readonly GyroMaxNotifyCommand _gyroMaxNotifyCommand;
         private readonly ConfigureCollisionDetectionCommand _configureCollisionDetectionCommand;
@@ -129,6 +133,10 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
             _setRawMotorsCommand = new SetRawMotorsCommand(this);
             _setStabilizationCommand = new SetStabilizationCommand(this);
             _stopWithCustomDecelerationCommand = new StopWithCustomDecelerationCommand(this);
+            _driveDistanceAtYawNormalizedCommand = new DriveDistanceAtYawNormalizedCommand(this);
+            _driveTimeAtYawNormalizedCommand = new DriveTimeAtYawNormalizedCommand(this);
+            _reachedEndDriveToDistanceAsyncCommand = new ReachedEndDriveToDistanceAsyncCommand(this);
+            _reachedEndDriveForTimeAsyncCommand = new ReachedEndDriveForTimeAsyncCommand(this);
             _enableGyroMaxNotifyCommand = new EnableGyroMaxNotifyCommand(this);
             _gyroMaxNotifyCommand = new GyroMaxNotifyCommand(this);
             _configureCollisionDetectionCommand = new ConfigureCollisionDetectionCommand(this);
@@ -340,6 +348,26 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         public Task StopWithCustomDecelerationAsync(float decelerationRate) => _stopWithCustomDecelerationCommand.StopWithCustomDecelerationAsync(decelerationRate);
         public Task StopWithCustomDecelerationAsync(float decelerationRate, byte targetId) => _stopWithCustomDecelerationCommand.StopWithCustomDecelerationAsync(decelerationRate, targetId);
         void IOnStopWithCustomDecelerationResponse.OnStopWithCustomDecelerationResponse(StopWithCustomDecelerationResponseEventArgs args) => StopWithCustomDecelerationResponseHandler?.Invoke(this, args);
+
+        public event EventHandler<DriveDistanceAtYawNormalizedResponseEventArgs> DriveDistanceAtYawNormalizedResponseHandler;
+        public void DriveDistanceAtYawNormalized(short yaw, sbyte maxVelocityNormalized, float distanceMeters) => _driveDistanceAtYawNormalizedCommand.DriveDistanceAtYawNormalized(yaw, maxVelocityNormalized, distanceMeters);
+        public void DriveDistanceAtYawNormalized(short yaw, sbyte maxVelocityNormalized, float distanceMeters, byte targetId) => _driveDistanceAtYawNormalizedCommand.DriveDistanceAtYawNormalized(yaw, maxVelocityNormalized, distanceMeters, targetId);
+        public Task DriveDistanceAtYawNormalizedAsync(short yaw, sbyte maxVelocityNormalized, float distanceMeters) => _driveDistanceAtYawNormalizedCommand.DriveDistanceAtYawNormalizedAsync(yaw, maxVelocityNormalized, distanceMeters);
+        public Task DriveDistanceAtYawNormalizedAsync(short yaw, sbyte maxVelocityNormalized, float distanceMeters, byte targetId) => _driveDistanceAtYawNormalizedCommand.DriveDistanceAtYawNormalizedAsync(yaw, maxVelocityNormalized, distanceMeters, targetId);
+        void IOnDriveDistanceAtYawNormalizedResponse.OnDriveDistanceAtYawNormalizedResponse(DriveDistanceAtYawNormalizedResponseEventArgs args) => DriveDistanceAtYawNormalizedResponseHandler?.Invoke(this, args);
+
+        public event EventHandler<DriveTimeAtYawNormalizedResponseEventArgs> DriveTimeAtYawNormalizedResponseHandler;
+        public void DriveTimeAtYawNormalized(short yaw, sbyte maxSpeedNormalized, float timeSeconds) => _driveTimeAtYawNormalizedCommand.DriveTimeAtYawNormalized(yaw, maxSpeedNormalized, timeSeconds);
+        public void DriveTimeAtYawNormalized(short yaw, sbyte maxSpeedNormalized, float timeSeconds, byte targetId) => _driveTimeAtYawNormalizedCommand.DriveTimeAtYawNormalized(yaw, maxSpeedNormalized, timeSeconds, targetId);
+        public Task DriveTimeAtYawNormalizedAsync(short yaw, sbyte maxSpeedNormalized, float timeSeconds) => _driveTimeAtYawNormalizedCommand.DriveTimeAtYawNormalizedAsync(yaw, maxSpeedNormalized, timeSeconds);
+        public Task DriveTimeAtYawNormalizedAsync(short yaw, sbyte maxSpeedNormalized, float timeSeconds, byte targetId) => _driveTimeAtYawNormalizedCommand.DriveTimeAtYawNormalizedAsync(yaw, maxSpeedNormalized, timeSeconds, targetId);
+        void IOnDriveTimeAtYawNormalizedResponse.OnDriveTimeAtYawNormalizedResponse(DriveTimeAtYawNormalizedResponseEventArgs args) => DriveTimeAtYawNormalizedResponseHandler?.Invoke(this, args);
+
+        public event EventHandler<ReachedEndDriveToDistanceAsyncEventArgs> ReachedEndDriveToDistanceAsyncHandler;
+        void IOnReachedEndDriveToDistanceAsync.OnReachedEndDriveToDistanceAsync(ReachedEndDriveToDistanceAsyncEventArgs args) => ReachedEndDriveToDistanceAsyncHandler?.Invoke(this, args);
+
+        public event EventHandler<ReachedEndDriveForTimeAsyncEventArgs> ReachedEndDriveForTimeAsyncHandler;
+        void IOnReachedEndDriveForTimeAsync.OnReachedEndDriveForTimeAsync(ReachedEndDriveForTimeAsyncEventArgs args) => ReachedEndDriveForTimeAsyncHandler?.Invoke(this, args);
 
         public event EventHandler<EnableGyroMaxNotifyResponseEventArgs> EnableGyroMaxNotifyResponseHandler;
         public void EnableGyroMaxNotify(bool isEnabled) => _enableGyroMaxNotifyCommand.EnableGyroMaxNotify(isEnabled);

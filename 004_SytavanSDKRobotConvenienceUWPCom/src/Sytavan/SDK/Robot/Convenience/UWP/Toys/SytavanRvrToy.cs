@@ -17,7 +17,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
     /// <summary>
     /// RVR toy: v2 protocol on two processors, with motor, efuse and color sensor services.
     /// </summary>
-    internal sealed class SytavanRvrToy : Toy, ISytavanRvrToy, IOnPingResponse, IOnGetApiProtocolVersionResponse, IOnGetMainAppVersionResponse, IOnGetBootloaderVersionResponse, IOnGetMacAddressResponse, IOnGetStatsIdResponse, IOnGetSkuResponse, IOnGetUidResponse, IOnGetThreeCharacterSkuResponse, IOnGetChassisIdResponse, IOnSleepResponse, IOnWakeResponse, IOnEnterDeepSleepResponse, IOnWillSleepNotify, IOnDidSleepNotify, IOnGetBatteryVoltageResponse, IOnGetBatteryPercentageResponse, IOnGetBatteryStateResponse, IOnGetBatteryVoltageStateResponse, IOnEnableBatteryVoltageStateChangeNotifyResponse, IOnBatteryVoltageStateChangeNotify, IOnDriveWithHeadingResponse, IOnResetYawResponse, IOnSetRawMotorsResponse, IOnSetStabilizationResponse, IOnStopWithCustomDecelerationResponse, IOnEnableGyroMaxNotifyResponse, IOnGyroMaxNotify, IOnConfigureCollisionDetectionResponse, IOnCollisionDetectedNotify, IOnConfigureStreamingServiceResponse, IOnStartStreamingServiceResponse, IOnStopStreamingServiceResponse, IOnClearStreamingServiceResponse, IOnStreamingServiceDataNotify, IOnGetPendingUpdateFlagsResponse, IOnSetBluetoothNameResponse, IOnGetBluetoothNameResponse, IOnEnableChargerStateChangedNotifyResponse, IOnChargerStateChangedNotify, IOnGetChargerStateResponse, IOnMagnetometerCalibrateToNorthResponse, IOnMagnetometerNorthYawNotify, IOnEnableRobotInfraredMessageNotifyResponse, IOnRobotToRobotInfraredMessageReceivedNotify, IOnSendInfraredMessageResponse, IOnGetAmbientLightSensorValueResponse, IOnConfigureCollisionThresholdResponse, IOnConfigureSensitivityBasedCollisionDetectionResponse, IOnEnableSensitivityBasedCollisionDetectionNotifyResponse, IOnSensitivityBasedCollisionDetectedNotify, IOnSetAllLedsWith32BitMaskResponse, IOnEnableEfuseResponse, IOnEfuseFaultOccurredNotify, IOnGetEfuseFaultStatusResponse, IOnEnableMotorFaultNotifyResponse, IOnMotorFaultNotify, IOnEnableMotorStallNotifyResponse, IOnMotorStallNotify, IOnGetMotorFaultStateResponse, IOnEnableMotorCurrentNotifyResponse, IOnMotorCurrentNotify, IOnEnableMotorThermalProtectionStatusNotifyResponse, IOnMotorThermalProtectionStatusNotify, IOnGetMotorTemperatureResponse, IOnGetMotorThermalProtectionStatusResponse, IOnEnableColorDetectionResponse, IOnEnableColorDetectionNotifyResponse, IOnColorDetectionNotify, IOnGetCurrentDetectedColorReadingResponse
+    internal sealed class SytavanRvrToy : Toy, ISytavanRvrToy, IOnPingResponse, IOnGetApiProtocolVersionResponse, IOnGetMainAppVersionResponse, IOnGetBootloaderVersionResponse, IOnGetMacAddressResponse, IOnGetStatsIdResponse, IOnGetSkuResponse, IOnGetUidResponse, IOnGetThreeCharacterSkuResponse, IOnGetChassisIdResponse, IOnSleepResponse, IOnWakeResponse, IOnEnterDeepSleepResponse, IOnWillSleepNotify, IOnDidSleepNotify, IOnGetBatteryVoltageResponse, IOnGetBatteryPercentageResponse, IOnGetBatteryStateResponse, IOnGetBatteryVoltageStateResponse, IOnEnableBatteryVoltageStateChangeNotifyResponse, IOnBatteryVoltageStateChangeNotify, IOnDriveWithHeadingResponse, IOnResetYawResponse, IOnSetRawMotorsResponse, IOnSetStabilizationResponse, IOnStopWithCustomDecelerationResponse, IOnDriveRcNormalizedResponse, IOnDriveDistanceAtYawNormalizedResponse, IOnDriveTimeAtYawNormalizedResponse, IOnReachedEndDriveToDistanceAsync, IOnReachedEndDriveForTimeAsync, IOnEnableGyroMaxNotifyResponse, IOnGyroMaxNotify, IOnConfigureCollisionDetectionResponse, IOnCollisionDetectedNotify, IOnConfigureStreamingServiceResponse, IOnStartStreamingServiceResponse, IOnStopStreamingServiceResponse, IOnClearStreamingServiceResponse, IOnStreamingServiceDataNotify, IOnGetPendingUpdateFlagsResponse, IOnSetBluetoothNameResponse, IOnGetBluetoothNameResponse, IOnEnableChargerStateChangedNotifyResponse, IOnChargerStateChangedNotify, IOnGetChargerStateResponse, IOnMagnetometerCalibrateToNorthResponse, IOnMagnetometerNorthYawNotify, IOnEnableRobotInfraredMessageNotifyResponse, IOnRobotToRobotInfraredMessageReceivedNotify, IOnSendInfraredMessageResponse, IOnGetAmbientLightSensorValueResponse, IOnConfigureCollisionThresholdResponse, IOnConfigureSensitivityBasedCollisionDetectionResponse, IOnEnableSensitivityBasedCollisionDetectionNotifyResponse, IOnSensitivityBasedCollisionDetectedNotify, IOnSetAllLedsWith32BitMaskResponse, IOnEnableEfuseResponse, IOnEfuseFaultOccurredNotify, IOnGetEfuseFaultStatusResponse, IOnEnableMotorFaultNotifyResponse, IOnMotorFaultNotify, IOnEnableMotorStallNotifyResponse, IOnMotorStallNotify, IOnGetMotorFaultStateResponse, IOnEnableMotorCurrentNotifyResponse, IOnMotorCurrentNotify, IOnEnableMotorThermalProtectionStatusNotifyResponse, IOnMotorThermalProtectionStatusNotify, IOnGetMotorTemperatureResponse, IOnGetMotorThermalProtectionStatusResponse, IOnEnableColorDetectionResponse, IOnEnableColorDetectionNotifyResponse, IOnColorDetectionNotify, IOnGetCurrentDetectedColorReadingResponse
     {
         private readonly PingCommand _pingCommand;
         private readonly GetApiProtocolVersionCommand _getApiProtocolVersionCommand;
@@ -45,6 +45,11 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         private readonly SetRawMotorsCommand _setRawMotorsCommand;
         private readonly SetStabilizationCommand _setStabilizationCommand;
         private readonly StopWithCustomDecelerationCommand _stopWithCustomDecelerationCommand;
+        private readonly DriveRcNormalizedCommand _driveRcNormalizedCommand;
+        private readonly DriveDistanceAtYawNormalizedCommand _driveDistanceAtYawNormalizedCommand;
+        private readonly DriveTimeAtYawNormalizedCommand _driveTimeAtYawNormalizedCommand;
+        private readonly ReachedEndDriveToDistanceAsyncCommand _reachedEndDriveToDistanceAsyncCommand;
+        private readonly ReachedEndDriveForTimeAsyncCommand _reachedEndDriveForTimeAsyncCommand;
         private readonly EnableGyroMaxNotifyCommand _enableGyroMaxNotifyCommand;
         private readonly GyroMaxNotifyCommand _gyroMaxNotifyCommand;
         private readonly ConfigureCollisionDetectionCommand _configureCollisionDetectionCommand;
@@ -131,6 +136,11 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
             _setRawMotorsCommand = new SetRawMotorsCommand(this);
             _setStabilizationCommand = new SetStabilizationCommand(this);
             _stopWithCustomDecelerationCommand = new StopWithCustomDecelerationCommand(this);
+            _driveRcNormalizedCommand = new DriveRcNormalizedCommand(this);
+            _driveDistanceAtYawNormalizedCommand = new DriveDistanceAtYawNormalizedCommand(this);
+            _driveTimeAtYawNormalizedCommand = new DriveTimeAtYawNormalizedCommand(this);
+            _reachedEndDriveToDistanceAsyncCommand = new ReachedEndDriveToDistanceAsyncCommand(this);
+            _reachedEndDriveForTimeAsyncCommand = new ReachedEndDriveForTimeAsyncCommand(this);
             _enableGyroMaxNotifyCommand = new EnableGyroMaxNotifyCommand(this);
             _gyroMaxNotifyCommand = new GyroMaxNotifyCommand(this);
             _configureCollisionDetectionCommand = new ConfigureCollisionDetectionCommand(this);
@@ -350,6 +360,33 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         public Task StopWithCustomDecelerationAsync(float decelerationRate) => _stopWithCustomDecelerationCommand.StopWithCustomDecelerationAsync(decelerationRate);
         public Task StopWithCustomDecelerationAsync(float decelerationRate, byte targetId) => _stopWithCustomDecelerationCommand.StopWithCustomDecelerationAsync(decelerationRate, targetId);
         void IOnStopWithCustomDecelerationResponse.OnStopWithCustomDecelerationResponse(StopWithCustomDecelerationResponseEventArgs args) => StopWithCustomDecelerationResponseHandler?.Invoke(this, args);
+
+        public event EventHandler<DriveRcNormalizedResponseEventArgs> DriveRcNormalizedResponseHandler;
+        public void DriveRcNormalized(sbyte yawAngularVelocity, sbyte linearVelocity, byte flags) => _driveRcNormalizedCommand.DriveRcNormalized(yawAngularVelocity, linearVelocity, flags);
+        public void DriveRcNormalized(sbyte yawAngularVelocity, sbyte linearVelocity, byte flags, byte targetId) => _driveRcNormalizedCommand.DriveRcNormalized(yawAngularVelocity, linearVelocity, flags, targetId);
+        public Task DriveRcNormalizedAsync(sbyte yawAngularVelocity, sbyte linearVelocity, byte flags) => _driveRcNormalizedCommand.DriveRcNormalizedAsync(yawAngularVelocity, linearVelocity, flags);
+        public Task DriveRcNormalizedAsync(sbyte yawAngularVelocity, sbyte linearVelocity, byte flags, byte targetId) => _driveRcNormalizedCommand.DriveRcNormalizedAsync(yawAngularVelocity, linearVelocity, flags, targetId);
+        void IOnDriveRcNormalizedResponse.OnDriveRcNormalizedResponse(DriveRcNormalizedResponseEventArgs args) => DriveRcNormalizedResponseHandler?.Invoke(this, args);
+
+        public event EventHandler<DriveDistanceAtYawNormalizedResponseEventArgs> DriveDistanceAtYawNormalizedResponseHandler;
+        public void DriveDistanceAtYawNormalized(short yaw, sbyte maxVelocityNormalized, float distanceMeters) => _driveDistanceAtYawNormalizedCommand.DriveDistanceAtYawNormalized(yaw, maxVelocityNormalized, distanceMeters);
+        public void DriveDistanceAtYawNormalized(short yaw, sbyte maxVelocityNormalized, float distanceMeters, byte targetId) => _driveDistanceAtYawNormalizedCommand.DriveDistanceAtYawNormalized(yaw, maxVelocityNormalized, distanceMeters, targetId);
+        public Task DriveDistanceAtYawNormalizedAsync(short yaw, sbyte maxVelocityNormalized, float distanceMeters) => _driveDistanceAtYawNormalizedCommand.DriveDistanceAtYawNormalizedAsync(yaw, maxVelocityNormalized, distanceMeters);
+        public Task DriveDistanceAtYawNormalizedAsync(short yaw, sbyte maxVelocityNormalized, float distanceMeters, byte targetId) => _driveDistanceAtYawNormalizedCommand.DriveDistanceAtYawNormalizedAsync(yaw, maxVelocityNormalized, distanceMeters, targetId);
+        void IOnDriveDistanceAtYawNormalizedResponse.OnDriveDistanceAtYawNormalizedResponse(DriveDistanceAtYawNormalizedResponseEventArgs args) => DriveDistanceAtYawNormalizedResponseHandler?.Invoke(this, args);
+
+        public event EventHandler<DriveTimeAtYawNormalizedResponseEventArgs> DriveTimeAtYawNormalizedResponseHandler;
+        public void DriveTimeAtYawNormalized(short yaw, sbyte maxSpeedNormalized, float timeSeconds) => _driveTimeAtYawNormalizedCommand.DriveTimeAtYawNormalized(yaw, maxSpeedNormalized, timeSeconds);
+        public void DriveTimeAtYawNormalized(short yaw, sbyte maxSpeedNormalized, float timeSeconds, byte targetId) => _driveTimeAtYawNormalizedCommand.DriveTimeAtYawNormalized(yaw, maxSpeedNormalized, timeSeconds, targetId);
+        public Task DriveTimeAtYawNormalizedAsync(short yaw, sbyte maxSpeedNormalized, float timeSeconds) => _driveTimeAtYawNormalizedCommand.DriveTimeAtYawNormalizedAsync(yaw, maxSpeedNormalized, timeSeconds);
+        public Task DriveTimeAtYawNormalizedAsync(short yaw, sbyte maxSpeedNormalized, float timeSeconds, byte targetId) => _driveTimeAtYawNormalizedCommand.DriveTimeAtYawNormalizedAsync(yaw, maxSpeedNormalized, timeSeconds, targetId);
+        void IOnDriveTimeAtYawNormalizedResponse.OnDriveTimeAtYawNormalizedResponse(DriveTimeAtYawNormalizedResponseEventArgs args) => DriveTimeAtYawNormalizedResponseHandler?.Invoke(this, args);
+
+        public event EventHandler<ReachedEndDriveToDistanceAsyncEventArgs> ReachedEndDriveToDistanceAsyncHandler;
+        void IOnReachedEndDriveToDistanceAsync.OnReachedEndDriveToDistanceAsync(ReachedEndDriveToDistanceAsyncEventArgs args) => ReachedEndDriveToDistanceAsyncHandler?.Invoke(this, args);
+
+        public event EventHandler<ReachedEndDriveForTimeAsyncEventArgs> ReachedEndDriveForTimeAsyncHandler;
+        void IOnReachedEndDriveForTimeAsync.OnReachedEndDriveForTimeAsync(ReachedEndDriveForTimeAsyncEventArgs args) => ReachedEndDriveForTimeAsyncHandler?.Invoke(this, args);
 
         public event EventHandler<EnableGyroMaxNotifyResponseEventArgs> EnableGyroMaxNotifyResponseHandler;
         public void EnableGyroMaxNotify(bool isEnabled) => _enableGyroMaxNotifyCommand.EnableGyroMaxNotify(isEnabled);
