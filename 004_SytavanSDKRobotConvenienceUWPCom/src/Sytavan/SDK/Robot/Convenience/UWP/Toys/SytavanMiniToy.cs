@@ -1,15 +1,8 @@
 using System;
 using System.Threading.Tasks;
 using Sytavan.SDK.Robot.Convenience.UWP.Bridge;
-using Sytavan.SDK.Robot.Convenience.UWP.Commands.ApiAndShell;
-using Sytavan.SDK.Robot.Convenience.UWP.Commands.Connection;
-using Sytavan.SDK.Robot.Convenience.UWP.Commands.Drive;
-using Sytavan.SDK.Robot.Convenience.UWP.Commands.FactoryTest;
-using Sytavan.SDK.Robot.Convenience.UWP.Commands.Firmware;
 using Sytavan.SDK.Robot.Convenience.UWP.Commands.Io;
 using Sytavan.SDK.Robot.Convenience.UWP.Commands.Power;
-using Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor;
-using Sytavan.SDK.Robot.Convenience.UWP.Commands.SystemInfo;
 
 namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
 {
