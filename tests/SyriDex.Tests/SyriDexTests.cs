@@ -1,0 +1,156 @@
+using System.Runtime.CompilerServices;
+using Microsoft.Data.Sqlite;
+using Sytavan.Edu.Models;
+using Sytavan.Edu.Models.Filtering;
+using Sytavan.Edu.Models.Sensor;
+using Sytavan.Edu.Repository;
+using Sytavan.Edu.Repository.Sql;
+using SyriDex.Extensions;
+using SyriDex.Helpers;
+using SyriDex.Paging;
+using SyriDex.Services;
+
+namespace SyriDex.Tests;
+
+/// <summary>
+/// The app's logic that runs without WinUI: sort options, sensor CSV, e-mail check, AI step states,
+/// grade levels from the shipped file and the paging sources' page numbers.
+/// </summary>
+public class SyriDexTests
+{
+    [Theory]
+    [InlineData(DataManipulationType.MY_PROGRAMS, new[] { SortByType.Relevancy, SortByType.ByUpdatedDate, SortByType.ByCreatedDate })]
+    [InlineData(DataManipulationType.CSF_LESSONS, new SortByType[0])]
+    [InlineData(DataManipulationType.SYTAVAN_LESSONS, new[] { SortByType.None })]
+    public void SortOptionsFollowTheList(DataManipulationType list, SortByType[] expected)
+    {
+        Assert.Equal(expected, list.GetSortOptions());
+    }
+
+    [Fact]
+    public void SensorCsvRoundsHalfAwayFromZeroWithAPoint()
+    {
+        var acceleration = new AccelerationSensor { X = 1.005f, Y = -2.345f, Z = 0, Magnitude = 10 };
+        var distance = new DistanceSensor(new LocationSensor { TotalDistanceX = 1, TotalDistanceY = 2, TotalDistance = 3 });
+
+        Assert.Equal("1.01,-2.35,0.00,10.00", acceleration.ToCsv());
+        Assert.Equal("1.00,2.00,3.00", distance.ToCsv());
+        Assert.Equal("255,0,7", new ColorSensor { Red = 255, Green = 0, Blue = 7 }.ToCsv());
+    }
+
+    [Theory]
+    [InlineData("learner@school.example", true)]
+    [InlineData("learner@schüle.example", true)]
+    [InlineData("learner@school", false)]
+    [InlineData("lear ner@school.example", false)]
+    [InlineData("", false)]
+    public void EmailCheck(string email, bool valid)
+    {
+        Assert.Equal(valid, RegexHelper.IsValidEmail(email));
+    }
+
+    [Theory]
+    [InlineData(true, true)]
+    [InlineData(false, false)]
+    public void AiAnswerWarnsWhenTheProgramItWasAskedAboutWasSavedMeanwhile(bool requestIncludedProgram, bool warning)
+    {
+        var manager = new AiStepStateManager();
+        manager.SetRequestMetadata(7, requestIncludedProgram);
+        manager.OnProgramSaved();
+
+        manager.UpdateStateFromResponse(7, new SytavanBotResponse { Text = "<p>Use a <b>loop</b></p>", SessionId = "s1" });
+
+        var state = manager.GetState(7);
+        Assert.Equal(warning, state.HasWarning);
+        Assert.Contains("**loop**", state.RenderedText);
+        Assert.Equal("s1", state.SessionId);
+        Assert.False(state.HasError);
+    }
+
+    [Fact]
+    public void AiErrorShownWhenVerboseAndLaterSaveWarnsOnlyAnswers()
+    {
+        var manager = new AiStepStateManager();
+        manager.SetRequestMetadata(1, true);
+        manager.UpdateStateFromResponse(1, AiErrorHandler.CreateErrorResponse("Program required"));
+        manager.SetRequestMetadata(2, true);
+        manager.UpdateStateFromResponse(2, new SytavanBotResponse { Text = "<p>ok</p>" });
+
+        Assert.Equal(new List<int> { 2 }, manager.OnProgramSaved());
+        Assert.True(manager.GetState(1).HasError);
+        Assert.Equal("Program required", manager.GetState(1).RenderedText);
+    }
+
+    [Fact]
+    public void CancellingAStepRequestCancelsItsTokenOnce()
+    {
+        var manager = new AiStepStateManager();
+        manager.GetOrCreateState(3).IsThinking = true;
+        var first = manager.GetOrCreateCancellationTokenSource(3);
+        var token = first.Token;
+
+        var second = manager.GetOrCreateCancellationTokenSource(3);
+
+        Assert.True(token.IsCancellationRequested);
+        Assert.True(manager.CancelRequest(3));
+        Assert.False(manager.CancelRequest(3));
+        Assert.False(manager.GetState(3).IsThinking);
+        Assert.NotSame(first, second);
+    }
+
+    [Fact]
+    public async Task PlatformTagsLoadGradeLevelsFromTheShippedFileAndSortStandards()
+    {
+        var path = Path.Combine(Path.GetTempPath(), $"syridex-{Guid.NewGuid():N}.db");
+        DataAccess.InitializeDatabase(path);
+        try
+        {
+            await SytavanEduRepository.Instance.Activities.UpsertAsync(new List<EduSchoolStandard>
+            {
+                new() { Id = 2, Title = "Science" },
+                new() { Id = 1, Title = "Math" },
+            });
+
+            await EduPlatformTags.Instance.Init();
+
+            Assert.Equal("K", EduPlatformTags.Instance.GetGradeLevel(1).Name);
+            Assert.Null(EduPlatformTags.Instance.GetGradeLevel(99));
+            Assert.Equal(new[] { "Math", "Science" }, EduPlatformTags.Instance.EduStandards.Select(s => s.Title));
+        }
+        finally
+        {
+            SqliteConnection.ClearAllPools();
+            File.Delete(path);
+        }
+    }
+
+    [Theory]
+    [InlineData("https://api.example/api/v1/programs/?page=3&search=car", 3)]
+    [InlineData("https://api.example/api/v1/programs/?search=car", 0)]
+    [InlineData(null, 0)]
+    public void PagingSourcesReadThePageOfTheNextLink(string nextPage, int page)
+    {
+        Assert.Equal(page, PagingProbe.Create().PageOf(nextPage));
+    }
+
+    [Theory]
+    [InlineData(25, "https://api.example/?page=2", 25, 1)]
+    [InlineData(3, null, 25, 1)]
+    public void PagingSourcesDoNotFetchWhenThePageIsFullOrThereIsNoMore(int itemCount, string nextPage, int pageSize, int pageIndex)
+    {
+        Assert.False(PagingProbe.Create().LoadMore(itemCount, nextPage, pageSize, pageIndex));
+    }
+
+    /// <summary>
+    /// Reaches the paging rules of BasePagingSource. It is made without running field initialisers,
+    /// which would ask the running App for its data service.
+    /// </summary>
+    private sealed class PagingProbe : BasePagingSource<int>
+    {
+        public static PagingProbe Create() => (PagingProbe)RuntimeHelpers.GetUninitializedObject(typeof(PagingProbe));
+
+        public int PageOf(string nextPage) => GetPageNumber(nextPage);
+
+        public bool LoadMore(int itemCount, string nextPage, int pageSize, int pageIndex) => ShouldLoadMore(itemCount, nextPage, pageSize, pageIndex);
+    }
+}
