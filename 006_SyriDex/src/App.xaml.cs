@@ -99,7 +99,11 @@ namespace SyriDex
             DataAccess.InitializeDatabase(Path.Combine(ApplicationData.Current.LocalFolder.Path, DATABASE_FILE_NAME));
 
             CurrentWindow = new MainWindow();
-            NavigateUserToCurrentLandingPage();
+            // Signed in, or in home mode: the main navigation; otherwise the landing screens.
+            ((MainWindow)CurrentWindow).RootFrame.Navigate(
+                AccountManager.Instance.IsAuthenticated || LocalUserSettings.Instance.UserType == UserMode.Home
+                    ? typeof(MainNavigationPage)
+                    : typeof(LandingScreensNavigationRootPage));
             CurrentWindow.Activate();
 
             // Token, curriculum data, tags, AI configuration and program sync, in the background.
@@ -108,13 +112,14 @@ namespace SyriDex
         }
 
         /// <summary>
-        /// Shows the main navigation when the user is signed in or in home mode, otherwise the
-        /// landing screens. The root frame's history is cleared.
+        /// Shows the main navigation when the user is signed in, otherwise the landing screens
+        /// (where a guest signs in, and where a signed-out user goes). The root frame's history is
+        /// cleared.
         /// </summary>
         public static void NavigateUserToCurrentLandingPage()
         {
             var rootFrame = ((MainWindow)CurrentWindow).RootFrame;
-            if (AccountManager.Instance.IsAuthenticated || LocalUserSettings.Instance.UserType == UserMode.Home)
+            if (AccountManager.Instance.IsAuthenticated)
             {
                 rootFrame.Navigate(typeof(MainNavigationPage));
             }
