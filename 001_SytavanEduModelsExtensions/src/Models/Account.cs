@@ -82,6 +82,7 @@ namespace Sytavan.Edu.Models
         public long Id { get; set; }
         public string ClassCode { get; set; }
         public string? Name { get; set; }
+        public List<FastClassLearnerResponse> Learners { get; set; } = new List<FastClassLearnerResponse>();
     }
 
     [JsonObject(NamingStrategyType = typeof(SnakeCaseNamingStrategy))]
@@ -89,6 +90,9 @@ namespace Sytavan.Edu.Models
     {
         public string FirstName { get; set; }
         public string Initial { get; set; }
+
+        /// <summary>The class roster's drop-down shows each learner by this text.</summary>
+        public override string ToString() => $"{FirstName} {Initial}";
     }
 
     public class FastClassNewUserLoginResult

@@ -72,6 +72,10 @@ namespace Sytavan.Edu.Models
         [NotMapped]
         [JsonIgnore]
         public List<ProgramRobot> ProgramRobots => ProgramRobot.GetProgramRobots(Robots);
+
+        [NotMapped]
+        [JsonIgnore]
+        public string? ImageUrl => Images.PrioritizedImageUrl();
     }
 
     /// <summary>One step of a lesson (owned table EduStep, keyed by its own Id).</summary>
