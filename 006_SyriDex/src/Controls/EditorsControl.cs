@@ -918,6 +918,11 @@ namespace SyriDex.Controls
 
         private void DriveControl_DriveCanceled(object? sender, EventArgs e)
         {
+            DispatcherQueue.EnqueueAsync(() =>
+            {
+                ViewModel.ShouldShowDriveControl = false;
+                driveControl.Dismiss();
+            });
         }
 
         private void DriveControl_ControlSpaceShortcut(object? sender, EventArgs e)

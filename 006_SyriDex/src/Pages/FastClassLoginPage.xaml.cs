@@ -38,7 +38,7 @@ public sealed partial class FastClassLoginPage : Page
 
     private void ClassCodeSignInCard_CloseClicked(object sender, EventArgs e)
     {
-
+        Frame.GoBack(XamlControlsHelper.DefaultSlideFromRightTransition);
     }
 
     private void ClassCodeSignInCard_LoginCompleteHandler(object sender, EventArgs e)

@@ -141,12 +141,16 @@ public sealed partial class LessonStepsEditorPage : Page
 
     private void SignInRequested(object sender, EventArgs e)
     {
-
+        App.NavigateUserToCurrentLandingPage();
     }
 
-    private void StartActivityRequested(object sender, EventArgs e)
+    private async void StartActivityRequested(object sender, EventArgs e)
     {
-
+        await ViewModel.StartChallenge();
+        if (e is LessonAnswerEventArgs answerArgs)
+        {
+            await ViewModel.CompleteStep(answerArgs);
+        }
     }
 
     private void activityViewButton_Click(object sender, RoutedEventArgs e = null)

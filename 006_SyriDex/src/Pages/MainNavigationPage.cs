@@ -59,7 +59,7 @@ namespace SyriDex.Pages
         private readonly List<NavigationPage> _pages = new()
         {
             new NavigationPage { Tag = "mainWindow", Page = typeof(MainWindow), Title = "", DataManipulationType = DataManipulationType.NONE },
-            new NavigationPage { Tag = "activities", Page = typeof(HomeActivitiesPage), Title = "lessons".GetLocalized(), DataManipulationType = DataManipulationType.NONE },
+            new NavigationPage { Tag = "activities", Page = typeof(HomePage), Title = "lessons".GetLocalized(), DataManipulationType = DataManipulationType.NONE },
             new NavigationPage { Tag = "myprograms", Page = typeof(MyProgramsPage), Title = "my_programs".GetLocalized(), DataManipulationType = DataManipulationType.MY_PROGRAMS },
             new NavigationPage { Tag = "spheroprograms", Page = typeof(SytavanProgramsPage), Title = "programs".GetLocalized(), DataManipulationType = DataManipulationType.SYTAVAN_PROGRAMS },
             new NavigationPage { Tag = "workbook", Page = typeof(WorkbookPage), Title = "workbook".GetLocalized(), DataManipulationType = DataManipulationType.WORKBOOK },
@@ -410,6 +410,15 @@ namespace SyriDex.Pages
             {
                 Content = ViewModel.LessonsText,
                 Foreground = whiteBrush,
+            });
+
+            // The home feed: continue learning, featured lessons and programs, messages.
+            NavView.MenuItems.Add(new NavigationViewItem
+            {
+                Name = "homePageItem",
+                Content = ViewModel.LessonsText,
+                Tag = "activities",
+                Icon = new SymbolIcon(Symbol.Home),
             });
 
             // The workbook entry appears only when at least one challenge exists. A change in

@@ -8,9 +8,9 @@ namespace SyriDex.Pages
         {
             this.InitializeComponent();
         }
-        private void SymbolIcon_Tapped(object sender, Microsoft.UI.Xaml.Input.TappedRoutedEventArgs e)
+        private async void SymbolIcon_Tapped(object sender, Microsoft.UI.Xaml.Input.TappedRoutedEventArgs e)
         {
-
+            await ViewModel.Refresh();
         }
 
 		/// <summary>
