@@ -84,7 +84,7 @@ namespace SyriDex.ViewModels
             {
                 // The label is updated before the flag is stored, so DriveText already matches
                 // when the IsCalibrating change notification fires.
-                DriveText = value ? "aiming".GetLocalized("SyriDex/Resources") : "drive".GetLocalized("SyriDex/Resources");
+                DriveText = value ? "aiming".GetLocalized("Resources") : "drive".GetLocalized("Resources");
 
                 SetProperty(ref _isCalibrating, value);
             }
