@@ -105,7 +105,7 @@ namespace SyriDex.Models
             
             set
             {
-                // Adds to a copied list, so the wrapped file's robots stay as they were.
+                // Adds to a copy of the wrapped file's robots, which then replaces them.
                 var robots = this._eduProgramFile?.Robots?.ToList();
                 if (robots != null)
                 {
@@ -113,6 +113,7 @@ namespace SyriDex.Models
                     {
                         robots.Add(new EduProgramRobot() { RobotId = r.id, Name = r.name });
                     });
+                    this._eduProgramFile.Robots = robots;
                 }
             }
         }
@@ -127,7 +128,7 @@ namespace SyriDex.Models
         /// <summary>
         /// With no file, blocks language and blocks canvas are assumed.
         /// </summary>
-        public ProgramLanguage ProgramLanguage => this._eduProgramFile?.ProgramLanguage ?? ProgramLanguage.SytavanBlocks;
+        public ProgramLanguage ProgramLanguage { get => this._eduProgramFile?.ProgramLanguage ?? ProgramLanguage.SytavanBlocks; set => this._eduProgramFile.ProgramLanguage = value; }
 
         public EduCanvasType CanvasType => this._eduProgramFile?.CanvasType ?? EduCanvasType.BLOCK;
 

@@ -234,7 +234,9 @@ namespace SyriDex.ViewModels
                     // saved as a new user copy. After that, the editor treats it as a user
                     // program.
                     isFromOtherSource = EditorProgram.ProgramType != EditorProgramType.USER_PROGRAM;
-                    var programFile = JsonConvert.DeserializeObject<EduProgramFile>(programFileJson);
+                    // The editor sends the program as it received it, in EditorProgramFile's names.
+                    var programFile = new EduProgramFile();
+                    JsonConvert.PopulateObject(programFileJson, new EditorProgramFile(programFile));
 
                     // The data service call runs on the dispatcher's thread.
                     UpdateProgramResponse response = await _dispatcher.EnqueueAsync(async () =>
