@@ -46,9 +46,9 @@ namespace SyriDex.Pages
 
         private void BackToSignInClicked(object sender, RoutedEventArgs e)
         {
-            // Resets only when the parent frame hosts the landing root page; otherwise the click
-            // does nothing.
-            if (XamlControlsHelper.GetParentFrame(this).Content is LandingScreensNavigationRootPage landingScreenRootPage)
+            // Resets only when the outermost frame hosts the landing root page; otherwise the
+            // click does nothing.
+            if (XamlControlsHelper.GetParentFrame(this, true).Content is LandingScreensNavigationRootPage landingScreenRootPage)
             {
                 landingScreenRootPage.ResetToMainLandingPage();
             }
