@@ -141,6 +141,19 @@ public class SyriDexTests
         Assert.False(PagingProbe.Create().LoadMore(itemCount, nextPage, pageSize, pageIndex));
     }
 
+    [Theory]
+    [InlineData(true, EduCanvasType.TEXT, EduProgramStatus.Rejected, "ic_vw_white_big.svg", "sytavan_dot_red_small.png")]
+    [InlineData(false, EduCanvasType.TEXT, EduProgramStatus.PendingModeration, "canvas_type_card_icon_text.png", "sytavan_dot_yellow_small.png")]
+    [InlineData(false, EduCanvasType.DRAW, EduProgramStatus.Private, "canvas_type_card_icon_draw.png", "sytavan_dot_grey_small.png")]
+    [InlineData(false, EduCanvasType.BLOCK, EduProgramStatus.Moderated, "canvas_type_card_icon_block.png", "sytavan_dot_green_small.png")]
+    public void ProgramCardShowsItsCanvasAndStatusIcons(bool isVirtual, EduCanvasType canvasType, EduProgramStatus status, string canvasIcon, string statusIcon)
+    {
+        var program = new EduLessonProgram { IsVirtual = isVirtual, CanvasType = canvasType, Status = status };
+
+        Assert.Equal("../Images/" + canvasIcon, program.CanvasTypeIconForCard());
+        Assert.Equal("../Images/" + statusIcon, program.StatusIndicatorIconForCard());
+    }
+
     /// <summary>
     /// Reaches the paging rules of BasePagingSource. It is made without running field initialisers,
     /// which would ask the running App for its data service.
