@@ -904,7 +904,7 @@ namespace LorveRix.Robot
 
         public void SendRobotToRobotInfraredMessage(byte code, byte strength, NotSupportedHandler notSupportedHandler = null)
         {
-            Run<Sensor.ISendRobotToRobotInfraredMessageCommand>(t => t.SendRobotToRobotInfraredMessageAsync(code, strength, strength, strength, strength), notSupportedHandler);
+            Run<Sensor.ISendInfraredMessageCommand>(t => t.SendInfraredMessageAsync(code, strength, strength, strength, strength), notSupportedHandler);
         }
 
         public async void ListenForRobotToRobotInfraredMessage(List<int> channels, uint duration, NotSupportedHandler notSupportedHandler = null)
