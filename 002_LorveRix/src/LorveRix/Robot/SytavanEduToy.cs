@@ -44,7 +44,7 @@ namespace LorveRix.Robot
 
         private readonly IToy _toy;
         private RobotPowerState _batteryState = RobotPowerState.Unknown;
-        private RobotPowerLevel _batteryLevel;
+        private RobotPowerLevel? _batteryLevel;
         private float _batteryPercent;
         private bool _isCharging;
         private AudioVolumeHandler _audioVolumeHandler;
@@ -454,7 +454,8 @@ namespace LorveRix.Robot
 
         private void SetBatteryState(RobotPowerState state)
         {
-            // Charging comes from the charger state where the robot reports it apart from the battery state.
+            // Charging comes from the charger state where the robot reports it apart from the battery state;
+            // elsewhere the battery state sets and clears it.
             if (state == RobotPowerState.Charging)
             {
                 _isCharging = true;
@@ -462,12 +463,13 @@ namespace LorveRix.Robot
             else
             {
                 _batteryState = state;
+                if (!(_toy is Power.IGetChargerStateCommand)) _isCharging = false;
             }
 
             PowerState = new RobotPower
             {
                 RobotPowerState = _isCharging ? RobotPowerState.Charging : _batteryState,
-                RobotPowerLevel = _batteryLevel,
+                RobotPowerLevel = _isCharging ? RobotPowerLevel.Charging : _batteryLevel,
                 Value = _batteryPercent
             };
             PowerChanged?.Invoke(this, PowerState);
