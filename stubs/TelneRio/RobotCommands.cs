@@ -40,6 +40,10 @@ namespace TelneRio
                     Leds[bit] = d[value++];
         }
 
+        public byte[] DisplayColor { get; private set; } = new byte[3];
+
+        public string DisplayText { get; private set; }
+
         private static readonly Dictionary<int, Command> Commands = new Dictionary<int, Command>
         {
             // v1 Core (0x00), Bootloader (0x01)
@@ -127,10 +131,16 @@ namespace TelneRio
             { K(0x13, 0x26), (r, d, t) => Be(3.7f, 3.5f, 3.4f) },
             { K(0x13, 0x28), (r, d, t) => Be((byte)0) },
             { K(0x13, 0x2A), Ok },
-            // Display (0x15)
+            // Display (0x15): a colour fill, or text over a background colour, or an asset by id (0x10, looping or
+            // not), turned by the rotation; an asset that does not loop completes at once
+            { K(0x15, 0x02), Set((r, d, t) => { r.DisplayColor = d[..3]; r.DisplayText = null; r._kept.Remove(K(0x15, 0x10)); }) },
+            { K(0x15, 0x03), Set((r, d, t) => { r.DisplayText = Encoding.Latin1.GetString(d[..^8]).TrimEnd((char)0); r.DisplayColor = d[^5..^2]; r._kept.Remove(K(0x15, 0x10)); }) },
+            { K(0x15, 0x0B), Keep(0x15, 0x0B) },
+            { K(0x15, 0x10), (r, d, t) => { r._kept[K(0x15, 0x10)] = d; r.DisplayText = null; if (d[4] == 0 && r._enabled.Contains(K(0x15, 0x18))) r.Later(0x15, 0x1B, d[..4]); return null; } },
+            { K(0x15, 0x14), Keep(0x15, 0x14) },
             { K(0x15, 0x18), Enable(0x15, 0x18) },
             { K(0x15, 0x19), Enable(0x15, 0x19) },
-            { K(0x15, 0x1A), (r, d, t) => Be(true) },
+            { K(0x15, 0x1A), (r, d, t) => Be(!(r._kept.TryGetValue(K(0x15, 0x10), out var a) && a[4] != 0)) },
             // Drive (0x16); normalized speeds are -127..127
             { K(0x16, 0x01), Set((r, d, t) => r.RawMotors(d)) },
             { K(0x16, 0x06), Set((r, d, t) => r.Drive(r.Speed, 0, r.Reverse)) },

@@ -43,7 +43,22 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         IGetAnimationCompleteStatusCommand,
         IGetAnimationCompleteStatusResponse,
         IAnimationCompleteAsync,
-        IDisplayProtectionChangedAsync
+        IDisplayProtectionChangedAsync,
+        ISetDisplayColorTargetCommand,
+        ISetDisplayColorCommand,
+        ISetDisplayColorResponse,
+        ISetDisplayTextTargetCommand,
+        ISetDisplayTextCommand,
+        ISetDisplayTextResponse,
+        ISetDisplayRotationTargetCommand,
+        ISetDisplayRotationCommand,
+        ISetDisplayRotationResponse,
+        ISetAnimationIdAndLoopingTargetCommand,
+        ISetAnimationIdAndLoopingCommand,
+        ISetAnimationIdAndLoopingResponse,
+        ISetDisplayLiveSensorDataTargetCommand,
+        ISetDisplayLiveSensorDataCommand,
+        ISetDisplayLiveSensorDataResponse
     {
     }
 }

@@ -12,7 +12,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
     /// <summary>
     /// BOLT+ toy: the BOLT commands plus its display and sensitivity-based collision detection.
     /// </summary>
-    internal sealed class SytavanBoltPlusToy : SytavanMatrixToy, ISytavanBoltPlusToy, IOnDriveDistanceAtYawNormalizedResponse, IOnDriveTimeAtYawNormalizedResponse, IOnReachedEndDriveToDistanceAsync, IOnReachedEndDriveForTimeAsync, IOnConfigureCollisionThresholdResponse, IOnConfigureSensitivityBasedCollisionDetectionResponse, IOnEnableSensitivityBasedCollisionDetectionNotifyResponse, IOnSensitivityBasedCollisionDetectedNotify, IOnSetAllLedsWith32BitMaskResponse, IOnForceBleDisconnectResponse, IOnEnableAnimationCompleteAsyncsResponse, IOnEnableDisplayProtectionAsyncsResponse, IOnGetAnimationCompleteStatusResponse, IOnAnimationCompleteAsync, IOnDisplayProtectionChangedAsync
+    internal sealed class SytavanBoltPlusToy : SytavanMatrixToy, ISytavanBoltPlusToy, IOnDriveDistanceAtYawNormalizedResponse, IOnDriveTimeAtYawNormalizedResponse, IOnReachedEndDriveToDistanceAsync, IOnReachedEndDriveForTimeAsync, IOnConfigureCollisionThresholdResponse, IOnConfigureSensitivityBasedCollisionDetectionResponse, IOnEnableSensitivityBasedCollisionDetectionNotifyResponse, IOnSensitivityBasedCollisionDetectedNotify, IOnSetAllLedsWith32BitMaskResponse, IOnForceBleDisconnectResponse, IOnEnableAnimationCompleteAsyncsResponse, IOnEnableDisplayProtectionAsyncsResponse, IOnGetAnimationCompleteStatusResponse, IOnAnimationCompleteAsync, IOnDisplayProtectionChangedAsync, IOnSetDisplayColorResponse, IOnSetDisplayTextResponse, IOnSetDisplayRotationResponse, IOnSetAnimationIdAndLoopingResponse, IOnSetDisplayLiveSensorDataResponse
     {
         private readonly DriveDistanceAtYawNormalizedCommand _driveDistanceAtYawNormalizedCommand;
         private readonly DriveTimeAtYawNormalizedCommand _driveTimeAtYawNormalizedCommand;
@@ -29,6 +29,11 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         private readonly GetAnimationCompleteStatusCommand _getAnimationCompleteStatusCommand;
         private readonly AnimationCompleteAsyncCommand _animationCompleteAsyncCommand;
         private readonly DisplayProtectionChangedAsyncCommand _displayProtectionChangedAsyncCommand;
+        private readonly SetDisplayColorCommand _setDisplayColorCommand;
+        private readonly SetDisplayTextCommand _setDisplayTextCommand;
+        private readonly SetDisplayRotationCommand _setDisplayRotationCommand;
+        private readonly SetAnimationIdAndLoopingCommand _setAnimationIdAndLoopingCommand;
+        private readonly SetDisplayLiveSensorDataCommand _setDisplayLiveSensorDataCommand;
 
         public override ToyTypes ToyType => ToyTypes.SytavanBoltPlus;
 
@@ -50,6 +55,11 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
             _getAnimationCompleteStatusCommand = new GetAnimationCompleteStatusCommand(this);
             _animationCompleteAsyncCommand = new AnimationCompleteAsyncCommand(this);
             _displayProtectionChangedAsyncCommand = new DisplayProtectionChangedAsyncCommand(this);
+            _setDisplayColorCommand = new SetDisplayColorCommand(this);
+            _setDisplayTextCommand = new SetDisplayTextCommand(this);
+            _setDisplayRotationCommand = new SetDisplayRotationCommand(this);
+            _setAnimationIdAndLoopingCommand = new SetAnimationIdAndLoopingCommand(this);
+            _setDisplayLiveSensorDataCommand = new SetDisplayLiveSensorDataCommand(this);
         }
 
         public event EventHandler<DriveDistanceAtYawNormalizedResponseEventArgs> DriveDistanceAtYawNormalizedResponseHandler;
@@ -136,5 +146,40 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
 
         public event EventHandler<DisplayProtectionChangedAsyncEventArgs> DisplayProtectionChangedAsyncHandler;
         void IOnDisplayProtectionChangedAsync.OnDisplayProtectionChangedAsync(DisplayProtectionChangedAsyncEventArgs args) => DisplayProtectionChangedAsyncHandler?.Invoke(this, args);
+
+        public event EventHandler<SetDisplayColorResponseEventArgs> SetDisplayColorResponseHandler;
+        public void SetDisplayColor(byte red, byte green, byte blue) => _setDisplayColorCommand.SetDisplayColor(red, green, blue);
+        public void SetDisplayColor(byte red, byte green, byte blue, byte targetId) => _setDisplayColorCommand.SetDisplayColor(red, green, blue, targetId);
+        public Task SetDisplayColorAsync(byte red, byte green, byte blue) => _setDisplayColorCommand.SetDisplayColorAsync(red, green, blue);
+        public Task SetDisplayColorAsync(byte red, byte green, byte blue, byte targetId) => _setDisplayColorCommand.SetDisplayColorAsync(red, green, blue, targetId);
+        void IOnSetDisplayColorResponse.OnSetDisplayColorResponse(SetDisplayColorResponseEventArgs args) => SetDisplayColorResponseHandler?.Invoke(this, args);
+
+        public event EventHandler<SetDisplayTextResponseEventArgs> SetDisplayTextResponseHandler;
+        public void SetDisplayText(string text, byte textColorRed, byte textColorGreen, byte textColorBlue, byte backgroundColorRed, byte backgroundColorGreen, byte backgroundColorBlue, FontIndices fontIndex) => _setDisplayTextCommand.SetDisplayText(text, textColorRed, textColorGreen, textColorBlue, backgroundColorRed, backgroundColorGreen, backgroundColorBlue, fontIndex);
+        public void SetDisplayText(string text, byte textColorRed, byte textColorGreen, byte textColorBlue, byte backgroundColorRed, byte backgroundColorGreen, byte backgroundColorBlue, FontIndices fontIndex, byte targetId) => _setDisplayTextCommand.SetDisplayText(text, textColorRed, textColorGreen, textColorBlue, backgroundColorRed, backgroundColorGreen, backgroundColorBlue, fontIndex, targetId);
+        public Task SetDisplayTextAsync(string text, byte textColorRed, byte textColorGreen, byte textColorBlue, byte backgroundColorRed, byte backgroundColorGreen, byte backgroundColorBlue, FontIndices fontIndex) => _setDisplayTextCommand.SetDisplayTextAsync(text, textColorRed, textColorGreen, textColorBlue, backgroundColorRed, backgroundColorGreen, backgroundColorBlue, fontIndex);
+        public Task SetDisplayTextAsync(string text, byte textColorRed, byte textColorGreen, byte textColorBlue, byte backgroundColorRed, byte backgroundColorGreen, byte backgroundColorBlue, FontIndices fontIndex, byte targetId) => _setDisplayTextCommand.SetDisplayTextAsync(text, textColorRed, textColorGreen, textColorBlue, backgroundColorRed, backgroundColorGreen, backgroundColorBlue, fontIndex, targetId);
+        void IOnSetDisplayTextResponse.OnSetDisplayTextResponse(SetDisplayTextResponseEventArgs args) => SetDisplayTextResponseHandler?.Invoke(this, args);
+
+        public event EventHandler<SetDisplayRotationResponseEventArgs> SetDisplayRotationResponseHandler;
+        public void SetDisplayRotation(DisplayRotations rotation) => _setDisplayRotationCommand.SetDisplayRotation(rotation);
+        public void SetDisplayRotation(DisplayRotations rotation, byte targetId) => _setDisplayRotationCommand.SetDisplayRotation(rotation, targetId);
+        public Task SetDisplayRotationAsync(DisplayRotations rotation) => _setDisplayRotationCommand.SetDisplayRotationAsync(rotation);
+        public Task SetDisplayRotationAsync(DisplayRotations rotation, byte targetId) => _setDisplayRotationCommand.SetDisplayRotationAsync(rotation, targetId);
+        void IOnSetDisplayRotationResponse.OnSetDisplayRotationResponse(SetDisplayRotationResponseEventArgs args) => SetDisplayRotationResponseHandler?.Invoke(this, args);
+
+        public event EventHandler<SetAnimationIdAndLoopingResponseEventArgs> SetAnimationIdAndLoopingResponseHandler;
+        public void SetAnimationIdAndLooping(uint animationId, bool isLooping) => _setAnimationIdAndLoopingCommand.SetAnimationIdAndLooping(animationId, isLooping);
+        public void SetAnimationIdAndLooping(uint animationId, bool isLooping, byte targetId) => _setAnimationIdAndLoopingCommand.SetAnimationIdAndLooping(animationId, isLooping, targetId);
+        public Task SetAnimationIdAndLoopingAsync(uint animationId, bool isLooping) => _setAnimationIdAndLoopingCommand.SetAnimationIdAndLoopingAsync(animationId, isLooping);
+        public Task SetAnimationIdAndLoopingAsync(uint animationId, bool isLooping, byte targetId) => _setAnimationIdAndLoopingCommand.SetAnimationIdAndLoopingAsync(animationId, isLooping, targetId);
+        void IOnSetAnimationIdAndLoopingResponse.OnSetAnimationIdAndLoopingResponse(SetAnimationIdAndLoopingResponseEventArgs args) => SetAnimationIdAndLoopingResponseHandler?.Invoke(this, args);
+
+        public event EventHandler<SetDisplayLiveSensorDataResponseEventArgs> SetDisplayLiveSensorDataResponseHandler;
+        public void SetDisplayLiveSensorData(uint sensorMask) => _setDisplayLiveSensorDataCommand.SetDisplayLiveSensorData(sensorMask);
+        public void SetDisplayLiveSensorData(uint sensorMask, byte targetId) => _setDisplayLiveSensorDataCommand.SetDisplayLiveSensorData(sensorMask, targetId);
+        public Task SetDisplayLiveSensorDataAsync(uint sensorMask) => _setDisplayLiveSensorDataCommand.SetDisplayLiveSensorDataAsync(sensorMask);
+        public Task SetDisplayLiveSensorDataAsync(uint sensorMask, byte targetId) => _setDisplayLiveSensorDataCommand.SetDisplayLiveSensorDataAsync(sensorMask, targetId);
+        void IOnSetDisplayLiveSensorDataResponse.OnSetDisplayLiveSensorDataResponse(SetDisplayLiveSensorDataResponseEventArgs args) => SetDisplayLiveSensorDataResponseHandler?.Invoke(this, args);
     }
 }
