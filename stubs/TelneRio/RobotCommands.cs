@@ -44,6 +44,12 @@ namespace TelneRio
 
         public string DisplayText { get; private set; }
 
+        private void Play()
+        {
+            if (_kept.TryGetValue(K(0x1A, 0x38), out var animation) && animation[1] == 0)
+                Later(0x1A, 0x51, Be((byte)0));
+        }
+
         private static readonly Dictionary<int, Command> Commands = new Dictionary<int, Command>
         {
             // v1 Core (0x00), Bootloader (0x01)
@@ -213,6 +219,13 @@ namespace TelneRio
             { K(0x1A, 0x2D), Ok }, { K(0x1A, 0x2F), Ok },
             { K(0x1A, 0x31), (r, d, t) => d[..1] },
             { K(0x1A, 0x32), Set((r, d, t) => r.Later(0x1A, 0x51, Be((byte)0))) },
+            // the matrix animation (0x38: index, looping) pauses (0x36), resumes (0x35) and resets to its start
+            // (0x37); one that does not loop completes when played or reset
+            { K(0x1A, 0x35), Set((r, d, t) => r._enabled.Remove(K(0x1A, 0x36))) },
+            { K(0x1A, 0x36), Set((r, d, t) => { if (r._kept.ContainsKey(K(0x1A, 0x38))) r._enabled.Add(K(0x1A, 0x36)); }) },
+            { K(0x1A, 0x37), Set((r, d, t) => { r._enabled.Remove(K(0x1A, 0x36)); r.Play(); }) },
+            { K(0x1A, 0x38), Set((r, d, t) => { r._kept[K(0x1A, 0x38)] = d; r._enabled.Remove(K(0x1A, 0x36)); r.Play(); }) },
+            { K(0x1A, 0x39), Keep(0x1A, 0x39) },
             { K(0x1A, 0x3A), Ok },
             { K(0x1A, 0x3B), Set((r, d, t) => { if (d[4] == 0) r.Later(0x1A, 0x3C, Be((byte)0)); }) },
             { K(0x1A, 0x42), Ok },

@@ -35,7 +35,22 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         ISaveCompressedFramePlayer64BitFrameTargetCommand,
         ISaveCompressedFramePlayer64BitFrameCommand,
         ISaveCompressedFramePlayer64BitFrameResponse,
-        ICompressedFramePlayerAnimationCompleteNotify
+        ICompressedFramePlayerAnimationCompleteNotify,
+        IPlayCompressedFramePlayerAnimationWithLoopOptionTargetCommand,
+        IPlayCompressedFramePlayerAnimationWithLoopOptionCommand,
+        IPlayCompressedFramePlayerAnimationWithLoopOptionResponse,
+        IPauseCompressedFramePlayerAnimationTargetCommand,
+        IPauseCompressedFramePlayerAnimationCommand,
+        IPauseCompressedFramePlayerAnimationResponse,
+        IResumeCompressedFramePlayerAnimationTargetCommand,
+        IResumeCompressedFramePlayerAnimationCommand,
+        IResumeCompressedFramePlayerAnimationResponse,
+        IResetCompressedFramePlayerAnimationTargetCommand,
+        IResetCompressedFramePlayerAnimationCommand,
+        IResetCompressedFramePlayerAnimationResponse,
+        IOverrideCompressedFramePlayerAnimationGlobalSettingsTargetCommand,
+        IOverrideCompressedFramePlayerAnimationGlobalSettingsCommand,
+        IOverrideCompressedFramePlayerAnimationGlobalSettingsResponse
     {
     }
 }

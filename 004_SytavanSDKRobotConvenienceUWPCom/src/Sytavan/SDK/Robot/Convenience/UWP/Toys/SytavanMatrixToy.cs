@@ -10,7 +10,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
     /// <summary>
     /// BOLT and BOLT+: the infrared toy plus the compressed frame player of the 8x8 LED matrix.
     /// </summary>
-    internal abstract class SytavanMatrixToy : SytavanInfraredToy, ISytavanMatrixToy, IOnSetCompressedFramePlayerOneColorResponse, IOnSetCompressedFramePlayerPixelResponse, IOnSetCompressedFramePlayerSingleCharacterResponse, IOnSetCompressedFramePlayerTextScrollingResponse, IOnSetCompressedFramePlayerTextScrollingNotify, IOnSetCompressedFramePlayerFrameRotationResponse, IOnPlayCompressedFramePlayerAnimationResponse, IOnSaveCompressedFramePlayerAnimationResponse, IOnSaveCompressedFramePlayer64BitFrameResponse, IOnCompressedFramePlayerAnimationCompleteNotify
+    internal abstract class SytavanMatrixToy : SytavanInfraredToy, ISytavanMatrixToy, IOnSetCompressedFramePlayerOneColorResponse, IOnSetCompressedFramePlayerPixelResponse, IOnSetCompressedFramePlayerSingleCharacterResponse, IOnSetCompressedFramePlayerTextScrollingResponse, IOnSetCompressedFramePlayerTextScrollingNotify, IOnSetCompressedFramePlayerFrameRotationResponse, IOnPlayCompressedFramePlayerAnimationResponse, IOnSaveCompressedFramePlayerAnimationResponse, IOnSaveCompressedFramePlayer64BitFrameResponse, IOnCompressedFramePlayerAnimationCompleteNotify, IOnPlayCompressedFramePlayerAnimationWithLoopOptionResponse, IOnPauseCompressedFramePlayerAnimationResponse, IOnResumeCompressedFramePlayerAnimationResponse, IOnResetCompressedFramePlayerAnimationResponse, IOnOverrideCompressedFramePlayerAnimationGlobalSettingsResponse
     {
         private readonly SetCompressedFramePlayerOneColorCommand _setCompressedFramePlayerOneColorCommand;
         private readonly SetCompressedFramePlayerPixelCommand _setCompressedFramePlayerPixelCommand;
@@ -22,6 +22,11 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         private readonly SaveCompressedFramePlayerAnimationCommand _saveCompressedFramePlayerAnimationCommand;
         private readonly SaveCompressedFramePlayer64BitFrameCommand _saveCompressedFramePlayer64BitFrameCommand;
         private readonly CompressedFramePlayerAnimationCompleteNotifyCommand _compressedFramePlayerAnimationCompleteNotifyCommand;
+        private readonly PlayCompressedFramePlayerAnimationWithLoopOptionCommand _playCompressedFramePlayerAnimationWithLoopOptionCommand;
+        private readonly PauseCompressedFramePlayerAnimationCommand _pauseCompressedFramePlayerAnimationCommand;
+        private readonly ResumeCompressedFramePlayerAnimationCommand _resumeCompressedFramePlayerAnimationCommand;
+        private readonly ResetCompressedFramePlayerAnimationCommand _resetCompressedFramePlayerAnimationCommand;
+        private readonly OverrideCompressedFramePlayerAnimationGlobalSettingsCommand _overrideCompressedFramePlayerAnimationGlobalSettingsCommand;
         private readonly Controls.v2.MatrixAnimationControl _matrixAnimationControl;
 
         public Controls.IMatrixAnimationControl MatrixAnimationControl => _matrixAnimationControl;
@@ -39,6 +44,11 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
             _saveCompressedFramePlayerAnimationCommand = new SaveCompressedFramePlayerAnimationCommand(this);
             _saveCompressedFramePlayer64BitFrameCommand = new SaveCompressedFramePlayer64BitFrameCommand(this);
             _compressedFramePlayerAnimationCompleteNotifyCommand = new CompressedFramePlayerAnimationCompleteNotifyCommand(this);
+            _playCompressedFramePlayerAnimationWithLoopOptionCommand = new PlayCompressedFramePlayerAnimationWithLoopOptionCommand(this);
+            _pauseCompressedFramePlayerAnimationCommand = new PauseCompressedFramePlayerAnimationCommand(this);
+            _resumeCompressedFramePlayerAnimationCommand = new ResumeCompressedFramePlayerAnimationCommand(this);
+            _resetCompressedFramePlayerAnimationCommand = new ResetCompressedFramePlayerAnimationCommand(this);
+            _overrideCompressedFramePlayerAnimationGlobalSettingsCommand = new OverrideCompressedFramePlayerAnimationGlobalSettingsCommand(this);
             _matrixAnimationControl = new Controls.v2.MatrixAnimationControl(this);
         }
 
@@ -103,5 +113,40 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
 
         public event EventHandler<CompressedFramePlayerAnimationCompleteNotifyEventArgs> CompressedFramePlayerAnimationCompleteNotifyHandler;
         void IOnCompressedFramePlayerAnimationCompleteNotify.OnCompressedFramePlayerAnimationCompleteNotify(CompressedFramePlayerAnimationCompleteNotifyEventArgs args) => CompressedFramePlayerAnimationCompleteNotifyHandler?.Invoke(this, args);
+
+        public event EventHandler<PlayCompressedFramePlayerAnimationWithLoopOptionResponseEventArgs> PlayCompressedFramePlayerAnimationWithLoopOptionResponseHandler;
+        public void PlayCompressedFramePlayerAnimationWithLoopOption(byte animationIndex, bool isLooping) => _playCompressedFramePlayerAnimationWithLoopOptionCommand.PlayCompressedFramePlayerAnimationWithLoopOption(animationIndex, isLooping);
+        public void PlayCompressedFramePlayerAnimationWithLoopOption(byte animationIndex, bool isLooping, byte targetId) => _playCompressedFramePlayerAnimationWithLoopOptionCommand.PlayCompressedFramePlayerAnimationWithLoopOption(animationIndex, isLooping, targetId);
+        public Task PlayCompressedFramePlayerAnimationWithLoopOptionAsync(byte animationIndex, bool isLooping) => _playCompressedFramePlayerAnimationWithLoopOptionCommand.PlayCompressedFramePlayerAnimationWithLoopOptionAsync(animationIndex, isLooping);
+        public Task PlayCompressedFramePlayerAnimationWithLoopOptionAsync(byte animationIndex, bool isLooping, byte targetId) => _playCompressedFramePlayerAnimationWithLoopOptionCommand.PlayCompressedFramePlayerAnimationWithLoopOptionAsync(animationIndex, isLooping, targetId);
+        void IOnPlayCompressedFramePlayerAnimationWithLoopOptionResponse.OnPlayCompressedFramePlayerAnimationWithLoopOptionResponse(PlayCompressedFramePlayerAnimationWithLoopOptionResponseEventArgs args) => PlayCompressedFramePlayerAnimationWithLoopOptionResponseHandler?.Invoke(this, args);
+
+        public event EventHandler<PauseCompressedFramePlayerAnimationResponseEventArgs> PauseCompressedFramePlayerAnimationResponseHandler;
+        public void PauseCompressedFramePlayerAnimation() => _pauseCompressedFramePlayerAnimationCommand.PauseCompressedFramePlayerAnimation();
+        public void PauseCompressedFramePlayerAnimation(byte targetId) => _pauseCompressedFramePlayerAnimationCommand.PauseCompressedFramePlayerAnimation(targetId);
+        public Task PauseCompressedFramePlayerAnimationAsync() => _pauseCompressedFramePlayerAnimationCommand.PauseCompressedFramePlayerAnimationAsync();
+        public Task PauseCompressedFramePlayerAnimationAsync(byte targetId) => _pauseCompressedFramePlayerAnimationCommand.PauseCompressedFramePlayerAnimationAsync(targetId);
+        void IOnPauseCompressedFramePlayerAnimationResponse.OnPauseCompressedFramePlayerAnimationResponse(PauseCompressedFramePlayerAnimationResponseEventArgs args) => PauseCompressedFramePlayerAnimationResponseHandler?.Invoke(this, args);
+
+        public event EventHandler<ResumeCompressedFramePlayerAnimationResponseEventArgs> ResumeCompressedFramePlayerAnimationResponseHandler;
+        public void ResumeCompressedFramePlayerAnimation() => _resumeCompressedFramePlayerAnimationCommand.ResumeCompressedFramePlayerAnimation();
+        public void ResumeCompressedFramePlayerAnimation(byte targetId) => _resumeCompressedFramePlayerAnimationCommand.ResumeCompressedFramePlayerAnimation(targetId);
+        public Task ResumeCompressedFramePlayerAnimationAsync() => _resumeCompressedFramePlayerAnimationCommand.ResumeCompressedFramePlayerAnimationAsync();
+        public Task ResumeCompressedFramePlayerAnimationAsync(byte targetId) => _resumeCompressedFramePlayerAnimationCommand.ResumeCompressedFramePlayerAnimationAsync(targetId);
+        void IOnResumeCompressedFramePlayerAnimationResponse.OnResumeCompressedFramePlayerAnimationResponse(ResumeCompressedFramePlayerAnimationResponseEventArgs args) => ResumeCompressedFramePlayerAnimationResponseHandler?.Invoke(this, args);
+
+        public event EventHandler<ResetCompressedFramePlayerAnimationResponseEventArgs> ResetCompressedFramePlayerAnimationResponseHandler;
+        public void ResetCompressedFramePlayerAnimation() => _resetCompressedFramePlayerAnimationCommand.ResetCompressedFramePlayerAnimation();
+        public void ResetCompressedFramePlayerAnimation(byte targetId) => _resetCompressedFramePlayerAnimationCommand.ResetCompressedFramePlayerAnimation(targetId);
+        public Task ResetCompressedFramePlayerAnimationAsync() => _resetCompressedFramePlayerAnimationCommand.ResetCompressedFramePlayerAnimationAsync();
+        public Task ResetCompressedFramePlayerAnimationAsync(byte targetId) => _resetCompressedFramePlayerAnimationCommand.ResetCompressedFramePlayerAnimationAsync(targetId);
+        void IOnResetCompressedFramePlayerAnimationResponse.OnResetCompressedFramePlayerAnimationResponse(ResetCompressedFramePlayerAnimationResponseEventArgs args) => ResetCompressedFramePlayerAnimationResponseHandler?.Invoke(this, args);
+
+        public event EventHandler<OverrideCompressedFramePlayerAnimationGlobalSettingsResponseEventArgs> OverrideCompressedFramePlayerAnimationGlobalSettingsResponseHandler;
+        public void OverrideCompressedFramePlayerAnimationGlobalSettings(byte speedFps, FadeOverrideOptions fadeOption) => _overrideCompressedFramePlayerAnimationGlobalSettingsCommand.OverrideCompressedFramePlayerAnimationGlobalSettings(speedFps, fadeOption);
+        public void OverrideCompressedFramePlayerAnimationGlobalSettings(byte speedFps, FadeOverrideOptions fadeOption, byte targetId) => _overrideCompressedFramePlayerAnimationGlobalSettingsCommand.OverrideCompressedFramePlayerAnimationGlobalSettings(speedFps, fadeOption, targetId);
+        public Task OverrideCompressedFramePlayerAnimationGlobalSettingsAsync(byte speedFps, FadeOverrideOptions fadeOption) => _overrideCompressedFramePlayerAnimationGlobalSettingsCommand.OverrideCompressedFramePlayerAnimationGlobalSettingsAsync(speedFps, fadeOption);
+        public Task OverrideCompressedFramePlayerAnimationGlobalSettingsAsync(byte speedFps, FadeOverrideOptions fadeOption, byte targetId) => _overrideCompressedFramePlayerAnimationGlobalSettingsCommand.OverrideCompressedFramePlayerAnimationGlobalSettingsAsync(speedFps, fadeOption, targetId);
+        void IOnOverrideCompressedFramePlayerAnimationGlobalSettingsResponse.OnOverrideCompressedFramePlayerAnimationGlobalSettingsResponse(OverrideCompressedFramePlayerAnimationGlobalSettingsResponseEventArgs args) => OverrideCompressedFramePlayerAnimationGlobalSettingsResponseHandler?.Invoke(this, args);
     }
 }
