@@ -211,6 +211,7 @@ namespace TelneRio
             // Io (0x1A); LEDs by channel index (main LED red, green, blue = 0, 1, 2; back LED 3)
             { K(0x1A, 0x07), (r, d, t) => d },
             { K(0x1A, 0x08), Keep(0x1A, 0x08) },
+            { K(0x1A, 0x09), Kept(0x1A, 0x08, Be((byte)255)) },
             { K(0x1A, 0x0A), Ok },
             { K(0x1A, 0x0E), Set((r, d, t) => r.SetLeds(d, 2)) },
             { K(0x1A, 0x19), Ok },

@@ -65,7 +65,10 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         ISetAudioVolumeResponse,
         IStopAllAudioTargetCommand,
         IStopAllAudioCommand,
-        IStopAllAudioResponse
+        IStopAllAudioResponse,
+        IGetAudioVolumeTargetCommand,
+        IGetAudioVolumeCommand,
+        IGetAudioVolumeResponse
     {
     }
 }

@@ -11,7 +11,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
     /// <summary>
     /// R2-D2 and R2-Q5 toys: the common v2 commands plus animations, head, legs and audio.
     /// </summary>
-    internal abstract class R2Toy : SytavanV2Toy, IOnGetSecondaryMainAppVersionResponse, IOnGetSecondaryMainAppVersionNotify, IOnEnableBatteryStateChangedNotifyResponse, IOnBatteryStateChangedNotify, IOnPlayAnimationResponse, IOnPlayAnimationCompleteNotify, IOnStopAnimationResponse, IOnPerformLegActionResponse, IOnSetHeadPositionResponse, IOnGetHeadPositionResponse, IOnSetLegPositionResponse, IOnGetLegPositionResponse, IOnGetLegActionResponse, IOnEnableLegActionNotifyResponse, IOnLegActionCompleteNotify, IOnEnableIdleAnimationsResponse, IOnEnableTrophyModeResponse, IOnGetTrophyModeEnabledResponse, IOnSetAllLedsWith16BitMaskResponse, IOnPlayAudioFile, IOnSetAudioVolumeResponse, IOnStopAllAudioResponse
+    internal abstract class R2Toy : SytavanV2Toy, IOnGetSecondaryMainAppVersionResponse, IOnGetSecondaryMainAppVersionNotify, IOnEnableBatteryStateChangedNotifyResponse, IOnBatteryStateChangedNotify, IOnPlayAnimationResponse, IOnPlayAnimationCompleteNotify, IOnStopAnimationResponse, IOnPerformLegActionResponse, IOnSetHeadPositionResponse, IOnGetHeadPositionResponse, IOnSetLegPositionResponse, IOnGetLegPositionResponse, IOnGetLegActionResponse, IOnEnableLegActionNotifyResponse, IOnLegActionCompleteNotify, IOnEnableIdleAnimationsResponse, IOnEnableTrophyModeResponse, IOnGetTrophyModeEnabledResponse, IOnSetAllLedsWith16BitMaskResponse, IOnPlayAudioFile, IOnSetAudioVolumeResponse, IOnStopAllAudioResponse, IOnGetAudioVolumeResponse
     {
         private readonly GetSecondaryMainAppVersionCommand _getSecondaryMainAppVersionCommand;
         private readonly GetSecondaryMainAppVersionNotifyCommand _getSecondaryMainAppVersionNotifyCommand;
@@ -35,6 +35,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         private readonly PlayAudioFileCommand _playAudioFileCommand;
         private readonly SetAudioVolumeCommand _setAudioVolumeCommand;
         private readonly StopAllAudioCommand _stopAllAudioCommand;
+        private readonly GetAudioVolumeCommand _getAudioVolumeCommand;
 
         protected R2Toy(INativeBridgeAdapter nativeBridgeAdapter, int nativeToy, string discoveryString)
             : base(nativeBridgeAdapter, nativeToy, discoveryString, false)
@@ -61,6 +62,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
             _playAudioFileCommand = new PlayAudioFileCommand(this);
             _setAudioVolumeCommand = new SetAudioVolumeCommand(this);
             _stopAllAudioCommand = new StopAllAudioCommand(this);
+            _getAudioVolumeCommand = new GetAudioVolumeCommand(this);
         }
 
         public event EventHandler<GetSecondaryMainAppVersionResponseEventArgs> GetSecondaryMainAppVersionResponseHandler;
@@ -200,5 +202,12 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         public Task StopAllAudioAsync() => _stopAllAudioCommand.StopAllAudioAsync();
         public Task StopAllAudioAsync(byte targetId) => _stopAllAudioCommand.StopAllAudioAsync(targetId);
         void IOnStopAllAudioResponse.OnStopAllAudioResponse(StopAllAudioResponseEventArgs args) => StopAllAudioResponseHandler?.Invoke(this, args);
+
+        public event EventHandler<GetAudioVolumeResponseEventArgs> GetAudioVolumeResponseHandler;
+        public void GetAudioVolume() => _getAudioVolumeCommand.GetAudioVolume();
+        public void GetAudioVolume(byte targetId) => _getAudioVolumeCommand.GetAudioVolume(targetId);
+        public Task GetAudioVolumeAsync() => _getAudioVolumeCommand.GetAudioVolumeAsync();
+        public Task GetAudioVolumeAsync(byte targetId) => _getAudioVolumeCommand.GetAudioVolumeAsync(targetId);
+        void IOnGetAudioVolumeResponse.OnGetAudioVolumeResponse(GetAudioVolumeResponseEventArgs args) => GetAudioVolumeResponseHandler?.Invoke(this, args);
     }
 }
