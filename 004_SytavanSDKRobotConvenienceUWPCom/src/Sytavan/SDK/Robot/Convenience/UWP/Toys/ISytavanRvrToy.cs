@@ -81,7 +81,10 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         IColorDetectionNotify,
         IGetCurrentDetectedColorReadingTargetCommand,
         IGetCurrentDetectedColorReadingCommand,
-        IGetCurrentDetectedColorReadingResponse
+        IGetCurrentDetectedColorReadingResponse,
+        ISetActiveColorPaletteTargetCommand,
+        ISetActiveColorPaletteCommand,
+        ISetActiveColorPaletteResponse
     {
     }
 }

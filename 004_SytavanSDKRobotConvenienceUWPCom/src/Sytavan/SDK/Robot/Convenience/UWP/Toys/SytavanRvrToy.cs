@@ -14,7 +14,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
     /// <summary>
     /// RVR toy: v2 protocol on two processors, with motor, efuse and color sensor services.
     /// </summary>
-    internal sealed class SytavanRvrToy : SytavanInfraredToy, ISytavanRvrToy, IOnGetChassisIdResponse, IOnDriveRcNormalizedResponse, IOnDriveDistanceAtYawNormalizedResponse, IOnDriveTimeAtYawNormalizedResponse, IOnReachedEndDriveToDistanceAsync, IOnReachedEndDriveForTimeAsync, IOnConfigureCollisionThresholdResponse, IOnConfigureSensitivityBasedCollisionDetectionResponse, IOnEnableSensitivityBasedCollisionDetectionNotifyResponse, IOnSensitivityBasedCollisionDetectedNotify, IOnSetAllLedsWith32BitMaskResponse, IOnEnableEfuseResponse, IOnEfuseFaultOccurredNotify, IOnGetEfuseFaultStatusResponse, IOnEnableMotorFaultNotifyResponse, IOnMotorFaultNotify, IOnEnableMotorStallNotifyResponse, IOnMotorStallNotify, IOnGetMotorFaultStateResponse, IOnEnableMotorCurrentNotifyResponse, IOnMotorCurrentNotify, IOnEnableMotorThermalProtectionStatusNotifyResponse, IOnMotorThermalProtectionStatusNotify, IOnGetMotorTemperatureResponse, IOnGetMotorThermalProtectionStatusResponse, IOnEnableColorDetectionResponse, IOnEnableColorDetectionNotifyResponse, IOnColorDetectionNotify, IOnGetCurrentDetectedColorReadingResponse
+    internal sealed class SytavanRvrToy : SytavanInfraredToy, ISytavanRvrToy, IOnGetChassisIdResponse, IOnDriveRcNormalizedResponse, IOnDriveDistanceAtYawNormalizedResponse, IOnDriveTimeAtYawNormalizedResponse, IOnReachedEndDriveToDistanceAsync, IOnReachedEndDriveForTimeAsync, IOnConfigureCollisionThresholdResponse, IOnConfigureSensitivityBasedCollisionDetectionResponse, IOnEnableSensitivityBasedCollisionDetectionNotifyResponse, IOnSensitivityBasedCollisionDetectedNotify, IOnSetAllLedsWith32BitMaskResponse, IOnEnableEfuseResponse, IOnEfuseFaultOccurredNotify, IOnGetEfuseFaultStatusResponse, IOnEnableMotorFaultNotifyResponse, IOnMotorFaultNotify, IOnEnableMotorStallNotifyResponse, IOnMotorStallNotify, IOnGetMotorFaultStateResponse, IOnEnableMotorCurrentNotifyResponse, IOnMotorCurrentNotify, IOnEnableMotorThermalProtectionStatusNotifyResponse, IOnMotorThermalProtectionStatusNotify, IOnGetMotorTemperatureResponse, IOnGetMotorThermalProtectionStatusResponse, IOnEnableColorDetectionResponse, IOnEnableColorDetectionNotifyResponse, IOnColorDetectionNotify, IOnGetCurrentDetectedColorReadingResponse, IOnSetActiveColorPaletteResponse
     {
         private readonly GetChassisIdCommand _getChassisIdCommand;
         private readonly DriveRcNormalizedCommand _driveRcNormalizedCommand;
@@ -45,6 +45,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         private readonly EnableColorDetectionNotifyCommand _enableColorDetectionNotifyCommand;
         private readonly ColorDetectionNotifyCommand _colorDetectionNotifyCommand;
         private readonly GetCurrentDetectedColorReadingCommand _getCurrentDetectedColorReadingCommand;
+        private readonly SetActiveColorPaletteCommand _setActiveColorPaletteCommand;
 
         public override ToyTypes ToyType => ToyTypes.SytavanRvr;
 
@@ -80,6 +81,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
             _enableColorDetectionNotifyCommand = new EnableColorDetectionNotifyCommand(this);
             _colorDetectionNotifyCommand = new ColorDetectionNotifyCommand(this);
             _getCurrentDetectedColorReadingCommand = new GetCurrentDetectedColorReadingCommand(this);
+            _setActiveColorPaletteCommand = new SetActiveColorPaletteCommand(this);
         }
 
         public event EventHandler<GetChassisIdResponseEventArgs> GetChassisIdResponseHandler;
@@ -248,5 +250,12 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         public Task GetCurrentDetectedColorReadingAsync() => _getCurrentDetectedColorReadingCommand.GetCurrentDetectedColorReadingAsync();
         public Task GetCurrentDetectedColorReadingAsync(byte targetId) => _getCurrentDetectedColorReadingCommand.GetCurrentDetectedColorReadingAsync(targetId);
         void IOnGetCurrentDetectedColorReadingResponse.OnGetCurrentDetectedColorReadingResponse(GetCurrentDetectedColorReadingResponseEventArgs args) => GetCurrentDetectedColorReadingResponseHandler?.Invoke(this, args);
+
+        public event EventHandler<SetActiveColorPaletteResponseEventArgs> SetActiveColorPaletteResponseHandler;
+        public void SetActiveColorPalette(byte[] rgbIndexBytes) => _setActiveColorPaletteCommand.SetActiveColorPalette(rgbIndexBytes);
+        public void SetActiveColorPalette(byte[] rgbIndexBytes, byte targetId) => _setActiveColorPaletteCommand.SetActiveColorPalette(rgbIndexBytes, targetId);
+        public Task SetActiveColorPaletteAsync(byte[] rgbIndexBytes) => _setActiveColorPaletteCommand.SetActiveColorPaletteAsync(rgbIndexBytes);
+        public Task SetActiveColorPaletteAsync(byte[] rgbIndexBytes, byte targetId) => _setActiveColorPaletteCommand.SetActiveColorPaletteAsync(rgbIndexBytes, targetId);
+        void IOnSetActiveColorPaletteResponse.OnSetActiveColorPaletteResponse(SetActiveColorPaletteResponseEventArgs args) => SetActiveColorPaletteResponseHandler?.Invoke(this, args);
     }
 }
