@@ -204,6 +204,15 @@ namespace TelneRio
             { K(0x18, 0x28), Set((r, d, t) => r._colorInterval = d[0] != 0 ? U16(d, 1) : (ushort)0) },
             { K(0x18, 0x29), (r, d, t) => Be((float)r.Quantity("light")) },
             { K(0x18, 0x2B), Set((r, d, t) => r.Later(0x18, 0x03, r.ColorReading())) },
+            // infrared: broadcasting, following and evading keep their far and near codes until stopped; a robot
+            // listening for a code hears it from another robot in range that broadcasts it
+            { K(0x18, 0x2C), Keep(0x18, 0x2C) },
+            { K(0x18, 0x2D), Set((r, d, t) => r._kept.Remove(K(0x18, 0x2C))) },
+            { K(0x18, 0x2E), Keep(0x18, 0x2E) },
+            { K(0x18, 0x2F), Set((r, d, t) => r._kept.Remove(K(0x18, 0x2E))) },
+            { K(0x18, 0x30), Keep(0x18, 0x30) },
+            { K(0x18, 0x31), Set((r, d, t) => r._kept.Remove(K(0x18, 0x30))) },
+            { K(0x18, 0x32), Set((r, d, t) => { if (r._enabled.Contains(K(0x18, 0x1C)) && InRange.Any(o => o != r && o.IsConnected && o._kept.TryGetValue(K(0x18, 0x2C), out var codes) && codes.Contains(d[0]))) r.Later(0x18, 0x1D, d[..1]); }) },
             // Connection (0x19)
             { K(0x19, 0x03), Keep(0x19, 0x03) },
             { K(0x19, 0x04), (r, d, t) => r._kept.TryGetValue(K(0x19, 0x03), out var n) ? Be(n, (byte)0) : Be(r.Name) },

@@ -63,6 +63,13 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
                 public const byte GetAmbientLightSensorValue = 0x29;
                 public const byte EnableCollisionDetectedNotify = 0x2A;
                 public const byte GetCurrentDetectedColorReading = 0x2B;
+                public const byte StartRobotToRobotInfraredBroadcasting = 0x2C;
+                public const byte StopRobotToRobotInfraredBroadcasting = 0x2D;
+                public const byte StartRobotToRobotInfraredFollowing = 0x2E;
+                public const byte StopRobotToRobotInfraredFollowing = 0x2F;
+                public const byte StartRobotToRobotInfraredEvading = 0x30;
+                public const byte StopRobotToRobotInfraredEvading = 0x31;
+                public const byte ListenForRobotToRobotInfraredMessage = 0x32;
             }
         }
     }

@@ -30,7 +30,28 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         ISendInfraredMessageResponse,
         IGetAmbientLightSensorValueTargetCommand,
         IGetAmbientLightSensorValueCommand,
-        IGetAmbientLightSensorValueResponse
+        IGetAmbientLightSensorValueResponse,
+        IStartRobotToRobotInfraredBroadcastingTargetCommand,
+        IStartRobotToRobotInfraredBroadcastingCommand,
+        IStartRobotToRobotInfraredBroadcastingResponse,
+        IStopRobotToRobotInfraredBroadcastingTargetCommand,
+        IStopRobotToRobotInfraredBroadcastingCommand,
+        IStopRobotToRobotInfraredBroadcastingResponse,
+        IStartRobotToRobotInfraredFollowingTargetCommand,
+        IStartRobotToRobotInfraredFollowingCommand,
+        IStartRobotToRobotInfraredFollowingResponse,
+        IStopRobotToRobotInfraredFollowingTargetCommand,
+        IStopRobotToRobotInfraredFollowingCommand,
+        IStopRobotToRobotInfraredFollowingResponse,
+        IStartRobotToRobotInfraredEvadingTargetCommand,
+        IStartRobotToRobotInfraredEvadingCommand,
+        IStartRobotToRobotInfraredEvadingResponse,
+        IStopRobotToRobotInfraredEvadingTargetCommand,
+        IStopRobotToRobotInfraredEvadingCommand,
+        IStopRobotToRobotInfraredEvadingResponse,
+        IListenForRobotToRobotInfraredMessageTargetCommand,
+        IListenForRobotToRobotInfraredMessageCommand,
+        IListenForRobotToRobotInfraredMessageResponse
     {
     }
 }

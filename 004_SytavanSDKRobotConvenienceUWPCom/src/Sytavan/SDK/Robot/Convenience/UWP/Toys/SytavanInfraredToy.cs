@@ -9,7 +9,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
     /// <summary>
     /// BOLT, BOLT+ and RVR: the v2 toy plus charger state, compass, infrared messages and ambient light.
     /// </summary>
-    internal abstract class SytavanInfraredToy : SytavanV2Toy, ISytavanInfraredToy, IOnEnableChargerStateChangedNotifyResponse, IOnChargerStateChangedNotify, IOnGetChargerStateResponse, IOnMagnetometerCalibrateToNorthResponse, IOnMagnetometerNorthYawNotify, IOnEnableRobotInfraredMessageNotifyResponse, IOnRobotToRobotInfraredMessageReceivedNotify, IOnSendInfraredMessageResponse, IOnGetAmbientLightSensorValueResponse
+    internal abstract class SytavanInfraredToy : SytavanV2Toy, ISytavanInfraredToy, IOnEnableChargerStateChangedNotifyResponse, IOnChargerStateChangedNotify, IOnGetChargerStateResponse, IOnMagnetometerCalibrateToNorthResponse, IOnMagnetometerNorthYawNotify, IOnEnableRobotInfraredMessageNotifyResponse, IOnRobotToRobotInfraredMessageReceivedNotify, IOnSendInfraredMessageResponse, IOnGetAmbientLightSensorValueResponse, IOnStartRobotToRobotInfraredBroadcastingResponse, IOnStopRobotToRobotInfraredBroadcastingResponse, IOnStartRobotToRobotInfraredFollowingResponse, IOnStopRobotToRobotInfraredFollowingResponse, IOnStartRobotToRobotInfraredEvadingResponse, IOnStopRobotToRobotInfraredEvadingResponse, IOnListenForRobotToRobotInfraredMessageResponse
     {
         private readonly EnableChargerStateChangedNotifyCommand _enableChargerStateChangedNotifyCommand;
         private readonly ChargerStateChangedNotifyCommand _chargerStateChangedNotifyCommand;
@@ -20,6 +20,13 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         private readonly RobotToRobotInfraredMessageReceivedNotifyCommand _robotToRobotInfraredMessageReceivedNotifyCommand;
         private readonly SendInfraredMessageCommand _sendInfraredMessageCommand;
         private readonly GetAmbientLightSensorValueCommand _getAmbientLightSensorValueCommand;
+        private readonly StartRobotToRobotInfraredBroadcastingCommand _startRobotToRobotInfraredBroadcastingCommand;
+        private readonly StopRobotToRobotInfraredBroadcastingCommand _stopRobotToRobotInfraredBroadcastingCommand;
+        private readonly StartRobotToRobotInfraredFollowingCommand _startRobotToRobotInfraredFollowingCommand;
+        private readonly StopRobotToRobotInfraredFollowingCommand _stopRobotToRobotInfraredFollowingCommand;
+        private readonly StartRobotToRobotInfraredEvadingCommand _startRobotToRobotInfraredEvadingCommand;
+        private readonly StopRobotToRobotInfraredEvadingCommand _stopRobotToRobotInfraredEvadingCommand;
+        private readonly ListenForRobotToRobotInfraredMessageCommand _listenForRobotToRobotInfraredMessageCommand;
 
         protected SytavanInfraredToy(INativeBridgeAdapter nativeBridgeAdapter, int nativeToy, string discoveryString, bool hasColorSensor)
             : base(nativeBridgeAdapter, nativeToy, discoveryString, hasColorSensor)
@@ -33,6 +40,13 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
             _robotToRobotInfraredMessageReceivedNotifyCommand = new RobotToRobotInfraredMessageReceivedNotifyCommand(this);
             _sendInfraredMessageCommand = new SendInfraredMessageCommand(this);
             _getAmbientLightSensorValueCommand = new GetAmbientLightSensorValueCommand(this);
+            _startRobotToRobotInfraredBroadcastingCommand = new StartRobotToRobotInfraredBroadcastingCommand(this);
+            _stopRobotToRobotInfraredBroadcastingCommand = new StopRobotToRobotInfraredBroadcastingCommand(this);
+            _startRobotToRobotInfraredFollowingCommand = new StartRobotToRobotInfraredFollowingCommand(this);
+            _stopRobotToRobotInfraredFollowingCommand = new StopRobotToRobotInfraredFollowingCommand(this);
+            _startRobotToRobotInfraredEvadingCommand = new StartRobotToRobotInfraredEvadingCommand(this);
+            _stopRobotToRobotInfraredEvadingCommand = new StopRobotToRobotInfraredEvadingCommand(this);
+            _listenForRobotToRobotInfraredMessageCommand = new ListenForRobotToRobotInfraredMessageCommand(this);
         }
 
         public event EventHandler<EnableChargerStateChangedNotifyResponseEventArgs> EnableChargerStateChangedNotifyResponseHandler;
@@ -85,5 +99,54 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         public Task GetAmbientLightSensorValueAsync() => _getAmbientLightSensorValueCommand.GetAmbientLightSensorValueAsync();
         public Task GetAmbientLightSensorValueAsync(byte targetId) => _getAmbientLightSensorValueCommand.GetAmbientLightSensorValueAsync(targetId);
         void IOnGetAmbientLightSensorValueResponse.OnGetAmbientLightSensorValueResponse(GetAmbientLightSensorValueResponseEventArgs args) => GetAmbientLightSensorValueResponseHandler?.Invoke(this, args);
+
+        public event EventHandler<StartRobotToRobotInfraredBroadcastingResponseEventArgs> StartRobotToRobotInfraredBroadcastingResponseHandler;
+        public void StartRobotToRobotInfraredBroadcasting(byte farCode, byte nearCode) => _startRobotToRobotInfraredBroadcastingCommand.StartRobotToRobotInfraredBroadcasting(farCode, nearCode);
+        public void StartRobotToRobotInfraredBroadcasting(byte farCode, byte nearCode, byte targetId) => _startRobotToRobotInfraredBroadcastingCommand.StartRobotToRobotInfraredBroadcasting(farCode, nearCode, targetId);
+        public Task StartRobotToRobotInfraredBroadcastingAsync(byte farCode, byte nearCode) => _startRobotToRobotInfraredBroadcastingCommand.StartRobotToRobotInfraredBroadcastingAsync(farCode, nearCode);
+        public Task StartRobotToRobotInfraredBroadcastingAsync(byte farCode, byte nearCode, byte targetId) => _startRobotToRobotInfraredBroadcastingCommand.StartRobotToRobotInfraredBroadcastingAsync(farCode, nearCode, targetId);
+        void IOnStartRobotToRobotInfraredBroadcastingResponse.OnStartRobotToRobotInfraredBroadcastingResponse(StartRobotToRobotInfraredBroadcastingResponseEventArgs args) => StartRobotToRobotInfraredBroadcastingResponseHandler?.Invoke(this, args);
+
+        public event EventHandler<StopRobotToRobotInfraredBroadcastingResponseEventArgs> StopRobotToRobotInfraredBroadcastingResponseHandler;
+        public void StopRobotToRobotInfraredBroadcasting() => _stopRobotToRobotInfraredBroadcastingCommand.StopRobotToRobotInfraredBroadcasting();
+        public void StopRobotToRobotInfraredBroadcasting(byte targetId) => _stopRobotToRobotInfraredBroadcastingCommand.StopRobotToRobotInfraredBroadcasting(targetId);
+        public Task StopRobotToRobotInfraredBroadcastingAsync() => _stopRobotToRobotInfraredBroadcastingCommand.StopRobotToRobotInfraredBroadcastingAsync();
+        public Task StopRobotToRobotInfraredBroadcastingAsync(byte targetId) => _stopRobotToRobotInfraredBroadcastingCommand.StopRobotToRobotInfraredBroadcastingAsync(targetId);
+        void IOnStopRobotToRobotInfraredBroadcastingResponse.OnStopRobotToRobotInfraredBroadcastingResponse(StopRobotToRobotInfraredBroadcastingResponseEventArgs args) => StopRobotToRobotInfraredBroadcastingResponseHandler?.Invoke(this, args);
+
+        public event EventHandler<StartRobotToRobotInfraredFollowingResponseEventArgs> StartRobotToRobotInfraredFollowingResponseHandler;
+        public void StartRobotToRobotInfraredFollowing(byte farCode, byte nearCode) => _startRobotToRobotInfraredFollowingCommand.StartRobotToRobotInfraredFollowing(farCode, nearCode);
+        public void StartRobotToRobotInfraredFollowing(byte farCode, byte nearCode, byte targetId) => _startRobotToRobotInfraredFollowingCommand.StartRobotToRobotInfraredFollowing(farCode, nearCode, targetId);
+        public Task StartRobotToRobotInfraredFollowingAsync(byte farCode, byte nearCode) => _startRobotToRobotInfraredFollowingCommand.StartRobotToRobotInfraredFollowingAsync(farCode, nearCode);
+        public Task StartRobotToRobotInfraredFollowingAsync(byte farCode, byte nearCode, byte targetId) => _startRobotToRobotInfraredFollowingCommand.StartRobotToRobotInfraredFollowingAsync(farCode, nearCode, targetId);
+        void IOnStartRobotToRobotInfraredFollowingResponse.OnStartRobotToRobotInfraredFollowingResponse(StartRobotToRobotInfraredFollowingResponseEventArgs args) => StartRobotToRobotInfraredFollowingResponseHandler?.Invoke(this, args);
+
+        public event EventHandler<StopRobotToRobotInfraredFollowingResponseEventArgs> StopRobotToRobotInfraredFollowingResponseHandler;
+        public void StopRobotToRobotInfraredFollowing() => _stopRobotToRobotInfraredFollowingCommand.StopRobotToRobotInfraredFollowing();
+        public void StopRobotToRobotInfraredFollowing(byte targetId) => _stopRobotToRobotInfraredFollowingCommand.StopRobotToRobotInfraredFollowing(targetId);
+        public Task StopRobotToRobotInfraredFollowingAsync() => _stopRobotToRobotInfraredFollowingCommand.StopRobotToRobotInfraredFollowingAsync();
+        public Task StopRobotToRobotInfraredFollowingAsync(byte targetId) => _stopRobotToRobotInfraredFollowingCommand.StopRobotToRobotInfraredFollowingAsync(targetId);
+        void IOnStopRobotToRobotInfraredFollowingResponse.OnStopRobotToRobotInfraredFollowingResponse(StopRobotToRobotInfraredFollowingResponseEventArgs args) => StopRobotToRobotInfraredFollowingResponseHandler?.Invoke(this, args);
+
+        public event EventHandler<StartRobotToRobotInfraredEvadingResponseEventArgs> StartRobotToRobotInfraredEvadingResponseHandler;
+        public void StartRobotToRobotInfraredEvading(byte farCode, byte nearCode) => _startRobotToRobotInfraredEvadingCommand.StartRobotToRobotInfraredEvading(farCode, nearCode);
+        public void StartRobotToRobotInfraredEvading(byte farCode, byte nearCode, byte targetId) => _startRobotToRobotInfraredEvadingCommand.StartRobotToRobotInfraredEvading(farCode, nearCode, targetId);
+        public Task StartRobotToRobotInfraredEvadingAsync(byte farCode, byte nearCode) => _startRobotToRobotInfraredEvadingCommand.StartRobotToRobotInfraredEvadingAsync(farCode, nearCode);
+        public Task StartRobotToRobotInfraredEvadingAsync(byte farCode, byte nearCode, byte targetId) => _startRobotToRobotInfraredEvadingCommand.StartRobotToRobotInfraredEvadingAsync(farCode, nearCode, targetId);
+        void IOnStartRobotToRobotInfraredEvadingResponse.OnStartRobotToRobotInfraredEvadingResponse(StartRobotToRobotInfraredEvadingResponseEventArgs args) => StartRobotToRobotInfraredEvadingResponseHandler?.Invoke(this, args);
+
+        public event EventHandler<StopRobotToRobotInfraredEvadingResponseEventArgs> StopRobotToRobotInfraredEvadingResponseHandler;
+        public void StopRobotToRobotInfraredEvading() => _stopRobotToRobotInfraredEvadingCommand.StopRobotToRobotInfraredEvading();
+        public void StopRobotToRobotInfraredEvading(byte targetId) => _stopRobotToRobotInfraredEvadingCommand.StopRobotToRobotInfraredEvading(targetId);
+        public Task StopRobotToRobotInfraredEvadingAsync() => _stopRobotToRobotInfraredEvadingCommand.StopRobotToRobotInfraredEvadingAsync();
+        public Task StopRobotToRobotInfraredEvadingAsync(byte targetId) => _stopRobotToRobotInfraredEvadingCommand.StopRobotToRobotInfraredEvadingAsync(targetId);
+        void IOnStopRobotToRobotInfraredEvadingResponse.OnStopRobotToRobotInfraredEvadingResponse(StopRobotToRobotInfraredEvadingResponseEventArgs args) => StopRobotToRobotInfraredEvadingResponseHandler?.Invoke(this, args);
+
+        public event EventHandler<ListenForRobotToRobotInfraredMessageResponseEventArgs> ListenForRobotToRobotInfraredMessageResponseHandler;
+        public void ListenForRobotToRobotInfraredMessage(byte infraredCode, uint listenDuration) => _listenForRobotToRobotInfraredMessageCommand.ListenForRobotToRobotInfraredMessage(infraredCode, listenDuration);
+        public void ListenForRobotToRobotInfraredMessage(byte infraredCode, uint listenDuration, byte targetId) => _listenForRobotToRobotInfraredMessageCommand.ListenForRobotToRobotInfraredMessage(infraredCode, listenDuration, targetId);
+        public Task ListenForRobotToRobotInfraredMessageAsync(byte infraredCode, uint listenDuration) => _listenForRobotToRobotInfraredMessageCommand.ListenForRobotToRobotInfraredMessageAsync(infraredCode, listenDuration);
+        public Task ListenForRobotToRobotInfraredMessageAsync(byte infraredCode, uint listenDuration, byte targetId) => _listenForRobotToRobotInfraredMessageCommand.ListenForRobotToRobotInfraredMessageAsync(infraredCode, listenDuration, targetId);
+        void IOnListenForRobotToRobotInfraredMessageResponse.OnListenForRobotToRobotInfraredMessageResponse(ListenForRobotToRobotInfraredMessageResponseEventArgs args) => ListenForRobotToRobotInfraredMessageResponseHandler?.Invoke(this, args);
     }
 }
