@@ -152,6 +152,7 @@ namespace TelneRio
             { K(0x16, 0x06), Set((r, d, t) => r.Drive(r.Speed, 0, r.Reverse)) },
             { K(0x16, 0x07), Set((r, d, t) => r.Drive(d[0], U16(d, 1), (d[3] & 1) != 0)) },
             { K(0x16, 0x0C), Keep(0x16, 0x0C) },
+            { K(0x16, 0x13), Ok }, // GetActiveControlSystemId: the SDK reads only its status
             { K(0x16, 0x25), Enable(0x16, 0x25) },
             { K(0x16, 0x27), Enable(0x16, 0x27) },
             { K(0x16, 0x29), (r, d, t) => Be(false) },

@@ -280,4 +280,29 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Drive
             return data.ToArray();
         }
     }
+
+    internal sealed class GetActiveControlSystemIdCommand : IGetActiveControlSystemIdCommand, IGetActiveControlSystemIdTargetCommand, IApiResponseHandler
+    {
+        private readonly Toy _toy;
+
+        internal GetActiveControlSystemIdCommand(Toy toy)
+        {
+            _toy = toy;
+            _toy.RegisterApiResponseHandler(0x16, 0x13, this);
+        }
+
+        void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source)
+        {
+            (_toy as IOnGetActiveControlSystemIdResponse)?.OnGetActiveControlSystemIdResponse(new GetActiveControlSystemIdResponseEventArgs(new ResponseStatus(source)));
+        }
+
+        void IApiResponseHandler.HandleApiFailure(byte mrsp, string mrspDescription, byte source)
+        {
+        }
+
+        public void GetActiveControlSystemId() => GetActiveControlSystemId(0xFF);
+        public void GetActiveControlSystemId(byte targetId) => _toy.SendApiCommand(0x16, 0x13, null, targetId);
+        public Task GetActiveControlSystemIdAsync() => GetActiveControlSystemIdAsync(0xFF);
+        public Task GetActiveControlSystemIdAsync(byte targetId) => _toy.SendApiCommandAsync(0x16, 0x13, null, targetId);
+    }
 }

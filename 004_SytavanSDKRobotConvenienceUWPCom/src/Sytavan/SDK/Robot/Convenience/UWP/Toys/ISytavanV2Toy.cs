@@ -116,7 +116,10 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         ISetBluetoothNameResponse,
         IGetBluetoothNameTargetCommand,
         IGetBluetoothNameCommand,
-        IGetBluetoothNameResponse
+        IGetBluetoothNameResponse,
+        IGetActiveControlSystemIdTargetCommand,
+        IGetActiveControlSystemIdCommand,
+        IGetActiveControlSystemIdResponse
     {
     }
 }

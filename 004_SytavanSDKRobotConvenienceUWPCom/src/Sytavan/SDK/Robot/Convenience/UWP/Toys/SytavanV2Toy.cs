@@ -17,7 +17,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
     /// notifications and controls they all share. Each command registers its own response handler
     /// with this toy, as in every toy.
     /// </summary>
-    internal abstract class SytavanV2Toy : Toy, ISytavanV2Toy, IOnPingResponse, IOnGetApiProtocolVersionResponse, IOnGetMainAppVersionResponse, IOnGetBootloaderVersionResponse, IOnGetMacAddressResponse, IOnGetStatsIdResponse, IOnGetSkuResponse, IOnGetUidResponse, IOnGetThreeCharacterSkuResponse, IOnSleepResponse, IOnWakeResponse, IOnEnterDeepSleepResponse, IOnWillSleepNotify, IOnDidSleepNotify, IOnGetBatteryVoltageResponse, IOnGetBatteryPercentageResponse, IOnGetBatteryStateResponse, IOnGetBatteryVoltageStateResponse, IOnEnableBatteryVoltageStateChangeNotifyResponse, IOnBatteryVoltageStateChangeNotify, IOnDriveWithHeadingResponse, IOnResetYawResponse, IOnSetRawMotorsResponse, IOnSetStabilizationResponse, IOnStopWithCustomDecelerationResponse, IOnEnableGyroMaxNotifyResponse, IOnGyroMaxNotify, IOnConfigureCollisionDetectionResponse, IOnCollisionDetectedNotify, IOnConfigureStreamingServiceResponse, IOnStartStreamingServiceResponse, IOnStopStreamingServiceResponse, IOnClearStreamingServiceResponse, IOnStreamingServiceDataNotify, IOnGetPendingUpdateFlagsResponse, IOnSetBluetoothNameResponse, IOnGetBluetoothNameResponse
+    internal abstract class SytavanV2Toy : Toy, ISytavanV2Toy, IOnPingResponse, IOnGetApiProtocolVersionResponse, IOnGetMainAppVersionResponse, IOnGetBootloaderVersionResponse, IOnGetMacAddressResponse, IOnGetStatsIdResponse, IOnGetSkuResponse, IOnGetUidResponse, IOnGetThreeCharacterSkuResponse, IOnSleepResponse, IOnWakeResponse, IOnEnterDeepSleepResponse, IOnWillSleepNotify, IOnDidSleepNotify, IOnGetBatteryVoltageResponse, IOnGetBatteryPercentageResponse, IOnGetBatteryStateResponse, IOnGetBatteryVoltageStateResponse, IOnEnableBatteryVoltageStateChangeNotifyResponse, IOnBatteryVoltageStateChangeNotify, IOnDriveWithHeadingResponse, IOnResetYawResponse, IOnSetRawMotorsResponse, IOnSetStabilizationResponse, IOnStopWithCustomDecelerationResponse, IOnEnableGyroMaxNotifyResponse, IOnGyroMaxNotify, IOnConfigureCollisionDetectionResponse, IOnCollisionDetectedNotify, IOnConfigureStreamingServiceResponse, IOnStartStreamingServiceResponse, IOnStopStreamingServiceResponse, IOnClearStreamingServiceResponse, IOnStreamingServiceDataNotify, IOnGetPendingUpdateFlagsResponse, IOnSetBluetoothNameResponse, IOnGetBluetoothNameResponse, IOnGetActiveControlSystemIdResponse
     {
         private readonly PingCommand _pingCommand;
         private readonly GetApiProtocolVersionCommand _getApiProtocolVersionCommand;
@@ -56,6 +56,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         private readonly GetPendingUpdateFlagsCommand _getPendingUpdateFlagsCommand;
         private readonly SetBluetoothNameCommand _setBluetoothNameCommand;
         private readonly GetBluetoothNameCommand _getBluetoothNameCommand;
+        private readonly GetActiveControlSystemIdCommand _getActiveControlSystemIdCommand;
         private readonly Controls.v2.LedControl _ledControl;
         private readonly Controls.v2.DriveControl _driveControl;
         private readonly Controls.v2.StatsControl _statsControl;
@@ -107,6 +108,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
             _getPendingUpdateFlagsCommand = new GetPendingUpdateFlagsCommand(this);
             _setBluetoothNameCommand = new SetBluetoothNameCommand(this);
             _getBluetoothNameCommand = new GetBluetoothNameCommand(this);
+            _getActiveControlSystemIdCommand = new GetActiveControlSystemIdCommand(this);
             _ledControl = new Controls.v2.LedControl(this);
             _driveControl = new Controls.v2.DriveControl(this);
             _statsControl = new Controls.v2.StatsControl(this);
@@ -347,5 +349,12 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         public Task GetBluetoothNameAsync() => _getBluetoothNameCommand.GetBluetoothNameAsync();
         public Task GetBluetoothNameAsync(byte targetId) => _getBluetoothNameCommand.GetBluetoothNameAsync(targetId);
         void IOnGetBluetoothNameResponse.OnGetBluetoothNameResponse(GetBluetoothNameResponseEventArgs args) => GetBluetoothNameResponseHandler?.Invoke(this, args);
+
+        public event EventHandler<GetActiveControlSystemIdResponseEventArgs> GetActiveControlSystemIdResponseHandler;
+        public void GetActiveControlSystemId() => _getActiveControlSystemIdCommand.GetActiveControlSystemId();
+        public void GetActiveControlSystemId(byte targetId) => _getActiveControlSystemIdCommand.GetActiveControlSystemId(targetId);
+        public Task GetActiveControlSystemIdAsync() => _getActiveControlSystemIdCommand.GetActiveControlSystemIdAsync();
+        public Task GetActiveControlSystemIdAsync(byte targetId) => _getActiveControlSystemIdCommand.GetActiveControlSystemIdAsync(targetId);
+        void IOnGetActiveControlSystemIdResponse.OnGetActiveControlSystemIdResponse(GetActiveControlSystemIdResponseEventArgs args) => GetActiveControlSystemIdResponseHandler?.Invoke(this, args);
     }
 }
