@@ -1,3 +1,5 @@
+using Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan;
+
 namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Drive
 {
     /// <summary>

@@ -241,26 +241,6 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Drive
         }
     }
 
-    public sealed class SetRawMotorsResponseEventArgs : EventArgs
-    {
-        public IResponseStatus ResponseStatus { get; private set; }
-
-        public SetRawMotorsResponseEventArgs(IResponseStatus responseStatus)
-        {
-            ResponseStatus = responseStatus;
-        }
-    }
-
-    public sealed class SetStabilizationResponseEventArgs : EventArgs
-    {
-        public IResponseStatus ResponseStatus { get; private set; }
-
-        public SetStabilizationResponseEventArgs(IResponseStatus responseStatus)
-        {
-            ResponseStatus = responseStatus;
-        }
-    }
-
     public sealed class StopWithCustomDecelerationAndStabilizationResponseEventArgs : EventArgs
     {
         public IResponseStatus ResponseStatus { get; private set; }

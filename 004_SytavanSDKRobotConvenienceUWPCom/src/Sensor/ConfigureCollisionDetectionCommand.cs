@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 
 using Sytavan.SDK.Robot.Convenience.UWP.API;
+using Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan;
 using Sytavan.SDK.Robot.Convenience.UWP.Toys;
 
 namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor

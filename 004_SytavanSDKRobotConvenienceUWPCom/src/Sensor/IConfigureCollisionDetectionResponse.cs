@@ -1,4 +1,5 @@
 using System;
+using Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan;
 
 namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
 {

@@ -1,3 +1,4 @@
+using Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan;
 
 namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
 {

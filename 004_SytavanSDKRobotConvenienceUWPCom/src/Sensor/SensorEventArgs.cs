@@ -71,16 +71,6 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
         }
     }
 
-    public sealed class ConfigureCollisionDetectionResponseEventArgs : EventArgs
-    {
-        public IResponseStatus ResponseStatus { get; private set; }
-
-        public ConfigureCollisionDetectionResponseEventArgs(IResponseStatus responseStatus)
-        {
-            ResponseStatus = responseStatus;
-        }
-    }
-
     public sealed class ConfigureCollisionThresholdResponseEventArgs : EventArgs
     {
         public IResponseStatus ResponseStatus { get; private set; }

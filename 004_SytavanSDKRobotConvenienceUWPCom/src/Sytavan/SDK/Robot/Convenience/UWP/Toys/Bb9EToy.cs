@@ -17,6 +17,9 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using RawMotorModes = Sytavan.SDK.Robot.Convenience.UWP.Commands.Drive.RawMotorModes;
+using ConfigureCollisionDetectionResponseEventArgs = Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan.ConfigureCollisionDetectionResponseEventArgs;
+using SetRawMotorsResponseEventArgs = Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan.SetRawMotorsResponseEventArgs;
+using SetStabilizationResponseEventArgs = Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan.SetStabilizationResponseEventArgs;
 using StatsControl = Sytavan.SDK.Robot.Convenience.UWP.Controls.v2.StatsControl;
 
 namespace Sytavan.SDK.Robot.Convenience.UWP.Toys

@@ -9,6 +9,9 @@ using Sytavan.SDK.Robot.Convenience.UWP.Commands.Io;
 using Sytavan.SDK.Robot.Convenience.UWP.Commands.Power;
 using Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor;
 using Sytavan.SDK.Robot.Convenience.UWP.Commands.SystemInfo;
+using ConfigureCollisionDetectionResponseEventArgs = Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan.ConfigureCollisionDetectionResponseEventArgs;
+using SetRawMotorsResponseEventArgs = Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan.SetRawMotorsResponseEventArgs;
+using SetStabilizationResponseEventArgs = Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan.SetStabilizationResponseEventArgs;
 
 namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
 {
