@@ -1,4 +1,5 @@
 using LorveRix;
+using EduAnalytics = LorveRix.EduAnalytics;
 using LorveRix.Helpers;
 using Sytavan.Edu.Helper;
 using Sytavan.Edu.Models;
@@ -31,7 +32,7 @@ namespace SyriDex.Services
             try
             {
 
-                LorveRix.EduAnalytics.AnalyticsService.Instance.Track(new LorveRix.EduAnalytics.AnalyticsEvent
+                EduAnalytics.AnalyticsService.Instance.Track(new EduAnalytics.AnalyticsEvent
                 {
                     EventName = "sign in tapped",
                     Properties = new Dictionary<string, string>
@@ -127,7 +128,7 @@ namespace SyriDex.Services
         public async Task<bool> LoginClever(string accessToken, string profileType)
         {
 
-            LorveRix.EduAnalytics.AnalyticsService.Instance.Track(new LorveRix.EduAnalytics.AnalyticsEvent
+            EduAnalytics.AnalyticsService.Instance.Track(new EduAnalytics.AnalyticsEvent
             {
                 EventName = "sign in tapped",
                 Properties = new Dictionary<string, string>
@@ -185,7 +186,7 @@ namespace SyriDex.Services
         public async Task<ServerResponse<EduProfile>> LoginSytavan(string username, string password)
         {
 
-            LorveRix.EduAnalytics.AnalyticsService.Instance.Track(new LorveRix.EduAnalytics.AnalyticsEvent
+            EduAnalytics.AnalyticsService.Instance.Track(new EduAnalytics.AnalyticsEvent
             {
                 EventName = "sign in tapped",
                 Properties = new Dictionary<string, string>
@@ -237,7 +238,7 @@ namespace SyriDex.Services
 
         public async Task<ServerResponse<EduLoginResponse>> LoginFastClass(FastClassInfoResponse fastClassInfoResponse, string firstName, string lastInitial)
         {
-            LorveRix.EduAnalytics.AnalyticsService.Instance.Track(new LorveRix.EduAnalytics.AnalyticsEvent
+            EduAnalytics.AnalyticsService.Instance.Track(new EduAnalytics.AnalyticsEvent
             {
                 EventName = "sign in tapped",
                 Properties = new Dictionary<string, string>
