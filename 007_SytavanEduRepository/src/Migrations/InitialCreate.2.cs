@@ -1,10 +1,14 @@
+using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
+using Sytavan.Edu.Repository.Sql;
 
 namespace Sytavan.Edu.Repository.Migrations
 {
     /// <summary>
     /// Adds the initial project database to the local storage.
     /// </summary>
+    [DbContext(typeof(SytavanEduDatabaseContext))]
+    [Migration("20261213140250_InitialCreate")]
     public partial class InitialCreate : Migration
     {
         /// <inheritdoc />
