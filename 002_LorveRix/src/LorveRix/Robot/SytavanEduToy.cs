@@ -216,12 +216,8 @@ namespace LorveRix.Robot
             RobotManager.Instance.OnSetPersistentOptionsResponse();
         }
 
-        protected void EnableBatteryStateChangedNotifyResponseHandler(object sender, Core.EnableBatteryStateChangedNotifyResponseEventArgs args)
-        {
-            RobotManager.Instance.OnEnableBatteryStateChangedNotifyResponse();
-        }
-
-        protected void EnableBatteryStateChangedNotifyResponseHandler(object sender, Power.EnableBatteryStateChangedNotifyResponseEventArgs args)
+        // Handlers taking EventArgs serve the same event of the v1 (Core/Async) and the v2 (Power/Sensor) commands.
+        protected void EnableBatteryStateChangedNotifyResponseHandler(object sender, EventArgs args)
         {
             RobotManager.Instance.OnEnableBatteryStateChangedNotifyResponse();
         }
@@ -238,27 +234,13 @@ namespace LorveRix.Robot
 
         protected void GetPowerStateResponseHandler(object sender, Core.GetPowerStateResponseEventArgs args)
         {
-            SetBatteryState(args.State switch
-            {
-                Core.PowerStates.Charging => RobotPowerState.Charging,
-                Core.PowerStates.Ok => RobotPowerState.Unknown,
-                Core.PowerStates.Low => RobotPowerState.Low,
-                Core.PowerStates.Critical => RobotPowerState.Critical,
-                _ => RobotPowerState.Unknown
-            });
+            SetBatteryState(FromPowerState(args.State));
             RobotManager.Instance.OnGetPowerStateResponse();
         }
 
         protected void BatteryStateChangedNotifyHandler(object sender, Async.BatteryStateChangedNotifyEventArgs args)
         {
-            SetBatteryState(args.PowerState switch
-            {
-                Core.PowerStates.Charging => RobotPowerState.Charging,
-                Core.PowerStates.Ok => RobotPowerState.Unknown,
-                Core.PowerStates.Low => RobotPowerState.Low,
-                Core.PowerStates.Critical => RobotPowerState.Critical,
-                _ => RobotPowerState.Unknown
-            });
+            SetBatteryState(FromPowerState(args.PowerState));
             RobotManager.Instance.OnGetPowerStateResponse();
         }
 
@@ -318,24 +300,15 @@ namespace LorveRix.Robot
             RobotManager.Instance.OnGetPowerStateResponse();
         }
 
-        protected void WillSleepNotifyHandler(object sender, Power.WillSleepNotifyEventArgs args)
+        protected void WillSleepNotifyHandler(object sender, EventArgs args)
         {
             Logger.Instance.Debug($"WillSleepNotifyHandler {Name}");
         }
 
-        protected void WillSleepNotifyHandler(object sender, Async.WillSleepNotifyEventArgs args)
+        protected async void DidSleepNotifyHandler(object sender, EventArgs args)
         {
-            Logger.Instance.Debug($"WillSleepNotifyHandler {Name}");
-        }
-
-        protected void DidSleepNotifyHandler(object sender, Power.DidSleepNotifyEventArgs args)
-        {
-            DidSleep();
-        }
-
-        protected void DidSleepNotifyHandler(object sender, Async.DidSleepNotifyEventArgs args)
-        {
-            DidSleep();
+            Logger.Instance.Debug($"DidSleepNotifyHandler {Name}");
+            await ToyBox.Instance.PutAwayToyAsync(_toy);
         }
 
         protected void SleepResponseHandler(object sender, Power.SleepResponseEventArgs args)
@@ -358,27 +331,17 @@ namespace LorveRix.Robot
             Logger.Instance.Debug($"EnableGyroMaxNotifyResponseHandler {args.ResponseStatus?.IsSuccessful}");
         }
 
-        protected void GyroMaxNotifyHandler(object sender, Sensor.GyroMaxNotifyEventArgs args)
+        protected void GyroMaxNotifyHandler(object sender, EventArgs args)
         {
             RobotManager.Instance.OnGyroMaxNotify();
         }
 
-        protected void GyroMaxNotifyHandler(object sender, Async.GyroMaxNotifyEventArgs args)
-        {
-            RobotManager.Instance.OnGyroMaxNotify();
-        }
-
-        protected void CollisionDetectedNotifyHandler(object sender, Sensor.CollisionDetectedNotifyEventArgs args)
+        protected void CollisionDetectedNotifyHandler(object sender, EventArgs args)
         {
             RobotManager.Instance.OnCollisionDetectedNotifyResponse();
         }
 
-        protected void CollisionDetectedNotifyHandler(object sender, Async.CollisionDetectedNotifyEventArgs args)
-        {
-            RobotManager.Instance.OnCollisionDetectedNotifyResponse();
-        }
-
-        protected void SensitivityBasedCollisionDetectedNotifyHandler(object sender, Sensor.SensitivityBasedCollisionDetectedNotifyEventArgs args)
+        protected void SensitivityBasedCollisionDetectedNotifyHandler(object sender, EventArgs args)
         {
             RobotManager.Instance.OnCollisionDetectedNotifyResponse();
         }
@@ -423,11 +386,13 @@ namespace LorveRix.Robot
             Logger.Instance.Debug($"PlayAudioFileHandler {args.StartingSector}");
         }
 
-        private async void DidSleep()
+        private static RobotPowerState FromPowerState(Core.PowerStates state) => state switch
         {
-            Logger.Instance.Debug($"DidSleepNotifyHandler {Name}");
-            await ToyBox.Instance.PutAwayToyAsync(_toy);
-        }
+            Core.PowerStates.Charging => RobotPowerState.Charging,
+            Core.PowerStates.Low => RobotPowerState.Low,
+            Core.PowerStates.Critical => RobotPowerState.Critical,
+            _ => RobotPowerState.Unknown
+        };
 
         private static RobotPowerState FromBatteryState(Power.BatteryStates state) => state switch
         {
