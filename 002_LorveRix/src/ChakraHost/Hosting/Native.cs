@@ -16,18 +16,12 @@ namespace ChakraHost.Hosting
                 return;
             }
 
-            switch ((JavaScriptErrorCode)((uint)error & 0xFFFF0000))
+            if ((JavaScriptErrorCode)((uint)error & 0xFFFF0000) == JavaScriptErrorCode.CategoryScript)
             {
-                case JavaScriptErrorCode.CategoryUsage:
-                    throw new JavaScriptUsageException(error);
-                case JavaScriptErrorCode.CategoryEngine:
-                    throw new JavaScriptEngineException(error);
-                case JavaScriptErrorCode.CategoryScript:
-                    JsGetAndClearException(out JavaScriptValue errorObject);
-                    throw new JavaScriptScriptException(error, errorObject);
-                default:
-                    throw new JavaScriptFatalException(error);
+                JsGetAndClearException(out JavaScriptValue errorObject);
+                throw new JavaScriptScriptException(error, errorObject);
             }
+            throw new JavaScriptException(error);
         }
     }
 }
