@@ -976,38 +976,6 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
         public Task GetAmbientLightSensorValueAsync(byte targetId) => _toy.SendApiCommandAsync(SytavanApi.DeviceIds.Sensor, SytavanApi.CommandIds.Sensor.GetAmbientLightSensorValue, null, targetId);
     }
 
-    internal sealed class EnableCollisionDetectedNotifyCommand : IEnableCollisionDetectedNotifyCommand, IEnableCollisionDetectedNotifyTargetCommand, IApiResponseHandler
-    {
-        private readonly Toy _toy;
-
-        internal EnableCollisionDetectedNotifyCommand(Toy toy)
-        {
-            _toy = toy;
-            _toy.RegisterApiResponseHandler(SytavanApi.DeviceIds.Sensor, SytavanApi.CommandIds.Sensor.EnableCollisionDetectedNotify, this);
-        }
-
-        void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source)
-        {
-            (_toy as IOnEnableCollisionDetectedNotifyResponse)?.OnEnableCollisionDetectedNotifyResponse(new EnableCollisionDetectedNotifyResponseEventArgs(new ResponseStatus(source)));
-        }
-
-        void IApiResponseHandler.HandleApiFailure(byte mrsp, string mrspDescription, byte source)
-        {
-        }
-
-        public void EnableCollisionDetectedNotify(bool isEnabled) => EnableCollisionDetectedNotify(isEnabled, 0xFF);
-        public void EnableCollisionDetectedNotify(bool isEnabled, byte targetId) => _toy.SendApiCommand(SytavanApi.DeviceIds.Sensor, SytavanApi.CommandIds.Sensor.EnableCollisionDetectedNotify, Payload(isEnabled), targetId);
-        public Task EnableCollisionDetectedNotifyAsync(bool isEnabled) => EnableCollisionDetectedNotifyAsync(isEnabled, 0xFF);
-        public Task EnableCollisionDetectedNotifyAsync(bool isEnabled, byte targetId) => _toy.SendApiCommandAsync(SytavanApi.DeviceIds.Sensor, SytavanApi.CommandIds.Sensor.EnableCollisionDetectedNotify, Payload(isEnabled), targetId);
-
-        private static byte[] Payload(bool isEnabled)
-        {
-            var data = new List<byte>();
-            data.Add((byte)(isEnabled ? 1 : 0));
-            return data.ToArray();
-        }
-    }
-
     internal sealed class GetCurrentDetectedColorReadingCommand : IGetCurrentDetectedColorReadingCommand, IGetCurrentDetectedColorReadingTargetCommand, IApiResponseHandler
     {
         private readonly Toy _toy;
