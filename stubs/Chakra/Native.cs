@@ -486,66 +486,42 @@ namespace ChakraHost.Hosting
 
         public static JavaScriptErrorCode JsBooleanToBool(JavaScriptValue value, out bool boolValue)
         {
-            bool read = false;
-            JavaScriptErrorCode error = WithValue(value, (context, target) =>
-            {
-                if (target is not JsBoolean)
-                {
-                    return JavaScriptErrorCode.InvalidArgument;
-                }
-                read = TypeConverter.ToBoolean(target);
-                return JavaScriptErrorCode.NoError;
-            });
-            boolValue = read;
-            return error;
+            return Read(value, out boolValue, (JsBoolean target) => TypeConverter.ToBoolean(target));
         }
 
         public static JavaScriptErrorCode JsNumberToDouble(JavaScriptValue value, out double doubleValue)
         {
-            double read = 0;
-            JavaScriptErrorCode error = WithValue(value, (context, target) =>
-            {
-                if (target is not JsNumber)
-                {
-                    return JavaScriptErrorCode.InvalidArgument;
-                }
-                read = TypeConverter.ToNumber(target);
-                return JavaScriptErrorCode.NoError;
-            });
-            doubleValue = read;
-            return error;
+            return Read(value, out doubleValue, (JsNumber target) => TypeConverter.ToNumber(target));
         }
 
         public static JavaScriptErrorCode JsNumberToInt(JavaScriptValue value, out int intValue)
         {
-            int read = 0;
-            JavaScriptErrorCode error = WithValue(value, (context, target) =>
-            {
-                if (target is not JsNumber)
-                {
-                    return JavaScriptErrorCode.InvalidArgument;
-                }
-                read = TypeConverter.ToInt32(target);
-                return JavaScriptErrorCode.NoError;
-            });
-            intValue = read;
-            return error;
+            return Read(value, out intValue, (JsNumber target) => TypeConverter.ToInt32(target));
         }
 
         public static JavaScriptErrorCode JsStringToPointer(JavaScriptValue value, out string stringValue, out nuint stringLength)
         {
-            string read = null;
+            JavaScriptErrorCode error = Read(value, out stringValue, (JsString target) => target.ToString());
+            stringLength = (nuint)(stringValue?.Length ?? 0);
+            return error;
+        }
+
+        /// <summary>
+        /// Reads a value of type TValue only; any other type is an invalid argument.
+        /// </summary>
+        private static JavaScriptErrorCode Read<TValue, T>(JavaScriptValue value, out T result, Func<TValue, T> read) where TValue : JsValue
+        {
+            T got = default;
             JavaScriptErrorCode error = WithValue(value, (context, target) =>
             {
-                if (target is not JsString)
+                if (target is not TValue typed)
                 {
                     return JavaScriptErrorCode.InvalidArgument;
                 }
-                read = target.ToString();
+                got = read(typed);
                 return JavaScriptErrorCode.NoError;
             });
-            stringValue = read;
-            stringLength = (nuint)(read?.Length ?? 0);
+            result = got;
             return error;
         }
 
