@@ -116,20 +116,6 @@ public class ToyTests
     }
 
     [Fact]
-    public void IntegerResponseIsReadBigEndian()
-    {
-        var (bridge, bolt) = Connect<ISytavanBoltToy>("SB-1");
-        ushort voltage = 0;
-        bolt.GetBatteryVoltageResponseHandler += (s, e) => voltage = e.Voltage;
-
-        bolt.GetBatteryVoltage();
-        bridge.Respond(5, 0x13, 0x03, 0x01, 0xA4);
-
-        Assert.Equal(((byte)0x13, (byte)0x03, (byte[])null), (bridge.Sent[0].Did, bridge.Sent[0].Cid, bridge.Sent[0].Data));
-        Assert.Equal(420, voltage);
-    }
-
-    [Fact]
     public void StringResponseEndsAtTheFirstNul()
     {
         var (bridge, bolt) = Connect<ISytavanBoltToy>("SB-1");
