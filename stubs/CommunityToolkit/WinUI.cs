@@ -61,6 +61,7 @@ public class IncrementalLoadingCollection<TSource, IType> : ObservableCollection
     private readonly Action _onStartLoading, _onEndLoading;
     private readonly Action<Exception> _onError;
     private int _currentPageIndex;
+    private bool _isLoading;
 
     public IncrementalLoadingCollection(TSource source, int itemsPerPage = 20, Action onStartLoading = null, Action onEndLoading = null, Action<Exception> onError = null)
     {
@@ -72,8 +73,6 @@ public class IncrementalLoadingCollection<TSource, IType> : ObservableCollection
     }
 
     public bool HasMoreItems { get; private set; } = true;
-
-    public bool IsLoading { get; private set; }
 
     public IAsyncOperation<LoadMoreItemsResult> LoadMoreItemsAsync(uint count)
         => LoadNextPageAsync().AsAsyncOperation();
@@ -99,7 +98,7 @@ public class IncrementalLoadingCollection<TSource, IType> : ObservableCollection
         try
         {
             if (!HasMoreItems) return new LoadMoreItemsResult { Count = 0 };
-            IsLoading = true;
+            _isLoading = true;
             _onStartLoading?.Invoke();
             IEnumerable<IType> data = null;
             try
@@ -122,7 +121,7 @@ public class IncrementalLoadingCollection<TSource, IType> : ObservableCollection
         }
         finally
         {
-            if (IsLoading) { IsLoading = false; _onEndLoading?.Invoke(); }
+            if (_isLoading) { _isLoading = false; _onEndLoading?.Invoke(); }
             _mutex.Release();
         }
         return new LoadMoreItemsResult { Count = added };

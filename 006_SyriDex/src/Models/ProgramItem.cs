@@ -13,7 +13,6 @@ namespace SyriDex.Models
     {
         private string _title = string.Empty;
         private string _imageUrl = string.Empty;
-        private bool _shareAllowed;
 
         public EduProgram ProgramData { get; set; }
 
@@ -172,11 +171,7 @@ namespace SyriDex.Models
             }
         }
 
-        public bool ShareAllowed
-        {
-            get => _shareAllowed;
-            set => _shareAllowed = value;
-        }
+        public bool ShareAllowed { get; set; }
 
         public IEnumerable<ProgramRobot> ProgramRobots => ProgramData?.Robots() ?? new List<ProgramRobot>();
     }
