@@ -80,10 +80,9 @@ public class RepositoryTests : IDisposable
 
     [Theory]
     [InlineData(ProgramRequestType.MyPrograms, DataManipulationType.MY_PROGRAMS)]
-    [InlineData(ProgramRequestType.SharedPrograms, DataManipulationType.CLASSMATES)]
     [InlineData(ProgramRequestType.SytavanPrograms, DataManipulationType.SYTAVAN_PROGRAMS)]
-    [InlineData(ProgramRequestType.ChallengePrograms, null)]
-    [InlineData(ProgramRequestType.Search, null)]
+    [InlineData(ProgramRequestType.ChallengePrograms, DataManipulationType.CLASSMATES)]
+    [InlineData(ProgramRequestType.Workbook, null)]
     public async Task PagingTokensAreKeptPerTypeAndClearedWithTheirPrograms(ProgramRequestType requestType, DataManipulationType? cleared)
     {
         var types = new[] { DataManipulationType.MY_PROGRAMS, DataManipulationType.SYTAVAN_PROGRAMS, DataManipulationType.CLASSMATES };

@@ -526,10 +526,16 @@ namespace Sytavan.Edu.Repository.Sql
                         pagination = await _db.DataPaging.FirstOrDefaultAsync(d => d.DataType == DataManipulationType.MY_PROGRAMS);
                         break;
                     case ProgramRequestType.SharedPrograms:
+                        pagination = await _db.DataPaging.FirstOrDefaultAsync(d => d.DataType == DataManipulationType.MY_PROGRAMS);
+                        break;
+                    case ProgramRequestType.ChallengePrograms:
                         pagination = await _db.DataPaging.FirstOrDefaultAsync(d => d.DataType == DataManipulationType.CLASSMATES);
                         break;
                     case ProgramRequestType.SytavanPrograms:
                         pagination = await _db.DataPaging.FirstOrDefaultAsync(d => d.DataType == DataManipulationType.SYTAVAN_PROGRAMS);
+                        break;
+                    case ProgramRequestType.Search:
+                        pagination = await _db.DataPaging.FirstOrDefaultAsync(d => d.DataType == DataManipulationType.MY_PROGRAMS);
                         break;
                     default:
                         break;
