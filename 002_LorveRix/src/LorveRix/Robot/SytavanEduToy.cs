@@ -546,13 +546,7 @@ namespace LorveRix.Robot
             if (_toy is ISytavanRvrToy)
             {
                 // RVR has no main LED: its headlights and status lights take the colour together.
-                var values = new Dictionary<int, byte>();
-                foreach (var index in new[] { 0, 3, 6, 9 })
-                {
-                    foreach (var led in Rgb(index, red, green, blue)) values[led.Key] = led.Value;
-                }
-
-                SetLeds(values, notSupportedHandler);
+                SetLeds(Concat(Rgb(0, red, green, blue), Rgb(3, red, green, blue), Rgb(6, red, green, blue), Rgb(9, red, green, blue)), notSupportedHandler);
             }
             else if (_toy is ISytavanBoltToy || _toy is ISytavanBoltPlusToy)
             {
