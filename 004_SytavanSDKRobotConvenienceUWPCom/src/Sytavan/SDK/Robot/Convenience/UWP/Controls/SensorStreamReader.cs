@@ -45,7 +45,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Controls
 			var result = new List<SensorDataArgs>();
 			var values = new Dictionary<Sensor, float>();
 			int i = 0;
-			foreach (var s in EnabledGroups().OrderBy(g => g.Mask).SelectMany(g => g.Sensors.Select(s => (g.Mask, s))).OrderBy(x => x.Mask).ThenByDescending(x => x.s.Bit).Select(x => x.s))
+			foreach (var s in EnabledGroups().SelectMany(g => g.Sensors.Select(s => (g.Mask, s))).OrderBy(x => x.Mask).ThenByDescending(x => x.s.Bit).Select(x => x.s))
 			{
 				if (i >= raw.Count)
 					return result;
