@@ -225,9 +225,6 @@ namespace XamlCodeBehind
                 {
                     lookup = "this";
                 }
-                else if (owner == null)
-                {
-                }
                 else if (IsPropertyOfRoot(owner, "DataContext"))
                 {
                     lookup = "this.DataContext";
