@@ -637,7 +637,7 @@ namespace LorveRix.Robot
         /// </summary>
         public void SetLed(string led, byte red, byte green, byte blue, NotSupportedHandler notSupportedHandler = null)
         {
-            switch (led?.ToUpperInvariant())
+            switch (led)
             {
                 case "MAIN": SetMainLed(red, green, blue, false, notSupportedHandler); break;
                 case "FRONT": SetFrontLed(red, green, blue, notSupportedHandler); break;
@@ -746,7 +746,7 @@ namespace LorveRix.Robot
 
         public void SetSpeakerVolume(short volume, NotSupportedHandler notSupportedHandler = null)
         {
-            Run<Io.ISetAudioVolumeCommand>(t => t.SetAudioVolumeAsync((byte)Math.Clamp((int)volume, 0, 255)), notSupportedHandler);
+            Run<Io.ISetAudioVolumeCommand>(t => t.SetAudioVolumeAsync((byte)volume), notSupportedHandler);
         }
 
         public async Task GetSpeakerVolumeAsync(AudioVolumeHandler audioCallback, NotSupportedHandler notSupportedHandler = null)
