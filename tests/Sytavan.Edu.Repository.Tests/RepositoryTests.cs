@@ -80,6 +80,7 @@ public class RepositoryTests : IDisposable
 
     [Theory]
     [InlineData(ProgramRequestType.MyPrograms, DataManipulationType.MY_PROGRAMS)]
+    [InlineData(ProgramRequestType.SharedPrograms, DataManipulationType.CLASSMATES)]
     [InlineData(ProgramRequestType.SytavanPrograms, DataManipulationType.SYTAVAN_PROGRAMS)]
     [InlineData(ProgramRequestType.ChallengePrograms, DataManipulationType.CLASSMATES)]
     [InlineData(ProgramRequestType.Workbook, null)]

@@ -526,7 +526,7 @@ namespace Sytavan.Edu.Repository.Sql
                         pagination = await _db.DataPaging.FirstOrDefaultAsync(d => d.DataType == DataManipulationType.MY_PROGRAMS);
                         break;
                     case ProgramRequestType.SharedPrograms:
-                        pagination = await _db.DataPaging.FirstOrDefaultAsync(d => d.DataType == DataManipulationType.MY_PROGRAMS);
+                        pagination = await _db.DataPaging.FirstOrDefaultAsync(d => d.DataType == DataManipulationType.CLASSMATES);
                         break;
                     case ProgramRequestType.ChallengePrograms:
                         pagination = await _db.DataPaging.FirstOrDefaultAsync(d => d.DataType == DataManipulationType.CLASSMATES);
