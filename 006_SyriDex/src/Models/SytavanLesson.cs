@@ -4,10 +4,6 @@ namespace SyriDex.Models
 {
     public class SytavanLesson : Lesson
     {
-        public SytavanLesson()
-        {
-        }
-
         public SytavanLesson(EduLesson eduLesson) : base(eduLesson)
         {
         }
