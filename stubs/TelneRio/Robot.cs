@@ -98,6 +98,7 @@ namespace TelneRio
             _kept.Clear();
             _slots.Clear();
             _maskInterval = 0;
+            _controlSystem = 0;
         }
 
         /// <summary>
@@ -127,6 +128,8 @@ namespace TelneRio
                 _core.Fail(this, did, cid, 0x05, source);
                 return;
             }
+            if (did == 0x16 && ControlSystems.TryGetValue(cid, out var controlSystem))
+                _controlSystem = controlSystem;
             _core.Respond(this, did, cid, reply, source);
         }
 

@@ -50,6 +50,12 @@ namespace TelneRio
                 Later(0x1A, 0x51, Be((byte)0));
         }
 
+        // The control system (ControlSystemIds) each drive command hands the motors to: raw motors, drive with yaw,
+        // RC drive, decelerating stop, drive to a distance (XY position) and for a time (temporospatial).
+        private static readonly Dictionary<byte, byte> ControlSystems = new Dictionary<byte, byte> { { 0x01, 1 }, { 0x07, 4 }, { 0x35, 5 }, { 0x3C, 0 }, { 0x49, 7 }, { 0x4C, 15 } };
+
+        private byte _controlSystem;
+
         private static readonly Dictionary<int, Command> Commands = new Dictionary<int, Command>
         {
             // v1 Core (0x00), Bootloader (0x01)
@@ -152,7 +158,7 @@ namespace TelneRio
             { K(0x16, 0x06), Set((r, d, t) => r.Drive(r.Speed, 0, r.Reverse)) },
             { K(0x16, 0x07), Set((r, d, t) => r.Drive(d[0], U16(d, 1), (d[3] & 1) != 0)) },
             { K(0x16, 0x0C), Keep(0x16, 0x0C) },
-            { K(0x16, 0x13), Ok }, // GetActiveControlSystemId: the SDK reads only its status
+            { K(0x16, 0x13), (r, d, t) => Be(r._controlSystem) },
             { K(0x16, 0x25), Enable(0x16, 0x25) },
             { K(0x16, 0x27), Enable(0x16, 0x27) },
             { K(0x16, 0x29), (r, d, t) => Be(false) },

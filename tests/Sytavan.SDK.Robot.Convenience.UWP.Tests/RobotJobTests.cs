@@ -169,6 +169,8 @@ public class RobotJobTests
         var toy = await Connected("RV-51B3");
         await Events.Next(toy, "ReachedEndDriveToDistanceAsyncHandler", () => ((Commands.Drive.IDriveDistanceAtYawNormalizedCommand)toy).DriveDistanceAtYawNormalized(90, 127, 0.4f));
         Assert.Equal((90, 0), (RobotNamed("RV-51B3").Heading, RobotNamed("RV-51B3").Speed));
+        dynamic system = await Events.Next(toy, "GetActiveControlSystemIdResponseHandler", () => ((Commands.Drive.IGetActiveControlSystemIdCommand)toy).GetActiveControlSystemIdAsync());
+        Assert.Equal(Commands.Drive.ControlSystemIds.XyPositionDrive, (Commands.Drive.ControlSystemIds)system.ControlSystemId);
     }
 
     [Theory]

@@ -294,7 +294,9 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Drive
 
         void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source)
         {
-            (_toy as IOnGetActiveControlSystemIdResponse)?.OnGetActiveControlSystemIdResponse(new GetActiveControlSystemIdResponseEventArgs(new ResponseStatus(source)));
+            if (data == null || data.Length < 1)
+                return;
+            (_toy as IOnGetActiveControlSystemIdResponse)?.OnGetActiveControlSystemIdResponse(new GetActiveControlSystemIdResponseEventArgs(new ResponseStatus(source), (ControlSystemIds)data[0]));
         }
 
         void IApiResponseHandler.HandleApiFailure(byte mrsp, string mrspDescription, byte source)

@@ -97,9 +97,12 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Drive
     {
         public IResponseStatus ResponseStatus { get; private set; }
 
-        public GetActiveControlSystemIdResponseEventArgs(IResponseStatus responseStatus)
+        public ControlSystemIds ControlSystemId { get; private set; }
+
+        public GetActiveControlSystemIdResponseEventArgs(IResponseStatus responseStatus, ControlSystemIds controlSystemId)
         {
             ResponseStatus = responseStatus;
+            ControlSystemId = controlSystemId;
         }
     }
 
