@@ -121,6 +121,7 @@ namespace LorveRix.Robot
             if (_toy is Sensor.IGetAmbientLightSensorValueResponse light) light.GetAmbientLightSensorValueResponseHandler += GetAmbientLightSensorValueResponseHandler;
             if (_toy is Drive.IReachedEndDriveToDistanceAsync distance) distance.ReachedEndDriveToDistanceAsyncHandler += ReachedEndDriveToDistanceAsyncHandler;
             if (_toy is Drive.IReachedEndDriveForTimeAsync time) time.ReachedEndDriveForTimeAsyncHandler += ReachedEndDriveForTimeAsyncHandler;
+            if (_toy is Drive.IGetActiveControlSystemIdResponse control) control.GetActiveControlSystemIdResponseHandler += GetActiveControlSystemIdResponseHandler;
         }
 
         protected virtual void RemoveLisenters()
@@ -133,6 +134,7 @@ namespace LorveRix.Robot
             if (_toy is Sensor.IGetAmbientLightSensorValueResponse light) light.GetAmbientLightSensorValueResponseHandler -= GetAmbientLightSensorValueResponseHandler;
             if (_toy is Drive.IReachedEndDriveToDistanceAsync distance) distance.ReachedEndDriveToDistanceAsyncHandler -= ReachedEndDriveToDistanceAsyncHandler;
             if (_toy is Drive.IReachedEndDriveForTimeAsync time) time.ReachedEndDriveForTimeAsyncHandler -= ReachedEndDriveForTimeAsyncHandler;
+            if (_toy is Drive.IGetActiveControlSystemIdResponse control) control.GetActiveControlSystemIdResponseHandler -= GetActiveControlSystemIdResponseHandler;
         }
 
         private void SensorDataHandler(object sender, IEnumerable<SensorDataArgs> data)
@@ -179,6 +181,11 @@ namespace LorveRix.Robot
         private void ReachedEndDriveForTimeAsyncHandler(object sender, Drive.ReachedEndDriveForTimeAsyncEventArgs args)
         {
             RobotManager.Instance.OnRollForTimeFinished();
+        }
+
+        private void GetActiveControlSystemIdResponseHandler(object sender, Drive.GetActiveControlSystemIdResponseEventArgs args)
+        {
+            RobotManager.Instance.OnGetActiveControlSystemResponse((int)args.ControlSystemId);
         }
 
         #endregion
