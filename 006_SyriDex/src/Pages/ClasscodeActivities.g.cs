@@ -1,5 +1,6 @@
 using System;
 using SyriDex.Models;
+using Sytavan.Edu.Models.Filtering;
 
 namespace SyriDex.Pages
 {
@@ -63,6 +64,14 @@ namespace SyriDex.Pages
 
         void LocalQuerySubmitted(object sender, EventArgs e)
         {
+            if (e is QuerySubmittedEventArgs args)
+            {
+                ViewModel.QuerySubmitted(new DataQuery()
+                {
+                    DataType = DataManipulationType.WORKBOOK,
+                    DataManipulation = args.Manipulation
+                });
+            }
         }
 
         private void GridView_ItemClick(object sender, Microsoft.UI.Xaml.Controls.ItemClickEventArgs e)
