@@ -114,6 +114,7 @@ public class SyriDexTests
             await EduPlatformTags.Instance.Init();
 
             Assert.Equal("K", EduPlatformTags.Instance.GetGradeLevel(1).Name);
+            Assert.Equal(Enumerable.Range(1, EduPlatformTags.Instance.EduGradeLevels.Count), EduPlatformTags.Instance.EduGradeLevels.Select(g => g.Id));
             Assert.Null(EduPlatformTags.Instance.GetGradeLevel(99));
             Assert.Equal(new[] { "Math", "Science" }, EduPlatformTags.Instance.EduStandards.Select(s => s.Title));
         }
