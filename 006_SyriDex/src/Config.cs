@@ -26,6 +26,7 @@ namespace SyriDex
         public string ClassManagementUrl => ServerUrl + "/classes";
         public string OldClassOrFamilyManagementUrl => ServerUrl + "/account/classes";
         public string CreateClassUrl => ServerUrl + "/classes/new";
+        public string AppConfigUrl => ServerUrl + "/api/v1/config/";
 
         public string PlatformTermsOfUseUrl => "https://vendor.example/pages/terms-of-use";
         public string PlatformPrivacyPolicyUrl => "https://vendor.example/pages/privacy";

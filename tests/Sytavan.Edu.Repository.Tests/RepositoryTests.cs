@@ -250,6 +250,7 @@ public class RepositoryTests : IDisposable
     {
         var bundled = await Store.ConfigurationRepository.GetConfigResponse();
         Assert.Equal("2.0", bundled.PlatformConfig.ApiVersion);
+        Assert.Equal("Getting Started", bundled.CSFoundations.Single().SubCategories.Single().Title);
 
         await Store.ConfigurationRepository.ReplaceDatabaseAppConfig(new EduConfigResponse
         {

@@ -34,6 +34,7 @@ namespace SyriDex.Helpers
             {
                 // The token is refreshed before any data calls so they run with a current session.
                 await AccountManager.Instance.RefreshTokenAsync();
+                SytavanEduRepository.Instance.ConfigurationRepository.FetchUpdatedAppConfig(Config.Instance.AppConfigUrl);
 
                 // Curriculum data is refetched at most once per 24 hours unless forced.
                 if (force || LocalUserSettings.Instance.LastPlatformRefresh < DateTimeOffset.Now.Subtract(TimeSpan.FromHours(24)))
