@@ -100,7 +100,7 @@ public sealed partial class AlmostDoneSignUpPage : Page
                 Sytavan.Edu.Models.UserMode.Instructor);
         }
 
-        var frame = XamlControlsHelper.GetParentFrame(this, false);
+        var frame = XamlControlsHelper.GetParentFrame(this, true);
         frame?.Navigate(typeof(MainNavigationPage));
     }
 

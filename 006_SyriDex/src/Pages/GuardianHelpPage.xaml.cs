@@ -62,7 +62,7 @@ namespace SyriDex.Pages
 
             // The guest type is set before navigating so the next page already sees guest mode.
             LocalUserSettings.Instance.SetUserType(UserMode.Guest);
-            XamlControlsHelper.GetParentFrame(this)?.Navigate(typeof(MainNavigationPage));
+            XamlControlsHelper.GetParentFrame(this, true)?.Navigate(typeof(MainNavigationPage));
         }
     }
 }
