@@ -20,15 +20,17 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
     /// notifications and controls they all share. Each command registers its own response handler
     /// with this toy, as in every toy.
     /// </summary>
-    internal abstract class SytavanV2Toy : Toy, ISytavanV2Toy, IOnPingResponse, IOnGetApiProtocolVersionResponse, IOnGetMainAppVersionResponse, IOnGetBootloaderVersionResponse, IOnGetMacAddressResponse, IOnGetStatsIdResponse, IOnGetSkuResponse, IOnGetUidResponse, IOnGetThreeCharacterSkuResponse, IOnSleepResponse, IOnWakeResponse, IOnEnterDeepSleepResponse, IOnWillSleepNotify, IOnDidSleepNotify, IOnGetBatteryVoltageResponse, IOnGetBatteryPercentageResponse, IOnGetBatteryStateResponse, IOnGetBatteryVoltageStateResponse, IOnEnableBatteryVoltageStateChangeNotifyResponse, IOnBatteryVoltageStateChangeNotify, IOnDriveWithHeadingResponse, IOnResetYawResponse, IOnSetRawMotorsResponse, IOnSetStabilizationResponse, IOnStopWithCustomDecelerationResponse, IOnEnableGyroMaxNotifyResponse, IOnGyroMaxNotify, IOnConfigureCollisionDetectionResponse, IOnCollisionDetectedNotify, IOnConfigureStreamingServiceResponse, IOnStartStreamingServiceResponse, IOnStopStreamingServiceResponse, IOnClearStreamingServiceResponse, IOnStreamingServiceDataNotify, IOnGetPendingUpdateFlagsResponse, IOnSetBluetoothNameResponse, IOnGetBluetoothNameResponse, IOnGetActiveControlSystemIdResponse
+    internal abstract class SytavanV2Toy : Toy, ISytavanV2Toy, IOnPingResponse, IOnGetApiProtocolVersionResponse, IOnGetMainAppVersionResponse, IOnGetBootloaderVersionResponse, IOnGetBoardRevisionResponse, IOnGetMacAddressResponse, IOnGetStatsIdResponse, IOnGetSkuResponse, IOnGetManufacturingDateResponse, IOnGetUidResponse, IOnGetThreeCharacterSkuResponse, IOnSleepResponse, IOnWakeResponse, IOnEnterDeepSleepResponse, IOnWillSleepNotify, IOnDidSleepNotify, IOnGetBatteryVoltageResponse, IOnGetBatteryPercentageResponse, IOnGetBatteryStateResponse, IOnGetBatteryVoltageStateResponse, IOnEnableBatteryVoltageStateChangeNotifyResponse, IOnBatteryVoltageStateChangeNotify, IOnDriveWithHeadingResponse, IOnResetYawResponse, IOnSetRawMotorsResponse, IOnSetStabilizationResponse, IOnStopWithCustomDecelerationResponse, IOnEnableGyroMaxNotifyResponse, IOnGyroMaxNotify, IOnConfigureCollisionDetectionResponse, IOnCollisionDetectedNotify, IOnConfigureStreamingServiceResponse, IOnStartStreamingServiceResponse, IOnStopStreamingServiceResponse, IOnClearStreamingServiceResponse, IOnStreamingServiceDataNotify, IOnGetPendingUpdateFlagsResponse, IOnSetBluetoothNameResponse, IOnGetBluetoothNameResponse, IOnGetActiveControlSystemIdResponse
     {
         private readonly PingCommand _pingCommand;
         private readonly GetApiProtocolVersionCommand _getApiProtocolVersionCommand;
         private readonly GetMainAppVersionCommand _getMainAppVersionCommand;
         private readonly GetBootloaderVersionCommand _getBootloaderVersionCommand;
+        private readonly GetBoardRevisionCommand _getBoardRevisionCommand;
         private readonly GetMacAddressCommand _getMacAddressCommand;
         private readonly GetStatsIdCommand _getStatsIdCommand;
         private readonly GetSkuCommand _getSkuCommand;
+        private readonly GetManufacturingDateCommand _getManufacturingDateCommand;
         private readonly GetUidCommand _getUidCommand;
         private readonly GetThreeCharacterSkuCommand _getThreeCharacterSkuCommand;
         private readonly SleepCommand _sleepCommand;
@@ -78,9 +80,11 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
             _getApiProtocolVersionCommand = new GetApiProtocolVersionCommand(this);
             _getMainAppVersionCommand = new GetMainAppVersionCommand(this);
             _getBootloaderVersionCommand = new GetBootloaderVersionCommand(this);
+            _getBoardRevisionCommand = new GetBoardRevisionCommand(this);
             _getMacAddressCommand = new GetMacAddressCommand(this);
             _getStatsIdCommand = new GetStatsIdCommand(this);
             _getSkuCommand = new GetSkuCommand(this);
+            _getManufacturingDateCommand = new GetManufacturingDateCommand(this);
             _getUidCommand = new GetUidCommand(this);
             _getThreeCharacterSkuCommand = new GetThreeCharacterSkuCommand(this);
             _sleepCommand = new SleepCommand(this);
@@ -146,6 +150,13 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         public Task GetBootloaderVersionAsync(byte targetId) => _getBootloaderVersionCommand.GetBootloaderVersionAsync(targetId);
         void IOnGetBootloaderVersionResponse.OnGetBootloaderVersionResponse(GetBootloaderVersionResponseEventArgs args) => GetBootloaderVersionResponseHandler?.Invoke(this, args);
 
+        public event EventHandler<GetBoardRevisionResponseEventArgs> GetBoardRevisionResponseHandler;
+        public void GetBoardRevision() => _getBoardRevisionCommand.GetBoardRevision();
+        public void GetBoardRevision(byte targetId) => _getBoardRevisionCommand.GetBoardRevision(targetId);
+        public Task GetBoardRevisionAsync() => _getBoardRevisionCommand.GetBoardRevisionAsync();
+        public Task GetBoardRevisionAsync(byte targetId) => _getBoardRevisionCommand.GetBoardRevisionAsync(targetId);
+        void IOnGetBoardRevisionResponse.OnGetBoardRevisionResponse(GetBoardRevisionResponseEventArgs args) => GetBoardRevisionResponseHandler?.Invoke(this, args);
+
         public event EventHandler<GetMacAddressResponseEventArgs> GetMacAddressResponseHandler;
         public void GetMacAddress() => _getMacAddressCommand.GetMacAddress();
         public void GetMacAddress(byte targetId) => _getMacAddressCommand.GetMacAddress(targetId);
@@ -166,6 +177,13 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         public Task GetSkuAsync() => _getSkuCommand.GetSkuAsync();
         public Task GetSkuAsync(byte targetId) => _getSkuCommand.GetSkuAsync(targetId);
         void IOnGetSkuResponse.OnGetSkuResponse(GetSkuResponseEventArgs args) => GetSkuResponseHandler?.Invoke(this, args);
+
+        public event EventHandler<GetManufacturingDateResponseEventArgs> GetManufacturingDateResponseHandler;
+        public void GetManufacturingDate() => _getManufacturingDateCommand.GetManufacturingDate();
+        public void GetManufacturingDate(byte targetId) => _getManufacturingDateCommand.GetManufacturingDate(targetId);
+        public Task GetManufacturingDateAsync() => _getManufacturingDateCommand.GetManufacturingDateAsync();
+        public Task GetManufacturingDateAsync(byte targetId) => _getManufacturingDateCommand.GetManufacturingDateAsync(targetId);
+        void IOnGetManufacturingDateResponse.OnGetManufacturingDateResponse(GetManufacturingDateResponseEventArgs args) => GetManufacturingDateResponseHandler?.Invoke(this, args);
 
         public event EventHandler<GetUidResponseEventArgs> GetUidResponseHandler;
         public void GetUid() => _getUidCommand.GetUid();
