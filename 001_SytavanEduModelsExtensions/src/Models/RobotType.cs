@@ -9,8 +9,8 @@ namespace Sytavan.Edu.Models
     /// </summary>
     public class RobotType
     {
-        public static readonly RobotType BOLT = new RobotType(ToyTypes.SytavanBolt, "bolt", "BOLT", ToyPrefix.SytavanBoltPrefix, "bolt", true, true);
-        public static readonly RobotType BOLT_PLUS = new RobotType(ToyTypes.SytavanBoltPlus, "bolt+", "BOLT+", ToyPrefix.SytavanBoltPlusPrefix, "bolt_plus", true, true);
+        public static readonly RobotType BOLT = new RobotType(ToyTypes.SytavanBolt, "bolt", "BOLT", ToyPrefix.SytavanBoltPrefix, "bolt", false, true);
+        public static readonly RobotType BOLT_PLUS = new RobotType(ToyTypes.SytavanBoltPlus, "bolt+", "BOLT+", ToyPrefix.SytavanBoltPlusPrefix, "bolt_plus", false, true);
         public static readonly RobotType RVR = new RobotType(ToyTypes.SytavanRvr, "rvr", "RVR", ToyPrefix.SytavanRvrPrefix, "rvr", false, true);
         public static readonly RobotType MINI = new RobotType(ToyTypes.SytavanMini, "mini", "Mini", ToyPrefix.SytavanMiniPrefix, "sytavan_mini", false, true);
         public static readonly RobotType SPRK2 = new RobotType(ToyTypes.SprkPlus, "sprk+", "SPRK+", ToyPrefix.SprkPlusPrefix, "sprk2", false, true);
