@@ -84,6 +84,7 @@ public class SytavanEduBolt : SytavanEduToy
         _boltToy.GetPendingUpdateFlagsResponseHandler += GetPendingUpdateFlagsResponseHandler;
         _boltToy.EnableChargerStateChangedNotifyResponseHandler += EnableChargerStateChangedNotifyResponseHandler;
         _boltToy.GetBatteryVoltageResponseHandler += GetBatteryVoltageResponseHandler;
+        _boltToy.GetBatteryPercentageResponseHandler += GetBatteryPercentageResponseHandler;
         _boltToy.GetChargerStateResponseHandler += GetChargerStateResponseHandler;
         _boltToy.ChargerStateChangedNotifyHandler += ChargerStateChangedNotifyHandler;
         _boltToy.CollisionDetectedNotifyHandler += CollisionDetectedNotifyHandler;
@@ -120,6 +121,7 @@ public class SytavanEduBolt : SytavanEduToy
         _boltToy.GetPendingUpdateFlagsResponseHandler -= GetPendingUpdateFlagsResponseHandler;
         _boltToy.EnableChargerStateChangedNotifyResponseHandler -= EnableChargerStateChangedNotifyResponseHandler;
         _boltToy.GetBatteryVoltageResponseHandler -= GetBatteryVoltageResponseHandler;
+        _boltToy.GetBatteryPercentageResponseHandler -= GetBatteryPercentageResponseHandler;
         _boltToy.GetChargerStateResponseHandler -= GetChargerStateResponseHandler;
         _boltToy.ChargerStateChangedNotifyHandler -= ChargerStateChangedNotifyHandler;
         _boltToy.CollisionDetectedNotifyHandler -= CollisionDetectedNotifyHandler;
