@@ -16,13 +16,16 @@ namespace TelneRio
         private static readonly string[] Prefixes = { "BB-", "2B-", "SK-", "GB-", "D2-", "Q5-", "SM-", "SB-", "SD-", "RV-", "HG-", "BP-" };
         private const double MetersPerSecondAtFullSpeed = 2.0;
         private const double VoltsPerSecondAtFullSpeed = 0.01;
+        // A wall across heading 0, this many cm ahead of the locator Y where the robot was connected; it stays where
+        // it is when the locator is reset. A robot driving into it collides and is held there, its motors stalled.
+        private const double WallDistance = 100;
 
         private ConvenienceFacade _core;
         private readonly HashSet<int> _enabled = new HashSet<int>();
         private readonly Dictionary<int, byte[]> _kept = new Dictionary<int, byte[]>();
-        private DateTime _connectedAt, _lastTick, _movingSince, _stopAt;
+        private DateTime _connectedAt, _lastTick, _stopAt;
         private bool _collided;
-        private double _distanceLeft, _yawRate;
+        private double _distanceLeft, _yawRate, _wallY;
         private byte _endCid;
         private static string _loadedSetting;
 
@@ -88,6 +91,7 @@ namespace TelneRio
             _core = core;
             ObjectId = objectId;
             _connectedAt = _lastTick = DateTime.UtcNow;
+            _wallY = Y + WallDistance;
         }
 
         internal void Disconnect()
@@ -146,12 +150,13 @@ namespace TelneRio
             if (Speed > 0)
             {
                 var distance = MetersPerSecond * 100 * seconds * (Reverse ? -1 : 1);
+                var towardWall = distance * Math.Cos(Heading * Math.PI / 180);
                 X += distance * Math.Sin(Heading * Math.PI / 180);
-                Y += distance * Math.Cos(Heading * Math.PI / 180);
+                Y = Math.Min(Y + towardWall, _wallY);
                 if (_endCid == 0x4A && (_distanceLeft -= Math.Abs(distance)) <= 0)
                     End();
                 Drain(VoltsPerSecondAtFullSpeed * seconds * Speed / 255);
-                if (!_collided && now - _movingSince >= TimeSpan.FromSeconds(1))
+                if (!_collided && Y == _wallY && towardWall > 1e-9)
                 {
                     _collided = true;
                     Collide(now);
@@ -166,10 +171,7 @@ namespace TelneRio
         {
             var speedByte = (byte)Math.Clamp(Math.Abs(speed), 0, 255);
             if (Speed == 0 && speedByte > 0)
-            {
-                _movingSince = DateTime.UtcNow;
                 _collided = false;
-            }
             if (speedByte == 0 && Speed > 0 && _collided)
                 Stall(false);
             Speed = speedByte;
