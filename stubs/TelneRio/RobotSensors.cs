@@ -56,6 +56,7 @@ namespace TelneRio
             {
                 case "yaw": return yaw;
                 case "az": case "accelOne": return 1;
+                case "gz": return _yawRate;
                 case "qw": return Math.Cos(yaw * Math.PI / 360);
                 case "qz": return Math.Sin(yaw * Math.PI / 360);
                 case "x": return X;

@@ -141,6 +141,19 @@ public class RobotJobTests
             Assert.InRange(data.OfType<SensorDataAttitudeArgs>().Last().Yaw, 89, 91);
     }
 
+    [Fact]
+    public async Task GyroscopeReadsTheTurnRateWhileTurning()
+    {
+        var toy = await Connected("RV-51B3");
+        var sensors = ((IToySensorControl)toy).SensorControl;
+        sensors.Interval = 50;
+        sensors.Enable(sensors.SupportedSensorGroupNames);
+        await Events.Next(sensors, nameof(sensors.SensorDataHandler), () => ((Commands.Drive.IDriveRcNormalizedCommand)toy).DriveRcNormalized(64, 0, 0),
+            e => ((IEnumerable<SensorDataArgs>)e).OfType<SensorDataGyroscopeArgs>().Any(g => g.Z > 80));
+        ((IToyDriveControl)toy).DriveControl.RollStop(0);
+        sensors.DisableAll();
+    }
+
     [Theory]
     [InlineData(V2)]
     [InlineData(V1)]
