@@ -1,8 +1,9 @@
 // Stand-in for WinUI's XAML compiler (Microsoft.UI.Xaml.Markup.Compiler, a Windows-only exe), used where it cannot
 // run. For each .xaml AdditionalFile with an x:Class it generates what the compiler's .g.i.cs gives the code-behind:
-// the partial class deriving from the root element's type, a field for each x:Name (names inside DataTemplate /
-// ControlTemplate / ItemsPanelTemplate are not fields, as with the real compiler), InitializeComponent() loading the
-// file through Application.LoadComponent, and for the application definition the generated Main.
+// the partial class deriving from the root element's type, a field for each x:Name (private unless x:FieldModifier
+// says public, protected or internal, in any casing; names inside DataTemplate / ControlTemplate / ItemsPanelTemplate
+// are not fields, as with the real compiler), InitializeComponent() loading the file through
+// Application.LoadComponent, and for the application definition the generated Main.
 // An element type that cannot be resolved is reported as a build error with its file and line.
 using System;
 using System.Collections.Generic;
@@ -37,6 +38,8 @@ namespace XamlCodeBehind
             { "String", "System.String" }, { "Int32", "System.Int32" }, { "Double", "System.Double" },
             { "Boolean", "System.Boolean" }, { "Object", "System.Object" },
         };
+
+        static readonly string[] FieldModifiers = { "private", "public", "protected", "internal" };
 
         static readonly DiagnosticDescriptor UnknownType = new DiagnosticDescriptor("XCB001", "Unknown XAML type",
             "The type '{0}' of element <{1}> cannot be resolved", "XamlCodeBehind", DiagnosticSeverity.Error, true);
@@ -211,10 +214,13 @@ namespace XamlCodeBehind
 
             void AddField(XElement e, INamedTypeSymbol type, string name)
             {
-                string modifier = ((string)e.Attribute(XName.Get("FieldModifier", XamlNs)) ?? "internal").ToLowerInvariant();
-                if (modifier == "notpublic")
+                XAttribute modifierAttribute = e.Attribute(XName.Get("FieldModifier", XamlNs));
+                string modifier = ((string)modifierAttribute ?? "private").ToLowerInvariant();
+                if (Array.IndexOf(FieldModifiers, modifier) < 0)
                 {
-                    modifier = "internal";
+                    var info = (IXmlLineInfo)modifierAttribute;
+                    Report(InvalidXaml, info.LineNumber, info.LinePosition, 1, "x:FieldModifier '" + modifierAttribute.Value + "' is not private, public, protected or internal");
+                    return;
                 }
                 string typeName = Name(type);
                 _fields.Append("        ").Append(modifier).Append(' ').Append(typeName).Append(' ').Append(name).Append(";\n");
