@@ -6,9 +6,7 @@ using Microsoft.UI.Xaml.Controls;
 using Microsoft.Windows.AppLifecycle;
 using LorveRix.EduAnalytics;
 using LorveRix.Extensions;
-using LorveRix.Helpers;
 using Sytavan.Edu.Helper;
-using Sytavan.Edu.Models;
 using Sytavan.Edu.Repository;
 using SyriDex.Helpers;
 using SyriDex.Pages;
@@ -99,11 +97,7 @@ namespace SyriDex
             DataAccess.InitializeDatabase(Path.Combine(ApplicationData.Current.LocalFolder.Path, DATABASE_FILE_NAME));
 
             CurrentWindow = new MainWindow();
-            // Signed in, or in home mode: the main navigation; otherwise the landing screens.
-            ((MainWindow)CurrentWindow).RootFrame.Navigate(
-                AccountManager.Instance.IsAuthenticated || LocalUserSettings.Instance.UserType == UserMode.Home
-                    ? typeof(MainNavigationPage)
-                    : typeof(LandingScreensNavigationRootPage));
+            NavigateUserToCurrentLandingPage();
             CurrentWindow.Activate();
 
             // Token, curriculum data, tags, AI configuration and program sync, in the background.
