@@ -43,7 +43,7 @@ namespace SyriDex
         public bool IsActive { get; set; }
 
         /// <summary>
-        /// When the main window was last deactivated; MinValue when it never was.
+        /// When the main window was deactivated; MinValue while it is active (or never was deactivated).
         /// </summary>
         public DateTimeOffset DeactivatedAt { get; set; } = DateTimeOffset.MinValue;
 

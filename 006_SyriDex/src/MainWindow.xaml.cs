@@ -29,6 +29,11 @@ namespace SyriDex
                 App.Current.DeactivatedAt = DateTimeOffset.UtcNow;
             }
             AppActivationHandler?.Invoke(this, IsActive ? AppActivationState.Activated : AppActivationState.Deactivated);
+            // Cleared only after the subscribers have seen how long the window was away.
+            if (IsActive)
+            {
+                App.Current.DeactivatedAt = DateTimeOffset.MinValue;
+            }
         }
     }
 }

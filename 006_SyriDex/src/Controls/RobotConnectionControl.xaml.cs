@@ -80,7 +80,7 @@ namespace SyriDex.Controls
 
             // The prompt is skipped once five minutes have passed since the unintended disconnect,
             // or since the app was deactivated when a deactivation time is recorded; MinValue
-            // marks "never deactivated".
+            // marks "not deactivated".
             if (elapsedSinceUnintendedDisconnect.TotalMinutes >=_requestReconnectTime ||
                 App.Current.DeactivatedAt != DateTimeOffset.MinValue &&
                 elapsedSinceDeactivation.TotalMinutes >= _requestReconnectTime)
