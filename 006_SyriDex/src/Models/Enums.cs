@@ -6,14 +6,14 @@ namespace SyriDex.Models
     public enum EditorProgramType
     {
         USER_PROGRAM,
-        MY_PROGRAM,
         SAMPLE_PROGRAM,
         EXPLORE_PROGRAM,
         EXPLORE_MEDIA,
         REMIX,
         LESSON,
         TEACHER_PROGRAM,
-        CLASSMATES_PROGRAM
+        CLASSMATES_PROGRAM,
+        MY_PROGRAM = USER_PROGRAM
     }
 
     /// <summary>
