@@ -106,6 +106,20 @@ public class RepositoryTests : IDisposable
     }
 
     [Fact]
+    public async Task ProgramsStoredByThePagingSourcesAreListedWhereThePagesReadThem()
+    {
+        // My Programs refill, class-code programs, Sytavan Programs page, a challenge's attached program.
+        await Store.Programs.UpsertAsync(new List<EduProgram> { Program("Refilled", ProgramRequestType.UpdateExisting, daysOld: 1), Program("Class work", ProgramRequestType.FromCloud, daysOld: 2) }, null);
+        await Store.Programs.UpsertAsync(new List<EduProgram> { Program("Sample", ProgramRequestType.DRIVE) }, null);
+        var attached = await Store.Programs.UpsertAsync(Program("Attached", ProgramRequestType.ProgramEditor));
+
+        var query = new DataQuery { DataType = DataManipulationType.MY_PROGRAMS };
+        Assert.Equal(new[] { "Refilled", "Class work" }, (await Store.Programs.GetMyProgramsAsync(query)).Items.Select(p => p.Title));
+        Assert.Equal("Sample", (await Store.Programs.GetSytavanProgramsAsync(query)).Items.Single().Title);
+        Assert.Equal("Attached", (await Store.Programs.GetByRequestTypeAndCwistIdAsync(ProgramRequestType.USER, attached.CwistId)).Title);
+    }
+
+    [Fact]
     public async Task LessonsAndLessonDetailsKeepTheirOwnedStepsImagesAndTags()
     {
         await Store.Activities.UpsertAsync(new List<EduLesson>

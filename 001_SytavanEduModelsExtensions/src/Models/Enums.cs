@@ -51,15 +51,15 @@ namespace Sytavan.Edu.Models
         Workbook,
         LessonAttach,
         ProgramEditor,
-        UpdateExisting,
         ClassmatesPrograms,
         FromClasscode,
-        FromCloud,
-        DRIVE,
-        USER,
         PublicPrograms,
-        OFFLINE,
-        LOCAL
+        UpdateExisting = MyPrograms,
+        FromCloud = MyPrograms,
+        OFFLINE = MyPrograms,
+        LOCAL = MyPrograms,
+        DRIVE = SytavanPrograms,
+        USER = ProgramEditor
     }
 
     /// <summary>The order is the XAML compiler's; 3 and 7 are the failed states.</summary>

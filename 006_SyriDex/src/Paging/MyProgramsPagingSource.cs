@@ -49,8 +49,8 @@ public class MyProgramsPagingSource : BasePagingSource<IContentItem>
             {
                 foreach (var item in apiResponse.Items)
                 {
-                    // Programs from the service are marked as updates to existing ones, so saving
-                    // them locally does not queue them as new programs.
+                    // UpdateExisting is MyPrograms: programs from the service are stored as the
+                    // user's own, listed by GetMyProgramsAsync.
                     item.ProgramRequestType = ProgramRequestType.UpdateExisting;
                 }
                 await SytavanEduRepository.Instance.Programs.UpsertAsync(apiResponse.Items.ToList(), new DataPagingToken

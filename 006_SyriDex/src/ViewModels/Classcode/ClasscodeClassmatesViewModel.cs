@@ -23,9 +23,9 @@ public class ClasscodeClassmatesViewModel : BaseProgramsViewModel
     {
         await _dispatcherQueue.EnqueueAsync(async delegate
         {
-            // Request type 2 selects the cached classmates' programs to delete before the list
-            // reloads.
-            await _dataService.SafeDeleteProgramsAsync((Sytavan.Edu.Models.ProgramRequestType)2);
+            // The cached classmates' programs, stored as ClassmatesPrograms, are deleted before the
+            // list reloads.
+            await _dataService.SafeDeleteProgramsAsync(Sytavan.Edu.Models.ProgramRequestType.ClassmatesPrograms);
             await ProgramItems.RefreshAsync();
         });
     }

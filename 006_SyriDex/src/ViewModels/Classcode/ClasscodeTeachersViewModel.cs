@@ -24,9 +24,9 @@ public class ClasscodeTeachersViewModel : BaseProgramsViewModel
     {
         await _dispatcherQueue.EnqueueAsync(async delegate
         {
-            // Request type 1 selects the cached teachers' programs to delete before the list
+            // The cached teachers' programs, stored as FromClasscode, are deleted before the list
             // reloads.
-            await _dataService.SafeDeleteProgramsAsync((Sytavan.Edu.Models.ProgramRequestType)1);
+            await _dataService.SafeDeleteProgramsAsync(Sytavan.Edu.Models.ProgramRequestType.FromClasscode);
             await ProgramItems.RefreshAsync();
         });
     }
