@@ -120,6 +120,31 @@ public class RepositoryTests : IDisposable
     }
 
     [Fact]
+    public async Task ProgramsEditedInTheDetailDialogOrSavedWhileOfflineAreQueuedForUpload()
+    {
+        foreach (var (title, state) in new[] { ("Renamed", SyncState.PendingSync), ("Saved", SyncState.ApiRequestedButFailed) })
+        {
+            var program = Program(title, ProgramRequestType.MyPrograms);
+            program.SyncState = state;
+            await Store.Programs.UpsertAsync(program);
+        }
+
+        Assert.Equal(new[] { "Renamed", "Saved" }, (await Store.Programs.GetProgramsNeedingPlatformUpdateAsync()).Select(p => p.Title).Order());
+    }
+
+    [Fact]
+    public async Task RefreshingMyProgramsDropsTheSyncedCopiesAndKeepsPendingOnes()
+    {
+        var pending = Program("Pending", ProgramRequestType.MyPrograms);
+        pending.SyncState = SyncState.CreatePendingUpload;
+        await Store.Programs.UpsertAsync(new List<EduProgram> { Program("From the service", ProgramRequestType.MyPrograms), pending }, null);
+
+        Assert.True(await Store.Programs.SafeDeleteProgramsAsync(ProgramRequestType.MyPrograms));
+
+        Assert.Equal("Pending", (await Store.Programs.GetMyProgramsAsync(new DataQuery { DataType = DataManipulationType.MY_PROGRAMS })).Items.Single().Title);
+    }
+
+    [Fact]
     public async Task LessonsAndLessonDetailsKeepTheirOwnedStepsImagesAndTags()
     {
         await Store.Activities.UpsertAsync(new List<EduLesson>

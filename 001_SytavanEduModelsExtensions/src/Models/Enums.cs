@@ -121,12 +121,12 @@ namespace Sytavan.Edu.Models
     public enum SyncState
     {
         Synced,
-        SyncedWithUpdatablePlatform,
-        PendingSync,
         CreatePendingUpload,
         LocalDeleteIsPendingUpload,
         PutSyncState,
-        ApiRequestedButFailed
+        SyncedWithUpdatablePlatform = Synced,
+        PendingSync = CreatePendingUpload,
+        ApiRequestedButFailed = CreatePendingUpload
     }
 
     public enum TimeoutType
