@@ -148,12 +148,10 @@ namespace Sytavan.Edu.Models
         Home,
         Personal,
         Classroom,
-        Classcode,
         ClassCodeNoAnon,
         School,
         Teacher,
         Student,
-        Child,
         Caregiver,
         Creative,
         Educator,
@@ -161,7 +159,9 @@ namespace Sytavan.Edu.Models
         GuardianTeacher,
         Instructor,
         PersonalTeacher,
-        StudyHalLTI
+        StudyHalLTI,
+        Classcode = Classroom,
+        Child = Classroom
     }
 
     /// <summary>The platform the app talks to, as the user settings hold it.</summary>
