@@ -72,15 +72,16 @@ namespace Sytavan.Edu.Models
         CORRUPT,
         UPDATING_FIRMWARE,
         BLE_NOT_READY,
-        FAILED_IN_CHARGER
+        FAILED_IN_CHARGER,
+        ERROR = FAILED_IN_CHARGER
     }
 
     public enum RobotFirmwareUpdateState
     {
-        Required,
         ACTIVE,
         COMPLETED,
-        InstallationFailed
+        InstallationFailed,
+        Required = ACTIVE
     }
 
     public enum RobotPowerLevel
@@ -111,10 +112,10 @@ namespace Sytavan.Edu.Models
         CriticalOverheating,
         StallProtection,
         MotorFault,
-        FirmwareUpdateFailure,
-        CriticalLowBattery,
         VersionTooLow,
-        WatchdogTimerReset
+        CriticalLowBattery,
+        FirmwareUpdateFailure = VersionTooLow,
+        WatchdogTimerReset = ElectronicFuse
     }
 
     /// <summary>Sync state of a local program; stored as its number.</summary>

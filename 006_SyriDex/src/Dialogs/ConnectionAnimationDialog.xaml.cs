@@ -225,7 +225,7 @@ public sealed partial class ConnectionAnimationDialog : ContentDialogBase
                 return;
             }
 
-            if (robotConnectionStatus == RobotConnectionStatus.FAILED)
+            if (robotConnectionStatus == RobotConnectionStatus.ERROR)
             {
                 // Failed to connect, but the problem is that the toy is still in charger.
                 CancelConnectionTimer();
