@@ -51,15 +51,15 @@ namespace Sytavan.Edu.Models
         Workbook,
         LessonAttach,
         ProgramEditor,
-        UpdateExisting,
         ClassmatesPrograms,
         FromClasscode,
-        FromCloud,
-        DRIVE,
-        USER,
         PublicPrograms,
-        OFFLINE,
-        LOCAL
+        UpdateExisting = MyPrograms,
+        FromCloud = MyPrograms,
+        OFFLINE = MyPrograms,
+        LOCAL = MyPrograms,
+        DRIVE = SytavanPrograms,
+        USER = ProgramEditor
     }
 
     /// <summary>The order is the XAML compiler's; 3 and 7 are the failed states.</summary>
@@ -72,15 +72,16 @@ namespace Sytavan.Edu.Models
         CORRUPT,
         UPDATING_FIRMWARE,
         BLE_NOT_READY,
-        FAILED_IN_CHARGER
+        FAILED_IN_CHARGER,
+        ERROR = FAILED_IN_CHARGER
     }
 
     public enum RobotFirmwareUpdateState
     {
-        Required,
         ACTIVE,
         COMPLETED,
-        InstallationFailed
+        InstallationFailed,
+        Required = ACTIVE
     }
 
     public enum RobotPowerLevel
@@ -111,22 +112,22 @@ namespace Sytavan.Edu.Models
         CriticalOverheating,
         StallProtection,
         MotorFault,
-        FirmwareUpdateFailure,
-        CriticalLowBattery,
         VersionTooLow,
-        WatchdogTimerReset
+        CriticalLowBattery,
+        FirmwareUpdateFailure = VersionTooLow,
+        WatchdogTimerReset = ElectronicFuse
     }
 
     /// <summary>Sync state of a local program; stored as its number.</summary>
     public enum SyncState
     {
         Synced,
-        SyncedWithUpdatablePlatform,
-        PendingSync,
         CreatePendingUpload,
         LocalDeleteIsPendingUpload,
         PutSyncState,
-        ApiRequestedButFailed
+        SyncedWithUpdatablePlatform = Synced,
+        PendingSync = CreatePendingUpload,
+        ApiRequestedButFailed = CreatePendingUpload
     }
 
     public enum TimeoutType
@@ -148,12 +149,10 @@ namespace Sytavan.Edu.Models
         Home,
         Personal,
         Classroom,
-        Classcode,
         ClassCodeNoAnon,
         School,
         Teacher,
         Student,
-        Child,
         Caregiver,
         Creative,
         Educator,
@@ -161,7 +160,9 @@ namespace Sytavan.Edu.Models
         GuardianTeacher,
         Instructor,
         PersonalTeacher,
-        StudyHalLTI
+        StudyHalLTI,
+        Classcode = Classroom,
+        Child = Classroom
     }
 
     /// <summary>The platform the app talks to, as the user settings hold it.</summary>
