@@ -45,7 +45,7 @@ namespace TelneRio
         public bool IsConnected => ObjectId != 0;
         public ushort Heading { get; private set; }
         public byte Speed { get; private set; }
-        internal bool Reverse { get; private set; }
+        public bool Reverse { get; private set; }
         internal double X { get; private set; }
         internal double Y { get; private set; }
         public double Voltage { get; private set; }

@@ -648,14 +648,14 @@ namespace SyriDex.Controls
 
             Sytavan.Edu.Helper.Logger.Instance.Debug($"Drive_PointerPressed: {button.Tag}");
 
-            // The east button maps to A and the west button maps to D. With the headings above,
-            // east drives at 270 and west at 90.
+            // The east button (on the right) maps to D and the west button to A, as on the keyboard.
+            // With the headings above, east drives at 90 and west at 270.
             VirtualKey? driveKey = (button.Tag as string) switch
             {
                 "north" => VirtualKey.W,
                 "south" => VirtualKey.S,
-                "east" => VirtualKey.A,
-                "west" => VirtualKey.D,
+                "east" => VirtualKey.D,
+                "west" => VirtualKey.A,
                 _ => null
             };
 
@@ -674,8 +674,8 @@ namespace SyriDex.Controls
             {
                 case "north": _keysPressedMap.Remove(VirtualKey.W); break;
                 case "south": _keysPressedMap.Remove(VirtualKey.S); break;
-                case "east": _keysPressedMap.Remove(VirtualKey.A); break;
-                case "west": _keysPressedMap.Remove(VirtualKey.D); break;
+                case "east": _keysPressedMap.Remove(VirtualKey.D); break;
+                case "west": _keysPressedMap.Remove(VirtualKey.A); break;
             }
 
             // A null key makes the remaining held set be re-evaluated. The robot stops if nothing

@@ -461,6 +461,7 @@ namespace LorveRix.Manager
             // the trigger passes the same program text on to the state machine.
             ResetPreviousDataPoint();
             StartCapturingSensorData();
+            EnableSensitivityBasedCollisionDetectionNotify(true);
             InitializeJavaScriptController(javascriptProgram);
 
             _robotStateMachine.FireTriggerThreadSafe(RobotStateMachine.StartProgramSuccessTrigger, javascriptProgram);
@@ -468,6 +469,9 @@ namespace LorveRix.Manager
 
         public void OnProgramStopping()
         {
+            // A stopped, failed or erring program leaves no drive running.
+            StopRobot(false);
+
             // Stopping is ignored when no program is running, so repeated stop requests do not
             // fire DID_STOP_PROGRAM twice.
             if (_isRunningProgram)

@@ -215,7 +215,9 @@ namespace LorveRix.Manager
 
         private void JavaScriptRuntimeBridge_JavaScriptErrorEventHandler(object sender, JavaScriptErrorObject errorObject)
         {
-            // The error is passed straight to subscribers. Invoking with no subscriber throws.
+            // The bridge has torn the program down: the program stops, then the error goes to
+            // subscribers. Invoking with no subscriber throws.
+            _robotStateMachine.FireTriggerThreadSafe(RobotTrigger.ON_PROGRAM_ERROR);
             JavaScriptErrorFromVMHandler.Invoke(this, errorObject);
         }
 

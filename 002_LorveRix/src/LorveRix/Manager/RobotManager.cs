@@ -763,11 +763,11 @@ public partial class RobotManager
         }
         else
         {
-            // A negative speed turns the heading half way round, so the robot drives backwards.
-            // Heading 270 becomes 90, and the speed is passed on still negative.
+            // A negative speed turns the heading half way round and drives it forwards, so the robot
+            // moves backwards. Heading 270 becomes 90, driven at the speed's size.
             if (speed < 0)
                 heading = Convert.ToUInt16(((heading + 180) % 360));
-            _activeToy?.RollStart(heading, speed);
+            _activeToy?.RollStart(heading, (short)Math.Abs((int)speed));
         }
         // The stored heading is the turned value, so a later StopRobot stops facing the direction
         // actually driven.

@@ -39,6 +39,7 @@ namespace LorveRix.Robot
         // LED channel indices (bit positions of the LED mask) of the models whose SDK gives no LED enum
         private const int R2FrontRed = 0, R2LogicDisplays = 3, R2BackRed = 4, R2HoloProjector = 7;
         private const int Bb9eBodyRed = 0, Bb9eHeadLed = 3;
+        private const int MiniAiming = 0, MiniBodyRed = 1; // bit positions of SytavanMiniToyLed
         private const ushort CollisionDeadTime = 100;
         private const byte DeepSleepSeconds = 0;
 
@@ -569,6 +570,10 @@ namespace LorveRix.Robot
             {
                 SetLeds(Rgb(R2FrontRed, red, green, blue), notSupportedHandler);
             }
+            else if (_toy is ISytavanMiniToy)
+            {
+                SetLeds(Rgb(MiniBodyRed, red, green, blue), notSupportedHandler);
+            }
             else
             {
                 Run<IToyLedControl>(t => t.LedControl.SetMainLed(red, green, blue), notSupportedHandler);
@@ -668,7 +673,10 @@ namespace LorveRix.Robot
 
         public void SetBackLEDBrightness(byte brightness, NotSupportedHandler notSupportedHandler = null)
         {
-            Run<IToyLedControl>(t => t.LedControl.SetBackLed(brightness), notSupportedHandler);
+            if (_toy is ISytavanMiniToy)
+                SetLeds(new Dictionary<int, byte> { { MiniAiming, brightness } }, notSupportedHandler);
+            else
+                Run<IToyLedControl>(t => t.LedControl.SetBackLed(brightness), notSupportedHandler);
         }
 
         public void SetHeadLed(byte brightness, NotSupportedHandler notSupportedHandler = null)
