@@ -144,6 +144,24 @@ public class RepositoryTests : IDisposable
         Assert.Equal("Pending", (await Store.Programs.GetMyProgramsAsync(new DataQuery { DataType = DataManipulationType.MY_PROGRAMS })).Items.Single().Title);
     }
 
+    [Theory]
+    [InlineData(ProgramRequestType.ClassmatesPrograms, DataManipulationType.CLASSMATES)]
+    [InlineData(ProgramRequestType.FromClasscode, DataManipulationType.TEACHERS)]
+    public async Task RefreshingAClassListClearsItsOwnPagingToken(ProgramRequestType requestType, DataManipulationType list)
+    {
+        foreach (var type in new[] { DataManipulationType.MY_PROGRAMS, list })
+        {
+            await Store.Programs.UpsertAsync(new List<EduProgram>(), new DataPagingToken { DataType = type, NextPage = "page=2" });
+        }
+        await Store.Programs.UpsertAsync(new List<EduProgram> { Program("Shared", requestType) }, null);
+
+        Assert.True(await Store.Programs.SafeDeleteProgramsAsync(requestType));
+
+        using var db = NewContext();
+        Assert.Empty(db.Programs);
+        Assert.Equal(DataManipulationType.MY_PROGRAMS, db.DataPaging.Single().DataType);
+    }
+
     [Fact]
     public async Task LessonsAndLessonDetailsKeepTheirOwnedStepsImagesAndTags()
     {
@@ -169,7 +187,7 @@ public class RepositoryTests : IDisposable
             DefaultProgram = new EduLessonProgram { Title = "Start", EduRobots = { new EduProgramRobot { RobotId = 2 } } },
             Steps =
             {
-                new EduStep { Title = "One", SortOrder = 1, Video = new EduVideo { YoutubeId = "v1" }, Images = { new EduImage { Large = new EduImageSize { Url = "step.png" } } } },
+                new EduStep { Title = "One", SortOrder = 1, Video = new EduVideo { YoutubeId = "v1" }, Images = { new EduImage { Large = new EduImageSize { Url = "step.png" } } }, Others = { "https://files.example/plan.pdf" } },
                 new EduStep { Title = "Two", SortOrder = 2 },
             },
             Images = { new EduImage { Regular = new EduImageSize { Url = "lesson.png" } } },
@@ -180,7 +198,8 @@ public class RepositoryTests : IDisposable
         var detail = await Store.Activities.GetActivityDetailAsync(11);
         Assert.Equal(new[] { "One", "Two" }, detail.Steps.OrderBy(s => s.SortOrder).Select(s => s.Title));
         var first = detail.Steps.Single(s => s.Title == "One");
-        Assert.Equal("v1", first.Video.YoutubeId);
+        Assert.Equal("v1", first.Videos.Single().YoutubeId);
+        Assert.Equal("https://files.example/plan.pdf", first.Others.Single());
         Assert.Equal("step.png", first.Images.Single().Large.Url);
         Assert.Equal("lesson.png", detail.Images.Single().Regular.Url);
         Assert.Equal("space", detail.ThemeTags.Single().Name);

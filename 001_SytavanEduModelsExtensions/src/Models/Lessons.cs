@@ -96,12 +96,12 @@ namespace Sytavan.Edu.Models
         public List<EduImage> Images { get; set; } = new List<EduImage>();
         public EduVideo? Video { get; set; }
 
+        /// <summary>Video as a list: a step keeps one video.</summary>
         [NotMapped]
-        public List<EduVideo> Videos { get; set; } = new List<EduVideo>();
+        public List<EduVideo>? Videos { get => Video == null ? null : new List<EduVideo> { Video }; set => Video = value?.FirstOrDefault(); }
 
         /// <summary>Links to the step's other files.</summary>
-        [NotMapped]
-        public List<string> Others { get; set; } = new List<string>();
+        public List<string>? Others { get; set; } = new List<string>();
     }
 
     [Owned]

@@ -17,7 +17,7 @@ namespace SyriDex.Models
         [JsonProperty("name")]
         public string Name { get; set; }
 
-        public string UserName { get; set; }
+        public string UserName { get => Name; set => Name = value; }
 
         [JsonProperty("email")]
         public string EmailAddress { get; set; }

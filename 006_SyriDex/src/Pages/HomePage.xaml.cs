@@ -275,7 +275,7 @@ namespace SyriDex.Pages
             {
                 // View takes precedence. Delete is only considered when no program was chosen for
                 // viewing.
-                await HandleViewProgram(_programDetailDialog.ProgramToView);
+                await HandleViewProgram(_programDetailDialog.ProgramToView, programType);
             }
             else if (_programDetailDialog.ProgramToDelete != null)
             {
@@ -337,7 +337,7 @@ namespace SyriDex.Pages
         /// Launch the program editor with the specified program
         /// </summary>
         /// <param name="contentItem">Program to open</param>
-        public async Task HandleViewProgram(IContentItem contentItem)
+        public async Task HandleViewProgram(IContentItem contentItem, EditorProgramType programType)
         {
             EduProgramFile programFile = null;
             // Local programs are loaded even offline. Any other request type is attempted only
@@ -351,11 +351,9 @@ namespace SyriDex.Pages
             // cases show the login-required message.
             if (programFile is not null)
             {
-                // Every program opened from here goes to the editor as USER_PROGRAM, whatever type
-                // the list item had.
                 Frame.Navigate(typeof(EditorsPage), new EditorProgram()
                 {
-                    ProgramType = EditorProgramType.USER_PROGRAM,
+                    ProgramType = programType,
                     ProgramFile = programFile != null ? new EditorProgramFile(programFile) : null
                 });
             }

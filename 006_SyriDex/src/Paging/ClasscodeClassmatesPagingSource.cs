@@ -91,7 +91,7 @@ public class ClasscodeClassmatesPagingSource : BasePagingSource<IContentItem>
             if (IsInternetAvailable())
             {
                 // pageIndex is zero-based while the API pages start at 1.
-                var response = await _dataService.GetMyClasscodeProgramsAsync(pageIndex + 1, _searchAndFilterDataQuery);
+                var response = await _dataService.GetClassmatesProgramsAsync(_classcode, pageIndex + 1, _searchAndFilterDataQuery);
                 // An empty or failed reply leaves the previous page token unchanged and returns an
                 // empty list.
                 if ((response?.Count ?? 0) > 0)
@@ -106,17 +106,6 @@ public class ClasscodeClassmatesPagingSource : BasePagingSource<IContentItem>
 
                     List<MyProgramItem> programs = response.Items.Select(program => new MyProgramItem { ProgramData = program }).ToList();
 
-                    // Only the first page gets a leading "create program" entry, so it is added
-                    // once.
-                    if (pageIndex == 0)
-                    {
-                        string createNewProgram = "create_program".GetLocalized();
-                        programs.Insert(0, new()
-                        {
-                            Title = createNewProgram,
-                            ImageUrl = "../Images/ic_plus_sign.svg"
-                        });
-                    }
                     return programs;
                 }
             }

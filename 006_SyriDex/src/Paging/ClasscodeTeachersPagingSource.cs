@@ -74,7 +74,6 @@ public class ClasscodeTeachersPagingSource : BasePagingSource<IContentItem>
             }
         }
 
-        // Unlike the search path, the normal listing adds no "create program" tile.
         var dataList = response.Items.Select(program => new MyProgramItem
         {
             ProgramData = program
@@ -92,9 +91,7 @@ public class ClasscodeTeachersPagingSource : BasePagingSource<IContentItem>
         {
             if (IsInternetAvailable())
             {
-                // Search uses the class-code programs endpoint without _classcode, so results are
-                // not limited to this class code.
-                var loadFromApiResponse = await _dataService.GetMyClasscodeProgramsAsync(pageIndex + 1, _searchAndFilterDataQuery);
+                var loadFromApiResponse = await _dataService.GetTeachersProgramsAsync(_classcode, pageIndex + 1, _searchAndFilterDataQuery);
 
                 if ((loadFromApiResponse?.Count ?? 0) > 0)
                 {
@@ -110,19 +107,6 @@ public class ClasscodeTeachersPagingSource : BasePagingSource<IContentItem>
                     {
                         ProgramData = program,
                     }).ToList();
-
-                    // Add 'Create program' item
-                    if (pageIndex == 0)
-                    {
-                        // The tile is added on the first search page only, and it carries no
-                        // ProgramData.
-                        var title = "create_program".GetLocalized("Resources");
-                        dataList.Insert(0, new MyProgramItem
-                        {
-                            Title = title,
-                            ImageUrl = "../Images/ic_plus_sign.svg"
-                        });
-                    }
 
                     return dataList;
                 }

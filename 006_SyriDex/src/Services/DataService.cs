@@ -156,6 +156,7 @@ namespace SyriDex.Services
                         else
                         {
                             // save original with error (offline?) to trigger syncing 
+                            program.SyncState = SyncState.ApiRequestedButFailed;
                             updatedProgram = await SytavanEduRepository.Instance.Programs.UpsertAsync(program);
                         }
 
@@ -517,19 +518,18 @@ namespace SyriDex.Services
 
         public async Task<EduLessonDetail> GetEduLessonDetail(IContentItem contentItem, ProgramRequestType programRequestType)
         {
-            // A missing item or a CwistId of zero or less returns null without any lookup.
-            var cwistId = contentItem?.CwistId ?? 0;
+            // A missing item or a PlatformId of zero or less returns null without any lookup.
+            var platformId = contentItem?.PlatformId ?? 0;
 
-            if (cwistId <= 0)
+            if (platformId <= 0)
             {
                 return null;
             }
 
-            var eduLessonDetail = await SytavanEduRepository.Instance.Activities.GetActivityDetailAsync(cwistId);
+            var eduLessonDetail = await SytavanEduRepository.Instance.Activities.GetActivityDetailAsync(platformId);
 
             if (eduLessonDetail is null && NetworkHelper.Instance.ConnectionInformation.IsInternetAvailable)
             {
-                // The local store is keyed by CwistId, but the platform request uses PlatformId.
                 eduLessonDetail = await SytavanEduApiService.Instance.Activities.GetActivityDetailAsync(contentItem?.PlatformId ?? 0);
                 if (eduLessonDetail is not null)
                 {

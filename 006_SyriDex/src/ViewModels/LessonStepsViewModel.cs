@@ -607,7 +607,7 @@ namespace SyriDex.ViewModels
                     LessonContentItem = lesson;
                 }
 
-                var lessonDetail = await SytavanEduRepository.Instance.Activities.GetActivityDetailAsync(LessonContentItem?.CwistId ?? 0);
+                var lessonDetail = await SytavanEduRepository.Instance.Activities.GetActivityDetailAsync(LessonContentItem?.PlatformId ?? 0);
                 if (lessonDetail == null)
                 {
                     // Double-checked load. The local lookup is repeated after taking the
@@ -618,7 +618,7 @@ namespace SyriDex.ViewModels
                     {
                         await semaphoreSlim.WaitAsync();
 
-                        lessonDetail = await SytavanEduRepository.Instance.Activities.GetActivityDetailAsync(LessonContentItem?.CwistId ?? 0);
+                        lessonDetail = await SytavanEduRepository.Instance.Activities.GetActivityDetailAsync(LessonContentItem?.PlatformId ?? 0);
                         if (lessonDetail == null)
                         {
                             lessonDetail = await SytavanEduApiService.Instance.Activities.GetActivityDetailAsync(LessonContentItem?.PlatformId ?? 0);

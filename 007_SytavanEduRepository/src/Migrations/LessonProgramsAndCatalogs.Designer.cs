@@ -1218,6 +1218,9 @@ namespace Sytavan.Edu.Repository.Migrations
                             b1.Property<bool?>("IncludeProgram")
                                 .HasColumnType("INTEGER");
 
+                            b1.PrimitiveCollection<string>("Others")
+                                .HasColumnType("TEXT");
+
                             b1.Property<int>("PlatformId")
                                 .HasColumnType("INTEGER");
 

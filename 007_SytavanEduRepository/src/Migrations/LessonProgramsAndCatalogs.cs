@@ -14,6 +14,12 @@ namespace Sytavan.Edu.Repository.Migrations
                 name: "FK_LessonDetails_Programs_DefaultProgramId",
                 table: "LessonDetails");
 
+            migrationBuilder.AddColumn<string>(
+                name: "Others",
+                table: "EduStep",
+                type: "TEXT",
+                nullable: true);
+
             migrationBuilder.CreateTable(
                 name: "DataPaging",
                 columns: table => new
@@ -160,6 +166,10 @@ namespace Sytavan.Edu.Repository.Migrations
             migrationBuilder.DropForeignKey(
                 name: "FK_LessonDetails_LessonPrograms_DefaultProgramId",
                 table: "LessonDetails");
+
+            migrationBuilder.DropColumn(
+                name: "Others",
+                table: "EduStep");
 
             migrationBuilder.DropTable(
                 name: "DataPaging");

@@ -564,10 +564,16 @@ namespace Sytavan.Edu.Repository.Sql
             {
                 string query = "DELETE FROM Programs WHERE ProgramRequestType = {0} AND SyncState = {1}";
                 // Only synced programs are removed so pending uploads and deletes survive; the
-                // MyPrograms paging token is cleared only when rows were deleted.
+                // paging token of the list they belong to is cleared only when rows were deleted.
                 if(await _db.Database.ExecuteSqlRawAsync(query, (int)programRequestType, (int)SyncState.SyncedWithUpdatablePlatform) > 0)
                 {
-                    DataPagingToken? pagination = await _db.DataPaging.FirstOrDefaultAsync(d => d.DataType == DataManipulationType.MY_PROGRAMS);
+                    var dataType = programRequestType switch
+                    {
+                        ProgramRequestType.ClassmatesPrograms => DataManipulationType.CLASSMATES,
+                        ProgramRequestType.FromClasscode => DataManipulationType.TEACHERS,
+                        _ => DataManipulationType.MY_PROGRAMS,
+                    };
+                    DataPagingToken? pagination = await _db.DataPaging.FirstOrDefaultAsync(d => d.DataType == dataType);
                     if (pagination != null)
                         _db.DataPaging.Remove(pagination);
                 }
