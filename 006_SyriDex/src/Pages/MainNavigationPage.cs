@@ -53,8 +53,8 @@ namespace SyriDex.Pages
 
         /// <summary>
         /// Each Tag must equal the Tag of the menu item built below; selection changes are looked
-        /// up by that tag. Lookups by page type return the first match, so ClassesPage resolves to
-        /// "classesinstructor" even when the parent entry led there.
+        /// up by that tag. Lookups by page type prefer the entry whose tag the menu holds, so
+        /// ClassesPage resolves to "classesparent" in a parent's menu.
         /// </summary>
         private readonly List<NavigationPage> _pages = new()
         {
@@ -299,7 +299,9 @@ namespace SyriDex.Pages
             }
             else if (ContentFrame.SourcePageType != null)
             {
-                var item = _pages.FirstOrDefault(p => p.Page == e.SourcePageType);
+                var menuTags = NavView.MenuItems.OfType<NavigationViewItem>().Select(n => ((FrameworkElement)n).Tag);
+                var item = _pages.FirstOrDefault(p => p.Page == e.SourcePageType && menuTags.Contains(p.Tag))
+                    ?? _pages.FirstOrDefault(p => p.Page == e.SourcePageType);
                 if(item != null)
                 {
                     // Keeps the menu highlight in step with the frame after back navigation or
