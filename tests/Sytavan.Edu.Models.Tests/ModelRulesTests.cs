@@ -88,14 +88,16 @@ namespace Sytavan.Edu.Models.Tests
         {
             { new AmbientLightSensor { AmbientLight = 120f }, new[] { 120f, 0f, 0f, 0f } },
             { new LocationSensor { X = 3f, Y = 4f }, new[] { 3f, 4f, 0f, 0f } },
-            { new AttitudeSensor { Pitch = 1f, Roll = 2f, Yaw = 3f }, new[] { 1f, 2f, 3f, 0f } },
-            { new AccelerationSensor { X = 1f, Y = 2f, Z = 3f, Magnitude = 4f }, new[] { 1f, 2f, 3f, 4f } },
-            { new DistanceSensor(new LocationSensor { TotalDistanceX = 3, TotalDistanceY = 4, TotalDistance = 5 }), new[] { 3f, 4f, 5f, 0f } },
+            { new AttitudeSensor { Pitch = 1f, Roll = 2f, Yaw = 3f }, new[] { 0f, 1f, 2f, 3f } },
+            { new GyroscopeSensor { X = 1f, Y = 2f, Z = 3f, Magnitude = 4f }, new[] { 0f, 1f, 2f, 3f } },
+            { new AccelerationSensor { X = 1f, Y = 2f, Z = 3f, Magnitude = 4f }, new[] { 4f, 1f, 2f, 3f } },
+            { new VelocitySensor { X = 3f, Y = 4f, Magnitude = 5f }, new[] { 5f, 3f, 4f, 0f } },
+            { new DistanceSensor(new LocationSensor { TotalDistanceX = 3, TotalDistanceY = 4, TotalDistance = 5 }), new[] { 5f, 3f, 4f, 0f } },
         };
 
         [Theory]
         [MemberData(nameof(SensorRows))]
-        public void SensorValuesFillTheRowInAxisOrder(ISensorData sensor, float[] expected)
+        public void SensorValuesFillTheSlotsTheGraphsRead(ISensorData sensor, float[] expected)
         {
             Assert.Equal(expected, new[] { sensor.DataValueA, sensor.DataValueB, sensor.DataValueC, sensor.DataValueD });
         }

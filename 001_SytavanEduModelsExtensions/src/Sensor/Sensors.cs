@@ -1,8 +1,9 @@
 namespace Sytavan.Edu.Models.Sensor
 {
     /// <summary>
-    /// One sensor reading of a program run. DataValueA..D are the reading's values in the order
-    /// the graphs and the CSV use (A, B, C, then magnitude); values a sensor lacks are 0.
+    /// One sensor reading of a program run. DataValueA..D are the lines a graph's buttons A-D draw
+    /// (a total or magnitude in A and the axes in B, C, D; colour and ambient light start at A);
+    /// values a sensor lacks are 0.
     /// </summary>
     public interface ISensorData
     {
@@ -34,10 +35,10 @@ namespace Sytavan.Edu.Models.Sensor
         public float Y { get; set; }
         public float Z { get; set; }
         public float Magnitude { get; set; }
-        public override float DataValueA => X;
-        public override float DataValueB => Y;
-        public override float DataValueC => Z;
-        public override float DataValueD => Magnitude;
+        public override float DataValueA => Magnitude;
+        public override float DataValueB => X;
+        public override float DataValueC => Y;
+        public override float DataValueD => Z;
     }
 
     public class AmbientLightSensor : SensorBase
@@ -51,9 +52,9 @@ namespace Sytavan.Edu.Models.Sensor
         public float Pitch { get; set; }
         public float Roll { get; set; }
         public float Yaw { get; set; }
-        public override float DataValueA => Pitch;
-        public override float DataValueB => Roll;
-        public override float DataValueC => Yaw;
+        public override float DataValueB => Pitch;
+        public override float DataValueC => Roll;
+        public override float DataValueD => Yaw;
     }
 
     public class ColorSensor : SensorBase
@@ -75,10 +76,9 @@ namespace Sytavan.Edu.Models.Sensor
         public float Y { get; set; }
         public float Z { get; set; }
         public float Magnitude { get; set; }
-        public override float DataValueA => X;
-        public override float DataValueB => Y;
-        public override float DataValueC => Z;
-        public override float DataValueD => Magnitude;
+        public override float DataValueB => X;
+        public override float DataValueC => Y;
+        public override float DataValueD => Z;
     }
 
     public class LocationSensor : SensorBase
@@ -97,9 +97,9 @@ namespace Sytavan.Edu.Models.Sensor
         public float X { get; set; }
         public float Y { get; set; }
         public float Magnitude { get; set; }
-        public override float DataValueA => X;
-        public override float DataValueB => Y;
-        public override float DataValueC => Magnitude;
+        public override float DataValueA => Magnitude;
+        public override float DataValueB => X;
+        public override float DataValueC => Y;
     }
 
     /// <summary>Distance travelled, derived from a location reading; never stored.</summary>
@@ -119,9 +119,9 @@ namespace Sytavan.Edu.Models.Sensor
         public double TotalDistance { get; set; }
         public double TotalDistanceX { get; set; }
         public double TotalDistanceY { get; set; }
-        public override float DataValueA => (float)TotalDistanceX;
-        public override float DataValueB => (float)TotalDistanceY;
-        public override float DataValueC => (float)TotalDistance;
+        public override float DataValueA => (float)TotalDistance;
+        public override float DataValueB => (float)TotalDistanceX;
+        public override float DataValueC => (float)TotalDistanceY;
     }
 
     public enum RobotSensorDataType

@@ -320,48 +320,46 @@ namespace SyriDex.ViewModels
                         break;
                 }
 
-                // These assign the backing fields directly, so no change notification is raised
-                // for PlaceRobotImageUrl or AimRobotImageUrl. A bound view does not see the new
-                // icons unless it reads them again.
+                // Assigned through the properties, so a bound view sees the connected robot's icons.
                 switch (robotType.ToyType)
                 {
                     case ToyTypes.Ollie:
-                        _placeRobotImageUrl = "ms-appx:///Images/Robots/ollie_aim_icon.png";
-                        _aimRobotImageurl = "ms-appx:///Images/Robots/ollie_rotate_icon.png";
+                        PlaceRobotImageUrl = "ms-appx:///Images/Robots/ollie_aim_icon.png";
+                        AimRobotImageUrl = "ms-appx:///Images/Robots/ollie_rotate_icon.png";
                         break;
                     case ToyTypes.Bb8:
-                        _placeRobotImageUrl = "ms-appx:///Images/Robots/bb8_aim_icon.png";
-                        _aimRobotImageurl = "ms-appx:///Images/Robots/bb8_rotate_icon.png";
+                        PlaceRobotImageUrl = "ms-appx:///Images/Robots/bb8_aim_icon.png";
+                        AimRobotImageUrl = "ms-appx:///Images/Robots/bb8_rotate_icon.png";
                         break;
                     case ToyTypes.SytavanMini:
-                        _placeRobotImageUrl = "ms-appx:///Images/Robots/sytavan_mini_aim_icon.svg";
-                        _aimRobotImageurl = "ms-appx:///Images/Robots/sytavan_mini_rotate_icon.png";
+                        PlaceRobotImageUrl = "ms-appx:///Images/Robots/sytavan_mini_aim_icon.svg";
+                        AimRobotImageUrl = "ms-appx:///Images/Robots/sytavan_mini_rotate_icon.png";
                         break;
                     case ToyTypes.Bb9E:
-                        _placeRobotImageUrl = "ms-appx:///Images/Robots/bb9e_aim_icon.png";
-                        _aimRobotImageurl = "ms-appx:///Images/Robots/bb9e_rotate_icon.png";
+                        PlaceRobotImageUrl = "ms-appx:///Images/Robots/bb9e_aim_icon.png";
+                        AimRobotImageUrl = "ms-appx:///Images/Robots/bb9e_rotate_icon.png";
                         break;
                     case ToyTypes.R2D2:
-                        _placeRobotImageUrl = "ms-appx:///Images/Robots/r2d2_aim_icon.png";
-                        _aimRobotImageurl = "ms-appx:///Images/Robots/r2d2_rotate_icon.png";
+                        PlaceRobotImageUrl = "ms-appx:///Images/Robots/r2d2_aim_icon.png";
+                        AimRobotImageUrl = "ms-appx:///Images/Robots/r2d2_rotate_icon.png";
                         break;
                     case ToyTypes.R2Q5:
-                        _placeRobotImageUrl = "ms-appx:///Images/Robots/r2q5_aim_icon.png";
-                        _aimRobotImageurl = "ms-appx:///Images/Robots/r2q5_rotate_icon.png";
+                        PlaceRobotImageUrl = "ms-appx:///Images/Robots/r2q5_aim_icon.png";
+                        AimRobotImageUrl = "ms-appx:///Images/Robots/r2q5_rotate_icon.png";
                         break;
                     case ToyTypes.Sytavan:
                     case ToyTypes.SprkPlus:
-                        _placeRobotImageUrl = "ms-appx:///Images/Robots/sytavan_aim_icon.png";
-                        _aimRobotImageurl = "ms-appx:///Images/Robots/sytavan_rotate_icon.png";
+                        PlaceRobotImageUrl = "ms-appx:///Images/Robots/sytavan_aim_icon.png";
+                        AimRobotImageUrl = "ms-appx:///Images/Robots/sytavan_rotate_icon.png";
                         break;
                     case ToyTypes.SytavanRvr:
-                        _placeRobotImageUrl = "ms-appx:///Images/Robots/ic_rvr_aim_place_on_ground.svg";
-                        _aimRobotImageurl = "ms-appx:///Images/Robots/ic_rvr_aim_drag_aim_ring.svg";
+                        PlaceRobotImageUrl = "ms-appx:///Images/Robots/ic_rvr_aim_place_on_ground.svg";
+                        AimRobotImageUrl = "ms-appx:///Images/Robots/ic_rvr_aim_drag_aim_ring.svg";
 
                         break;
                     default:
-                        _placeRobotImageUrl = "ms-appx:///Images/Robots/sytavan_aim_icon.png";
-                        _aimRobotImageurl = "ms-appx:///Images/Robots/sytavan_rotate_icon.png";
+                        PlaceRobotImageUrl = "ms-appx:///Images/Robots/sytavan_aim_icon.png";
+                        AimRobotImageUrl = "ms-appx:///Images/Robots/sytavan_rotate_icon.png";
                         break;
                 }
                 // Only RVR and BoltPlus have their own aim animation. Every other robot falls back

@@ -197,11 +197,11 @@ public class ScanForRobotsViewModel : ObservableObject
     }
 
     /// <summary>
-    /// Only Failed changes the view; other statuses are ignored here.
+    /// Only BLE_NOT_READY changes the view; other statuses are ignored here.
     /// </summary>
     public void SetStatus(RobotConnectionStatus status)
     {
-        if(status == RobotConnectionStatus.FAILED)
+        if(status == RobotConnectionStatus.BLE_NOT_READY)
         {
             _dispatcherQueue.EnqueueAsync(() =>
             {
