@@ -1,5 +1,6 @@
 using System.Runtime.CompilerServices;
 using Microsoft.Data.Sqlite;
+using Newtonsoft.Json;
 using Sytavan.Edu.Models;
 using Sytavan.Edu.Models.Filtering;
 using Sytavan.Edu.Models.Sensor;
@@ -7,6 +8,7 @@ using Sytavan.Edu.Repository;
 using Sytavan.Edu.Repository.Sql;
 using SyriDex.Extensions;
 using SyriDex.Helpers;
+using SyriDex.Models;
 using SyriDex.Paging;
 using SyriDex.Services;
 
@@ -14,7 +16,8 @@ namespace SyriDex.Tests;
 
 /// <summary>
 /// The app's logic that runs without WinUI: sort options, sensor CSV, e-mail check, AI step states,
-/// grade levels from the shipped file and the paging sources' page numbers.
+/// grade levels from the shipped file, the paging sources' page numbers and the editor's saved
+/// JSON.
 /// </summary>
 public class SyriDexTests
 {
@@ -153,6 +156,18 @@ public class SyriDexTests
 
         Assert.Equal("../Images/" + canvasIcon, program.CanvasTypeIconForCard());
         Assert.Equal("../Images/" + statusIcon, program.StatusIndicatorIconForCard());
+    }
+
+    [Fact]
+    public void EditorSaveReadsThePagesProgramWithItsDataAndRobots()
+    {
+        const string fromPage = "{\"identifier\":\"p1\",\"name\":\"Maze\",\"data\":\"roll(0, 50, 2);\",\"modified_on\":\"2026-01-05T10:00:00.000Z\",\"program_type\":\"text\",\"robots\":[{\"name\":null,\"id\":3}]}";
+        var programFile = new EduProgramFile();
+
+        JsonConvert.PopulateObject(fromPage, new EditorProgramFile(programFile));
+
+        Assert.Equal("roll(0, 50, 2);", programFile.Data);
+        Assert.Equal(new[] { 3 }, programFile.Robots.Select(r => r.RobotId));
     }
 
     /// <summary>

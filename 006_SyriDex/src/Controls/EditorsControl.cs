@@ -278,16 +278,16 @@ namespace SyriDex.Controls
                 EditorsCommunication.Instance.ProgramLanguageChanged(ProgramLanguage.Unknown);
             }
 
-            // A save that created a new program from another source is a copy. The loaded editor's
-            // identifier is replaced so that later saves target the copy.
+            // A save that created a new program from another source is a copy.
             if (response.IsNew && response.IsFromOtherSource)
             {
                 // fork
                 ShowFlyout("program_copied".GetLocalized(),response.SavedProgram);
-
-                // update identifier for NLE
-                await _editorWebInterface!.ModifyFieldFromLoadedProgram("identifier", response.SavedProgram.ProgramFile!.Identifier);
             }
+
+            // The loaded editor's identifier is replaced by the saved one (a copy's, or the
+            // platform's after an upload) so that later saves target the saved program.
+            await _editorWebInterface!.ModifyFieldFromLoadedProgram("identifier", response.SavedProgram.ProgramFile!.Identifier);
 
             if (response.AddedToActivity)
             {

@@ -97,7 +97,7 @@ namespace SyriDex.Models
             }
         }
 
-        [Newtonsoft.Json.JsonProperty("robots", NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        [Newtonsoft.Json.JsonProperty("robots", NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore, ObjectCreationHandling = Newtonsoft.Json.ObjectCreationHandling.Replace)]
         public IEnumerable<EditorRobot> Robots
         {
             // Only robot ids are written; names are left out.

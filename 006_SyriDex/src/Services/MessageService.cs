@@ -72,9 +72,9 @@ public class MessageService : IMessageService
             if (eduMessage != null)
             {
                 EduMessage? localMessage = await SytavanEduRepository.Instance.Messages.GetMessageAsync(eduMessage.Id);
-                // The message is cached and announced only when a local copy already exists and is
-                // not yet viewed; an id with no local copy is ignored.
-                if (localMessage != null && !localMessage.IsViewed)
+                // The message is cached and announced when it has no local copy or its local copy
+                // is not yet viewed.
+                if (localMessage == null || !localMessage.IsViewed)
                 {
                     // cache new message
                     await SytavanEduRepository.Instance.Messages.UpsertAsync(eduMessage);

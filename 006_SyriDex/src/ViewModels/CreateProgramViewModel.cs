@@ -124,6 +124,7 @@ namespace SyriDex.ViewModels
                 ModifiedOn = DateTimeOffset.Now,
                 Identifier = Guid.NewGuid().ToString(),
                 Data = programDataString,
+                ProgramLanguage = programDataString == "python" ? ProgramLanguage.Python : programDataString == "javascript" ? ProgramLanguage.JavaScript : ProgramLanguage.Unknown,
                 Summary = "",
                 CanvasType = ProgramType.CanvasType,
                 Robots = new List<EduProgramRobot>(selectedRobots.Select(p => new EduProgramRobot { RobotId = p.RobotId, Name = p.DisplayName }))
@@ -161,8 +162,8 @@ namespace SyriDex.ViewModels
                 else if (programFile.CanvasType == EduCanvasType.TEXT)
                 {
                     _customProps["type"] = "text";
-                    // Read from the file's ProgramLanguage, not from Data, so a new text program
-                    // reports whatever that property holds.
+                    // Read from the file's ProgramLanguage, which a new text program takes from
+                    // its Data marker.
                     _customProps["program language"] = programFile.ProgramLanguage == ProgramLanguage.Python ? "python" : "javascript";
                 }
 

@@ -428,8 +428,9 @@ namespace SyriDex.ViewModels.Programs
                 return;
             }
 
-            // Generate a new identifier for the copy
+            // Generate a new identifier and a new file row for the copy
             programFile.Identifier = Guid.NewGuid().ToString();
+            programFile.Id = 0;
             programFile.ModifiedOn = DateTimeOffset.Now;
             
             // Make sure the copy has the media saved
