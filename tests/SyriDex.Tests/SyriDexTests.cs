@@ -11,6 +11,7 @@ using SyriDex.Helpers;
 using SyriDex.Models;
 using SyriDex.Paging;
 using SyriDex.Services;
+using SyriDex.ViewModels.Graphing;
 
 namespace SyriDex.Tests;
 
@@ -145,6 +146,15 @@ public class SyriDexTests
         Assert.False(PagingProbe.Create().LoadMore(itemCount, nextPage, pageSize, pageIndex));
     }
 
+    [Fact]
+    public void LocationGraphDrawsTheSameReadingsTheSameWayTwice()
+    {
+        var graph = GraphProbe.Create();
+        var readings = new[] { (0, 0), (10, 0), (20, 10) }.Select((p, i) => (ISensorData)new LocationSensor { X = p.Item1, Y = p.Item2, Date = DateTimeOffset.UnixEpoch.AddSeconds(i) }).ToList();
+
+        Assert.Equal(graph.Points(readings), graph.Points(readings));
+    }
+
     [Theory]
     [InlineData(true, EduCanvasType.TEXT, EduProgramStatus.Rejected, "ic_vw_white_big.svg", "sytavan_dot_red_small.png")]
     [InlineData(false, EduCanvasType.TEXT, EduProgramStatus.PendingModeration, "canvas_type_card_icon_text.png", "sytavan_dot_yellow_small.png")]
@@ -181,5 +191,16 @@ public class SyriDexTests
         public int PageOf(string nextPage) => GetPageNumber(nextPage);
 
         public bool LoadMore(int itemCount, string nextPage, int pageSize, int pageIndex) => ShouldLoadMore(itemCount, nextPage, pageSize, pageIndex);
+    }
+
+    /// <summary>
+    /// Reaches the location path of GraphingBaseViewModel, made the same way as PagingProbe: its field
+    /// initialisers would ask for the current thread's dispatcher.
+    /// </summary>
+    private sealed class GraphProbe : GraphingBaseViewModel
+    {
+        public static GraphProbe Create() => (GraphProbe)RuntimeHelpers.GetUninitializedObject(typeof(GraphProbe));
+
+        public List<(double, double)> Points(List<ISensorData> readings) => GetSensorDataPoints<LocationSensor>(readings).Select(p => (p.X, p.Y)).ToList();
     }
 }

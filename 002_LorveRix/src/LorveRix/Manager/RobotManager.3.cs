@@ -554,8 +554,8 @@ namespace LorveRix.Manager
         public event EventHandler<float> FirmwareUpdateProgress;
 
         /// <summary>
-        /// This clears every firmware asset and the update control so the next check starts from
-        /// nothing.
+        /// This clears every firmware asset, the update control and the board details so the next
+        /// check starts from nothing.
         /// </summary>
         private void ResetFirmwareVersion()
         {
@@ -569,6 +569,8 @@ namespace LorveRix.Manager
             _boltplusImage = null;
             _boltplusCRC = null;
             _boltplusManifest = null;
+            _boardRevision = null;
+            _manufacturingDate = null;
         }
 
         /// <summary>

@@ -93,6 +93,7 @@ namespace LorveRix.Manager
         public void RobotConnectionFailedFirmwareUpdate()
         {
             Logger.Instance.Debug("RobotConnectionFailedFirmwareUpdate");
+            _robotStateMachine.FireTriggerThreadSafe(RobotTrigger.ON_UPDATE_FAILED);
         }
 
         public async void FirmwareVersionTooLow()

@@ -198,6 +198,9 @@ namespace SyriDex.ViewModels.Graphing
                     .OrderBy(s => s.Date);
 
                 var result = new ObservableCollection<SensorDataPoint>();
+                mLastX = mLastY = null;
+                mLastTime = null;
+                mDrawDirection = null;
                 // Uses UtcTicks as the stored time, while the other kinds use offset seconds.
                 foreach (var position in positions)
                     AddPositionEntry(result, position.Date.UtcTicks, position.X, position.Y);
@@ -310,8 +313,6 @@ namespace SyriDex.ViewModels.Graphing
                     sensorDataPoints.Add(item); // draw new position
                     SetDrawDirection(!GetDrawDirection()); // reverse draw direction
                 }
-                // The last position and direction live on the instance and are never reset here,
-                // so a new series continues from wherever the previous one ended.
                 SetLastPosition(x, y, time);
             }
             catch (Exception ex)

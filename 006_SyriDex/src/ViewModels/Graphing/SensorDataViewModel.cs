@@ -220,7 +220,7 @@ public class SensorDataViewModel : GraphingBaseViewModel
 		Orientation = $"{"orientation".GetLocalized()} {"degrees".GetLocalized()}";
 		Gyroscope = $"{"gyro".GetLocalized()} {"degrees_s".GetLocalized()}";
 		Accelerometer = $"{"accelerometer".GetLocalized()} {"g".GetLocalized()}";
-		Velocity = $"{"velocity".GetLocalized()} {"velocity_cm_s".GetLocalized()}";
+		Velocity = $"{"velocity".GetLocalized()} {"cms_s".GetLocalized()}";
 		Distance = $"{"distance".GetLocalized()} {"cm".GetLocalized()}";
 		AmbientLight = $"{"ambient_light".GetLocalized()} {"lux".GetLocalized()}";
 		ColorSensor = $"{"color_sensor".GetLocalized()} {"rgb_value".GetLocalized()}";
