@@ -101,6 +101,22 @@ public class SyriDexTests
         Assert.NotSame(first, second);
     }
 
+    [Theory]
+    [InlineData(false, true)]
+    [InlineData(true, false)]
+    public void AskAiNeedsTheEditorOnlyForStepsThatSendTheProgram(bool includeProgram, bool enabled)
+    {
+        // Its constructor makes a WinUI brush, so the step gets the two flags it reads from EduStep.
+        var step = (LessonStep)RuntimeHelpers.GetUninitializedObject(typeof(LessonStep));
+        typeof(LessonStep).GetProperty(nameof(LessonStep.HasAiAssistant))!.SetValue(step, true);
+        typeof(LessonStep).GetProperty(nameof(LessonStep.IncludeProgramInAiRequest))!.SetValue(step, includeProgram);
+
+        step.SetEditorAvailability(false);
+
+        Assert.Equal(enabled, step.IsAiButtonEnabled);
+        Assert.Equal(!enabled, step.HasAiWarning);
+    }
+
     [Fact]
     public async Task PlatformTagsLoadGradeLevelsFromTheShippedFileAndSortStandards()
     {

@@ -353,14 +353,14 @@ namespace SyriDex.Models
         }
 
         /// <summary>
-        /// Steps with no AI helper ignore this, so their button and warnings never show "editor
-        /// unavailable".
+        /// Steps with no AI helper ignore this, and steps that send no program never need the
+        /// editor, so their button and warnings never show "editor unavailable".
         /// </summary>
         public void SetEditorAvailability(bool isEditorAvailable)
         {
             if (!HasAiAssistant)
                 return;
-            HasEditorRequiredButUnavailable = !isEditorAvailable;
+            HasEditorRequiredButUnavailable = IncludeProgramInAiRequest && !isEditorAvailable;
             OnPropertyChanged(nameof(IsAiButtonEnabled));
             OnPropertyChanged(nameof(HasAiWarning));
             OnPropertyChanged(nameof(AiWarningText));

@@ -72,7 +72,7 @@ namespace SyriDex.Pages
 
             // Only instructors on API version 2 or later get the new class page; parents always
             // get the old class-or-family page, whatever the version.
-            if (Version.Parse(config.PlatformConfig.ApiVersion).Major >= 2 && AccountManager.Instance.IsInstructor)
+            if (Version.Parse(config.PlatformConfig.ApiVersion).Major >= 2 && AccountManager.Instance.IsInstructor && !AccountManager.Instance.IsParentProfile)
             {
                 _ = Windows.System.Launcher.LaunchUriAsync(new Uri(Config.Instance.ClassManagementUrl));
             }

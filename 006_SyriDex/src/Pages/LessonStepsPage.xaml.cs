@@ -353,7 +353,7 @@ namespace SyriDex.Pages
             }
             else if (canCreate)
             {
-                await ShowCreateProgram();
+                LinkProgram_Click(this, new RoutedEventArgs());
             }
         }
 

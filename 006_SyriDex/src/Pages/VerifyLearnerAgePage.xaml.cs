@@ -75,7 +75,7 @@ namespace SyriDex.Pages
 
         /// <summary>
         /// Routing: a profile token means single sign-on is being finished, so both age outcomes go
-        /// to the almost-done page, and young learners are also marked YOUNGLEARNER. Without a
+        /// to the almost-done page, marked YOUNGLEARNER or LEARNER by age. Without a
         /// token, young learners need a guardian and others create an account.
         /// </summary>
         private async Task GetAgeResponse()
@@ -96,6 +96,7 @@ namespace SyriDex.Pages
                     }
                     else
                     {
+                        _naviagtionObject.userType = SignUpUserType.LEARNER;
                         _naviagtionObject.Profile.Birthdate = BirthDatePicker.Date;
                         _landingScreenRootFrame?.Navigate(typeof(GoogleSsoAlmostDonePage), _naviagtionObject, XamlControlsHelper.DefaultSlideFromRightTransition);
                     }
