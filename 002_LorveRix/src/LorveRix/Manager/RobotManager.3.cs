@@ -92,8 +92,6 @@ namespace LorveRix.Manager
             try
             {
                 _lastRobotName = toyName;
-                // stop connecting where we were trying to reconnect
-                _numConnectionAttempts = 0;
                 // start the connecting phenomenon
 
                 SetRobotConnectionStatus(RobotConnectionStatus.CONNECTING);
@@ -245,8 +243,9 @@ namespace LorveRix.Manager
             }
             else
             {
-                // ConnectToToy resets this count to 0. If _maxConnectionAttempts were 3, the
-                // timeouts at 20 s and 40 s would retry, and the third, at 60 s, would give up.
+                // ReadyToy, ReconnectToy and ScanForToys reset this count to 0, and each retry keeps
+                // it. With _maxConnectionAttempts at 3, the timeouts at 20 s and 40 s retry, and the
+                // third, at 60 s, gives up.
                 _numConnectionAttempts++;
                 if (_numConnectionAttempts < _maxConnectionAttempts)
                 {
@@ -329,8 +328,9 @@ namespace LorveRix.Manager
             await _activeToy.EnableWarningNotificationsAsync(true, null);
 
             // ON_VALIDATED fires only after both the pending-update flags and the main app version
-            // have answered, because each query's callback chains the next one. If either never
-            // answers, the validate or initialization timer fires the fallback.
+            // have answered: each answer's handler asks for the next, and the callbacks below run
+            // only for a toy that lacks the command. If either never answers, the validate or
+            // initialization timer fires the fallback.
             _activeToy?.GetPendingUpdateFlags(() =>
             {
                 _activeToy?.GetMainAppVersion(() =>

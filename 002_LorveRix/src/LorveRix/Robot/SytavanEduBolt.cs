@@ -100,6 +100,7 @@ public class SytavanEduBolt : SytavanEduToy
         _boltToy.SetCompressedFramePlayerTextScrollingNotifyHandler += SetCompressedFramePlayerTextScrollingNotifyHandler;
         _boltToy.BatteryVoltageStateChangeNotifyHandler += BatteryVoltageStateChangeNotifyHandler;
         _boltToy.EnableBatteryVoltageStateChangeNotifyResponseHandler += EnableBatteryVoltageStateChangeNotifyResponseHandler;
+        _boltToy.GetBatteryVoltageStateResponseHandler += GetBatteryVoltageStateResponseHandler;
 
         // Frame saves report upload progress, the set save reports the end of the upload, and the
         // completion notify reports the end of playback.
@@ -138,6 +139,7 @@ public class SytavanEduBolt : SytavanEduToy
         _boltToy.SetCompressedFramePlayerTextScrollingNotifyHandler -= SetCompressedFramePlayerTextScrollingNotifyHandler;
         _boltToy.BatteryVoltageStateChangeNotifyHandler -= BatteryVoltageStateChangeNotifyHandler;
         _boltToy.EnableBatteryVoltageStateChangeNotifyResponseHandler -= EnableBatteryVoltageStateChangeNotifyResponseHandler;
+        _boltToy.GetBatteryVoltageStateResponseHandler -= GetBatteryVoltageStateResponseHandler;
 
         _boltToy.MatrixAnimationControl.AnimationSetSavedHandler -= MatrixAnimationControl_AnimationSetSavedHandler;
         _boltToy.MatrixAnimationControl.AnimationFrameSavedHandler -= MatrixAnimationControl_AnimationFrameSavedHandler;

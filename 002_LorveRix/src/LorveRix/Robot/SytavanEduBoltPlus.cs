@@ -59,6 +59,7 @@ namespace LorveRix.Robot
         {
             base.AddLisenters();
             _boltPlusToy.GetMainAppVersionResponseHandler += GetMainAppVersionResponseHandler;
+            _boltPlusToy.GetPendingUpdateFlagsResponseHandler += GetPendingUpdateFlagsResponseHandler;
             _boltPlusToy.EnableChargerStateChangedNotifyResponseHandler += EnableChargerStateChangedNotifyResponseHandler;
             _boltPlusToy.GetBatteryPercentageResponseHandler += GetBatteryPercentageResponseHandler;
             _boltPlusToy.GetChargerStateResponseHandler += GetChargerStateResponseHandler;
@@ -163,6 +164,7 @@ namespace LorveRix.Robot
         {
             base.RemoveLisenters();
             _boltPlusToy.GetMainAppVersionResponseHandler -= GetMainAppVersionResponseHandler;
+            _boltPlusToy.GetPendingUpdateFlagsResponseHandler -= GetPendingUpdateFlagsResponseHandler;
             _boltPlusToy.EnableChargerStateChangedNotifyResponseHandler -= EnableChargerStateChangedNotifyResponseHandler;
             _boltPlusToy.GetBatteryPercentageResponseHandler -= GetBatteryPercentageResponseHandler;
             _boltPlusToy.GetChargerStateResponseHandler -= GetChargerStateResponseHandler;

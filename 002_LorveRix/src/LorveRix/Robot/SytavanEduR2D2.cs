@@ -52,6 +52,7 @@ namespace LorveRix.Robot
             _r2d2Toy.GetSecondaryMainAppVersionNotifyHandler += GetSecondaryMainAppVersionNotifyHandler;
             _r2d2Toy.GetPendingUpdateFlagsResponseHandler += GetPendingUpdateFlagsResponseHandler;
             _r2d2Toy.GetBatteryVoltageResponseHandler += GetBatteryVoltageResponseHandler;
+            _r2d2Toy.GetBatteryPercentageResponseHandler += GetBatteryPercentageResponseHandler;
             _r2d2Toy.CollisionDetectedNotifyHandler += CollisionDetectedNotifyHandler;
             _r2d2Toy.GyroMaxNotifyHandler += GyroMaxNotifyHandler;
             _r2d2Toy.WillSleepNotifyHandler += WillSleepNotifyHandler;
@@ -77,6 +78,7 @@ namespace LorveRix.Robot
             _r2d2Toy.GetSecondaryMainAppVersionNotifyHandler -= GetSecondaryMainAppVersionNotifyHandler;
             _r2d2Toy.GetPendingUpdateFlagsResponseHandler -= GetPendingUpdateFlagsResponseHandler;
             _r2d2Toy.GetBatteryVoltageResponseHandler -= GetBatteryVoltageResponseHandler;
+            _r2d2Toy.GetBatteryPercentageResponseHandler -= GetBatteryPercentageResponseHandler;
             _r2d2Toy.CollisionDetectedNotifyHandler -= CollisionDetectedNotifyHandler;
             _r2d2Toy.GyroMaxNotifyHandler -= GyroMaxNotifyHandler;
             _r2d2Toy.WillSleepNotifyHandler -= WillSleepNotifyHandler;

@@ -49,6 +49,7 @@ namespace LorveRix.Robot
             _r2q5Toy.GetSecondaryMainAppVersionNotifyHandler += GetSecondaryMainAppVersionNotifyHandler;
             _r2q5Toy.GetPendingUpdateFlagsResponseHandler += GetPendingUpdateFlagsResponseHandler;
             _r2q5Toy.GetBatteryVoltageResponseHandler += GetBatteryVoltageResponseHandler;
+            _r2q5Toy.GetBatteryPercentageResponseHandler += GetBatteryPercentageResponseHandler;
             _r2q5Toy.CollisionDetectedNotifyHandler += CollisionDetectedNotifyHandler;
             _r2q5Toy.GyroMaxNotifyHandler += GyroMaxNotifyHandler;
             _r2q5Toy.WillSleepNotifyHandler += WillSleepNotifyHandler;
@@ -74,6 +75,7 @@ namespace LorveRix.Robot
             _r2q5Toy.GetSecondaryMainAppVersionNotifyHandler -= GetSecondaryMainAppVersionNotifyHandler;
             _r2q5Toy.GetPendingUpdateFlagsResponseHandler -= GetPendingUpdateFlagsResponseHandler;
             _r2q5Toy.GetBatteryVoltageResponseHandler -= GetBatteryVoltageResponseHandler;
+            _r2q5Toy.GetBatteryPercentageResponseHandler -= GetBatteryPercentageResponseHandler;
             _r2q5Toy.CollisionDetectedNotifyHandler -= CollisionDetectedNotifyHandler;
             _r2q5Toy.GyroMaxNotifyHandler -= GyroMaxNotifyHandler;
             _r2q5Toy.WillSleepNotifyHandler -= WillSleepNotifyHandler;

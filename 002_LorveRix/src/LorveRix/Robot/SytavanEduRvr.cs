@@ -63,6 +63,7 @@ namespace LorveRix.Robot
         {
             base.AddLisenters();
             _rvrToy.GetMainAppVersionResponseHandler += GetMainAppVersionResponseHandler;
+            _rvrToy.GetPendingUpdateFlagsResponseHandler += GetPendingUpdateFlagsResponseHandler;
             _rvrToy.GyroMaxNotifyHandler += GyroMaxNotifyHandler;
             _rvrToy.WillSleepNotifyHandler += WillSleepNotifyHandler;
             _rvrToy.DidSleepNotifyHandler += DidSleepNotifyHandler;
@@ -74,6 +75,7 @@ namespace LorveRix.Robot
             _rvrToy.BatteryVoltageStateChangeNotifyHandler += BatteryVoltageStateChangeNotifyHandler;
             _rvrToy.GetBatteryPercentageResponseHandler += GetBatteryPercentageResponseHandler;
             _rvrToy.EnableBatteryVoltageStateChangeNotifyResponseHandler += EnableBatteryVoltageStateChangeNotifyResponseHandler;
+            _rvrToy.GetBatteryVoltageStateResponseHandler += GetBatteryVoltageStateResponseHandler;
             _rvrToy.EnableColorDetectionResponseHandler += EnableColorDetectionResponseHandler;
             _rvrToy.ConfigureSensitivityBasedCollisionDetectionResponseHandler += ConfigureSensitivityBasedCollisionDetectionResponseHandler;
             _rvrToy.EnableSensitivityBasedCollisionDetectionNotifyResponseHandler += EnableSensitivityBasedCollisionDetectionNotifyResponseHandler;
@@ -101,6 +103,7 @@ namespace LorveRix.Robot
         {
             base.RemoveLisenters();
             _rvrToy.GetMainAppVersionResponseHandler -= GetMainAppVersionResponseHandler;
+            _rvrToy.GetPendingUpdateFlagsResponseHandler -= GetPendingUpdateFlagsResponseHandler;
             _rvrToy.GyroMaxNotifyHandler -= GyroMaxNotifyHandler;
             _rvrToy.WillSleepNotifyHandler -= WillSleepNotifyHandler;
             _rvrToy.DidSleepNotifyHandler -= DidSleepNotifyHandler;
@@ -112,6 +115,7 @@ namespace LorveRix.Robot
             _rvrToy.BatteryVoltageStateChangeNotifyHandler -= BatteryVoltageStateChangeNotifyHandler;
             _rvrToy.GetBatteryPercentageResponseHandler -= GetBatteryPercentageResponseHandler;
             _rvrToy.EnableBatteryVoltageStateChangeNotifyResponseHandler -= EnableBatteryVoltageStateChangeNotifyResponseHandler;
+            _rvrToy.GetBatteryVoltageStateResponseHandler -= GetBatteryVoltageStateResponseHandler;
             _rvrToy.EnableColorDetectionResponseHandler -= EnableColorDetectionResponseHandler;
             _rvrToy.ConfigureSensitivityBasedCollisionDetectionResponseHandler -= ConfigureSensitivityBasedCollisionDetectionResponseHandler;
             _rvrToy.EnableSensitivityBasedCollisionDetectionNotifyResponseHandler -= EnableSensitivityBasedCollisionDetectionNotifyResponseHandler;

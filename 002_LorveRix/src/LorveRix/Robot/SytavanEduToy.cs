@@ -289,6 +289,7 @@ namespace LorveRix.Robot
         protected void GetBatteryVoltageStateResponseHandler(object sender, Power.GetBatteryVoltageStateResponseEventArgs args)
         {
             SetBatteryState(FromVoltageState(args.BatteryVoltageState));
+            RobotManager.Instance.OnGetPowerStateResponse();
         }
 
         protected void BatteryVoltageStateChangeNotifyHandler(object sender, Power.BatteryVoltageStateChangeNotifyEventArgs args)
