@@ -28,7 +28,8 @@ namespace TelneRio
         private static readonly (uint Bit, string Name, double Scale)[] V2Mask1 = { (0x2000000, "qx", 1), (0x1000000, "qy", 1), (0x800000, "qz", 1), (0x400000, "qw", 1), (0x40000, "pitch", 1), (0x20000, "roll", 1), (0x10000, "yaw", 1), (0x8000, "ax", 1), (0x4000, "ay", 1), (0x2000, "az", 1), (0x200, "accelOne", 1), (0x40, "x", 0.01), (0x20, "y", 0.01), (0x10, "vx", 1), (0x8, "vy", 1), (0x4, "speed", 100), (0x2, "time", 1) };
         private static readonly (uint Bit, string Name, double Scale)[] V2Mask2 = { (0x2000000, "gx", 1), (0x1000000, "gy", 1), (0x800000, "gz", 1) };
 
-        // Streaming services by id: value range and attributes, as the SDK's StreamingSensorControl defines them.
+        // Streaming services by id: value range and attributes, as the SDK's StreamingSensorControl defines them, save that
+        // velocity is sent in m/s and colour confidence on 0..255 (the same spans the SDK reads as cm/s and 0..1).
         private static readonly Dictionary<ushort, (double Min, double Max, string[] Names)> Services = new Dictionary<ushort, (double, double, string[])>
         {
             { 0x0001, (-180, 180, new[] { "pitch", "roll", "yaw" }) },
@@ -110,7 +111,8 @@ namespace TelneRio
         private byte[] ColorReading() => Be((byte)200, FloorColor[0], FloorColor[1], FloorColor[2], FloorColor[3]);
 
         /// <summary>
-        /// One big-endian int16 per set bit, highest bit first (0 for a bit the robot has no sensor for).
+        /// One big-endian value per set bit, int16 on a v1 robot and float on a v2 one, highest bit first (0 for a bit
+        /// the robot has no sensor for).
         /// </summary>
         private byte[] Frame(uint mask, (uint Bit, string Name, double Scale)[] bits)
         {
@@ -119,7 +121,8 @@ namespace TelneRio
                 if ((mask & (1u << b)) != 0)
                 {
                     var entry = bits.FirstOrDefault(e => e.Bit == 1u << b);
-                    values.Add((short)Math.Clamp(Math.Round(entry.Name == null ? 0 : Quantity(entry.Name) * entry.Scale), short.MinValue, short.MaxValue));
+                    var value = entry.Name == null ? 0 : Quantity(entry.Name) * entry.Scale;
+                    values.Add(IsV1 ? (object)(short)Math.Clamp(Math.Round(value), short.MinValue, short.MaxValue) : (float)value);
                 }
             return Be(values.ToArray());
         }

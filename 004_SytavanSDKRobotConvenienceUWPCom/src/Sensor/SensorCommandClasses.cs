@@ -85,7 +85,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
         void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source)
         {
             int i = 0;
-            var sensorData = Enumerable.Range(0, data.Length / 2).Select(k => (float)BitConverter.ToInt16(new[] { data[2 * k + 1], data[2 * k] }, 0)).ToArray();
+            var sensorData = Enumerable.Range(0, data.Length / 4).Select(k => BitConverter.ToSingle(data.Skip(4 * k).Take(4).Reverse().ToArray(), 0)).ToArray();
             (_toy as IOnSensorStreamingDataNotify)?.OnSensorStreamingDataNotify(new SensorStreamingDataNotifyEventArgs(new ResponseStatus(source), sensorData));
         }
 

@@ -85,8 +85,7 @@ public static class RobotConnectionHelper
 
                             if (scanForRobotsDialog.SelectedRobot != null)
                             {
-                                await ReadyRobot(scanForRobotsDialog.SelectedRobot, root);
-                                newStatus = RobotConnectionStatus.CONNECTED;
+                                newStatus = await ReadyRobot(scanForRobotsDialog.SelectedRobot, root);
                             }
                             else
                             {
@@ -109,8 +108,7 @@ public static class RobotConnectionHelper
 
                         if (scanForRobotsDialog.SelectedRobot != null)
                         {
-                            await ReadyRobot(scanForRobotsDialog.SelectedRobot, root);
-                            newStatus = RobotConnectionStatus.CONNECTED;
+                            newStatus = await ReadyRobot(scanForRobotsDialog.SelectedRobot, root);
                         }
                         else
                         {
@@ -171,8 +169,7 @@ public static class RobotConnectionHelper
 
                         if (scanForRobotsDialog.SelectedRobot != null)
                         {
-                            await ReadyRobot(scanForRobotsDialog.SelectedRobot, root);
-                            newStatus = RobotConnectionStatus.CONNECTED;
+                            newStatus = await ReadyRobot(scanForRobotsDialog.SelectedRobot, root);
                         }
                         else
                         {
@@ -191,8 +188,7 @@ public static class RobotConnectionHelper
 
                     if (scanForRobotsDialog.SelectedRobot != null)
                     {
-                        await ReadyRobot(scanForRobotsDialog.SelectedRobot, root);
-                        newStatus = RobotConnectionStatus.CONNECTED;
+                        newStatus = await ReadyRobot(scanForRobotsDialog.SelectedRobot, root);
                     }
                     else
                     {
@@ -232,15 +228,17 @@ public static class RobotConnectionHelper
     }
 
     /// <summary>
-    /// Prepares the chosen robot and blocks until the connection animation dialog closes.
+    /// Prepares the chosen robot, blocks until the connection animation dialog closes and returns the
+    /// connection status the dialog last had from the robot manager.
     /// </summary>
-    public static async Task ReadyRobot(ScanningRobot selectedRobot, XamlRoot root)
+    public static async Task<RobotConnectionStatus> ReadyRobot(ScanningRobot selectedRobot, XamlRoot root)
     {
         // The key is set before ReadyToy so the manager has it when it starts preparing the robot.
         RobotManager.Instance.SetCmsKey(Config.Instance.CmsKey);
         RobotManager.Instance.ReadyToy(selectedRobot);
         // A new connection attempt clears any earlier user-initiated disconnect.
         UserDisconnectRequested = false;
+        RobotConnectionStatus status;
 
         try
         {
@@ -251,6 +249,7 @@ public static class RobotConnectionHelper
                 XamlRoot = root
             };
             await _connectionDialog.ShowAsync();
+            status = _connectionDialog.ConnectionStatus;
         }
         finally
         {
@@ -266,6 +265,7 @@ public static class RobotConnectionHelper
         // Warnings are fetched after the connection dialog has closed, so the warning dialogs they
         // trigger do not compete with it.
         await RobotManager.Instance.GetRobotWarningNotificationsAsync();
+        return status;
     }
 
     public static async Task ShowFirmwareUpdateDialog(XamlRoot root)

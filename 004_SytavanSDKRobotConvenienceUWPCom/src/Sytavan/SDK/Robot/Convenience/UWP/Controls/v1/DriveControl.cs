@@ -5,7 +5,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Controls.v1
 {
 	/// <summary>
 	/// Driving a v1 toy with Roll, SetHeading, SetRawMotors and SetStabilization. Aiming lights
-	/// the back LED and turns stabilization off, so the toy can be turned by hand.
+	/// the back LED and leaves stabilization as it is, so heading commands can turn the toy.
 	/// </summary>
 	internal sealed class DriveControl : IDriveControl
 	{
@@ -22,7 +22,6 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Controls.v1
 		{
 			IsAiming = true;
 			(_toy as ISetBackLedBrightnessCommand)?.SetBackLedBrightness(255);
-			SetStabilization(false);
 		}
 
 		public void AimStartAsync() => AimStart();

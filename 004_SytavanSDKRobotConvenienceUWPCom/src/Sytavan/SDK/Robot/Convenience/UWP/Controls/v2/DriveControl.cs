@@ -6,7 +6,8 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Controls.v2
 {
 	/// <summary>
 	/// Driving a v2 toy with DriveWithHeading, ResetYaw, SetRawMotors and SetStabilization. Aiming
-	/// turns stabilization off; stopping the aim makes the current direction heading 0.
+	/// leaves stabilization as it is, so heading commands can turn the toy; stopping the aim makes
+	/// the current direction heading 0 and turns stabilization on.
 	/// </summary>
 	internal sealed class DriveControl : IDriveControl
 	{
@@ -22,7 +23,6 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Controls.v2
 		public void AimStart()
 		{
 			IsAiming = true;
-			SetStabilization(false);
 		}
 
 		public void AimStartAsync() => AimStart();

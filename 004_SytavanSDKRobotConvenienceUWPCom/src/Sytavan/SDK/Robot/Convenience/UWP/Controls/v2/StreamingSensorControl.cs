@@ -35,11 +35,11 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Controls.v2
 			motion.AddStreamingService(Service(0x0002, "accelerometer", -16, 16, "x", "y", "z"));
 			motion.AddStreamingService(Service(0x0004, "gyroscope", -2000, 2000, "x", "y", "z"));
 			motion.AddStreamingService(Service(0x0006, "locator", -16000, 16000, "x", "y"));
-			motion.AddStreamingService(Service(0x0007, "velocity", -5, 5, "x", "y"));
+			motion.AddStreamingService(Service(0x0007, "velocity", -500, 500, "x", "y"));
 			light.AddStreamingService(Service(0x000A, "ambientLight", 0, 120000, "ambientLight"));
 			if (hasColorSensor)
 				light.AddStreamingService(new StreamingService(0x0003, "colorDetection", StreamingDataSizes.EightBit,
-					new HashSet<StreamingServiceAttribute>(new[] { "red", "green", "blue", "index", "confidence" }.Select((n, i) => new StreamingServiceAttribute(i, n, 0, 255))),
+					new HashSet<StreamingServiceAttribute>(new[] { "red", "green", "blue", "index", "confidence" }.Select((n, i) => new StreamingServiceAttribute(i, n, 0, n == "confidence" ? 1 : 255))),
 					new HashSet<byte> { Primary }));
 			_slots.Add(light);
 			_slots.Add(motion);
