@@ -2,13 +2,14 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using ChakraHost.Hosting;
 using LorveRix.JavaScriptController;
+using LorveRix.Manager;
 
 namespace LorveRix.Tests;
 
 /// <summary>
 /// Runs programs as JavaScriptRuntimeBridge does: a runtime whose context is current on the test's thread,
-/// the controllers registered on it, the app's bundles loaded. RobotManager is never reached: it needs
-/// Windows' ApplicationData.
+/// the controllers registered on it, the app's bundles loaded. RobotManager's constructor is never run: it
+/// needs Windows' ApplicationData.
 /// </summary>
 public class JavaScriptRuntimeTests
 {
@@ -52,11 +53,11 @@ public class JavaScriptRuntimeTests
 
     /// <summary>
     /// A bridge whose own runtime thread has ended: it finds no bundles beside this assembly, so only its
-    /// loop, posting and error reading are used, on the test's runtime.
+    /// loop, posting and error reading are used, on the test's runtime; the program stays queued.
     /// </summary>
-    private static JavaScriptRuntimeBridge Bridge()
+    private static JavaScriptRuntimeBridge Bridge(string program = "")
     {
-        var bridge = new JavaScriptRuntimeBridge("");
+        var bridge = new JavaScriptRuntimeBridge(program);
         ((Thread)typeof(JavaScriptRuntimeBridge).GetField("javaScriptRuntimeThread", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(bridge)!).Join();
         return bridge;
     }
@@ -132,6 +133,38 @@ public class JavaScriptRuntimeTests
         Assert.Equal(JavaScriptErrorCode.NoError, host.Run("_Canvas.load();"));
 
         Assert.Equal("start,collision,255", host.Eval("events.join()"));
+    }
+
+    [Fact]
+    public void ProgramWhoseTopLevelThrowsNeverReachesTheRobot()
+    {
+        using var host = new Host();
+        var bridge = Bridge("var s = getSpeed(); async function startProgram() { roll(); }");
+        new JSControllerNativeInterface(bridge).RegisterWithJavascript();
+        host.Eval(Bundle("transformer.bundle.js"));
+        host.Eval(Bundle("canvas.bundle.js"));
+        // roll stands for the robot's drive command, which only startProgram sends.
+        var rolled = false;
+        host.AddFunction(JavaScriptValue.GlobalObject, "roll", (callee, isConstructCall, arguments, argumentCount, data) =>
+        {
+            rolled = true;
+            return JavaScriptValue.Invalid;
+        });
+        string? error = null;
+        bridge.JavaScriptErrorEventHandler += (sender, e) => error = e.message;
+        // The canvas type is read from RobotManager.Instance: a manager made without its constructor.
+        var lazy = typeof(RobotManager).GetField("lazy", BindingFlags.NonPublic | BindingFlags.Static)!.GetValue(null)!;
+        lazy.GetType().GetField("_factory", BindingFlags.NonPublic | BindingFlags.Instance)!.SetValue(lazy, (Func<RobotManager>)(() =>
+        {
+            var manager = (RobotManager)RuntimeHelpers.GetUninitializedObject(typeof(RobotManager));
+            GC.SuppressFinalize(manager);
+            return manager;
+        }));
+
+        typeof(JavaScriptRuntimeBridge).GetMethod("WaitForUserCodeReady", BindingFlags.NonPublic | BindingFlags.Instance)!.Invoke(bridge, null);
+
+        Assert.Equal("getSpeed is not defined", error);
+        Assert.False(rolled);
     }
 
     [Theory]

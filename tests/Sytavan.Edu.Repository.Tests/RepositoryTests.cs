@@ -133,6 +133,19 @@ public class RepositoryTests : IDisposable
     }
 
     [Fact]
+    public async Task ProgramOpenedFromASearchResultIsStoredOnceOnItsRow()
+    {
+        var stored = await Store.Programs.UpsertAsync(Program("Stored", ProgramRequestType.MyPrograms));
+        // A search result carries the platform id but no local id.
+        var found = Program("Renamed", ProgramRequestType.MyPrograms);
+        found.CwistId = stored.CwistId;
+        await Store.Programs.UpsertAsync(found);
+
+        using var db = NewContext();
+        Assert.Equal("Renamed", db.Programs.Single().Title);
+    }
+
+    [Fact]
     public async Task RefreshingMyProgramsDropsTheSyncedCopiesAndKeepsPendingOnes()
     {
         var pending = Program("Pending", ProgramRequestType.MyPrograms);
@@ -257,6 +270,22 @@ public class RepositoryTests : IDisposable
         Assert.True(feed.HasMoreRecentPrograms);
         Assert.False(feed.HasMoreRecentLessons);
         Assert.Equal("Hello", (await Store.Activities.GettingStartedAsync()).Single().Name);
+    }
+
+    [Fact]
+    public async Task RecentProgramFromTheHomeFeedKeepsItsFileWhenRenamed()
+    {
+        await Store.HomeFeed.UpsertAsync(new[] { new EduGettingStarted { Id = 1, Name = "Hello" } });
+        var program = Program("Own", ProgramRequestType.MyPrograms);
+        program.ProgramFile = new EduProgramFile { Identifier = program.CwistId!, Name = "Own", Data = "{}" };
+        await Store.Programs.UpsertAsync(program);
+
+        var recent = (await Store.HomeFeed.GetHomeFeedAsync()).RecentPrograms.Single();
+        recent.Title = "Renamed";
+        await Store.Programs.UpsertAsync(recent);
+
+        var saved = await Store.Programs.GetAsync(program.Id);
+        Assert.Equal(("Renamed", "{}"), (saved!.Title, saved.ProgramFile?.Data));
     }
 
     [Fact]

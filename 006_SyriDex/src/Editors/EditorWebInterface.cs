@@ -420,10 +420,9 @@ public class EditorWebInterface
                 }
                 else if (args[i].IsNumeric())
                 {
-                    // Numbers are appended using the current culture. In a culture with a decimal
-                    // comma, 0.5f would become 0,5, which JavaScript reads as two separate
-                    // arguments.
-                    javaScript.Append(args[i]);
+                    // Numbers are written invariantly, so 0.5f stays 0.5 in a culture with a
+                    // decimal comma instead of becoming two arguments.
+                    javaScript.Append(Convert.ToString(args[i], CultureInfo.InvariantCulture));
                 }
                 else
                 {

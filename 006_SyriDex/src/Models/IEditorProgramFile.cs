@@ -7,6 +7,7 @@ namespace SyriDex.Models
     /// </summary>
     public interface IEditorProgramFile
     {
+        long LocalDatabaseId { get; }
         string Identifier { get; set; }
         string Name { get; }
         ProgramLanguage ProgramLanguage { get; }

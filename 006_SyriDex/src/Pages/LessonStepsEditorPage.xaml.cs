@@ -41,6 +41,7 @@ public sealed partial class LessonStepsEditorPage : Page
             // The lesson is set before its program, so the view model holds the lesson by the time
             // the editors load it.
             await editors.SetProgram(lesson.Program);
+            RobotManager.Instance.CurrentCanvasType = lesson.Program?.ProgramFile?.CanvasType;
         }
 
         // Assigned on every navigation so the view model's AI code requests always read from this
@@ -93,6 +94,7 @@ public sealed partial class LessonStepsEditorPage : Page
         // Await saving code.
         if (editors != null)
             await editors.Unload();
+        RobotManager.Instance.CurrentCanvasType = default;
 
         base.OnNavigatedFrom(e);
     }

@@ -341,7 +341,7 @@ namespace SyriDex.Pages
         {
             // Back is handled only when the pane is closed or docked (Expanded). With an open
             // overlay pane, false is returned so the pane can close instead. When the frame has no
-            // history, the first menu entry is selected.
+            // history, the first selectable menu entry is selected (headers are skipped).
             if (!NavView.IsPaneOpen ||
                 NavView.DisplayMode == NavigationViewDisplayMode.Expanded)
             {
@@ -351,7 +351,7 @@ namespace SyriDex.Pages
                     return true;
                 }
 
-                NavView.SelectedItem = NavView.MenuItems[0];
+                NavView.SelectedItem = NavView.MenuItems.OfType<NavigationViewItem>().FirstOrDefault();
                 return true;
             }
             return false;

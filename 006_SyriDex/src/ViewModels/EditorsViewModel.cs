@@ -319,9 +319,9 @@ namespace SyriDex.ViewModels
 
                         if (!syncOnShutdown)
                         {
-                            // Syncing can give the program a new cloud id. Reading it back lets
-                            // the loaded editor file follow that new id.
-                            var newProgram = await SytavanEduRepository.Instance.Programs.GetByCwistIdAsync(EditorProgram.ProgramFile.Identifier);
+                            // Syncing can give the program a new cloud id. Reading it back by its
+                            // local row lets the loaded editor file follow that new id.
+                            var newProgram = await SytavanEduRepository.Instance.Programs.GetAsync(EditorProgram.ProgramFile.LocalDatabaseId);
 
                             _isActivelySyncing = false;
 

@@ -68,7 +68,7 @@ namespace Sytavan.Edu.Repository.Sql
             }
 
             try {
-                localRecentPrograms = await _db.Programs.Where(p => (int)p.ProgramRequestType == (int)ProgramRequestType.MyPrograms)
+                localRecentPrograms = await _db.Programs.Where(p => (int)p.ProgramRequestType == (int)ProgramRequestType.MyPrograms).Include(p => p.ProgramFile)
                                                         .OrderByDescending(p => p.ModifiedDate)
                                                         .Take(localUserLimit).AsNoTracking().ToListAsync();                                         
             } catch (Exception ex) {

@@ -375,8 +375,8 @@ namespace Sytavan.Edu.Repository.Sql
 
 
         /// <summary>
-        /// Insert or update by local Id; errors are logged and swallowed, and the same instance is
-        /// returned whether or not the save worked.
+        /// Insert or update by local Id, then by CwistId within the program's request type; errors
+        /// are logged and swallowed, and the same instance is returned whether or not the save worked.
         /// </summary>
         public async Task<EduProgram> UpsertAsync(EduProgram program)
         {
@@ -385,13 +385,17 @@ namespace Sytavan.Edu.Repository.Sql
                 var _program = await _db.Programs.Include(p => p.ProgramFile).FirstOrDefaultAsync(_program => _program.Id == program.Id);
 
                 if (_program == null)
+                    _program = await _db.Programs.Include(p => p.ProgramFile).FirstOrDefaultAsync(_program => _program.ProgramRequestType == program.ProgramRequestType && _program.CwistId == program.CwistId);
+
+                if (_program == null)
                 {
                     _db.Programs.Add(program);
                 }
                 else
                 {
                     // SetValues copies only scalar properties, so the robots and program file are
-                    // assigned separately to be updated too.
+                    // assigned separately to be updated too; the program takes the stored key first.
+                    program.Id = _program.Id;
                     _db.Entry(_program).CurrentValues.SetValues(program);
                     _program.EduRobots = program.EduRobots;
                     _program.ProgramFile = program.ProgramFile;

@@ -171,6 +171,11 @@ namespace LorveRix.JavaScriptController
 
                     Logger.Instance.Debug("JavaScriptRunitmeBridge: transformed code: " + jsProgramToExecute);
 
+                    // An error in the program's top level was reported and ended the run, so the
+                    // canvas is not started.
+                    if (!runtimeIsActive)
+                        return;
+
 
                     // Runs with loopUntilDone set, so this call does not return until
                     // runtimeIsActive goes false; everything after it in SetUpJavascriptRuntime

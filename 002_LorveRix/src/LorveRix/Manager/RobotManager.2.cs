@@ -695,8 +695,8 @@ namespace LorveRix.Manager
         /// <param name="ambientLight"></param>
         public void OnAmbientLightRecieved(float ambientLight)
         {
-            // The float is turned into text with ToString before it goes to the runtime.
-            _javaScriptRuntimeBridge?.TriggerEvent("onAmbientLight", ambientLight.ToString());
+            // The float is written invariantly, so a decimal comma never reaches the runtime.
+            _javaScriptRuntimeBridge?.TriggerEvent("onAmbientLight", ambientLight.ToString(System.Globalization.CultureInfo.InvariantCulture));
         }
 
         /// <summary>

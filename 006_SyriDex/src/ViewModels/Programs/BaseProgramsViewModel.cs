@@ -148,10 +148,13 @@ namespace SyriDex.ViewModels.Programs
 
         /// <summary>
         /// Removes the item from the visible list first, then deletes it from the local repository;
-        /// ids of zero or below, and a null item, do nothing.
+        /// an item with no local id (a search result) takes the stored row's by request type and
+        /// CwistId. Ids of zero or below after that, and a null item, do nothing.
         /// </summary>
         public async Task DeleteProgram(IContentItem programItem)
         {
+            if (programItem?.Id == 0)
+                programItem.ProgramData.Id = (await SytavanEduRepository.Instance.Programs.GetByRequestTypeAndCwistIdAsync(programItem.ProgramData.ProgramRequestType, programItem.ProgramData.CwistId))?.Id ?? 0;
             long localId = programItem?.Id ?? -1;
             if(localId > 0)
             {

@@ -455,9 +455,10 @@ namespace SyriDex.ViewModels.Programs
 
             await _dispatcher.EnqueueAsync(async () =>
             {
-                await _dataService.UpdateProgramAsync(program);
-                // The program row is written before its file.
-                await _dataService.UpdateProgramFileAsync(programFile, true);
+                var savedProgram = await _dataService.UpdateProgramAsync(program);
+                // The program row is written before its file; the saved program's file carries the
+                // platform id an upload gave it, so the file lands on that row.
+                await _dataService.UpdateProgramFileAsync(savedProgram.ProgramFile, true);
             });
         }
 
