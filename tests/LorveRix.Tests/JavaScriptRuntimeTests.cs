@@ -2,7 +2,6 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using ChakraHost.Hosting;
 using LorveRix.JavaScriptController;
-using LorveRix.Manager;
 
 namespace LorveRix.Tests;
 
@@ -153,13 +152,7 @@ public class JavaScriptRuntimeTests
         string? error = null;
         bridge.JavaScriptErrorEventHandler += (sender, e) => error = e.message;
         // The canvas type is read from RobotManager.Instance: a manager made without its constructor.
-        var lazy = typeof(RobotManager).GetField("lazy", BindingFlags.NonPublic | BindingFlags.Static)!.GetValue(null)!;
-        lazy.GetType().GetField("_factory", BindingFlags.NonPublic | BindingFlags.Instance)!.SetValue(lazy, (Func<RobotManager>)(() =>
-        {
-            var manager = (RobotManager)RuntimeHelpers.GetUninitializedObject(typeof(RobotManager));
-            GC.SuppressFinalize(manager);
-            return manager;
-        }));
+        _ = RobotWrapperTests.Instance.Value;
 
         typeof(JavaScriptRuntimeBridge).GetMethod("WaitForUserCodeReady", BindingFlags.NonPublic | BindingFlags.Instance)!.Invoke(bridge, null);
 
