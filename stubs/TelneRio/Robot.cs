@@ -63,7 +63,7 @@ namespace TelneRio
             Mac = string.Join(":", Enumerable.Range(0, 6).Select(i => ((byte)(address >> (40 - 8 * i))).ToString("X2")));
             Rssi = (sbyte)(-45 - 5 * index);
             var prefix = Name.Length >= 3 ? Name.Substring(0, 3).ToUpper() : Name;
-            IsV1 = Array.IndexOf(Prefixes, prefix) is >= 0 and < 3;
+            IsV1 = Array.IndexOf(Prefixes, prefix) is >= 0 and < 3 || Name.StartsWith("SYTAVAN-", StringComparison.OrdinalIgnoreCase);
             ModelNumber = (byte)(Array.IndexOf(Prefixes, prefix) + 3);
             ChassisId = (ushort)(hash >> 16);
             StatsId = (ushort)hash;

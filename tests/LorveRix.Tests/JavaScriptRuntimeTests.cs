@@ -10,6 +10,7 @@ namespace LorveRix.Tests;
 /// the controllers registered on it, the app's bundles loaded. RobotManager's constructor is never run: it
 /// needs Windows' ApplicationData.
 /// </summary>
+[Collection(nameof(LorveRix.Manager.RobotManager))]
 public class JavaScriptRuntimeTests
 {
     private sealed class Host : IDisposable

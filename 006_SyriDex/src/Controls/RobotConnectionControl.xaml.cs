@@ -111,6 +111,8 @@ namespace SyriDex.Controls
                 };
 
                 await _reconnectRobotDialog.ShowAsync();
+                // The prompt is closed, so its timer must not close a later one.
+                _robotDisconnectedTimer.Stop();
                 // The timer callback may clear the field while the dialog is shown, so a dismissed
                 // dialog counts as declining.
                 bool reconnect = _reconnectRobotDialog?.ReconnectRequested ?? false;
@@ -131,16 +133,20 @@ namespace SyriDex.Controls
         }
 
         /// <summary>
-        /// Runs on a thread-pool thread, not the UI thread; it closes a reconnect dialog left open
-        /// past the five-minute window.
+        /// Runs on a thread-pool thread, not the UI thread; it stops its timer and closes, on the
+        /// UI thread, a reconnect dialog left open past the five-minute window.
         /// </summary>
         private void RobotDisconnectedTimer_Elapsed(object? sender, ElapsedEventArgs e)
         {
-            if (_reconnectRobotDialog != null)
+            (sender as Timer)?.Stop();
+            _ = DispatcherQueue?.EnqueueAsync(() =>
             {
-                _reconnectRobotDialog.Dismiss();
-                _reconnectRobotDialog = null;
-            }
+                if (_reconnectRobotDialog != null)
+                {
+                    _reconnectRobotDialog.Dismiss();
+                    _reconnectRobotDialog = null;
+                }
+            });
         }
 
         private void RobotConnectionStatusHandler(object? sender, RobotConnectionStatus e)

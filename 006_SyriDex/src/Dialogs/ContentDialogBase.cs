@@ -95,6 +95,19 @@ namespace SyriDex.Dialogs
                 args.Cancel = true;
             }
 
+            // A close that goes ahead without Hide (Esc, a gamepad's B, a built-in button) must not
+            // leave this dialog current, or a robot warning would block every later dialog.
+            if (!args.Cancel)
+            {
+                lock (_lockObject)
+                {
+                    if (_currentDialog == sender)
+                    {
+                        _currentDialog = null;
+                    }
+                }
+            }
+
             CloseDialog();
         }
 

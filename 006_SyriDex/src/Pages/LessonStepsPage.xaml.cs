@@ -202,7 +202,8 @@ namespace SyriDex.Pages
 
             var dialogResult = await createProgramDialog.ShowAsync();
 
-            if (dialogResult == ContentDialogResult.Primary)
+            // A .lab file opened from the dialog closes it with None and is attached as well.
+            if (dialogResult == ContentDialogResult.Primary || createProgramDialog.ViewModel.ProgramFile != null)
             {
                 var program = await createProgramDialog.GetProgram();
 

@@ -56,6 +56,7 @@ namespace LorveRix.Robot
       _bb8Toy.GetVersionsResponseHandler += GetVersionsResponseHandler;
       _bb8Toy.GetPowerStateResponseHandler += GetPowerStateResponseHandler;
       _bb8Toy.CollisionDetectedNotifyHandler += CollisionDetectedNotifyHandler;
+      _bb8Toy.GyroMaxNotifyHandler += GyroMaxNotifyHandler;
     }
 
     /// <inheritdoc />
@@ -73,6 +74,7 @@ namespace LorveRix.Robot
       _bb8Toy.GetVersionsResponseHandler -= GetVersionsResponseHandler;
       _bb8Toy.GetPowerStateResponseHandler -= GetPowerStateResponseHandler;
       _bb8Toy.CollisionDetectedNotifyHandler -= CollisionDetectedNotifyHandler;
+      _bb8Toy.GyroMaxNotifyHandler -= GyroMaxNotifyHandler;
     }
 
     #endregion

@@ -69,6 +69,7 @@ namespace LorveRix.Robot
             _boltPlusToy.EnterDeepSleepResponseHandler += _boltPlusToy_EnterDeepSleepResponseHandler;
             _boltPlusToy.SleepResponseHandler += _boltPlusToy_SleepResponseHandler;
             _boltPlusToy.RobotToRobotInfraredMessageReceivedNotifyHandler += RobotToRobotInfraredMessageReceivedNotifyHandler;
+            _boltPlusToy.MagnetometerNorthYawNotifyHandler += MagnetometerNorthYawNotifyHandler;
             _boltPlusToy.SetCompressedFramePlayerTextScrollingNotifyHandler += SetCompressedFramePlayerTextScrollingNotifyHandler;
             _boltPlusToy.BatteryVoltageStateChangeNotifyHandler += BatteryVoltageStateChangeNotifyHandler;
             _boltPlusToy.EnableBatteryVoltageStateChangeNotifyResponseHandler += EnableBatteryVoltageStateChangeNotifyResponseHandler;
@@ -174,6 +175,7 @@ namespace LorveRix.Robot
             _boltPlusToy.EnterDeepSleepResponseHandler -= _boltPlusToy_EnterDeepSleepResponseHandler;
             _boltPlusToy.SleepResponseHandler -= _boltPlusToy_SleepResponseHandler;
             _boltPlusToy.RobotToRobotInfraredMessageReceivedNotifyHandler -= RobotToRobotInfraredMessageReceivedNotifyHandler;
+            _boltPlusToy.MagnetometerNorthYawNotifyHandler -= MagnetometerNorthYawNotifyHandler;
             _boltPlusToy.SetCompressedFramePlayerTextScrollingNotifyHandler -= SetCompressedFramePlayerTextScrollingNotifyHandler;
             _boltPlusToy.BatteryVoltageStateChangeNotifyHandler -= BatteryVoltageStateChangeNotifyHandler;
             _boltPlusToy.EnableBatteryVoltageStateChangeNotifyResponseHandler -= EnableBatteryVoltageStateChangeNotifyResponseHandler;

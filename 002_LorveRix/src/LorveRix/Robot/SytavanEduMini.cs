@@ -33,6 +33,8 @@ namespace LorveRix.Robot
                 Logger.Instance.Debug($"Bad toy - Not a Mini {toy.GetType()}");
             }
 
+            // Not awaited: EnableGyroMaxNotifyResponseHandler receives the toy's reply.
+            _miniToy.EnableGyroMaxNotifyAsync(true);
             // Must run after _miniToy is assigned, because the override below subscribes through
             // it.
             AddLisenters();

@@ -35,8 +35,8 @@ namespace LorveRix.Robot
         }
 
         /// <summary>
-        /// Extends the base subscriptions with the sleep, persistent-options and
-        /// battery-notify-enable handlers.
+        /// Extends the base subscriptions with the sleep, persistent-options, battery-notify-enable,
+        /// version, power-state, battery-state, collision and gyro-max handlers, as SPRK+ does.
         /// </summary>
         protected override void AddLisenters()
         {
@@ -46,6 +46,11 @@ namespace LorveRix.Robot
             _sytavanToy.DidSleepNotifyHandler += DidSleepNotifyHandler;
             _sytavanToy.SleepResponseHandler += SleepResponseHandler;
             _sytavanToy.EnableBatteryStateChangedNotifyResponseHandler += EnableBatteryStateChangedNotifyResponseHandler;
+            _sytavanToy.GetVersionsResponseHandler += GetVersionsResponseHandler;
+            _sytavanToy.GetPowerStateResponseHandler += GetPowerStateResponseHandler;
+            _sytavanToy.BatteryStateChangedNotifyHandler += BatteryStateChangedNotifyHandler;
+            _sytavanToy.CollisionDetectedNotifyHandler += CollisionDetectedNotifyHandler;
+            _sytavanToy.GyroMaxNotifyHandler += GyroMaxNotifyHandler;
         }
 
         /// <summary>
@@ -60,6 +65,11 @@ namespace LorveRix.Robot
             _sytavanToy.DidSleepNotifyHandler -= DidSleepNotifyHandler;
             _sytavanToy.SleepResponseHandler -= SleepResponseHandler;
             _sytavanToy.EnableBatteryStateChangedNotifyResponseHandler -= EnableBatteryStateChangedNotifyResponseHandler;
+            _sytavanToy.GetVersionsResponseHandler -= GetVersionsResponseHandler;
+            _sytavanToy.GetPowerStateResponseHandler -= GetPowerStateResponseHandler;
+            _sytavanToy.BatteryStateChangedNotifyHandler -= BatteryStateChangedNotifyHandler;
+            _sytavanToy.CollisionDetectedNotifyHandler -= CollisionDetectedNotifyHandler;
+            _sytavanToy.GyroMaxNotifyHandler -= GyroMaxNotifyHandler;
         }
 
         /// <summary>

@@ -36,9 +36,9 @@ namespace LorveRix.Robot
 
         public delegate void AudioVolumeHandler(byte audioVolume);
 
-        // LED channel indices (bit positions of the LED mask) of the models whose SDK gives no LED enum
+        // LED channel indices (bit positions of the LED mask); the R2 models' SDK gives no LED enum
         private const int R2FrontRed = 0, R2LogicDisplays = 3, R2BackRed = 4, R2HoloProjector = 7;
-        private const int Bb9eBodyRed = 0, Bb9eHeadLed = 3;
+        private const int Bb9eBodyRed = 0, Bb9eHeadLed = 4; // bit positions of Bb9EToyLed
         private const int MiniAiming = 0, MiniBodyRed = 1; // bit positions of SytavanMiniToyLed
         private const ushort CollisionDeadTime = 100;
         private const byte DeepSleepSeconds = 0;
