@@ -8,8 +8,9 @@ namespace TelneRio
     public sealed partial class Robot
     {
         /// <summary>
-        /// Robots in range, comma separated: NAME[:fail|:charger][:VOLTS], e.g. "SB-4F21,BB-9C07:3.72,SM-77A1:charger".
-        /// "fail" answers a connect with state 3, "charger" with state 6; VOLTS is the starting battery voltage.
+        /// Robots in range, comma separated: NAME[:fail|:charger|:charging][:VOLTS], e.g. "SB-4F21,BB-9C07:3.72,SM-77A1:charger".
+        /// "fail" answers a connect with state 3, "charger" with state 6; "charging" connects and reports that it is
+        /// charging; VOLTS is the starting battery voltage.
         /// </summary>
         public const string Setting = "TELNERIO_ROBOTS";
         private const string DefaultSetting = "SB-4F21,BB-9C07";
@@ -41,6 +42,7 @@ namespace TelneRio
         public ushort StatsId { get; }
         internal string Sku { get; }
         internal int ConnectState { get; }
+        internal bool Charging { get; }
         internal int ObjectId { get; private set; }
         public bool IsConnected => ObjectId != 0;
         public ushort Heading { get; private set; }
@@ -69,6 +71,7 @@ namespace TelneRio
             StatsId = (ushort)hash;
             Sku = prefix.Substring(0, 2) + "01";
             ConnectState = parts.Contains("fail") ? 3 : parts.Contains("charger") ? 6 : 2;
+            Charging = parts.Contains("charging");
             var volts = parts.Skip(1).Select(p => double.TryParse(p, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var v) ? v : 0).FirstOrDefault(v => v > 0);
             Voltage = volts > 0 ? volts : 4.1;
         }

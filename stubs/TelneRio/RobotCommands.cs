@@ -134,7 +134,7 @@ namespace TelneRio
             { K(0x13, 0x10), (r, d, t) => Be(r.BatteryPercentage) },
             { K(0x13, 0x17), (r, d, t) => Be((byte)r.BatteryLevel) },
             { K(0x13, 0x1B), Enable(0x13, 0x1B) },
-            { K(0x13, 0x1F), (r, d, t) => Be((byte)1) },
+            { K(0x13, 0x1F), (r, d, t) => Be((byte)(r.Charging ? 2 : 1)) },
             { K(0x13, 0x20), Enable(0x13, 0x20) },
             { K(0x13, 0x22), (r, d, t) => Be((uint)Math.Round(r.Voltage * 1000)) },
             { K(0x13, 0x23), Keep(0x13, 0x23) },

@@ -139,13 +139,14 @@ namespace SyriDex.Pages
             {
                 // Lessons load off the UI thread. The menu is then rebuilt on the dispatcher,
                 // because MenuItems may only be touched from the UI thread. The rebuild picks up
-                // items that depend on the loaded data and navigates to the default page again.
+                // items that depend on the loaded data and navigates to the default page again;
+                // a lesson handed in was opened by the first build and is not opened twice.
                 _ = Task.Run(async () =>
                 {
                     await ViewModel.UpdateUserLessons();
                     await DispatcherQueue.EnqueueAsync(() =>
                     {
-                        UpdateMenuItems(true);
+                        UpdateMenuItems(_activityToOpen == null);
                     });
                 });
             }

@@ -64,6 +64,9 @@ namespace LorveRix.Robot
             base.AddLisenters();
             _rvrToy.GetMainAppVersionResponseHandler += GetMainAppVersionResponseHandler;
             _rvrToy.GetPendingUpdateFlagsResponseHandler += GetPendingUpdateFlagsResponseHandler;
+            _rvrToy.EnableChargerStateChangedNotifyResponseHandler += EnableChargerStateChangedNotifyResponseHandler;
+            _rvrToy.GetChargerStateResponseHandler += GetChargerStateResponseHandler;
+            _rvrToy.ChargerStateChangedNotifyHandler += ChargerStateChangedNotifyHandler;
             _rvrToy.GyroMaxNotifyHandler += GyroMaxNotifyHandler;
             _rvrToy.WillSleepNotifyHandler += WillSleepNotifyHandler;
             _rvrToy.DidSleepNotifyHandler += DidSleepNotifyHandler;
@@ -104,6 +107,9 @@ namespace LorveRix.Robot
             base.RemoveLisenters();
             _rvrToy.GetMainAppVersionResponseHandler -= GetMainAppVersionResponseHandler;
             _rvrToy.GetPendingUpdateFlagsResponseHandler -= GetPendingUpdateFlagsResponseHandler;
+            _rvrToy.EnableChargerStateChangedNotifyResponseHandler -= EnableChargerStateChangedNotifyResponseHandler;
+            _rvrToy.GetChargerStateResponseHandler -= GetChargerStateResponseHandler;
+            _rvrToy.ChargerStateChangedNotifyHandler -= ChargerStateChangedNotifyHandler;
             _rvrToy.GyroMaxNotifyHandler -= GyroMaxNotifyHandler;
             _rvrToy.WillSleepNotifyHandler -= WillSleepNotifyHandler;
             _rvrToy.DidSleepNotifyHandler -= DidSleepNotifyHandler;

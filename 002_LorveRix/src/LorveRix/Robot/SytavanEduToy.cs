@@ -480,14 +480,18 @@ namespace LorveRix.Robot
             Run<IToyDriveControl>(t => t.DriveControl.SetHeading(heading), notSupportedHandler);
         }
 
+        // The v2 drive control lights no LED for the aim, so the BB-9E's and the Mini's tail light, which the
+        // aim screen tells the user to look at, is lit here for the aim and turned off after it.
         public void AimStart(NotSupportedHandler notSupportedHandler = null)
         {
-            Run<IToyDriveControl>(t => t.DriveControl.AimStart(), notSupportedHandler);
+            if (Run<IToyDriveControl>(t => t.DriveControl.AimStart(), notSupportedHandler) && _toy is IBb9EToy or ISytavanMiniToy)
+                SetBackLEDBrightness(255);
         }
 
         public void AimStop(NotSupportedHandler notSupportedHandler = null)
         {
-            Run<IToyDriveControl>(t => t.DriveControl.AimStop(), notSupportedHandler);
+            if (Run<IToyDriveControl>(t => t.DriveControl.AimStop(), notSupportedHandler) && _toy is IBb9EToy or ISytavanMiniToy)
+                SetBackLEDBrightness(0);
         }
 
         public void ResetHeading(NotSupportedHandler notSupportedHandler = null)
