@@ -84,7 +84,7 @@ namespace LorveRix.Manager
 
                 // The manifest file name is a format string filled with the asset version; for
                 // example a pattern "main_{0}.bin" with version 1.2.3 gives "main_1.2.3.bin".
-                string fileName = string.Format(pathAsset.Filename, asset.Version);
+                string fileName = pathAsset.Filename == null ? null : string.Format(pathAsset.Filename, asset.Version);
                 if (string.IsNullOrEmpty(fileName))
                 {
                     Logger.Instance.Error($"No file information in the manifest - FWU failed - filename empty or null pathAsset: {pathAsset.Path} robotType: {_activeToy.GetSdkToy()?.ToyType}", false);
