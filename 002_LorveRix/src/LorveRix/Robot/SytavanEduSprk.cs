@@ -31,7 +31,10 @@ namespace LorveRix.Robot
 
         ~SytavanEduSprk()
         {
-            RemoveLisenters();
+            if (_sytavanToy != null)
+            {
+                RemoveLisenters();
+            }
         }
 
         /// <summary>
