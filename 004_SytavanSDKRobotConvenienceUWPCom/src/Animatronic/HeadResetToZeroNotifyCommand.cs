@@ -43,13 +43,11 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Animatronic
 		}
 
 		/// <summary>
-		/// The notification carries no decoded fields, yet an empty payload still suppresses the
+		/// The notification carries no decoded fields, so an empty payload still raises the
 		/// event.
 		/// </summary>
 		void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source)
 		{
-			if (data is null || data.Length == 0) return;
-
 			var responseStatus = new ResponseStatus(source);
 			var args = new HeadResetToZeroNotifyEventArgs(responseStatus);
 			// The event is raised only when the toy implements IOnHeadResetToZeroNotify.
