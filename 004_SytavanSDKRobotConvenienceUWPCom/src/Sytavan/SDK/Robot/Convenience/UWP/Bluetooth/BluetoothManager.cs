@@ -154,6 +154,8 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Bluetooth
                 // With no local name in the advertisement, the name is read from the device by
                 // address instead.
                 var device = await Windows.Devices.Bluetooth.BluetoothLEDevice.FromBluetoothAddressAsync(eventArgs.BluetoothAddress);
+                if (device == null)
+                    return;
                 localName = device.Name;
             }
 
