@@ -116,6 +116,17 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Firmware
         {
             if (!disposed)
             {
+                if (disposing)
+                {
+                    if (_pumpTimer != null)
+                        _pumpTimer.Dispose();
+                    _pumpTimer = null;
+                    NativeBridge.ReceivedSistr -= NativeBridge_ReceivedSistr;
+                    NativeBridge.ReceivedAPIResponse -= NativeBridge_ReceivedAPIResponse;
+                    NativeBridge.ReceivedAPIFailure -= NativeBridge_ReceivedAPIFailure;
+                    if (_fwuBridge != null)
+                        _fwuBridge.SistrReceived -= FwuBridgeSistrReceived;
+                }
                 _fwuBridge = null;
                 disposed = true;
             }
@@ -254,8 +265,8 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Firmware
                         if (!btEnabled && _running)
                         {
                             SdkLogger.Instance.Information("Attempting to shutdown FWU process.");
-                            _running = false;
                             Cancel();
+                            _running = false;
 
                             _reconnect = false;
                         }
@@ -401,7 +412,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Firmware
         private void PumpMessage(object statInfo)
         {
             string msg = SistrFactory.MakeSistr('f', "messagepump", null);
-            _fwuBridge.SendSistr(msg);
+            _fwuBridge?.SendSistr(msg);
         }
 
         /// <summary>
