@@ -140,8 +140,12 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Logger
                         length = logFinalStringToLog.Length - i;
                     }
 
-                    logFinalStringToLog.Substring(i, length);
+                    System.Diagnostics.Debug.Write(logFinalStringToLog.Substring(i, length));
                 }
+            }
+            else
+            {
+                System.Diagnostics.Debug.Write(logFinalStringToLog);
             }
         }
     }
