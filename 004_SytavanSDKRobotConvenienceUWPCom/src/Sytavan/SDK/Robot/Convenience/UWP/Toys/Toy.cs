@@ -37,8 +37,8 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
 
       _nativeBridgeAdapter = nativeBridgeAdapter;
       // Every toy subscribes to the shared adapter, so each instance sees every response. The
-      // handlers below must filter by NativeToyId. Nothing shown unsubscribes, so the adapter
-      // keeps this instance alive.
+      // handlers below must filter by NativeToyId. Cleanup unsubscribes, so the adapter no longer
+      // keeps this instance alive afterwards.
       _nativeBridgeAdapter.ReceivedAPIResponse += NativeBridgeAdapter_OnReceivedAPIResponse;
       _nativeBridgeAdapter.ReceivedAPIFailure += NativeBridgeAdapter_OnReceivedAPIFailure;
 
@@ -77,7 +77,9 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
     public void Cleanup()
     {
       // Zero marks the toy as detached from its destroyed native object. Later sends go to id 0,
-      // and responses match only events whose id is 0.
+      // and the toy no longer receives responses or failures.
+      _nativeBridgeAdapter.ReceivedAPIResponse -= NativeBridgeAdapter_OnReceivedAPIResponse;
+      _nativeBridgeAdapter.ReceivedAPIFailure -= NativeBridgeAdapter_OnReceivedAPIFailure;
       NativeToyId = 0;
     }
 
