@@ -170,8 +170,8 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
           return false;
         }
 
-        // The scan list keeps the trimmed name's case, but discovery compares it against the
-        // upper-cased found name. A lower-case name therefore never triggers the automatic ready.
+        // The scan list keeps the trimmed name's case, and discovery compares it against the
+        // found name without regard to case.
         if (!_nameToToysFoundMap.ContainsKey(trimmedName))
         {
           _scannersByName.Add(trimmedName);
@@ -402,7 +402,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
 
         // A found toy that was requested by name is readied automatically and not reported through
         // ToyFound. Clearing the list means a single hit ends every pending name request.
-        if(!_scannersByName.Contains(toyFoundEventAgrs.ToyName.ToUpper()))
+        if(!_scannersByName.Exists(n => string.Equals(n, toyFoundEventAgrs.ToyName, StringComparison.OrdinalIgnoreCase)))
         {
           ToyFound?.Invoke(this, toyFoundEventAgrs);
         }
