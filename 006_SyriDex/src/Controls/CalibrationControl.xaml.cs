@@ -136,7 +136,7 @@ public sealed partial class CalibrationControl : UserControl
     {
         if (_aimingDotShape == null) return 0;
 
-        if (!TimerEnabled)
+        if (TimerEnabled)
         {
             // Detaching before attaching keeps exactly one Elapsed handler, however often this
             // runs.
