@@ -17,7 +17,7 @@ namespace SyriDex.Controls
         public event EventHandler LoginCompleteHandler;
 
         public static readonly DependencyProperty ButtonStyleProperty =
-                	DependencyProperty.Register("ButtonStyle", typeof(Style), typeof(ClassCodeInfoControl), null);
+                	DependencyProperty.Register("ButtonStyle", typeof(Style), typeof(ClassCodeSignInControl), null);
 
         public Style ButtonStyle
         {
@@ -276,6 +276,7 @@ namespace SyriDex.Controls
 
         private async void ContinueButton_Click(object sender, RoutedEventArgs e)
         {
+            bool showedError = false;
             try
             {
                 ShowSpinner(true);
@@ -288,14 +289,18 @@ namespace SyriDex.Controls
                 }
                 else
                 {
+                    showedError = true;
                     ShowError(true, null);
                 }
             }
             finally
             {
-                // Hides the confirm panel whatever the outcome, which brings back the login panel
-                // and clears ShowError.
-                ShowDuplicateUser(false);
+                // Hides the confirm panel unless the failure message is showing, which brings back
+                // the login panel.
+                if (!showedError)
+                {
+                    ShowDuplicateUser(false);
+                }
                 ShowSpinner(false);
             }
         }
