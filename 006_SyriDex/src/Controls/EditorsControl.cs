@@ -169,6 +169,8 @@ namespace SyriDex.Controls
             catch (Exception e)
             {
                 // invalid app bridge or other exception
+                Logger.Instance.Error(e, "EditorsControl SetProgram Error");
+                ViewModel.IsProgramLoading = false;
             }
         }
 
