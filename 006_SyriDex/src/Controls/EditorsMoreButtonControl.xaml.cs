@@ -30,11 +30,14 @@ namespace SyriDex.Controls
             this.InitializeComponent();
 
             // Subscribed before the view model exists; a program type or language event raised
-            // before line 97 would dereference a null ViewModel.
+            // before it is assigned below would dereference a null ViewModel.
             EditorsCommunication.Instance.ProgramTypeLoadedEventHandler += ProgramTypeLoaded;
             EditorsCommunication.Instance.ProgramLanguageChangedEventHandler += ProgramLanguageChanged;
 
             ViewModel = new EditorsMoreButtonViewModel();
+
+            this.Loaded += EditorsMoreButtonControl_Loaded;
+            this.Unloaded += EditorsMoreButtonControl_Unloaded;
         }
 
         /// <summary>
@@ -44,6 +47,20 @@ namespace SyriDex.Controls
         {
             // Runs only from the finalizer, but the singleton's event delegates keep this control
             // reachable, so the finalizer does not run while these subscriptions remain.
+            EditorsCommunication.Instance.ProgramTypeLoadedEventHandler -= ProgramTypeLoaded;
+            EditorsCommunication.Instance.ProgramLanguageChangedEventHandler -= ProgramLanguageChanged;
+        }
+
+        private void EditorsMoreButtonControl_Loaded(object sender, RoutedEventArgs e)
+        {
+            EditorsCommunication.Instance.ProgramTypeLoadedEventHandler -= ProgramTypeLoaded;
+            EditorsCommunication.Instance.ProgramLanguageChangedEventHandler -= ProgramLanguageChanged;
+            EditorsCommunication.Instance.ProgramTypeLoadedEventHandler += ProgramTypeLoaded;
+            EditorsCommunication.Instance.ProgramLanguageChangedEventHandler += ProgramLanguageChanged;
+        }
+
+        private void EditorsMoreButtonControl_Unloaded(object sender, RoutedEventArgs e)
+        {
             EditorsCommunication.Instance.ProgramTypeLoadedEventHandler -= ProgramTypeLoaded;
             EditorsCommunication.Instance.ProgramLanguageChangedEventHandler -= ProgramLanguageChanged;
         }
