@@ -124,6 +124,7 @@ public sealed partial class LessonStepControl : UserControl
     public LessonStepControl()
     {
         InitializeComponent();
+        Loaded += LessonStepControl_Loaded;
         Unloaded += LessonStepControl_Unloaded;
     }
 
@@ -826,6 +827,16 @@ public sealed partial class LessonStepControl : UserControl
         catch (Exception ex)
         {
             Logger.Instance.Error(ex, "Error in cancel AI button click handler", false);
+        }
+    }
+
+    private void LessonStepControl_Loaded(object sender, RoutedEventArgs e)
+    {
+        // Subscribe again after an unload; removing first avoids a double subscription.
+        if (ViewModel != null)
+        {
+            ViewModel.AiStateUpdated -= ViewModel_AiStateUpdated;
+            ViewModel.AiStateUpdated += ViewModel_AiStateUpdated;
         }
     }
 
