@@ -58,7 +58,7 @@ public sealed partial class LoginCleverControl : UserControl
 
     private void NavigationCompleted(WebView2 sender, CoreWebView2NavigationCompletedEventArgs args)
     {
-        Logger.Instance.Debug($"editorsWebView_NavigationCompleted: {sender.Source.AbsoluteUri}");
+        Logger.Instance.Debug($"editorsWebView_NavigationCompleted: {sender.Source.GetLeftPart(UriPartial.Authority)}");
 
         // Only redirects under the sign-in URL are parsed, and only while the view model reports a
         // connection.
