@@ -58,8 +58,9 @@ namespace SyriDex.Dialogs
                 if (_currentDialog != null)
                 {
                     // Hide the old dialog before showing this one, since only one dialog can be
-                    // open at a time.
-                    _currentDialog.Hide();
+                    // open at a time. The cast calls this class's Hide, so an override such as
+                    // the connection dialog's also stops what that dialog runs.
+                    ((ContentDialogBase)_currentDialog).Hide();
                     _currentDialog = null;
                 }
 
@@ -74,10 +75,10 @@ namespace SyriDex.Dialogs
         {
             lock (_lockObject)
             {
-                if (_currentDialog != null)
+                if (_currentDialog == this)
                 {
-                    // This is the base Hide, because the field is typed ContentDialog. It hides
-                    // whichever dialog is current, which may not be this one.
+                    // This is the base Hide, because the field is typed ContentDialog. It only
+                    // runs when this dialog is the current one.
                     _currentDialog.Hide();
                     _currentDialog = null;
                     IsDismissable = true;
