@@ -83,9 +83,12 @@ namespace SyriDex.Dialogs
         {
             if (ViewModel.SelectedRobotIndexes?.Count > 0)
             {
-                // Only the first stored index gets selected, so when the dialog opens with several
-                // robots chosen, only one shows as selected.
-                robotTypesGridView.SelectedIndex = ViewModel.SelectedRobotIndexes[0];
+                // Every stored index gets selected, so when the dialog opens with several
+                // robots chosen, all of them show as selected.
+                foreach (var index in ViewModel.SelectedRobotIndexes)
+                {
+                    robotTypesGridView.SelectedItems.Add(robotTypesGridView.Items[index]);
+                }
             }
         }
 
