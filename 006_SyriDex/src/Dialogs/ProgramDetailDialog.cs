@@ -156,6 +156,7 @@ public sealed partial class ProgramDetailDialog : ContentDialogBase
 
     private async void SaveProgram_Click(object sender, RoutedEventArgs e)
     {
+        var saveFailed = false;
         try
         {
             await DispatcherQueue.EnqueueAsync(() =>
@@ -165,11 +166,21 @@ public sealed partial class ProgramDetailDialog : ContentDialogBase
             var robotTypes = robotSelectionControl.SelectedItems;
             await ViewModel.SaveProgram(textTitle.Text, textDescription.Text, robotTypes);
         }
+        catch (Exception)
+        {
+            saveFailed = true;
+        }
         finally
         {
             // The loading indicator is cleared and the main view restored even if saving throws.
             await DispatcherQueue.EnqueueAsync(() => { ViewModel.IsLoading = false; });
             ViewModel.ShowMain();
+        }
+
+        if (saveFailed)
+        {
+            errorText.Text = "Error saving program";
+            ViewModel.ShowError();
         }
     }
 
