@@ -66,9 +66,19 @@ namespace SyriDex.Helpers
             string successPage = string.Format("<html><head><meta http-equiv='refresh' content='10;url=https://google.com'></head><body>Please return to the app.</body></html>");
             // Waits for the OAuth authorization response.
             if (cancellationTokenSource.IsCancellationRequested) return null;
-            // This waits without a timeout and does not observe the token, so cancelling takes
-            // effect only after a request arrives.
-            var context = await http.GetContextAsync();
+            // This waits without a timeout; cancelling stops the listener, which ends the wait.
+            HttpListenerContext context;
+            using (cancellationTokenSource.Token.Register(() => http.Stop()))
+            {
+                try
+                {
+                    context = await http.GetContextAsync();
+                }
+                catch (Exception) when (cancellationTokenSource.IsCancellationRequested)
+                {
+                    return null;
+                }
+            }
             // Returning here skips writing a response, so the browser request is left open.
             if (cancellationTokenSource.IsCancellationRequested) return null;
             var response = context.Response;
