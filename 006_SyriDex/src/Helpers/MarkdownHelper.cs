@@ -81,13 +81,13 @@ namespace SyriDex.Helpers
                 }
             }
 
-            string unsupportedPattern = "<(\\w+)[^>]*>([\\S\\s]*?)</\\1>";
-            // Any paired tag still left after conversion is replaced by its inner text. The \1
-            // backreference pairs only same-named open and close tags.
+            string unsupportedPattern = "<(?!s>)(\\w+)[^>]*>([\\S\\s]*?)</\\1>";
+            // Any paired tag other than a bare <s> still left after conversion is replaced by its
+            // inner text. The \1 backreference pairs only same-named open and close tags.
             converted = Regex.Replace(converted, unsupportedPattern, "$2", RegexOptions.IgnoreCase);
             string strikethroughPattern = "<.?s>";
-            // This runs after the paired-tag removal, so it only converts <s>/</s> that survived
-            // unpaired.
+            // This runs after the paired-tag removal, which leaves <s>/</s> in place for this
+            // conversion.
             converted = Regex.Replace(converted, strikethroughPattern, "~~");
 
             // quill adds empty spans in our markdown where we want a literaly word in the text, remove it
