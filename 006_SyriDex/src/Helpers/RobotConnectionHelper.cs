@@ -284,9 +284,10 @@ public static class RobotConnectionHelper
 
         // The finally block clears _dialog even if ShowAsync throws, so later warning dialogs are
         // not blocked for good.
+        ContentDialogBase shownDialog = null;
         try
         {
-            _dialog = new FirmwareUpdateDialog
+            _dialog = shownDialog = new FirmwareUpdateDialog
             {
                 XamlRoot = root
             };
@@ -294,7 +295,10 @@ public static class RobotConnectionHelper
         }
         finally
         {
-            _dialog = null;
+            if (_dialog == shownDialog)
+            {
+                _dialog = null;
+            }
         }
     }
 
@@ -310,9 +314,10 @@ public static class RobotConnectionHelper
             _connectionDialog.Hide();
         }
 
+        ContentDialogBase shownDialog = null;
         try
         {
-            _dialog = new FirmwareUpdateFailedAnimationDialog
+            _dialog = shownDialog = new FirmwareUpdateFailedAnimationDialog
             {
                 XamlRoot = root
             };
@@ -320,7 +325,10 @@ public static class RobotConnectionHelper
         }
         finally
         {
-            _dialog = null;
+            if (_dialog == shownDialog)
+            {
+                _dialog = null;
+            }
         }
     }
     
@@ -342,19 +350,20 @@ public static class RobotConnectionHelper
             _connectionDialog.Hide();
         }
 
+        ContentDialogBase shownDialog = null;
         try
         {
             switch (robotWarning.State)
             {
                 case RobotWarningState.FirmwareUpdateFailure:
-                    _dialog = new RobotFirmwareUpdateFailureDialog(robotWarning.RobotName)
+                    _dialog = shownDialog = new RobotFirmwareUpdateFailureDialog(robotWarning.RobotName)
                     {
                         XamlRoot = root
                     };
                     await _dialog.ShowAsync();
                     break;
                 default:
-                    _dialog = new RobotWarningDialog(robotWarning)
+                    _dialog = shownDialog = new RobotWarningDialog(robotWarning)
                     {
                         XamlRoot = root
                     };
@@ -364,7 +373,10 @@ public static class RobotConnectionHelper
         }
         finally
         {
-            _dialog = null;
+            if (_dialog == shownDialog)
+            {
+                _dialog = null;
+            }
         }
 
         // The eFuse is enabled only after the watchdog warning has been dismissed, because a
@@ -391,9 +403,10 @@ public static class RobotConnectionHelper
             _connectionDialog.Hide();
         }
 
+        ContentDialogBase shownDialog = null;
         try
         {
-            _dialog = new RobotProtectionStatusDialog(protectionStatus)
+            _dialog = shownDialog = new RobotProtectionStatusDialog(protectionStatus)
             {
                 XamlRoot = root
             };
@@ -401,7 +414,10 @@ public static class RobotConnectionHelper
         }
         finally
         {
-            _dialog = null;
+            if (_dialog == shownDialog)
+            {
+                _dialog = null;
+            }
         }
     }
 }
