@@ -103,10 +103,9 @@ namespace SyriDex.Models
             {
                 foreach (var choice in _eduStep.Answer.Choices)
                 {
-                    // A choice is marked selected when some challenge answer has the same text.
-                    // Matching is on the string only, so equal choice texts on different steps
-                    // also match.
-                    EduChallengeAnswer? answer = _eduChallenge?.ChallengeAnswers?.FirstOrDefault(a => a.Answer == choice);
+                    // A choice is marked selected when a challenge answer for this step has the
+                    // same text. Answers are matched to the step by SortOrder.
+                    EduChallengeAnswer? answer = _eduChallenge?.ChallengeAnswers?.FirstOrDefault(a => a.SortOrder == _eduStep.SortOrder && a.Answer == choice);
                     QuestionChoices.Add(new LessonStepChoice()
                     {
                         Choice = new()
