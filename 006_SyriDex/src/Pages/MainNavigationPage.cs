@@ -50,6 +50,7 @@ namespace SyriDex.Pages
         private bool _isPaneDisplayModeEditors = false;
         private bool? _isPaneOpen = null;
         private IContentItem? _activityToOpen = null;
+        private int _menuItemsVersion = 0;
 
         /// <summary>
         /// Each Tag must equal the Tag of the menu item built below; selection changes are looked
@@ -173,7 +174,10 @@ namespace SyriDex.Pages
             // Settings is not in _pages, so it is routed here before the tag lookup.
             if (args.IsSettingsSelected)
             {
-                ContentFrame.Navigate(typeof(SettingsPage));
+                if (ContentFrame.SourcePageType != typeof(SettingsPage))
+                {
+                    ContentFrame.Navigate(typeof(SettingsPage));
+                }
                 return;
             }
 
@@ -182,7 +186,7 @@ namespace SyriDex.Pages
                 // Headers and separators carry no Tag, and unknown tags give no match. In both
                 // cases item is null and no navigation happens.
                 var item = _pages.FirstOrDefault(p => p.Tag.Equals(((FrameworkElement)args.SelectedItem).Tag));
-                if (item?.Page != null)
+                if (item?.Page != null && ContentFrame.SourcePageType != item.Page)
                 {
                     ContentFrame.Navigate(item.Page);
                 }
@@ -377,6 +381,7 @@ namespace SyriDex.Pages
 
         private async void AddMenuItems()
         {
+            var version = ++_menuItemsVersion;
             var whiteBrush = new SolidColorBrush(Colors.White);
 
             NavView.MenuItems.Add(new NavigationViewItemHeader
@@ -426,7 +431,12 @@ namespace SyriDex.Pages
 
             // The workbook entry appears only when at least one challenge exists. A change in
             // challenges triggers a rebuild through UserChallengesChangedHandler.
-            if (await SytavanEduRepository.Instance.Challenges.AnyAsync())
+            var hasChallenges = await SytavanEduRepository.Instance.Challenges.AnyAsync();
+            if (version != _menuItemsVersion)
+            {
+                return;
+            }
+            if (hasChallenges)
             {
                 NavView.MenuItems.Add(new NavigationViewItem
                 {
