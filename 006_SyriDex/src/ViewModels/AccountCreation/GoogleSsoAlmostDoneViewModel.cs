@@ -127,8 +127,7 @@ namespace SyriDex.ViewModels.AccountCreation
         {
             if (!System.Collections.Generic.EqualityComparer<T>.Default.Equals(currentValue, newValue))
             {
-                currentValue = newValue;
-                NotifyPropertyChanged(propertyName);
+                SetProperty(ref currentValue, newValue, propertyName);
             }
         }
 
