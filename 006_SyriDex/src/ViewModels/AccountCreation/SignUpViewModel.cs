@@ -204,8 +204,7 @@ namespace SyriDex.ViewModels.AccountCreation
         {
             if (!EqualityComparer<T>.Default.Equals(currentValue, newValue))
             {
-                currentValue = newValue;
-                NotifyPropertyChanged(propertyName);
+                SetProperty(ref currentValue, newValue, propertyName);
             }
         }
 
