@@ -75,7 +75,7 @@ namespace SyriDex.ViewModels
             QuickStartButtonText = "quick_start_button".GetLocalized("Resources");
             // Throws if the "ButtonSecondary" style is missing from the application resources.
             QuickStartButtonColor = (Style)Microsoft.UI.Xaml.Application.Current.Resources["ButtonSecondary"];
-            QuickStartImage = new Uri("ms-appx://../Images/LandingScreens/landing_justcode.svg");
+            QuickStartImage = new Uri("ms-appx:///Images/LandingScreens/landing_justcode.svg");
             CreateAccount = "create_account".GetLocalized("Resources");
         }
     }
