@@ -302,9 +302,8 @@ namespace SyriDex.ViewModels
                         {
                             _unsyncedProgramJson = string.Empty;
                         }
-                        // This flag is cleared again only on the normal path. After a shutdown
-                        // sync, or after an exception, it stays set, so later saves are just
-                        // queued.
+                        // This flag is cleared again on the normal path and after an exception.
+                        // After a shutdown sync it stays set, so later saves are just queued.
                         _isActivelySyncing = true;
 
                         IDataService _dataService = (IDataService)App.Current.Services.GetService(typeof(IDataService));
@@ -346,6 +345,10 @@ namespace SyriDex.ViewModels
             catch (Exception e)
             {
                 Logger.Instance.Error(e, "EditorsViewModel.SyncProgramChanges error");
+                if (!syncOnShutdown)
+                {
+                    _isActivelySyncing = false;
+                }
             }
         }
 
