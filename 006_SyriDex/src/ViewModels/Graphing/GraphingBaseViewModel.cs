@@ -263,11 +263,11 @@ namespace SyriDex.ViewModels.Graphing
                             {
                                 if (sensorDataArg is SensorDataLocatorArgs locatorArgs)
                                 {
-                                    // Drop the oldest point once 1800 data points are reached.
-                                    if (_locationSensorData.Count > (MAX_DATA_POINT_COUNT - 1))
-                                        _locationSensorData.RemoveAt(0);
-
                                     AddPositionEntry(_locationSensorData, currentTime, locatorArgs.X, locatorArgs.Y);
+
+                                    // Drop the oldest points once more than 1800 data points are held.
+                                    while (_locationSensorData.Count > MAX_DATA_POINT_COUNT)
+                                        _locationSensorData.RemoveAt(0);
                                 }
                             }
                         }, DispatcherQueuePriority.Normal);
