@@ -669,11 +669,11 @@ namespace SyriDex.ViewModels
 
                 Lesson = lessonDetail;
 
-                // Lesson is dereferenced without a null check here, so a detail missing both
-                // locally and from the API throws. The finally block still clears IsLoading.
-                FormattedLessonDescription = FormatLessonDescription(Lesson.Description);
+                // A detail missing both locally and from the API leaves the description empty.
+                // The finally block still clears IsLoading.
+                FormattedLessonDescription = Lesson != null ? FormatLessonDescription(Lesson.Description) : "";
 
-                ActivityCodeDisplay = $"{"activity_code".GetLocalized()}\n{Lesson.PlatformId}";
+                ActivityCodeDisplay = $"{"activity_code".GetLocalized()}\n{Lesson?.PlatformId}";
                 AuthorName = Lesson?.OwnerName ?? "";
 
                 IsAuthenticated = AccountManager.Instance.IsAuthenticated;
