@@ -314,9 +314,11 @@ public class RobotOptionsViewModel : ObservableObject
         // 12-34-56-78-90-AB-CD-F0. An id that is empty or not numeric leaves MacAddress empty.
         if (!string.IsNullOrEmpty(deviceId) && ulong.TryParse(deviceId, out var deviceAddress))
         {
-            // "X" adds no leading zeros, so an odd digit count drops the last nibble in the
-            // pairing below. A value of 0xABC displays as AB.
-            var addressSplits = deviceAddress.ToString("X");
+            // "X12" keeps the leading zeros of a 48-bit address, and a longer odd digit count is
+            // padded with one leading zero before the pairing below. A value of 0xABC displays as
+            // 00-00-00-00-0A-BC.
+            var addressSplits = deviceAddress.ToString("X12");
+            addressSplits = addressSplits.PadLeft(addressSplits.Length + addressSplits.Length % 2, '0');
             deviceId = string.Join("-", Regex.Matches(addressSplits, ".{2}").Cast<Match>());
             MacAddress = "mac_address".GetLocalized() + " " + deviceId;
         }
