@@ -57,6 +57,11 @@ public class ScanForRobotsViewModel : ObservableObject
 
     public event System.EventHandler<RobotConnectionStatus> ConnectionStatusHandler;
 
+    /// <summary>
+    /// The view model whose handlers are currently attached to the manager singleton.
+    /// </summary>
+    private static ScanForRobotsViewModel? _subscribedViewModel;
+
     public ObservableCollection<ScanningRobot> RobotsFound
     {
         get => _robotsFound;
@@ -143,6 +148,12 @@ public class ScanForRobotsViewModel : ObservableObject
 
     public ScanForRobotsViewModel()
     {
+        if (_subscribedViewModel != null)
+        {
+            RobotManager.Instance.ToyFound -= _subscribedViewModel.ToyFoundHandler;
+            RobotManager.Instance.ToyConnectionStatus -= _subscribedViewModel.ToyConnectionStatus;
+        }
+        _subscribedViewModel = this;
         RobotManager.Instance.ToyFound += ToyFoundHandler;
         RobotManager.Instance.ToyConnectionStatus += ToyConnectionStatus;
 
@@ -156,8 +167,8 @@ public class ScanForRobotsViewModel : ObservableObject
     }
 
     /// <summary>
-    /// Unsubscribes only when the finalizer runs, so handlers stay attached to the manager
-    /// singleton until then.
+    /// Unsubscribes when the finalizer runs; a newer view model also detaches this one's handlers
+    /// from the manager singleton when it is created.
     /// </summary>
     ~ScanForRobotsViewModel()
     {
