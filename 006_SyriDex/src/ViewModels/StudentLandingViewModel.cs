@@ -55,6 +55,6 @@ internal class StudentLandingViewModel : ObservableObject
         // resources must load before this view model is created.
         AccountSignInButtonColor = (Style)Application.Current.Resources["ButtonSecondary"];
         // The picture path is packaged (ms-appx), so the image must ship with the app.
-        AccountSignInImage = new Uri("ms-appx://../Images/LandingScreens/graphic_student_signin.png");
+        AccountSignInImage = new Uri("ms-appx:///Images/LandingScreens/graphic_student_signin.png");
     }
 }
