@@ -349,4 +349,20 @@ public class RepositoryTests : IDisposable
         Assert.Equal("3.0", stored.PlatformConfig.ApiVersion);
         Assert.Equal("Loops", stored.CSFoundations.Single().SubCategories.Single().Title);
     }
+
+    [Fact]
+    public void RegistrationSendsTheBirthdateInTheGregorianCalendarUnderAnyCulture()
+    {
+        var culture = System.Globalization.CultureInfo.CurrentCulture;
+        System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("th-TH");
+        try
+        {
+            var format = typeof(Sytavan.Edu.Repository.Api.AccountApi).GetMethod("GetFormattedDateString", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)!;
+            Assert.Equal("2010-03-05", format.Invoke(new Sytavan.Edu.Repository.Api.AccountApi("http://localhost"), new object[] { new DateTime(2010, 3, 5) }));
+        }
+        finally
+        {
+            System.Globalization.CultureInfo.CurrentCulture = culture;
+        }
+    }
 }

@@ -474,9 +474,9 @@ public class AccountApi
 
     private string GetFormattedDateString(DateTime date)
     {
-        // The format uses the current culture's calendar; under a non-Gregorian culture the year
-        // can differ, e.g. 2010-03-05 might not print as "2010-03-05".
-        string formattedDate = date.ToString("yyyy-MM-dd");
+        // The format uses the invariant culture's Gregorian calendar, so 2010-03-05 prints as
+        // "2010-03-05" under any culture.
+        string formattedDate = date.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
         return formattedDate;
     }
 
