@@ -378,7 +378,7 @@ namespace Sytavan.Edu.Repository.Sql
             {
                 // Each challenge is upserted separately, and its failure is logged inside the loop
                 // instead of stopping the others.
-                challenges.ForEach(async (EduChallenge challenge) =>
+                foreach (EduChallenge challenge in challenges)
                 {
                     try
                     {
@@ -388,7 +388,7 @@ namespace Sytavan.Edu.Repository.Sql
                     {
                         Logger.Instance.Error(ex, "UpsertAsync challenge error");
                     }
-                });
+                }
 
                 // A null token leaves the stored paging state for this feed unchanged.
                 if (dataPagingToken != null)
@@ -422,7 +422,7 @@ namespace Sytavan.Edu.Repository.Sql
                 // Is the parent challenge there?
                 if (await _db.Challenges.FirstOrDefaultAsync(_challenge => _challenge.Id == challengeId) == null) return;
 
-                answers.ForEach(async (EduChallengeAnswer answer) =>
+                foreach (EduChallengeAnswer answer in answers)
                 {
                     try
                     {
@@ -447,7 +447,7 @@ namespace Sytavan.Edu.Repository.Sql
                     {
                         Logger.Instance.Error(ex, "UpsertAsync answer error");
                     }
-                });
+                }
             }
             catch (Exception ex)
             {
@@ -480,7 +480,7 @@ namespace Sytavan.Edu.Repository.Sql
             {
                 // Each lesson is looked up by Id. A new lesson is added and an existing one is
                 // overwritten with the incoming scalar values, each with its own save.
-                lessons.ForEach(async (EduLesson lesson) =>
+                foreach (EduLesson lesson in lessons)
                 {
                     try
                     {
@@ -501,7 +501,7 @@ namespace Sytavan.Edu.Repository.Sql
                     {
                         Logger.Instance.Error(ex, "UpsertAsync lesson error");
                     }
-                });
+                }
 
                 // A null token leaves the stored paging state for this feed unchanged.
                 if (dataPagingToken != null)
@@ -529,7 +529,7 @@ namespace Sytavan.Edu.Repository.Sql
         {
             try
             {
-                eduStandards.ForEach(async (EduSchoolStandard eduStandard) =>
+                foreach (EduSchoolStandard eduStandard in eduStandards)
                 {
                     try
                     {
@@ -549,7 +549,7 @@ namespace Sytavan.Edu.Repository.Sql
                     {
                         Logger.Instance.Error(ex, "UpsertAsync EduSchoolStandard error");
                     }
-                });
+                }
             }
             catch (Exception ex)
             {
@@ -561,7 +561,7 @@ namespace Sytavan.Edu.Repository.Sql
         {
             try
             {
-                eduThemeTags.ForEach(async (EduThemeTag eduThemeTag) =>
+                foreach (EduThemeTag eduThemeTag in eduThemeTags)
                 {
                     try
                     {
@@ -581,7 +581,7 @@ namespace Sytavan.Edu.Repository.Sql
                     {
                         Logger.Instance.Error(ex, "UpsertAsync EduThemeTag error");
                     }
-                });
+                }
             }
             catch (Exception ex)
             {
@@ -593,7 +593,7 @@ namespace Sytavan.Edu.Repository.Sql
         {
             try
             {
-                eduLanguages.ForEach(async (EduLanguage eduLanguage) =>
+                foreach (EduLanguage eduLanguage in eduLanguages)
                 {
                     try
                     {
@@ -613,7 +613,7 @@ namespace Sytavan.Edu.Repository.Sql
                     {
                         Logger.Instance.Error(ex, "UpsertAsync EduLanguage error");
                     }
-                });
+                }
             }
             catch (Exception ex)
             {
