@@ -31,7 +31,7 @@ public sealed partial class CalibrationControl : UserControl
         DependencyProperty.Register("IsAimOnly", typeof(bool), typeof(CalibrationControl), null);
 
     public static readonly DependencyProperty ShowCloseButtonProperty =
-        DependencyProperty.Register("ShowCloseButton", typeof(bool), typeof(DriveControl), null);
+        DependencyProperty.Register("ShowCloseButton", typeof(bool), typeof(CalibrationControl), null);
 
     public static readonly DependencyProperty TimerEnabledProperty =
         DependencyProperty.Register("TimerEnabled", typeof(bool), typeof(CalibrationControl), null);

@@ -41,7 +41,7 @@ public sealed partial class SensorGraphControl : UserControl
 		DependencyProperty.Register(
 			nameof(GraphType),
 			typeof(SensorGraphType),
-			typeof(Grid),
+			typeof(SensorGraphControl),
 			null);
 
 	public SensorGraphType GraphType
