@@ -201,7 +201,18 @@ public sealed partial class ProgramDetailDialog : ContentDialogBase
         
         if (ViewModel.ProgramItem.ProgramData.ProgramFile != null)
         {
-            await ViewModel.CopyProgram(copyTextTitle.Text);
+            try
+            {
+                await ViewModel.CopyProgram(copyTextTitle.Text);
+            }
+            catch (Exception)
+            {
+                // Saving the copy failed, as in SaveProgram_Click; the error replaces the spinner.
+                ViewModel.IsLoading = false;
+                errorText.Text = "Error copying program";
+                ViewModel.ShowError();
+                return;
+            }
             ViewModel.IsLoading = false;
             ViewModel.ShowMain();
             CopyProgramNotification.Show("program_copied".GetLocalized("Resources"),2000);
