@@ -91,9 +91,9 @@ namespace SyriDex.ViewModels
             // The cast throws if the resource is missing or is not a Style, so both style keys
             // must exist in the application resources.
             Card1ButtonColor = (Microsoft.UI.Xaml.Style)Application.Current.Resources["ButtonTertiary"];
-            // The authority part of an ms-appx URI names the package, so this relative-looking
-            // path is not resolved against the current page.
-            Card1Image = new Uri("ms-appx://../Images/LandingScreens/landingSchool@3x.png");
+            // The authority part of an ms-appx URI names the package; left empty, it is this app's
+            // package, and the path starts at its root.
+            Card1Image = new Uri("ms-appx:///Images/LandingScreens/landingSchool@3x.png");
 
             Card2Title = "home".GetLocalized(SyriDex.Constants.ResourceFileName);
             Card2Body = "classroom_home_body".GetLocalized(SyriDex.Constants.ResourceFileName);
@@ -101,7 +101,7 @@ namespace SyriDex.ViewModels
             Card2ButtonColor = (Microsoft.UI.Xaml.Style)Application.Current.Resources["ButtonSecondary"];
             // The second card points at an SVG while the first points at a PNG, so the image
             // control bound here must accept both formats.
-            Card2Image = new Uri("ms-appx://../Images/LandingScreens/landing_home.svg");
+            Card2Image = new Uri("ms-appx:///Images/LandingScreens/landing_home.svg");
         }
     }
 }

@@ -128,19 +128,19 @@ public class SchoolLandingViewModel : ObservableObject
         Card1ButtonColor = (Style)Application.Current.Resources["ButtonSecondary"];
         // Built once in the constructor; none of the card values change after that unless a setter
         // is called.
-        Card1Image = new Uri("ms-appx://../Images/LandingScreens/landing_students.svg");
+        Card1Image = new Uri("ms-appx:///Images/LandingScreens/landing_students.svg");
 
         Card2Title = "teachers".GetLocalized();
         Card2Body = "landing_classroom_teachers_description".GetLocalized();
         Card2ButtonText = "landing_classroom_teachers_button".GetLocalized();
         // Only the teachers card uses the tertiary style; the other two share the secondary one.
         Card2ButtonColor = (Style)Application.Current.Resources["ButtonTertiary"];
-        Card2Image = new Uri("ms-appx://../Images/LandingScreens/landing_teacher.svg");
+        Card2Image = new Uri("ms-appx:///Images/LandingScreens/landing_teacher.svg");
 
         Card3Title = "quick_start".GetLocalized();
         Card3Body = "landing_classroom_quick_start_description".GetLocalized();
         Card3ButtonText = "quick_start_button".GetLocalized();
         Card3ButtonColor = (Style)Application.Current.Resources["ButtonSecondary"];
-        Card3Image = new Uri("ms-appx://../Images/LandingScreens/landing_justcode.svg");
+        Card3Image = new Uri("ms-appx:///Images/LandingScreens/landing_justcode.svg");
     }
 }
