@@ -79,24 +79,6 @@ namespace SyriDex.Pages
         public MainNavigationPage()
         {
             InitializeComponent();
-            EditorsCommunication.Instance.EditorsLoadedEventHandler += EditorsLoaded;
-            EditorsCommunication.Instance.CanvasVisibleEventHandler += CanvasVisibleEventHandler;
-            EditorsCommunication.Instance.SetToolBarStateHandler += SetToolBarState;
-            EditorsCommunication.Instance.ProgramTypeLoadedEventHandler += ProgramTypeLoaded;
-
-            DriveCommunications.Instance.DriveClickedEventHandler += DriveClicked;
-            DriveCommunications.Instance.AimClickedEventHandler += AimClicked;
-        }
-
-        ~MainNavigationPage()
-        {
-            EditorsCommunication.Instance.EditorsLoadedEventHandler -= EditorsLoaded;
-            EditorsCommunication.Instance.CanvasVisibleEventHandler -= CanvasVisibleEventHandler;
-            EditorsCommunication.Instance.SetToolBarStateHandler -= SetToolBarState;
-            EditorsCommunication.Instance.ProgramTypeLoadedEventHandler -= ProgramTypeLoaded;
-
-            DriveCommunications.Instance.DriveClickedEventHandler -= DriveClicked;
-            DriveCommunications.Instance.AimClickedEventHandler -= AimClicked;
         }
 
         protected override void OnNavigatedTo(NavigationEventArgs e)
@@ -106,11 +88,18 @@ namespace SyriDex.Pages
             RobotManager.Instance.RobotWarningHandler += RobotWarningHandler;
             RobotManager.Instance.FirmwareUpdateStatus += ToyFirmwareUpdateStatus;
             RobotManager.Instance.ProtectionStatusHandler += ProtectionStatusHandler;
-            // These subscriptions follow the page's navigation lifetime and are removed in
-            // OnNavigatedFrom. The editor and drive events are subscribed in the constructor
-            // instead.
+            // These subscriptions, with the editor and drive events, follow the page's navigation
+            // lifetime and are removed in OnNavigatedFrom, so a page left for a new one is not
+            // kept alive by the singletons.
             SytavanEduApiService.Instance.InvalidTokenHandler += InvalidTokenHandler;
             SytavanEduRepository.Instance.UserChallengesChangedHandler += UserChallengesChangedHandler;
+            EditorsCommunication.Instance.EditorsLoadedEventHandler += EditorsLoaded;
+            EditorsCommunication.Instance.CanvasVisibleEventHandler += CanvasVisibleEventHandler;
+            EditorsCommunication.Instance.SetToolBarStateHandler += SetToolBarState;
+            EditorsCommunication.Instance.ProgramTypeLoadedEventHandler += ProgramTypeLoaded;
+
+            DriveCommunications.Instance.DriveClickedEventHandler += DriveClicked;
+            DriveCommunications.Instance.AimClickedEventHandler += AimClicked;
 
             // parameter may contain a ContentItem that we need to open
             if (e.Parameter is IContentItem activityToOpen)
@@ -132,6 +121,13 @@ namespace SyriDex.Pages
             RobotManager.Instance.ProtectionStatusHandler -= ProtectionStatusHandler;
             SytavanEduApiService.Instance.InvalidTokenHandler -= InvalidTokenHandler;
             SytavanEduRepository.Instance.UserChallengesChangedHandler -= UserChallengesChangedHandler;
+            EditorsCommunication.Instance.EditorsLoadedEventHandler -= EditorsLoaded;
+            EditorsCommunication.Instance.CanvasVisibleEventHandler -= CanvasVisibleEventHandler;
+            EditorsCommunication.Instance.SetToolBarStateHandler -= SetToolBarState;
+            EditorsCommunication.Instance.ProgramTypeLoadedEventHandler -= ProgramTypeLoaded;
+
+            DriveCommunications.Instance.DriveClickedEventHandler -= DriveClicked;
+            DriveCommunications.Instance.AimClickedEventHandler -= AimClicked;
         }
 
         private async void NavView_Loaded(object sender, RoutedEventArgs e)
