@@ -197,6 +197,7 @@ namespace SyriDex.Controls
         private void DriveControl_Loaded(object sender, RoutedEventArgs e)
         {
             ((MainWindow)App.CurrentWindow).AppActivationHandler += DriveControl_AppActivationHandler;
+            ViewModel.ListenForConnectionStatus(true);
 
             Focus(FocusState.Programmatic);
         }
@@ -206,6 +207,8 @@ namespace SyriDex.Controls
             // Stops the robot so it cannot keep driving on the last command after the control
             // leaves the tree.
             StopRobot(_isReverse);
+            ((MainWindow)App.CurrentWindow).AppActivationHandler -= DriveControl_AppActivationHandler;
+            ViewModel.ListenForConnectionStatus(false);
         }
 
         private void DriveControl_LostFocus(object sender, RoutedEventArgs e)

@@ -262,6 +262,19 @@ namespace SyriDex.ViewModels
             RobotManager.Instance.ToyConnectionStatus -= ToyConnectionStatus;
         }
 
+        /// <summary>
+        /// The drive control calls this as it loads and unloads, so the manager singleton does not
+        /// keep an unloaded control's view model alive.
+        /// </summary>
+        public void ListenForConnectionStatus(bool listen)
+        {
+            RobotManager.Instance.ToyConnectionStatus -= ToyConnectionStatus;
+            if (listen)
+            {
+                RobotManager.Instance.ToyConnectionStatus += ToyConnectionStatus;
+            }
+        }
+
         private void ToyConnectionStatus(object sender, RobotConnectionStatus e)
         {
             // On connect, the content for the newly connected robot is rebuilt before listeners
