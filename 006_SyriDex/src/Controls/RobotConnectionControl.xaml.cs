@@ -46,6 +46,7 @@ namespace SyriDex.Controls
         {
             ViewModel.RobotConnectionHandler += RobotConnectionStatusHandler;
             ViewModel.RobotRequestReconnectHandler += RobotRequestReconnectHandler;
+            ViewModel.ListenForConnectionStatus(true);
 
             isUnloaded = false;
 
@@ -61,6 +62,7 @@ namespace SyriDex.Controls
             isUnloaded = true;
             ViewModel.RobotConnectionHandler -= RobotConnectionStatusHandler;
             ViewModel.RobotRequestReconnectHandler -= RobotRequestReconnectHandler;
+            ViewModel.ListenForConnectionStatus(false);
         }
 
         private async void RobotRequestReconnectHandler(object? sender, EventArgs e)

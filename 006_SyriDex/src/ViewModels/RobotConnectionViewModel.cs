@@ -164,6 +164,21 @@ namespace SyriDex.ViewModels
         }
 
         /// <summary>
+        /// The connection control calls this as it loads and unloads, so the manager singleton and
+        /// the window do not keep an unloaded control's view model alive.
+        /// </summary>
+        public void ListenForConnectionStatus(bool listen)
+        {
+            RobotManager.Instance.ToyConnectionStatus -= ToyConnectionStatusHandler;
+            ((MainWindow)App.CurrentWindow).AppActivationHandler -= ActivatedHandler;
+            if (listen)
+            {
+                RobotManager.Instance.ToyConnectionStatus += ToyConnectionStatusHandler;
+                ((MainWindow)App.CurrentWindow).AppActivationHandler += ActivatedHandler;
+            }
+        }
+
+        /// <summary>
         /// On activation, offers to reconnect if the robot dropped on its own within the last five
         /// minutes. Any other activation state stops sound playback.
         /// </summary>
