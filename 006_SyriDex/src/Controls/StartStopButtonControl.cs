@@ -27,6 +27,8 @@ public sealed partial class StartStopButtonControl : UserControl
     public StartStopButtonControl()
     {
         InitializeComponent();
+        Loaded += (sender, e) => ViewModel.ListenForProgramRunningStatus(true);
+        Unloaded += (sender, e) => ViewModel.ListenForProgramRunningStatus(false);
     }
 
     private async void Button_Click(object sender, RoutedEventArgs e)

@@ -73,13 +73,26 @@ internal class StartStopButtonViewModel : ObservableObject
         TextForeground = spkrBlack.ToHex();
 
         // The singleton RobotManager holds a reference to this instance through the handler until
-        // the finalizer unsubscribes it.
+        // the control unloads or the finalizer unsubscribes it.
         RobotManager.Instance.ProgramRunningStatus += ProgramRunningStatus;
     }
 
     ~StartStopButtonViewModel()
     {
         RobotManager.Instance.ProgramRunningStatus -= ProgramRunningStatus;
+    }
+
+    /// <summary>
+    /// The start/stop control calls this as it loads and unloads, so the manager singleton does
+    /// not keep an unloaded control's view model alive.
+    /// </summary>
+    public void ListenForProgramRunningStatus(bool listen)
+    {
+        RobotManager.Instance.ProgramRunningStatus -= ProgramRunningStatus;
+        if (listen)
+        {
+            RobotManager.Instance.ProgramRunningStatus += ProgramRunningStatus;
+        }
     }
 
     private void ProgramRunningStatus(object sender, bool isProgramRunning)
