@@ -255,24 +255,24 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// <param name="data">Data to send in the command</param>
         public void Ping(byte[] data)
         {
-            // Every request method in this class builds its sequence byte from the same two
-            // nibbles, 0x01 and 0x01, so every command this toy sends carries the same sequence
-            // value whichever method sends it.
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            // Every request method in this class builds its target id from the same two
+            // nibbles, 0x01 and 0x01, so every command this toy sends carries the same target
+            // id whichever method sends it.
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
             // Fire-and-forget form: the result arrives later through
             // IOnPingResponse.OnPingResponse and is raised as PingResponseHandler, not returned
             // here.
-            _pingCommand.Ping(data, seqNumber);
+            _pingCommand.Ping(data, targetId);
         }
 
         public async Task PingAsync(byte[] data)
         {
-            // Same sequence value as the fire-and-forget form, so a response cannot be told apart
-            // from one to Ping by sequence value alone.
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            // Same target id as the fire-and-forget form, so a response cannot be told apart
+            // from one to Ping by target id alone.
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
             // The awaited task belongs to the command object; this wrapper adds no timeout or
             // result of its own.
-            await _pingCommand.PingAsync(data, seqNumber);
+            await _pingCommand.PingAsync(data, targetId);
         }
 
         // Explicit interface implementation, so response callbacks stay off the public surface;
@@ -303,14 +303,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// </summary>
         public void GetApiProtocolVersion()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            _getApiProtocolVersionCommand.GetApiProtocolVersion(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            _getApiProtocolVersionCommand.GetApiProtocolVersion(targetId);
         }
 
         public async Task GetApiProtocolVersionAsync()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _getApiProtocolVersionCommand.GetApiProtocolVersionAsync(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _getApiProtocolVersionCommand.GetApiProtocolVersionAsync(targetId);
         }
 
         void IOnGetApiProtocolVersionResponse.OnGetApiProtocolVersionResponse(GetApiProtocolVersionResponseEventArgs args)
@@ -336,14 +336,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// <param name="shellCommandString">Shell Command</param>
         public void SendCommandToShell(string shellCommandString)
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            _sendCommandToShellCommand.SendCommandToShell(shellCommandString, seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            _sendCommandToShellCommand.SendCommandToShell(shellCommandString, targetId);
         }
 
         public async Task SendCommandToShellAsync(string shellCommandString)
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _sendCommandToShellCommand.SendCommandToShellAsync(shellCommandString, seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _sendCommandToShellCommand.SendCommandToShellAsync(shellCommandString, targetId);
         }
 
         void IOnSendCommandToShellResponse.OnSendCommandToShellResponse(SendCommandToShellResponseEventArgs args)
@@ -385,14 +385,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// </summary>
         public void GetSupportedDids()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            _getSupportedDidsCommand.GetSupportedDids(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            _getSupportedDidsCommand.GetSupportedDids(targetId);
         }
 
         public async Task GetSupportedDidsAsync()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _getSupportedDidsCommand.GetSupportedDidsAsync(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _getSupportedDidsCommand.GetSupportedDidsAsync(targetId);
         }
 
         void IOnGetSupportedDidsResponse.OnGetSupportedDidsResponse(GetSupportedDidsResponseEventArgs args)
@@ -418,14 +418,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// <param name="did">Device ID to check</param>
         public void GetSupportedCids(byte did)
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            _getSupportedCidsCommand.GetSupportedCids(did, seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            _getSupportedCidsCommand.GetSupportedCids(did, targetId);
         }
 
         public async Task GetSupportedCidsAsync(byte did)
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _getSupportedCidsCommand.GetSupportedCidsAsync(did, seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _getSupportedCidsCommand.GetSupportedCidsAsync(did, targetId);
         }
 
         void IOnGetSupportedCidsResponse.OnGetSupportedCidsResponse(GetSupportedCidsResponseEventArgs args)
@@ -449,14 +449,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// </summary>
         public void GetMainAppVersion()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            _getMainAppVersionCommand.GetMainAppVersion(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            _getMainAppVersionCommand.GetMainAppVersion(targetId);
         }
 
         public async Task GetMainAppVersionAsync()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _getMainAppVersionCommand.GetMainAppVersionAsync(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _getMainAppVersionCommand.GetMainAppVersionAsync(targetId);
         }
 
         void IOnGetMainAppVersionResponse.OnGetMainAppVersionResponse(GetMainAppVersionResponseEventArgs args)
@@ -480,14 +480,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// </summary>
         public void GetBootloaderVersion()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            _getBootloaderVersionCommand.GetBootloaderVersion(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            _getBootloaderVersionCommand.GetBootloaderVersion(targetId);
         }
 
         public async Task GetBootloaderVersionAsync()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _getBootloaderVersionCommand.GetBootloaderVersionAsync(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _getBootloaderVersionCommand.GetBootloaderVersionAsync(targetId);
         }
 
         void IOnGetBootloaderVersionResponse.OnGetBootloaderVersionResponse(GetBootloaderVersionResponseEventArgs args)
@@ -511,14 +511,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// </summary>
         public void GetBoardRevision()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            _getBoardRevisionCommand.GetBoardRevision(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            _getBoardRevisionCommand.GetBoardRevision(targetId);
         }
 
         public async Task GetBoardRevisionAsync()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _getBoardRevisionCommand.GetBoardRevisionAsync(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _getBoardRevisionCommand.GetBoardRevisionAsync(targetId);
         }
 
         void IOnGetBoardRevisionResponse.OnGetBoardRevisionResponse(GetBoardRevisionResponseEventArgs args)
@@ -542,14 +542,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// </summary>
         public void GetMacAddress()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            _getMacAddressCommand.GetMacAddress(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            _getMacAddressCommand.GetMacAddress(targetId);
         }
 
         public async Task GetMacAddressAsync()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _getMacAddressCommand.GetMacAddressAsync(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _getMacAddressCommand.GetMacAddressAsync(targetId);
         }
 
         void IOnGetMacAddressResponse.OnGetMacAddressResponse(GetMacAddressResponseEventArgs args)
@@ -573,14 +573,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// </summary>
         public void GetStatsId()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            _getStatsIdCommand.GetStatsId(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            _getStatsIdCommand.GetStatsId(targetId);
         }
 
         public async Task GetStatsIdAsync()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _getStatsIdCommand.GetStatsIdAsync(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _getStatsIdCommand.GetStatsIdAsync(targetId);
         }
 
         void IOnGetStatsIdResponse.OnGetStatsIdResponse(GetStatsIdResponseEventArgs args)
@@ -604,14 +604,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// </summary>
         public void GetProcessorName()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            _getProcessorNameCommand.GetProcessorName(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            _getProcessorNameCommand.GetProcessorName(targetId);
         }
 
         public async Task GetProcessorNameAsync()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _getProcessorNameCommand.GetProcessorNameAsync(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _getProcessorNameCommand.GetProcessorNameAsync(targetId);
         }
 
         void IOnGetProcessorNameResponse.OnGetProcessorNameResponse(GetProcessorNameResponseEventArgs args)
@@ -635,14 +635,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// </summary>
         public void GetBootReason()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            _getBootReasonCommand.GetBootReason(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            _getBootReasonCommand.GetBootReason(targetId);
         }
 
         public async Task GetBootReasonAsync()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _getBootReasonCommand.GetBootReasonAsync(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _getBootReasonCommand.GetBootReasonAsync(targetId);
         }
 
         void IOnGetBootReasonResponse.OnGetBootReasonResponse(GetBootReasonResponseEventArgs args)
@@ -666,14 +666,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// </summary>
         public void GetLastErrorInfo()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            _getLastErrorInfoCommand.GetLastErrorInfo(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            _getLastErrorInfoCommand.GetLastErrorInfo(targetId);
         }
 
         public async Task GetLastErrorInfoAsync()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _getLastErrorInfoCommand.GetLastErrorInfoAsync(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _getLastErrorInfoCommand.GetLastErrorInfoAsync(targetId);
         }
 
         void IOnGetLastErrorInfoResponse.OnGetLastErrorInfoResponse(GetLastErrorInfoResponseEventArgs args)
@@ -697,14 +697,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// </summary>
         public void WriteConfigBlock()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            _writeConfigBlockCommand.WriteConfigBlock(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            _writeConfigBlockCommand.WriteConfigBlock(targetId);
         }
 
         public async Task WriteConfigBlockAsync()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _writeConfigBlockCommand.WriteConfigBlockAsync(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _writeConfigBlockCommand.WriteConfigBlockAsync(targetId);
         }
 
         void IOnWriteConfigBlockResponse.OnWriteConfigBlockResponse(WriteConfigBlockResponseEventArgs args)
@@ -728,14 +728,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// </summary>
         public void GetConfigBlock()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            _getConfigBlockCommand.GetConfigBlock(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            _getConfigBlockCommand.GetConfigBlock(targetId);
         }
 
         public async Task GetConfigBlockAsync()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _getConfigBlockCommand.GetConfigBlockAsync(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _getConfigBlockCommand.GetConfigBlockAsync(targetId);
         }
 
         void IOnGetConfigBlockResponse.OnGetConfigBlockResponse(GetConfigBlockResponseEventArgs args)
@@ -765,16 +765,16 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// <param name="applicationData">Application Data that is defined by the Application Developer</param>
         public void SetConfigBlock(uint metaDataVersion, uint configBlockVersion, byte[] applicationData)
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
             // applicationData goes to the command object as given; no length or null check happens
             // in this wrapper.
-            _setConfigBlockCommand.SetConfigBlock(metaDataVersion, configBlockVersion, applicationData, seqNumber);
+            _setConfigBlockCommand.SetConfigBlock(metaDataVersion, configBlockVersion, applicationData, targetId);
         }
 
         public async Task SetConfigBlockAsync(uint metaDataVersion, uint configBlockVersion, byte[] applicationData)
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _setConfigBlockCommand.SetConfigBlockAsync(metaDataVersion, configBlockVersion, applicationData, seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _setConfigBlockCommand.SetConfigBlockAsync(metaDataVersion, configBlockVersion, applicationData, targetId);
         }
 
         void IOnSetConfigBlockResponse.OnSetConfigBlockResponse(SetConfigBlockResponseEventArgs args)
@@ -800,16 +800,16 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// <param name="magicSafetyNumber">Safety check magic number, must equal 0x214D5A0D</param>
         public void EraseConfigBlock(uint magicSafetyNumber)
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
             // magicSafetyNumber is forwarded unchanged; this wrapper does not compare it with the
             // value named in the doc comment.
-            _eraseConfigBlockCommand.EraseConfigBlock(magicSafetyNumber, seqNumber);
+            _eraseConfigBlockCommand.EraseConfigBlock(magicSafetyNumber, targetId);
         }
 
         public async Task EraseConfigBlockAsync(uint magicSafetyNumber)
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _eraseConfigBlockCommand.EraseConfigBlockAsync(magicSafetyNumber, seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _eraseConfigBlockCommand.EraseConfigBlockAsync(magicSafetyNumber, targetId);
         }
 
         void IOnEraseConfigBlockResponse.OnEraseConfigBlockResponse(EraseConfigBlockResponseEventArgs args)
@@ -833,14 +833,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// </summary>
         public void GetSwdLockingStatus()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            _getSwdLockingStatusCommand.GetSwdLockingStatus(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            _getSwdLockingStatusCommand.GetSwdLockingStatus(targetId);
         }
 
         public async Task GetSwdLockingStatusAsync()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _getSwdLockingStatusCommand.GetSwdLockingStatusAsync(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _getSwdLockingStatusCommand.GetSwdLockingStatusAsync(targetId);
         }
 
         void IOnGetSwdLockingStatusResponse.OnGetSwdLockingStatusResponse(GetSwdLockingStatusResponseEventArgs args)
@@ -864,14 +864,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// </summary>
         public void GetManufacturingDate()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            _getManufacturingDateCommand.GetManufacturingDate(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            _getManufacturingDateCommand.GetManufacturingDate(targetId);
         }
 
         public async Task GetManufacturingDateAsync()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _getManufacturingDateCommand.GetManufacturingDateAsync(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _getManufacturingDateCommand.GetManufacturingDateAsync(targetId);
         }
 
         void IOnGetManufacturingDateResponse.OnGetManufacturingDateResponse(GetManufacturingDateResponseEventArgs args)
@@ -895,14 +895,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// </summary>
         public void GetSku()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            _getSkuCommand.GetSku(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            _getSkuCommand.GetSku(targetId);
         }
 
         public async Task GetSkuAsync()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _getSkuCommand.GetSkuAsync(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _getSkuCommand.GetSkuAsync(targetId);
         }
 
         void IOnGetSkuResponse.OnGetSkuResponse(GetSkuResponseEventArgs args)
@@ -926,14 +926,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// </summary>
         public void GetCoreUpTimeInMilliseconds()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            _getCoreUpTimeInMillisecondsCommand.GetCoreUpTimeInMilliseconds(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            _getCoreUpTimeInMillisecondsCommand.GetCoreUpTimeInMilliseconds(targetId);
         }
 
         public async Task GetCoreUpTimeInMillisecondsAsync()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _getCoreUpTimeInMillisecondsCommand.GetCoreUpTimeInMillisecondsAsync(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _getCoreUpTimeInMillisecondsCommand.GetCoreUpTimeInMillisecondsAsync(targetId);
         }
 
         void IOnGetCoreUpTimeInMillisecondsResponse.OnGetCoreUpTimeInMillisecondsResponse(GetCoreUpTimeInMillisecondsResponseEventArgs args)
@@ -957,14 +957,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// </summary>
         public void GetEventLogStatus()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            _getEventLogStatusCommand.GetEventLogStatus(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            _getEventLogStatusCommand.GetEventLogStatus(targetId);
         }
 
         public async Task GetEventLogStatusAsync()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _getEventLogStatusCommand.GetEventLogStatusAsync(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _getEventLogStatusCommand.GetEventLogStatusAsync(targetId);
         }
 
         void IOnGetEventLogStatusResponse.OnGetEventLogStatusResponse(GetEventLogStatusResponseEventArgs args)
@@ -992,14 +992,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// <param name="count">Requested number of events to read</param>
         public void GetEventLogData(uint offset, uint count)
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            _getEventLogDataCommand.GetEventLogData(offset, count, seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            _getEventLogDataCommand.GetEventLogData(offset, count, targetId);
         }
 
         public async Task GetEventLogDataAsync(uint offset, uint count)
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _getEventLogDataCommand.GetEventLogDataAsync(offset, count, seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _getEventLogDataCommand.GetEventLogDataAsync(offset, count, targetId);
         }
 
         void IOnGetEventLogDataResponse.OnGetEventLogDataResponse(GetEventLogDataResponseEventArgs args)
@@ -1023,14 +1023,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// </summary>
         public void ClearEventLog()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            _clearEventLogCommand.ClearEventLog(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            _clearEventLogCommand.ClearEventLog(targetId);
         }
 
         public async Task ClearEventLogAsync()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _clearEventLogCommand.ClearEventLogAsync(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _clearEventLogCommand.ClearEventLogAsync(targetId);
         }
 
         void IOnClearEventLogResponse.OnClearEventLogResponse(ClearEventLogResponseEventArgs args)
@@ -1056,16 +1056,16 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// <param name="secondsUntilDeepSleep">How long (in seconds) to wait before entering deep sleep (0=now). Max as of 102014 is 240</param>
         public void EnterDeepSleep(byte secondsUntilDeepSleep)
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
             // secondsUntilDeepSleep is a byte, so values above 255 cannot be expressed; no further
             // range check happens in this wrapper.
-            _enterDeepSleepCommand.EnterDeepSleep(secondsUntilDeepSleep, seqNumber);
+            _enterDeepSleepCommand.EnterDeepSleep(secondsUntilDeepSleep, targetId);
         }
 
         public async Task EnterDeepSleepAsync(byte secondsUntilDeepSleep)
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _enterDeepSleepCommand.EnterDeepSleepAsync(secondsUntilDeepSleep, seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _enterDeepSleepCommand.EnterDeepSleepAsync(secondsUntilDeepSleep, targetId);
         }
 
         void IOnEnterDeepSleepResponse.OnEnterDeepSleepResponse(EnterDeepSleepResponseEventArgs args)
@@ -1089,14 +1089,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// </summary>
         public void Sleep()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            _sleepCommand.Sleep(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            _sleepCommand.Sleep(targetId);
         }
 
         public async Task SleepAsync()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _sleepCommand.SleepAsync(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _sleepCommand.SleepAsync(targetId);
         }
 
         void IOnSleepResponse.OnSleepResponse(SleepResponseEventArgs args)
@@ -1120,14 +1120,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// </summary>
         public void ForceBatteryRefresh()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            _forceBatteryRefreshCommand.ForceBatteryRefresh(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            _forceBatteryRefreshCommand.ForceBatteryRefresh(targetId);
         }
 
         public async Task ForceBatteryRefreshAsync()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _forceBatteryRefreshCommand.ForceBatteryRefreshAsync(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _forceBatteryRefreshCommand.ForceBatteryRefreshAsync(targetId);
         }
 
         void IOnForceBatteryRefreshResponse.OnForceBatteryRefreshResponse(ForceBatteryRefreshResponseEventArgs args)
@@ -1151,14 +1151,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// </summary>
         public void Wake()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            _wakeCommand.Wake(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            _wakeCommand.Wake(targetId);
         }
 
         public async Task WakeAsync()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _wakeCommand.WakeAsync(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _wakeCommand.WakeAsync(targetId);
         }
 
         void IOnWakeResponse.OnWakeResponse(WakeResponseEventArgs args)
@@ -1182,14 +1182,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// </summary>
         public void GetBatteryVoltageState()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            _getBatteryVoltageStateCommand.GetBatteryVoltageState(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            _getBatteryVoltageStateCommand.GetBatteryVoltageState(targetId);
         }
 
         public async Task GetBatteryVoltageStateAsync()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _getBatteryVoltageStateCommand.GetBatteryVoltageStateAsync(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _getBatteryVoltageStateCommand.GetBatteryVoltageStateAsync(targetId);
         }
 
         void IOnGetBatteryVoltageStateResponse.OnGetBatteryVoltageStateResponse(GetBatteryVoltageStateResponseEventArgs args)
@@ -1251,14 +1251,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// <param name="isEnabled">TRUE to enable Async Notify</param>
         public void EnableBatteryVoltageStateChangeNotify(bool isEnabled)
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            _enableBatteryVoltageStateChangeNotifyCommand.EnableBatteryVoltageStateChangeNotify(isEnabled, seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            _enableBatteryVoltageStateChangeNotifyCommand.EnableBatteryVoltageStateChangeNotify(isEnabled, targetId);
         }
 
         public async Task EnableBatteryVoltageStateChangeNotifyAsync(bool isEnabled)
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _enableBatteryVoltageStateChangeNotifyCommand.EnableBatteryVoltageStateChangeNotifyAsync(isEnabled, seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _enableBatteryVoltageStateChangeNotifyCommand.EnableBatteryVoltageStateChangeNotifyAsync(isEnabled, targetId);
         }
 
         void IOnEnableBatteryVoltageStateChangeNotifyResponse.OnEnableBatteryVoltageStateChangeNotifyResponse(EnableBatteryVoltageStateChangeNotifyResponseEventArgs args)
@@ -1300,14 +1300,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// </summary>
         public void GetChargerState()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            _getChargerStateCommand.GetChargerState(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            _getChargerStateCommand.GetChargerState(targetId);
         }
 
         public async Task GetChargerStateAsync()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _getChargerStateCommand.GetChargerStateAsync(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _getChargerStateCommand.GetChargerStateAsync(targetId);
         }
 
         void IOnGetChargerStateResponse.OnGetChargerStateResponse(GetChargerStateResponseEventArgs args)
@@ -1333,14 +1333,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// <param name="isEnabled">true enables the async notification</param>
         public void EnableChargerStateChangedNotify(bool isEnabled)
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            _enableChargerStateChangedNotifyCommand.EnableChargerStateChangedNotify(isEnabled, seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            _enableChargerStateChangedNotifyCommand.EnableChargerStateChangedNotify(isEnabled, targetId);
         }
 
         public async Task EnableChargerStateChangedNotifyAsync(bool isEnabled)
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _enableChargerStateChangedNotifyCommand.EnableChargerStateChangedNotifyAsync(isEnabled, seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _enableChargerStateChangedNotifyCommand.EnableChargerStateChangedNotifyAsync(isEnabled, targetId);
         }
 
         void IOnEnableChargerStateChangedNotifyResponse.OnEnableChargerStateChangedNotifyResponse(EnableChargerStateChangedNotifyResponseEventArgs args)
@@ -1382,14 +1382,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// </summary>
         public void GetBatteryAdcReading()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            _getBatteryAdcReadingCommand.GetBatteryAdcReading(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            _getBatteryAdcReadingCommand.GetBatteryAdcReading(targetId);
         }
 
         public async Task GetBatteryAdcReadingAsync()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _getBatteryAdcReadingCommand.GetBatteryAdcReadingAsync(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _getBatteryAdcReadingCommand.GetBatteryAdcReadingAsync(targetId);
         }
 
         void IOnGetBatteryAdcReadingResponse.OnGetBatteryAdcReadingResponse(GetBatteryAdcReadingResponseEventArgs args)
@@ -1417,15 +1417,15 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// <param name="voltageOffset">value at 0</param>
         public void SetBatteryCalibrationSlopeAndIntercept(float voltsPerAdcBit, float voltageOffset)
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
             // Both floats are forwarded unchanged; NaN or infinite values are not filtered here.
-            _setBatteryCalibrationSlopeAndInterceptCommand.SetBatteryCalibrationSlopeAndIntercept(voltsPerAdcBit, voltageOffset, seqNumber);
+            _setBatteryCalibrationSlopeAndInterceptCommand.SetBatteryCalibrationSlopeAndIntercept(voltsPerAdcBit, voltageOffset, targetId);
         }
 
         public async Task SetBatteryCalibrationSlopeAndInterceptAsync(float voltsPerAdcBit, float voltageOffset)
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _setBatteryCalibrationSlopeAndInterceptCommand.SetBatteryCalibrationSlopeAndInterceptAsync(voltsPerAdcBit, voltageOffset, seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _setBatteryCalibrationSlopeAndInterceptCommand.SetBatteryCalibrationSlopeAndInterceptAsync(voltsPerAdcBit, voltageOffset, targetId);
         }
 
         void IOnSetBatteryCalibrationSlopeAndInterceptResponse.OnSetBatteryCalibrationSlopeAndInterceptResponse(SetBatteryCalibrationSlopeAndInterceptResponseEventArgs args)
@@ -1449,14 +1449,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// </summary>
         public void GetBatteryCalibrationSlopeAndIntercept()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            _getBatteryCalibrationSlopeAndInterceptCommand.GetBatteryCalibrationSlopeAndIntercept(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            _getBatteryCalibrationSlopeAndInterceptCommand.GetBatteryCalibrationSlopeAndIntercept(targetId);
         }
 
         public async Task GetBatteryCalibrationSlopeAndInterceptAsync()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _getBatteryCalibrationSlopeAndInterceptCommand.GetBatteryCalibrationSlopeAndInterceptAsync(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _getBatteryCalibrationSlopeAndInterceptCommand.GetBatteryCalibrationSlopeAndInterceptAsync(targetId);
         }
 
         void IOnGetBatteryCalibrationSlopeAndInterceptResponse.OnGetBatteryCalibrationSlopeAndInterceptResponse(GetBatteryCalibrationSlopeAndInterceptResponseEventArgs args)
@@ -1482,14 +1482,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// <param name="readingType">Read actual or last-charging reading</param>
         public void GetBatteryVoltageInVolts(Sytavan.SDK.Robot.Convenience.UWP.Commands.Power.BatteryVoltageReadingTypes readingType)
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            _getBatteryVoltageInVoltsCommand.GetBatteryVoltageInVolts(readingType, seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            _getBatteryVoltageInVoltsCommand.GetBatteryVoltageInVolts(readingType, targetId);
         }
 
         public async Task GetBatteryVoltageInVoltsAsync(Sytavan.SDK.Robot.Convenience.UWP.Commands.Power.BatteryVoltageReadingTypes readingType)
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _getBatteryVoltageInVoltsCommand.GetBatteryVoltageInVoltsAsync(readingType, seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _getBatteryVoltageInVoltsCommand.GetBatteryVoltageInVoltsAsync(readingType, targetId);
         }
 
         void IOnGetBatteryVoltageInVoltsResponse.OnGetBatteryVoltageInVoltsResponse(GetBatteryVoltageInVoltsResponseEventArgs args)
@@ -1513,14 +1513,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// </summary>
         public void GetBatteryVoltageStateThresholds()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            _getBatteryVoltageStateThresholdsCommand.GetBatteryVoltageStateThresholds(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            _getBatteryVoltageStateThresholdsCommand.GetBatteryVoltageStateThresholds(targetId);
         }
 
         public async Task GetBatteryVoltageStateThresholdsAsync()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _getBatteryVoltageStateThresholdsCommand.GetBatteryVoltageStateThresholdsAsync(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _getBatteryVoltageStateThresholdsCommand.GetBatteryVoltageStateThresholdsAsync(targetId);
         }
 
         void IOnGetBatteryVoltageStateThresholdsResponse.OnGetBatteryVoltageStateThresholdsResponse(GetBatteryVoltageStateThresholdsResponseEventArgs args)
@@ -1544,14 +1544,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// </summary>
         public void GetRgbcSensorValues()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            _getRgbcSensorValuesCommand.GetRgbcSensorValues(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            _getRgbcSensorValuesCommand.GetRgbcSensorValues(targetId);
         }
 
         public async Task GetRgbcSensorValuesAsync()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _getRgbcSensorValuesCommand.GetRgbcSensorValuesAsync(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _getRgbcSensorValuesCommand.GetRgbcSensorValuesAsync(targetId);
         }
 
         void IOnGetRgbcSensorValuesResponse.OnGetRgbcSensorValuesResponse(GetRgbcSensorValuesResponseEventArgs args)
@@ -1579,16 +1579,16 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// <param name="ledBrightnessValues">Determines which leds get updated using bits as flags</param>
         public void SetAllLedsWith8BitMask(byte ledGroup, byte[] ledBrightnessValues)
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
             // ledBrightnessValues is forwarded unchanged; its length is not checked against the
             // bits set in ledGroup in this wrapper.
-            _setAllLedsWith8BitMaskCommand.SetAllLedsWith8BitMask(ledGroup, ledBrightnessValues, seqNumber);
+            _setAllLedsWith8BitMaskCommand.SetAllLedsWith8BitMask(ledGroup, ledBrightnessValues, targetId);
         }
 
         public async Task SetAllLedsWith8BitMaskAsync(byte ledGroup, byte[] ledBrightnessValues)
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _setAllLedsWith8BitMaskCommand.SetAllLedsWith8BitMaskAsync(ledGroup, ledBrightnessValues, seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _setAllLedsWith8BitMaskCommand.SetAllLedsWith8BitMaskAsync(ledGroup, ledBrightnessValues, targetId);
         }
 
         void IOnSetAllLedsWith8BitMaskResponse.OnSetAllLedsWith8BitMaskResponse(SetAllLedsWith8BitMaskResponseEventArgs args)
@@ -1614,14 +1614,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// <param name="isEnabled">TRUE to enable, FALSE to disable</param>
         public void EnableColorTapNotify(bool isEnabled)
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            _enableColorTapNotifyCommand.EnableColorTapNotify(isEnabled, seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            _enableColorTapNotifyCommand.EnableColorTapNotify(isEnabled, targetId);
         }
 
         public async Task EnableColorTapNotifyAsync(bool isEnabled)
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _enableColorTapNotifyCommand.EnableColorTapNotifyAsync(isEnabled, seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _enableColorTapNotifyCommand.EnableColorTapNotifyAsync(isEnabled, targetId);
         }
 
         void IOnEnableColorTapNotifyResponse.OnEnableColorTapNotifyResponse(EnableColorTapNotifyResponseEventArgs args)
@@ -1663,14 +1663,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// </summary>
         public void GetActiveColorPalette()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            _getActiveColorPaletteCommand.GetActiveColorPalette(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            _getActiveColorPaletteCommand.GetActiveColorPalette(targetId);
         }
 
         public async Task GetActiveColorPaletteAsync()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _getActiveColorPaletteCommand.GetActiveColorPaletteAsync(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _getActiveColorPaletteCommand.GetActiveColorPaletteAsync(targetId);
         }
 
         void IOnGetActiveColorPaletteResponse.OnGetActiveColorPaletteResponse(GetActiveColorPaletteResponseEventArgs args)
@@ -1696,16 +1696,16 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// <param name="rgbIndexBytes">Triplets of uint8 types in an array that are used to change the RGB index </param>
         public void SetActiveColorPalette(byte[] rgbIndexBytes)
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
             // rgbIndexBytes is forwarded unchanged; this wrapper does not check that its length is
             // a multiple of three.
-            _setActiveColorPaletteCommand.SetActiveColorPalette(rgbIndexBytes, seqNumber);
+            _setActiveColorPaletteCommand.SetActiveColorPalette(rgbIndexBytes, targetId);
         }
 
         public async Task SetActiveColorPaletteAsync(byte[] rgbIndexBytes)
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _setActiveColorPaletteCommand.SetActiveColorPaletteAsync(rgbIndexBytes, seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _setActiveColorPaletteCommand.SetActiveColorPaletteAsync(rgbIndexBytes, targetId);
         }
 
         void IOnSetActiveColorPaletteResponse.OnSetActiveColorPaletteResponse(SetActiveColorPaletteResponseEventArgs args)
@@ -1737,14 +1737,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// <param name="confidenceThreshold">Confidence Threshold</param>
         public void GetColorIdentificationReport(byte red, byte green, byte blue, byte confidenceThreshold)
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            _getColorIdentificationReportCommand.GetColorIdentificationReport(red, green, blue, confidenceThreshold, seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            _getColorIdentificationReportCommand.GetColorIdentificationReport(red, green, blue, confidenceThreshold, targetId);
         }
 
         public async Task GetColorIdentificationReportAsync(byte red, byte green, byte blue, byte confidenceThreshold)
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _getColorIdentificationReportCommand.GetColorIdentificationReportAsync(red, green, blue, confidenceThreshold, seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _getColorIdentificationReportCommand.GetColorIdentificationReportAsync(red, green, blue, confidenceThreshold, targetId);
         }
 
         void IOnGetColorIdentificationReportResponse.OnGetColorIdentificationReportResponse(GetColorIdentificationReportResponseEventArgs args)
@@ -1770,14 +1770,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// <param name="paletteIndex">Palette index (Bank Number)</param>
         public void LoadColorPalette(Sytavan.SDK.Robot.Convenience.UWP.Commands.Io.GarvoviaColorPaletteIndicies paletteIndex)
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            _loadColorPaletteCommand.LoadColorPalette(paletteIndex, seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            _loadColorPaletteCommand.LoadColorPalette(paletteIndex, targetId);
         }
 
         public async Task LoadColorPaletteAsync(Sytavan.SDK.Robot.Convenience.UWP.Commands.Io.GarvoviaColorPaletteIndicies paletteIndex)
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _loadColorPaletteCommand.LoadColorPaletteAsync(paletteIndex, seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _loadColorPaletteCommand.LoadColorPaletteAsync(paletteIndex, targetId);
         }
 
         void IOnLoadColorPaletteResponse.OnLoadColorPaletteResponse(LoadColorPaletteResponseEventArgs args)
@@ -1803,14 +1803,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// <param name="paletteIndex">Palette index (Bank Number)</param>
         public void SaveColorPalette(Sytavan.SDK.Robot.Convenience.UWP.Commands.Io.GarvoviaColorPaletteIndicies paletteIndex)
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            _saveColorPaletteCommand.SaveColorPalette(paletteIndex, seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            _saveColorPaletteCommand.SaveColorPalette(paletteIndex, targetId);
         }
 
         public async Task SaveColorPaletteAsync(Sytavan.SDK.Robot.Convenience.UWP.Commands.Io.GarvoviaColorPaletteIndicies paletteIndex)
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _saveColorPaletteCommand.SaveColorPaletteAsync(paletteIndex, seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _saveColorPaletteCommand.SaveColorPaletteAsync(paletteIndex, targetId);
         }
 
         void IOnSaveColorPaletteResponse.OnSaveColorPaletteResponse(SaveColorPaletteResponseEventArgs args)
@@ -1834,14 +1834,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// </summary>
         public void GetFactoryModeChallenge()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            _getFactoryModeChallengeCommand.GetFactoryModeChallenge(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            _getFactoryModeChallengeCommand.GetFactoryModeChallenge(targetId);
         }
 
         public async Task GetFactoryModeChallengeAsync()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _getFactoryModeChallengeCommand.GetFactoryModeChallengeAsync(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _getFactoryModeChallengeCommand.GetFactoryModeChallengeAsync(targetId);
         }
 
         void IOnGetFactoryModeChallengeResponse.OnGetFactoryModeChallengeResponse(GetFactoryModeChallengeResponseEventArgs args)
@@ -1867,16 +1867,16 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// <param name="securityResponse">Security response</param>
         public void EnterFactoryMode(uint securityResponse)
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
             // securityResponse is forwarded unchanged; the challenge it answers comes from
             // GetFactoryModeChallenge, and this wrapper does not link the two.
-            _enterFactoryModeCommand.EnterFactoryMode(securityResponse, seqNumber);
+            _enterFactoryModeCommand.EnterFactoryMode(securityResponse, targetId);
         }
 
         public async Task EnterFactoryModeAsync(uint securityResponse)
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _enterFactoryModeCommand.EnterFactoryModeAsync(securityResponse, seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _enterFactoryModeCommand.EnterFactoryModeAsync(securityResponse, targetId);
         }
 
         void IOnEnterFactoryModeResponse.OnEnterFactoryModeResponse(EnterFactoryModeResponseEventArgs args)
@@ -1900,14 +1900,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// </summary>
         public void ExitFactoryMode()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            _exitFactoryModeCommand.ExitFactoryMode(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            _exitFactoryModeCommand.ExitFactoryMode(targetId);
         }
 
         public async Task ExitFactoryModeAsync()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _exitFactoryModeCommand.ExitFactoryModeAsync(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _exitFactoryModeCommand.ExitFactoryModeAsync(targetId);
         }
 
         void IOnExitFactoryModeResponse.OnExitFactoryModeResponse(ExitFactoryModeResponseEventArgs args)
@@ -1933,16 +1933,16 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// <param name="isEnabled">Enable or disable</param>
         public void EnableExtendedLifeTest(bool isEnabled)
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
             // Forwarded unchanged; whether the device accepts it outside factory mode is decided
             // by the device, not here.
-            _enableExtendedLifeTestCommand.EnableExtendedLifeTest(isEnabled, seqNumber);
+            _enableExtendedLifeTestCommand.EnableExtendedLifeTest(isEnabled, targetId);
         }
 
         public async Task EnableExtendedLifeTestAsync(bool isEnabled)
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _enableExtendedLifeTestCommand.EnableExtendedLifeTestAsync(isEnabled, seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _enableExtendedLifeTestCommand.EnableExtendedLifeTestAsync(isEnabled, targetId);
         }
 
         void IOnEnableExtendedLifeTestResponse.OnEnableExtendedLifeTestResponse(EnableExtendedLifeTestResponseEventArgs args)
@@ -1966,14 +1966,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
         /// </summary>
         public void GetFactoryModeStatus()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            _getFactoryModeStatusCommand.GetFactoryModeStatus(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            _getFactoryModeStatusCommand.GetFactoryModeStatus(targetId);
         }
 
         public async Task GetFactoryModeStatusAsync()
         {
-            var seqNumber = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
-            await _getFactoryModeStatusCommand.GetFactoryModeStatusAsync(seqNumber);
+            var targetId = SytavanUtilities.NibblesToByte(new byte[] {0x01, 0x01});
+            await _getFactoryModeStatusCommand.GetFactoryModeStatusAsync(targetId);
         }
 
         void IOnGetFactoryModeStatusResponse.OnGetFactoryModeStatusResponse(GetFactoryModeStatusResponseEventArgs args)

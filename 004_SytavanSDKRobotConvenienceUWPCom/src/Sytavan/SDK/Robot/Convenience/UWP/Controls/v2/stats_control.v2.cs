@@ -36,11 +36,11 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Controls.v2
         /// </summary>
         private void AddListeners()
         {
-            if (_toy is Bb9EToy bb8Toy)
+            if (_toy is Bb9EToy bb9EToy)
             {
-                bb8Toy.GetChassisIdResponseHandler += GetChassisIdResponseHandler;
-                bb8Toy.GetMacAddressResponseHandler += GetMacAddressResponseHandler;
-                bb8Toy.GetStatsIdResponseHandler += GetStatsIdResponseHandler;
+                bb9EToy.GetChassisIdResponseHandler += GetChassisIdResponseHandler;
+                bb9EToy.GetMacAddressResponseHandler += GetMacAddressResponseHandler;
+                bb9EToy.GetStatsIdResponseHandler += GetStatsIdResponseHandler;
             }
 
             if (_toy is R2D2Toy r2D2Toy)
@@ -95,11 +95,11 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Controls.v2
         /// </summary>
         private void RemoveListeners()
         {
-            if (_toy is Bb9EToy bb8Toy)
+            if (_toy is Bb9EToy bb9EToy)
             {
-                bb8Toy.GetChassisIdResponseHandler -= GetChassisIdResponseHandler;
-                bb8Toy.GetMacAddressResponseHandler -= GetMacAddressResponseHandler;
-                bb8Toy.GetStatsIdResponseHandler -= GetStatsIdResponseHandler;
+                bb9EToy.GetChassisIdResponseHandler -= GetChassisIdResponseHandler;
+                bb9EToy.GetMacAddressResponseHandler -= GetMacAddressResponseHandler;
+                bb9EToy.GetStatsIdResponseHandler -= GetStatsIdResponseHandler;
             }
 
             if (_toy is R2D2Toy r2D2Toy)
