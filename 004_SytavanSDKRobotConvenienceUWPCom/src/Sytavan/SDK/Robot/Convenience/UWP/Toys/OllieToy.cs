@@ -133,121 +133,121 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
             // groups sharing the same number, every sensor mask is a distinct single bit, so two
             // sensors never share a bit.
             var sensorGroups = new System.Collections.Generic.List<SensorGroup>();
-            var sensors = new System.Collections.Generic.List<Sensor>();
+            var attitude = new System.Collections.Generic.List<Sensor>();
             // Each list is handed to its group before any sensors are appended to it. Sensors are
             // then added in descending mask order: pitch 0x40000, roll 0x20000, yaw 0x10000.
-            var sensorGroup = new SensorGroup("attitude", 1, sensors);
-            sensorGroups.Add(sensorGroup);
+            var attitudeGroup = new SensorGroup("attitude", 1, attitude);
+            sensorGroups.Add(attitudeGroup);
 
             // A null expression means no conversion expression is given for this sensor.
-            var sensor1 = new Sensor(0x40000, "pitch", null);
-            sensors.Add(sensor1);
+            var pitch = new Sensor(0x40000, "pitch", null);
+            attitude.Add(pitch);
 
-            var sensor2 = new Sensor(0x20000, "roll", null);
-            sensors.Add(sensor2);
+            var roll = new Sensor(0x20000, "roll", null);
+            attitude.Add(roll);
 
-            var sensor3 = new Sensor(0x10000, "yaw", null);
-            sensors.Add(sensor3);
+            var yaw = new Sensor(0x10000, "yaw", null);
+            attitude.Add(yaw);
 
-            var sensors1 = new System.Collections.Generic.List<Sensor>();
-            var sensorGroup1 = new SensorGroup("accelerometer", 1, sensors1);
-            sensorGroups.Add(sensorGroup1);
+            var accelerometer = new System.Collections.Generic.List<Sensor>();
+            var accelerometerGroup = new SensorGroup("accelerometer", 1, accelerometer);
+            sensorGroups.Add(accelerometerGroup);
 
             // The expression divides the raw value by 4096. For example, a raw 4096 gives 1.0, and
             // a raw -2048 gives -0.5.
-            var sensor4 = new Sensor(0x8000, "x", @"@var / 4096.0");
-            sensors1.Add(sensor4);
+            var accelerometerX = new Sensor(0x8000, "x", @"@var / 4096.0");
+            accelerometer.Add(accelerometerX);
 
-            var sensor5 = new Sensor(0x4000, "y", @"@var / 4096.0");
-            sensors1.Add(sensor5);
+            var accelerometerY = new Sensor(0x4000, "y", @"@var / 4096.0");
+            accelerometer.Add(accelerometerY);
 
-            var sensor6 = new Sensor(0x2000, "z", @"@var / 4096.0");
-            sensors1.Add(sensor6);
+            var accelerometerZ = new Sensor(0x2000, "z", @"@var / 4096.0");
+            accelerometer.Add(accelerometerZ);
 
-            var sensors2 = new System.Collections.Generic.List<Sensor>();
-            var sensorGroup2 = new SensorGroup("gyroscope", 1, sensors2);
-            sensorGroups.Add(sensorGroup2);
+            var gyroscope = new System.Collections.Generic.List<Sensor>();
+            var gyroscopeGroup = new SensorGroup("gyroscope", 1, gyroscope);
+            sensorGroups.Add(gyroscopeGroup);
 
             // The expression scales the raw value by 0.1. For example, a raw 250 gives 25.0.
-            var sensor7 = new Sensor(0x1000, "x", @"@var * 0.1");
-            sensors2.Add(sensor7);
+            var gyroscopeX = new Sensor(0x1000, "x", @"@var * 0.1");
+            gyroscope.Add(gyroscopeX);
 
-            var sensor8 = new Sensor(0x800, "y", @"@var * 0.1");
-            sensors2.Add(sensor8);
+            var gyroscopeY = new Sensor(0x800, "y", @"@var * 0.1");
+            gyroscope.Add(gyroscopeY);
 
-            var sensor9 = new Sensor(0x400, "z", @"@var * 0.1");
-            sensors2.Add(sensor9);
+            var gyroscopeZ = new Sensor(0x400, "z", @"@var * 0.1");
+            gyroscope.Add(gyroscopeZ);
 
-            var sensors3 = new System.Collections.Generic.List<Sensor>();
-            var sensorGroup3 = new SensorGroup("backEmf", 1, sensors3);
-            sensorGroups.Add(sensorGroup3);
+            var backEmf = new System.Collections.Generic.List<Sensor>();
+            var backEmfGroup = new SensorGroup("backEmf", 1, backEmf);
+            sensorGroups.Add(backEmfGroup);
 
             // The back EMF group uses the low bits 0x40 and 0x20. These do not overlap with any
             // other mask among the groups numbered 1.
-            var sensor10 = new Sensor(0x40, "left", null);
-            sensors3.Add(sensor10);
+            var backEmfLeft = new Sensor(0x40, "left", null);
+            backEmf.Add(backEmfLeft);
 
-            var sensor11 = new Sensor(0x20, "right", null);
-            sensors3.Add(sensor11);
+            var backEmfRight = new Sensor(0x20, "right", null);
+            backEmf.Add(backEmfRight);
 
-            var sensors4 = new System.Collections.Generic.List<Sensor>();
+            var quaternion = new System.Collections.Generic.List<Sensor>();
             // The groups numbered 2 use the upper bits, from 0x80000000 down to 0x400000. Their
             // masks do not collide with each other.
-            var sensorGroup4 = new SensorGroup("quaternion", 2, sensors4);
-            sensorGroups.Add(sensorGroup4);
+            var quaternionGroup = new SensorGroup("quaternion", 2, quaternion);
+            sensorGroups.Add(quaternionGroup);
 
             // The expression divides the raw value by 10000. For example, a raw 10000 gives 1.0,
             // and a raw 7071 gives 0.7071.
-            var sensor12 = new Sensor(0x80000000, "x", @"@var / 10000.0");
-            sensors4.Add(sensor12);
+            var quaternionX = new Sensor(0x80000000, "x", @"@var / 10000.0");
+            quaternion.Add(quaternionX);
 
-            var sensor13 = new Sensor(0x40000000, "y", @"@var / 10000.0");
-            sensors4.Add(sensor13);
+            var quaternionY = new Sensor(0x40000000, "y", @"@var / 10000.0");
+            quaternion.Add(quaternionY);
 
-            var sensor14 = new Sensor(0x20000000, "z", @"@var / 10000.0");
-            sensors4.Add(sensor14);
+            var quaternionZ = new Sensor(0x20000000, "z", @"@var / 10000.0");
+            quaternion.Add(quaternionZ);
 
-            var sensor15 = new Sensor(0x10000000, "w", @"@var / 10000.0");
-            sensors4.Add(sensor15);
+            var quaternionW = new Sensor(0x10000000, "w", @"@var / 10000.0");
+            quaternion.Add(quaternionW);
 
-            var sensors5 = new System.Collections.Generic.List<Sensor>();
-            var sensorGroup5 = new SensorGroup("locator", 2, sensors5);
-            sensorGroups.Add(sensorGroup5);
+            var locator = new System.Collections.Generic.List<Sensor>();
+            var locatorGroup = new SensorGroup("locator", 2, locator);
+            sensorGroups.Add(locatorGroup);
 
-            var sensor16 = new Sensor(0x8000000, "x", null);
-            sensors5.Add(sensor16);
+            var locatorX = new Sensor(0x8000000, "x", null);
+            locator.Add(locatorX);
 
-            var sensor17 = new Sensor(0x4000000, "y", null);
-            sensors5.Add(sensor17);
+            var locatorY = new Sensor(0x4000000, "y", null);
+            locator.Add(locatorY);
 
-            var sensors6 = new System.Collections.Generic.List<Sensor>();
+            var accelOne = new System.Collections.Generic.List<Sensor>();
             // Here the group and its single sensor share the name "accelOne".
-            var sensorGroupaccelOne = new SensorGroup("accelOne", 2, sensors6);
-            sensorGroups.Add(sensorGroupaccelOne);
+            var accelOneGroup = new SensorGroup("accelOne", 2, accelOne);
+            sensorGroups.Add(accelOneGroup);
 
-            var sensor18 = new Sensor(0x2000000, "accelOne", null);
-            sensors6.Add(sensor18);
+            var accelOneSensor = new Sensor(0x2000000, "accelOne", null);
+            accelOne.Add(accelOneSensor);
 
-            var sensors7 = new System.Collections.Generic.List<Sensor>();
-            var sensorGroup6 = new SensorGroup("velocity", 2, sensors7);
-            sensorGroups.Add(sensorGroup6);
+            var velocity = new System.Collections.Generic.List<Sensor>();
+            var velocityGroup = new SensorGroup("velocity", 2, velocity);
+            sensorGroups.Add(velocityGroup);
 
             // The velocity components use the same 0.1 scale as the gyroscope. For example, a raw
             // -30 gives -3.0.
-            var sensor19 = new Sensor(0x1000000, "x", @"@var * 0.1");
-            sensors7.Add(sensor19);
+            var velocityX = new Sensor(0x1000000, "x", @"@var * 0.1");
+            velocity.Add(velocityX);
 
-            var sensor20 = new Sensor(0x800000, "y", @"@var * 0.1");
-            sensors7.Add(sensor20);
+            var velocityY = new Sensor(0x800000, "y", @"@var * 0.1");
+            velocity.Add(velocityY);
 
-            var sensors8 = new System.Collections.Generic.List<Sensor>();
-            var sensorGroup7 = new SensorGroup("speed", 2, sensors8);
-            sensorGroups.Add(sensorGroup7);
+            var speed = new System.Collections.Generic.List<Sensor>();
+            var speedGroup = new SensorGroup("speed", 2, speed);
+            sensorGroups.Add(speedGroup);
 
             // This is the last sensor, at 0x400000. A new sensor in a group numbered 2 needs a bit
             // not already used above.
-            var sensor21 = new Sensor(0x400000, "speed", null);
-            sensors8.Add(sensor21);
+            var speedSensor = new Sensor(0x400000, "speed", null);
+            speed.Add(speedSensor);
 
             // The sensor control is built only after every group and sensor has been added. It is
             // the last field the constructor assigns.

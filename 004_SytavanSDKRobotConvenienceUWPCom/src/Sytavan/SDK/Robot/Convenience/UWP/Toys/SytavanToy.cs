@@ -170,14 +170,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
                 // example, 262144 is 2^18, 131072 is 2^17 and 65536 is 2^16, so pitch, roll and
                 // yaw together give 458752. Changing a value to one already used in the same group
                 // number would make the two sensors impossible to select apart.
-                var sensor1 = new Sensor(262144u, "pitch", null);
-                sensors.Add(sensor1);
+                var pitch = new Sensor(262144u, "pitch", null);
+                sensors.Add(pitch);
 
-                var sensor2 = new Sensor(131072u, "roll", null);
-                sensors.Add(sensor2);
+                var roll = new Sensor(131072u, "roll", null);
+                sensors.Add(roll);
 
-                var sensor3 = new Sensor(65536u, "yaw", null);
-                sensors.Add(sensor3);
+                var yaw = new Sensor(65536u, "yaw", null);
+                sensors.Add(yaw);
             }
 
             {
@@ -193,14 +193,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
                 // The raw accelerometer sample is divided by 4096, so 4096 raw becomes 1.0 and
                 // -8192 raw becomes -2.0. The ".0" makes the division floating point when the
                 // expression is evaluated, so 2048 gives 0.5 rather than 0.
-                var sensor1 = new Sensor(32768u, "x", "@var / 4096.0");
-                sensors.Add(sensor1);
+                var accelerometerX = new Sensor(32768u, "x", "@var / 4096.0");
+                sensors.Add(accelerometerX);
 
-                var sensor2 = new Sensor(16384u, "y", "@var / 4096.0");
-                sensors.Add(sensor2);
+                var accelerometerY = new Sensor(16384u, "y", "@var / 4096.0");
+                sensors.Add(accelerometerY);
 
-                var sensor3 = new Sensor(8192u, "z", "@var / 4096.0");
-                sensors.Add(sensor3);
+                var accelerometerZ = new Sensor(8192u, "z", "@var / 4096.0");
+                sensors.Add(accelerometerZ);
             }
 
             {
@@ -215,14 +215,14 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
 
                 // The raw gyroscope sample is scaled by one tenth, so 125 raw becomes 12.5 and -30
                 // raw becomes -3.0.
-                var sensor1 = new Sensor(4096u, "x", "@var * 0.1");
-                sensors.Add(sensor1);
+                var gyroscopeX = new Sensor(4096u, "x", "@var * 0.1");
+                sensors.Add(gyroscopeX);
 
-                var sensor2 = new Sensor(2048u, "y", "@var * 0.1");
-                sensors.Add(sensor2);
+                var gyroscopeY = new Sensor(2048u, "y", "@var * 0.1");
+                sensors.Add(gyroscopeY);
 
-                var sensor3 = new Sensor(1024u, "z", "@var * 0.1");
-                sensors.Add(sensor3);
+                var gyroscopeZ = new Sensor(1024u, "z", "@var * 0.1");
+                sensors.Add(gyroscopeZ);
             }
 
             {
@@ -237,11 +237,11 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
 
                 // The back EMF sensors have no Conversion, so their raw values are passed on
                 // unscaled. The same holds for attitude, locator, accelOne and speed.
-                var sensor1 = new Sensor(64u, "left", null);
-                sensors.Add(sensor1);
+                var backEmfLeft = new Sensor(64u, "left", null);
+                sensors.Add(backEmfLeft);
 
-                var sensor2 = new Sensor(32u, "right", null);
-                sensors.Add(sensor2);
+                var backEmfRight = new Sensor(32u, "right", null);
+                sensors.Add(backEmfRight);
             }
 
             {
@@ -257,17 +257,17 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
                 // 2147483648 is 2^31, the top bit of a 32-bit mask. It needs the u suffix because
                 // it does not fit in an int. The quaternion sensors take the four highest bits,
                 // 2^31 down to 2^28.
-                var sensor1 = new Sensor(2147483648u, "x", "@var / 10000.0");
-                sensors.Add(sensor1);
+                var quaternionX = new Sensor(2147483648u, "x", "@var / 10000.0");
+                sensors.Add(quaternionX);
 
-                var sensor2 = new Sensor(1073741824u, "y", "@var / 10000.0");
-                sensors.Add(sensor2);
+                var quaternionY = new Sensor(1073741824u, "y", "@var / 10000.0");
+                sensors.Add(quaternionY);
 
-                var sensor3 = new Sensor(536870912u, "z", "@var / 10000.0");
-                sensors.Add(sensor3);
+                var quaternionZ = new Sensor(536870912u, "z", "@var / 10000.0");
+                sensors.Add(quaternionZ);
 
-                var sensor4 = new Sensor(268435456u, "w", "@var / 10000.0");
-                sensors.Add(sensor4);
+                var quaternionW = new Sensor(268435456u, "w", "@var / 10000.0");
+                sensors.Add(quaternionW);
             }
 
             {
@@ -282,11 +282,11 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
 
                 // The locator sensors take 2^27 and 2^26, directly below the quaternion bits, so
                 // the group 2 bits run without gaps from 2^31 down to 2^22.
-                var sensor1 = new Sensor(134217728u, "x", null);
-                sensors.Add(sensor1);
+                var locatorX = new Sensor(134217728u, "x", null);
+                sensors.Add(locatorX);
 
-                var sensor2 = new Sensor(67108864u, "y", null);
-                sensors.Add(sensor2);
+                var locatorY = new Sensor(67108864u, "y", null);
+                sensors.Add(locatorY);
             }
 
             {
@@ -300,8 +300,8 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
                 sensorGroups.Add(group);
 
                 // This group holds a single sensor whose name is the same as the group's name.
-                var sensor1 = new Sensor(33554432u, "accelOne", null);
-                sensors.Add(sensor1);
+                var accelOne = new Sensor(33554432u, "accelOne", null);
+                sensors.Add(accelOne);
             }
 
             {
@@ -316,11 +316,11 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
 
                 // Velocity is scaled by one tenth, the same as the gyroscope, so 37 raw becomes
                 // 3.7.
-                var sensor1 = new Sensor(16777216u, "x", "@var * 0.1");
-                sensors.Add(sensor1);
+                var velocityX = new Sensor(16777216u, "x", "@var * 0.1");
+                sensors.Add(velocityX);
 
-                var sensor2 = new Sensor(8388608u, "y", "@var * 0.1");
-                sensors.Add(sensor2);
+                var velocityY = new Sensor(8388608u, "y", "@var * 0.1");
+                sensors.Add(velocityY);
             }
 
             {
@@ -334,8 +334,8 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Toys
                 sensorGroups.Add(group);
 
                 // 4194304 is 2^22, the lowest bit used by any group number 2 sensor.
-                var sensor1 = new Sensor(4194304u, "speed", null);
-                sensors.Add(sensor1);
+                var speed = new Sensor(4194304u, "speed", null);
+                sensors.Add(speed);
             }
 
             // The sensor control is created last so that it receives every group built above.
