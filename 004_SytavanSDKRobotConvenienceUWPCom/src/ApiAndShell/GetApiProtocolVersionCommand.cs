@@ -89,15 +89,15 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.ApiAndShell
             int offset = 0; 
             // Byte 0 is the major revision, byte 1 the minor; 0x02 0x05 reads as version 2.5.
             List<byte> data0 = (new List<byte>(data)).GetRange(offset, 1);
-            Byte data0T = data0[0];
+            Byte majorRevision = data0[0];
             offset += 1;
             List<byte> data1 = (new List<byte>(data)).GetRange(offset, 1);
-            Byte data1T = data1[0];
+            Byte minorRevision = data1[0];
             offset += 1;
     
             var e = new GetApiProtocolVersionResponseEventArgs(new ResponseStatus(source), 
-                data0T, 
-                data1T);
+                majorRevision, 
+                minorRevision);
             (_toy as IOnGetApiProtocolVersionResponse)?.OnGetApiProtocolVersionResponse(e);
         }
         

@@ -77,7 +77,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.ApiAndShell
             
             int offset = 0; 
             List<byte> data0 = new List<byte>(data);
-            List<Byte> RepeatedData0 = new List<Byte>();
+            List<Byte> cids = new List<Byte>();
     
             // The 9999 cap is far above any single payload, so in practice dataLength ends the
             // loop.
@@ -89,13 +89,13 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.ApiAndShell
                     break;
                 }
                 List<byte> data0_0 = data0.GetRange(offset, 1);
-                Byte data0_0T = data0_0[0];
+                Byte cid = data0_0[0];
                 offset += 1;
-                RepeatedData0.Add(data0_0T);
+                cids.Add(cid);
             }
     
             var e = new GetSupportedCidsResponseEventArgs(new ResponseStatus(source), 
-                RepeatedData0.ToArray());
+                cids.ToArray());
             (_toy as IOnGetSupportedCidsResponse)?.OnGetSupportedCidsResponse(e);
         }
         

@@ -73,7 +73,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.ApiAndShell
             
             int offset = 0; 
             List<byte> data0 = new List<byte>(data);
-            List<Byte> RepeatedData0 = new List<Byte>();
+            List<Byte> dids = new List<Byte>();
     
             // Loop ends at dataLength; the 9999 cap only guards against a runaway length.
             for (int i = 0; i < 9999; i++)
@@ -83,13 +83,13 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.ApiAndShell
                     break;
                 }
                 List<byte> data0_0 = data0.GetRange(offset, 1);
-                Byte data0_0T = data0_0[0];
+                Byte did = data0_0[0];
                 offset += 1;
-                RepeatedData0.Add(data0_0T);
+                dids.Add(did);
             }
     
             var e = new GetSupportedDidsResponseEventArgs(new ResponseStatus(source), 
-                RepeatedData0.ToArray());
+                dids.ToArray());
             (_toy as IOnGetSupportedDidsResponse)?.OnGetSupportedDidsResponse(e);
         }
         

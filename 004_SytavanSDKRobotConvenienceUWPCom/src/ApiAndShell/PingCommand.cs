@@ -71,7 +71,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.ApiAndShell
             
             int offset = 0; 
             List<byte> data0 = new List<byte>(data);
-            List<Byte> RepeatedData0 = new List<Byte>();
+            List<Byte> echoedData = new List<Byte>();
     
             // At most 16 echoed bytes are kept, matching the send limit below.
             for (int i = 0; i < 16; i++)
@@ -82,13 +82,13 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.ApiAndShell
                     break;
                 }
                 List<byte> data0_0 = data0.GetRange(offset, 1);
-                Byte data0_0T = data0_0[0];
+                Byte echoedByte = data0_0[0];
                 offset += 1;
-                RepeatedData0.Add(data0_0T);
+                echoedData.Add(echoedByte);
             }
     
             var e = new PingResponseEventArgs(new ResponseStatus(source), 
-                RepeatedData0.ToArray());
+                echoedData.ToArray());
             (_toy as IOnPingResponse)?.OnPingResponse(e);
         }
         

@@ -76,11 +76,11 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Async
             List<byte> data0 = (new List<byte>(data)).GetRange(offset, 1);
             // The first byte is cast straight to PowerStates, so a value with no named member
             // still passes through as a raw number.
-            PowerStates data0T = (PowerStates)data0[0];
+            PowerStates powerState = (PowerStates)data0[0];
             offset += 1;
     
             var e = new BatteryStateChangedNotifyEventArgs(new ResponseStatus(source), 
-                data0T);
+                powerState);
             (_toy as IOnBatteryStateChangedNotify)?.OnBatteryStateChangedNotify(e);
         }
         

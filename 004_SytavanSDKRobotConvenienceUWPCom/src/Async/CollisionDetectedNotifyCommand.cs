@@ -171,50 +171,50 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Async
             // Fields arrive big-endian; reversing before BitConverter assumes a little-endian
             // host. Bytes 0x01 0x2C give 300.
             List<byte> data0 = (new List<byte>(data)).GetRange(offset, 2);data0.Reverse();
-            Int16 data0T = System.BitConverter.ToInt16(data0.ToArray(), 0);
+            Int16 accelerationX = System.BitConverter.ToInt16(data0.ToArray(), 0);
             offset += 2;
             List<byte> data1 = (new List<byte>(data)).GetRange(offset, 2);data1.Reverse();
-            Int16 data1T = System.BitConverter.ToInt16(data1.ToArray(), 0);
+            Int16 accelerationY = System.BitConverter.ToInt16(data1.ToArray(), 0);
             offset += 2;
             List<byte> data2 = (new List<byte>(data)).GetRange(offset, 2);data2.Reverse();
-            Int16 data2T = System.BitConverter.ToInt16(data2.ToArray(), 0);
+            Int16 accelerationZ = System.BitConverter.ToInt16(data2.ToArray(), 0);
             offset += 2;
             // Byte 6 is a bit field: bit 0 sets XAxis and bit 1 sets YAxis; the other bits are not
             // read.
             List<byte> data3 = (new List<byte>(data)).GetRange(offset, 1);
-            Byte data3I = data3[0];
-            Boolean data3T = (data3I & (0x01 << 0)) > 0;
-            Boolean data4T = (data3I & (0x01 << 1)) > 0;
+            Byte axisFlags = data3[0];
+            Boolean xAxis = (axisFlags & (0x01 << 0)) > 0;
+            Boolean yAxis = (axisFlags & (0x01 << 1)) > 0;
             offset += 1;
             // PowerX and PowerY are big-endian signed 16-bit values at offsets 7 and 9.
             List<byte> data5 = (new List<byte>(data)).GetRange(offset, 2);data5.Reverse();
-            Int16 data5T = System.BitConverter.ToInt16(data5.ToArray(), 0);
+            Int16 powerX = System.BitConverter.ToInt16(data5.ToArray(), 0);
             offset += 2;
             List<byte> data6 = (new List<byte>(data)).GetRange(offset, 2);data6.Reverse();
-            Int16 data6T = System.BitConverter.ToInt16(data6.ToArray(), 0);
+            Int16 powerY = System.BitConverter.ToInt16(data6.ToArray(), 0);
             offset += 2;
             // Speed is the single byte at offset 11.
             List<byte> data7 = (new List<byte>(data)).GetRange(offset, 1);
-            Byte data7T = data7[0];
+            Byte speed = data7[0];
             offset += 1;
             // Time is a big-endian unsigned 32-bit value at offsets 12 to 15; bytes 00 00 03 E8
             // give 1000.
             List<byte> data8 = (new List<byte>(data)).GetRange(offset, 4);data8.Reverse();
-            UInt32 data8T = System.BitConverter.ToUInt32(data8.ToArray(), 0);
+            UInt32 time = System.BitConverter.ToUInt32(data8.ToArray(), 0);
             // Offset ends at 16, the payload size this decoder needs; any trailing bytes are
             // ignored.
             offset += 4;
     
             var e = new CollisionDetectedNotifyEventArgs(new ResponseStatus(source), 
-                data0T, 
-                data1T, 
-                data2T, 
-                data3T, 
-                data4T, 
-                data5T, 
-                data6T, 
-                data7T, 
-                data8T);
+                accelerationX, 
+                accelerationY, 
+                accelerationZ, 
+                xAxis, 
+                yAxis, 
+                powerX, 
+                powerY, 
+                speed, 
+                time);
             (_toy as IOnCollisionDetectedNotify)?.OnCollisionDetectedNotify(e);
         }
         

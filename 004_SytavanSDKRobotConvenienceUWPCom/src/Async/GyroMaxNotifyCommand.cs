@@ -104,11 +104,11 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Async
             List<byte> data0 = (new List<byte>(data)).GetRange(offset, 1);
             // The byte is passed on undecoded; callers test bits themselves, e.g. 0x03 sets both
             // of the first two flags.
-            Byte data0T = data0[0];
+            Byte exceededLimits = data0[0];
             offset += 1;
     
             var e = new GyroMaxNotifyEventArgs(new ResponseStatus(source), 
-                data0T);
+                exceededLimits);
             (_toy as IOnGyroMaxNotify)?.OnGyroMaxNotify(e);
         }
         

@@ -75,7 +75,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Async
             
             int offset = 0; 
             List<byte> data0 = new List<byte>(data);
-            List<Int16> RepeatedData0 = new List<Int16>();
+            List<Int16> sensorData = new List<Int16>();
     
             // At most 255 values are read; anything past that is ignored.
             for (int i = 0; i < 255; i++)
@@ -88,13 +88,13 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Async
                 }
                 // Big-endian pair reversed for BitConverter; bytes 0xFF 0xFE give -2.
                 List<byte> data0_0 = data0.GetRange(offset, 2);data0_0.Reverse();
-                Int16 data0_0T = System.BitConverter.ToInt16(data0_0.ToArray(), 0);
+                Int16 sensorValue = System.BitConverter.ToInt16(data0_0.ToArray(), 0);
                 offset += 2;
-                RepeatedData0.Add(data0_0T);
+                sensorData.Add(sensorValue);
             }
     
             var e = new SensorStreamingDataNotifyEventArgs(new ResponseStatus(source), 
-                RepeatedData0.ToArray());
+                sensorData.ToArray());
             (_toy as IOnSensorStreamingDataNotify)?.OnSensorStreamingDataNotify(e);
         }
         

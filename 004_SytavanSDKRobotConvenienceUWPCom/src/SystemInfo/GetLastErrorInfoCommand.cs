@@ -41,10 +41,10 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.SystemInfo
                 if (currentPosition >= dataLength)
                     break;
 
-                byte msgBytes1 = dataList.GetRange(currentPosition, 1)[0];
+                byte byteValue = dataList.GetRange(currentPosition, 1)[0];
                 currentPosition += 1;
 
-                message.Add(msgBytes1);
+                message.Add(byteValue);
             }
 
             // The code is big-endian; 00 05 decodes to 5.
@@ -61,10 +61,10 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.SystemInfo
                 if (currentPosition >= dataLength)
                     break;
 
-                byte msgBytes1 = dataList.GetRange(currentPosition, 1)[0];
+                byte byteValue = dataList.GetRange(currentPosition, 1)[0];
                 currentPosition += 1;
 
-                userData.Add(msgBytes1);
+                userData.Add(byteValue);
             }
 
             // The message goes out as raw bytes; no text decoding is done here.

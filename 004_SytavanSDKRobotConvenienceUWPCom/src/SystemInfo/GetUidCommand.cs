@@ -31,7 +31,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.SystemInfo
             List<byte> listData = new List<byte>(data);
             var index = 0;
 
-            List<byte> uidByte = new List<byte>();
+            List<byte> uidBytes = new List<byte>();
             // Bytes are copied until dataLength is reached, capped at 9999; dataLength, not
             // data.Length, sets the end, so a dataLength larger than the array makes GetRange
             // throw.
@@ -39,15 +39,15 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.SystemInfo
             {
                 if (index >= dataLength) break;
 
-                var viList = listData.GetRange(index, 1)[0];
+                var uidByte = listData.GetRange(index, 1)[0];
                 index += 1;
 
-                uidByte.Add(viList);
+                uidBytes.Add(uidByte);
             }
 
             var getUidResponseEventArgs = new GetUidResponseEventArgs(
                 new ResponseStatus(source),
-                uidByte.ToArray());
+                uidBytes.ToArray());
             
             // Toys lacking the callback interface drop the id.
             if (_toy is IOnGetUidResponse)
