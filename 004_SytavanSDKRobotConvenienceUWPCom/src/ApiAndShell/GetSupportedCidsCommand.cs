@@ -129,7 +129,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.ApiAndShell
         {
             List<byte> sendList = new List<byte>();
             // The payload is the one device byte being queried.
-            sendList.Add((byte)did);
+            sendList.Add(did);
         
             _toy.SendApiCommand(16, 6, sendList.ToArray(), targetId);
         }
@@ -155,7 +155,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.ApiAndShell
         private async Task GetSupportedCidsInternalAsync(Byte did, byte targetId)
         {
             List<byte> sendList = new List<byte>();
-            sendList.Add((byte)did);
+            sendList.Add(did);
         
             await _toy.SendApiCommandAsync(16, 6, sendList.ToArray(), targetId);
         }

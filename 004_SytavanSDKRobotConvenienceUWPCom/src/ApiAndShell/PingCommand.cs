@@ -130,7 +130,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.ApiAndShell
             // Input longer than 16 bytes is cut silently to the first 16; a null array throws.
             for (int i = 0; i < data.Length && i < 16; i++)
             {
-                sendList.Add((byte)data[i]);
+                sendList.Add(data[i]);
             }
         
             _toy.SendApiCommand(16, 0, sendList.ToArray(), targetId);
@@ -166,7 +166,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.ApiAndShell
             // Same 16-byte cut as the synchronous path; both must send identical payloads.
             for (int i = 0; i < data.Length && i < 16; i++)
             {
-                sendList.Add((byte)data[i]);
+                sendList.Add(data[i]);
             }
         
             await _toy.SendApiCommandAsync(16, 0, sendList.ToArray(), targetId);

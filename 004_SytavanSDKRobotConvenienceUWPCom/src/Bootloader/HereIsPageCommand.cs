@@ -91,7 +91,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Bootloader
             List<byte> sendList = new List<byte>();
             for (int i = 0; i < data.Length; i++)
             {
-                sendList.Add((byte)data[i]);
+                sendList.Add(data[i]);
             }
         
             // The whole page goes out as one payload, so its size is whatever the caller passed.
@@ -121,7 +121,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Bootloader
             List<byte> sendList = new List<byte>();
             for (int i = 0; i < data.Length; i++)
             {
-                sendList.Add((byte)data[i]);
+                sendList.Add(data[i]);
             }
         
             await _toy.SendApiCommandAsync(1, 3, sendList.ToArray(), targetId);

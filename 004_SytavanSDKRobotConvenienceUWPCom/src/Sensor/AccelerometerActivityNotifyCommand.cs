@@ -17,8 +17,8 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
       _toy = toy;
       // Registering in the constructor means notifications are routed to this object as soon as it
       // exists, keyed by the sensor device id and this command id.
-      _toy.RegisterApiResponseHandler((byte)SytavanApi.DeviceIds.Sensor,
-				(byte)SytavanApi.CommandIds.Sensor.AccelerometerActivityNotify, this);
+      _toy.RegisterApiResponseHandler(SytavanApi.DeviceIds.Sensor,
+				SytavanApi.CommandIds.Sensor.AccelerometerActivityNotify, this);
     }
 
     void IApiResponseHandler.HandleApiReponse(byte[] data, UInt32 dataLength, byte source)

@@ -17,8 +17,8 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
     {
       _toy = toy;
       // This registration lets the response to the clear command reach the toy's observer.
-      _toy.RegisterApiResponseHandler((byte)SytavanApi.DeviceIds.Sensor,
-				(byte)SytavanApi.CommandIds.Sensor.ClearStreamingService, this);
+      _toy.RegisterApiResponseHandler(SytavanApi.DeviceIds.Sensor,
+				SytavanApi.CommandIds.Sensor.ClearStreamingService, this);
     }
 
     void IApiResponseHandler.HandleApiReponse(byte[] data, UInt32 dataLength, byte source)
@@ -65,7 +65,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
     private void ClearStreamingServiceInternal(byte targetId)
     {
       // The payload is null because the clear command carries no parameters.
-      _toy.SendApiCommand((byte)SytavanApi.DeviceIds.Sensor, (byte)SytavanApi.CommandIds.Sensor.ClearStreamingService, null, targetId);
+      _toy.SendApiCommand(SytavanApi.DeviceIds.Sensor, SytavanApi.CommandIds.Sensor.ClearStreamingService, null, targetId);
     }
 
     /// <summary>
@@ -94,7 +94,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
     {
       // As in the synchronous path, a null payload is sent; the awaited task covers the send call
       // only.
-      await _toy.SendApiCommandAsync((byte)SytavanApi.DeviceIds.Sensor, (byte)SytavanApi.CommandIds.Sensor.ClearStreamingService, null, targetId);
+      await _toy.SendApiCommandAsync(SytavanApi.DeviceIds.Sensor, SytavanApi.CommandIds.Sensor.ClearStreamingService, null, targetId);
     }
   }
 }

@@ -16,8 +16,8 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
     internal CollisionDetectedNotifyCommand(Toy toy)
     {
       _toy = toy;
-      _toy.RegisterApiResponseHandler((byte)SytavanApi.DeviceIds.Sensor,
-				(byte)SytavanApi.CommandIds.Sensor.CollisionDetectedNotify, this);
+      _toy.RegisterApiResponseHandler(SytavanApi.DeviceIds.Sensor,
+				SytavanApi.CommandIds.Sensor.CollisionDetectedNotify, this);
     }
 
     void IApiResponseHandler.HandleApiReponse(byte[] data, UInt32 dataLength, byte source)

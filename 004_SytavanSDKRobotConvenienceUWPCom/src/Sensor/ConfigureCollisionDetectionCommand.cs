@@ -19,8 +19,8 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
     {
       _toy = toy;
       // The response to the configure command is routed back through this handler.
-      _toy.RegisterApiResponseHandler((byte)SytavanApi.DeviceIds.Sensor,
-				(byte)SytavanApi.CommandIds.Sensor.ConfigureCollisionDetection, this);
+      _toy.RegisterApiResponseHandler(SytavanApi.DeviceIds.Sensor,
+				SytavanApi.CommandIds.Sensor.ConfigureCollisionDetection, this);
     }
 
     void IApiResponseHandler.HandleApiReponse(byte[] data, UInt32 dataLength, byte source)
@@ -87,7 +87,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
 
       // Every byte is passed through unchanged, so the valid range of each value is whatever the
       // device accepts.
-      _toy.SendApiCommand((byte)SytavanApi.DeviceIds.Sensor, (byte)SytavanApi.CommandIds.Sensor.ConfigureCollisionDetection,
+      _toy.SendApiCommand(SytavanApi.DeviceIds.Sensor, SytavanApi.CommandIds.Sensor.ConfigureCollisionDetection,
 				payload.ToArray(), targetId);
     }
 
@@ -132,7 +132,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
 
       // Awaiting this covers the send call only; the response arrives later through
       // HandleApiReponse.
-      await _toy.SendApiCommandAsync((byte)SytavanApi.DeviceIds.Sensor, (byte)SytavanApi.CommandIds.Sensor.ConfigureCollisionDetection,
+      await _toy.SendApiCommandAsync(SytavanApi.DeviceIds.Sensor, SytavanApi.CommandIds.Sensor.ConfigureCollisionDetection,
 				payload.ToArray(), targetId);
     }
   }

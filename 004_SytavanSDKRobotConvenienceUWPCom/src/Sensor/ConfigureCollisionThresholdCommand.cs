@@ -18,7 +18,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
     {
       _toy = toy;
       // The response status is routed here and then to the toy's threshold observer.
-      _toy.RegisterApiResponseHandler((byte)SytavanApi.DeviceIds.Sensor, (byte)SytavanApi.CommandIds.Sensor.ConfigureCollisionThreshold, this);
+      _toy.RegisterApiResponseHandler(SytavanApi.DeviceIds.Sensor, SytavanApi.CommandIds.Sensor.ConfigureCollisionThreshold, this);
     }
 
     void IApiResponseHandler.HandleApiReponse(byte[] data, UInt32 dataLength, byte source)
@@ -73,7 +73,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
       payload.Add(thresholdvalue);
 
       // The values are sent unchecked, so the device alone decides what range is valid.
-      _toy.SendApiCommand((byte)SytavanApi.DeviceIds.Sensor, (byte)SytavanApi.CommandIds.Sensor.ConfigureCollisionThreshold, payload.ToArray(), targetId);
+      _toy.SendApiCommand(SytavanApi.DeviceIds.Sensor, SytavanApi.CommandIds.Sensor.ConfigureCollisionThreshold, payload.ToArray(), targetId);
     }
 
     /// <summary>
@@ -110,7 +110,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
       payload.Add(thresholdvalue);
 
       // The task covers sending only, and the response is delivered through the handler.
-      await _toy.SendApiCommandAsync((byte)SytavanApi.DeviceIds.Sensor, (byte)SytavanApi.CommandIds.Sensor.ConfigureCollisionThreshold, payload.ToArray(), targetId);
+      await _toy.SendApiCommandAsync(SytavanApi.DeviceIds.Sensor, SytavanApi.CommandIds.Sensor.ConfigureCollisionThreshold, payload.ToArray(), targetId);
     }
   }
 }

@@ -18,8 +18,8 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
     {
       _toy = toy;
       // Responses for this command id come back through this object.
-      _toy.RegisterApiResponseHandler((byte)SytavanApi.DeviceIds.Sensor,
-				(byte)SytavanApi.CommandIds.Sensor.ConfigureSensitivityBasedCollisionDetection, this);
+      _toy.RegisterApiResponseHandler(SytavanApi.DeviceIds.Sensor,
+				SytavanApi.CommandIds.Sensor.ConfigureSensitivityBasedCollisionDetection, this);
     }
 
     void IApiResponseHandler.HandleApiReponse(byte[] data, UInt32 dataLength, byte source)
@@ -83,7 +83,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
 			Array.Reverse(uiBytes);
 			payload.AddRange(uiBytes);
 
-      _toy.SendApiCommand((byte)SytavanApi.DeviceIds.Sensor, (byte)SytavanApi.CommandIds.Sensor.ConfigureSensitivityBasedCollisionDetection,
+      _toy.SendApiCommand(SytavanApi.DeviceIds.Sensor, SytavanApi.CommandIds.Sensor.ConfigureSensitivityBasedCollisionDetection,
 				payload.ToArray(), targetId);
     }
 
@@ -123,7 +123,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
       Array.Reverse(uiBytes);
       payload.AddRange(uiBytes);
 
-      await _toy.SendApiCommandAsync((byte)SytavanApi.DeviceIds.Sensor, (byte)SytavanApi.CommandIds.Sensor.ConfigureSensitivityBasedCollisionDetection,
+      await _toy.SendApiCommandAsync(SytavanApi.DeviceIds.Sensor, SytavanApi.CommandIds.Sensor.ConfigureSensitivityBasedCollisionDetection,
         payload.ToArray(), targetId);
     }
   }

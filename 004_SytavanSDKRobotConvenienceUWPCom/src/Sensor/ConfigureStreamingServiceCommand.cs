@@ -18,8 +18,8 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
     {
       _toy = toy;
       // The response to the streaming configuration is routed back through this handler.
-      _toy.RegisterApiResponseHandler((byte)SytavanApi.DeviceIds.Sensor,
-				(byte)SytavanApi.CommandIds.Sensor.ConfigureStreamingService, this);
+      _toy.RegisterApiResponseHandler(SytavanApi.DeviceIds.Sensor,
+				SytavanApi.CommandIds.Sensor.ConfigureStreamingService, this);
     }
 
     void IApiResponseHandler.HandleApiReponse(byte[] data, UInt32 dataLength, byte source)
@@ -76,7 +76,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
         payload.Add(configuration[i]);
       }
 
-      _toy.SendApiCommand((byte)SytavanApi.DeviceIds.Sensor, (byte)SytavanApi.CommandIds.Sensor.ConfigureStreamingService, payload.ToArray(), targetId);
+      _toy.SendApiCommand(SytavanApi.DeviceIds.Sensor, SytavanApi.CommandIds.Sensor.ConfigureStreamingService, payload.ToArray(), targetId);
     }
 
     /// <summary>
@@ -112,7 +112,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
         payload.Add(configuration[i]);
       }
 
-      await _toy.SendApiCommandAsync((byte)SytavanApi.DeviceIds.Sensor, (byte)SytavanApi.CommandIds.Sensor.ConfigureStreamingService, payload.ToArray(), targetId);
+      await _toy.SendApiCommandAsync(SytavanApi.DeviceIds.Sensor, SytavanApi.CommandIds.Sensor.ConfigureStreamingService, payload.ToArray(), targetId);
     }
   }
 }

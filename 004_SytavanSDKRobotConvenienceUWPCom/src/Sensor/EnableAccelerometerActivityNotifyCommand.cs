@@ -18,8 +18,8 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
     {
       _toy = toy;
       // The acknowledgement for enable or disable requests comes back through this handler.
-      _toy.RegisterApiResponseHandler((byte)SytavanApi.DeviceIds.Sensor,
-				(byte)SytavanApi.CommandIds.Sensor.EnableAccelerometerActivityNotify, this);
+      _toy.RegisterApiResponseHandler(SytavanApi.DeviceIds.Sensor,
+				SytavanApi.CommandIds.Sensor.EnableAccelerometerActivityNotify, this);
     }
 
     void IApiResponseHandler.HandleApiReponse(byte[] data, UInt32 dataLength, byte source)
@@ -73,7 +73,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
 
       // Activity notifications themselves arrive through the separate notify handler, not through
       // this command's response.
-      _toy.SendApiCommand((byte)SytavanApi.DeviceIds.Sensor, (byte)SytavanApi.CommandIds.Sensor.EnableAccelerometerActivityNotify,
+      _toy.SendApiCommand(SytavanApi.DeviceIds.Sensor, SytavanApi.CommandIds.Sensor.EnableAccelerometerActivityNotify,
 				payload.ToArray(), targetId);
     }
 
@@ -109,7 +109,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
       payload.Add((byte)(isEnabled ? 1 : 0));
 
       // The task covers sending only, and the acknowledgement is delivered through the handler.
-      await _toy.SendApiCommandAsync((byte)SytavanApi.DeviceIds.Sensor, (byte)SytavanApi.CommandIds.Sensor.EnableAccelerometerActivityNotify,
+      await _toy.SendApiCommandAsync(SytavanApi.DeviceIds.Sensor, SytavanApi.CommandIds.Sensor.EnableAccelerometerActivityNotify,
 				payload.ToArray(), targetId);
     }
   }

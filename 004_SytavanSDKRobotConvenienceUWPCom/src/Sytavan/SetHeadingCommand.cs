@@ -24,7 +24,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan
         internal SetHeadingCommand(Toy toy)
         {
             _toy = toy;
-            _toy.RegisterApiResponseHandler((byte)DidValues.SytavanBasic, (byte)BasicCidValues.SetRotationYawAngle, this);
+            _toy.RegisterApiResponseHandler(DidValues.SytavanBasic, BasicCidValues.SetRotationYawAngle, this);
         }
         #endregion
 
@@ -81,7 +81,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan
             Array.Reverse(headingBytes);
             commandData.AddRange(headingBytes);
 
-            _toy.SendApiCommand((byte)DidValues.SytavanBasic, (byte)BasicCidValues.SetRotationYawAngle, commandData.ToArray(), targetId);
+            _toy.SendApiCommand(DidValues.SytavanBasic, BasicCidValues.SetRotationYawAngle, commandData.ToArray(), targetId);
         }
         #endregion
 
@@ -111,7 +111,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan
             Array.Reverse(headingBytes);
             commandData.AddRange(headingBytes);
 
-            await _toy.SendApiCommandAsync((byte)DidValues.SytavanBasic, (byte)BasicCidValues.SetRotationYawAngle, commandData.ToArray(), targetId);
+            await _toy.SendApiCommandAsync(DidValues.SytavanBasic, BasicCidValues.SetRotationYawAngle, commandData.ToArray(), targetId);
         }
         #endregion
 

@@ -21,7 +21,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan
             _toy = toy;
             // Registration at construction ties acknowledgements for the SetMainLed id to this
             // instance.
-            _toy.RegisterApiResponseHandler((byte)DidValues.SytavanBasic, (byte)BasicCidValues.SetMainLed, this);
+            _toy.RegisterApiResponseHandler(DidValues.SytavanBasic, BasicCidValues.SetMainLed, this);
         }
         #endregion
 
@@ -72,7 +72,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan
             commandData.Add(green);
             commandData.Add(blue);
 
-            _toy.SendApiCommand((byte)DidValues.SytavanBasic, (byte)BasicCidValues.SetMainLed, commandData.ToArray(), targetId);
+            _toy.SendApiCommand(DidValues.SytavanBasic, BasicCidValues.SetMainLed, commandData.ToArray(), targetId);
         }
         #endregion
 
@@ -101,7 +101,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan
             commandData.Add(green);
             commandData.Add(blue);
 
-            await _toy.SendApiCommandAsync((byte)DidValues.SytavanBasic, (byte)BasicCidValues.SetMainLed, commandData.ToArray(), targetId);
+            await _toy.SendApiCommandAsync(DidValues.SytavanBasic, BasicCidValues.SetMainLed, commandData.ToArray(), targetId);
         }
         #endregion
 

@@ -21,7 +21,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan
         {
             _toy = toy;
             // Acknowledgements for SetMotionTimeout are routed here from construction onward.
-            _toy.RegisterApiResponseHandler((byte)DidValues.SytavanBasic, (byte)BasicCidValues.SetMotionTimeout, this);
+            _toy.RegisterApiResponseHandler(DidValues.SytavanBasic, BasicCidValues.SetMotionTimeout, this);
         }
         #endregion
 
@@ -72,7 +72,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan
             Array.Reverse(timeoutBytes);
             commandData.AddRange(timeoutBytes);
 
-            _toy.SendApiCommand((byte)DidValues.SytavanBasic, (byte)BasicCidValues.SetMotionTimeout, commandData.ToArray(), targetId);
+            _toy.SendApiCommand(DidValues.SytavanBasic, BasicCidValues.SetMotionTimeout, commandData.ToArray(), targetId);
         }
         #endregion
 
@@ -101,7 +101,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan
             Array.Reverse(timeoutBytes);
             commandData.AddRange(timeoutBytes);
 
-            await _toy.SendApiCommandAsync((byte)DidValues.SytavanBasic, (byte)BasicCidValues.SetMotionTimeout, commandData.ToArray(), targetId);
+            await _toy.SendApiCommandAsync(DidValues.SytavanBasic, BasicCidValues.SetMotionTimeout, commandData.ToArray(), targetId);
         }
         #endregion
 

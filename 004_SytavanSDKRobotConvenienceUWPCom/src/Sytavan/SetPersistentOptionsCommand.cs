@@ -22,7 +22,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan
             _toy = toy;
             // This registers for SetOptionFlags, while the temporary options command registers for
             // SetTemporaryOptionFlags, so each class receives only its own acknowledgements.
-            _toy.RegisterApiResponseHandler((byte)DidValues.SytavanBasic, (byte)BasicCidValues.SetOptionFlags, this);
+            _toy.RegisterApiResponseHandler(DidValues.SytavanBasic, BasicCidValues.SetOptionFlags, this);
         }
         #endregion
 
@@ -87,7 +87,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan
             Array.Reverse(bitsBytes);
             commandData.AddRange(bitsBytes);
 
-            _toy.SendApiCommand((byte)DidValues.SytavanBasic, (byte)BasicCidValues.SetOptionFlags, commandData.ToArray(), targetId);
+            _toy.SendApiCommand(DidValues.SytavanBasic, BasicCidValues.SetOptionFlags, commandData.ToArray(), targetId);
         }
         #endregion
 
@@ -126,7 +126,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan
             Array.Reverse(bitsBytes);
             commandData.AddRange(bitsBytes);
 
-            await _toy.SendApiCommandAsync((byte)DidValues.SytavanBasic, (byte)BasicCidValues.SetOptionFlags, commandData.ToArray(), targetId);
+            await _toy.SendApiCommandAsync(DidValues.SytavanBasic, BasicCidValues.SetOptionFlags, commandData.ToArray(), targetId);
         }
         #endregion
 

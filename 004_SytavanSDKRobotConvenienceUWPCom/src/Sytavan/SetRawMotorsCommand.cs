@@ -20,7 +20,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan
         {
             _toy = toy;
             // Acknowledgements for SetRawMotorValues are routed here from construction onward.
-            _toy.RegisterApiResponseHandler((byte)DidValues.SytavanBasic, (byte)BasicCidValues.SetRawMotorValues, this);
+            _toy.RegisterApiResponseHandler(DidValues.SytavanBasic, BasicCidValues.SetRawMotorValues, this);
         }
         #endregion
 
@@ -72,7 +72,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan
             commandData.Add((byte)rightMode);
             commandData.Add(rightSpeed);
 
-            _toy.SendApiCommand((byte)DidValues.SytavanBasic, (byte)BasicCidValues.SetRawMotorValues, commandData.ToArray(), targetId);
+            _toy.SendApiCommand(DidValues.SytavanBasic, BasicCidValues.SetRawMotorValues, commandData.ToArray(), targetId);
         }
         #endregion
 
@@ -102,7 +102,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan
             commandData.Add((byte)rightMode);
             commandData.Add(rightSpeed);
 
-            await _toy.SendApiCommandAsync((byte)DidValues.SytavanBasic, (byte)BasicCidValues.SetRawMotorValues, commandData.ToArray(), targetId);
+            await _toy.SendApiCommandAsync(DidValues.SytavanBasic, BasicCidValues.SetRawMotorValues, commandData.ToArray(), targetId);
         }
         #endregion
 

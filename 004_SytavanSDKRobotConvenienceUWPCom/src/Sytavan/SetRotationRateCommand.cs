@@ -21,7 +21,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan
         {
             _toy = toy;
             // Acknowledgements for SetRotationRate are routed here from construction onward.
-            _toy.RegisterApiResponseHandler((byte)DidValues.SytavanBasic, (byte)BasicCidValues.SetRotationRate, this);
+            _toy.RegisterApiResponseHandler(DidValues.SytavanBasic, BasicCidValues.SetRotationRate, this);
         }
         #endregion
 
@@ -70,7 +70,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan
             // passes through as is.
             commandData.Add(rotationRate);
 
-            _toy.SendApiCommand((byte)DidValues.SytavanBasic, (byte)BasicCidValues.SetRotationRate, commandData.ToArray(), targetId);
+            _toy.SendApiCommand(DidValues.SytavanBasic, BasicCidValues.SetRotationRate, commandData.ToArray(), targetId);
         }
         #endregion
 
@@ -96,7 +96,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan
 
             commandData.Add(rotationRate);
 
-            await _toy.SendApiCommandAsync((byte)DidValues.SytavanBasic, (byte)BasicCidValues.SetRotationRate, commandData.ToArray(), targetId);
+            await _toy.SendApiCommandAsync(DidValues.SytavanBasic, BasicCidValues.SetRotationRate, commandData.ToArray(), targetId);
         }
         #endregion
 

@@ -20,7 +20,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan
         {
             _toy = toy;
             // Acknowledgements for SetStabilization are routed here from construction onward.
-            _toy.RegisterApiResponseHandler((byte)DidValues.SytavanBasic, (byte)BasicCidValues.SetStabilization, this);
+            _toy.RegisterApiResponseHandler(DidValues.SytavanBasic, BasicCidValues.SetStabilization, this);
         }
         #endregion
 
@@ -68,7 +68,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan
             // The flag is sent as one byte: 0x01 when enabled and 0x00 when disabled.
             commandData.Add((byte)((isEnabled) ? 0x01 : 0x00));
 
-            _toy.SendApiCommand((byte)DidValues.SytavanBasic, (byte)BasicCidValues.SetStabilization, commandData.ToArray(), targetId);
+            _toy.SendApiCommand(DidValues.SytavanBasic, BasicCidValues.SetStabilization, commandData.ToArray(), targetId);
         }
         #endregion
 
@@ -94,7 +94,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan
 
             commandData.Add((byte)((isEnabled) ? 0x01 : 0x00));
 
-            await _toy.SendApiCommandAsync((byte)DidValues.SytavanBasic, (byte)BasicCidValues.SetStabilization, commandData.ToArray(), targetId);
+            await _toy.SendApiCommandAsync(DidValues.SytavanBasic, BasicCidValues.SetStabilization, commandData.ToArray(), targetId);
         }
         #endregion
 

@@ -22,7 +22,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan
             _toy = toy;
             // This registers for SetTemporaryOptionFlags, apart from the persistent options id, so
             // each class receives only its own acknowledgements.
-            _toy.RegisterApiResponseHandler((byte)DidValues.SytavanBasic, (byte)BasicCidValues.SetTemporaryOptionFlags, this);
+            _toy.RegisterApiResponseHandler(DidValues.SytavanBasic, BasicCidValues.SetTemporaryOptionFlags, this);
         }
         #endregion
 
@@ -84,7 +84,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan
             Array.Reverse(bitsBytes);
             commandData.AddRange(bitsBytes);
 
-            _toy.SendApiCommand((byte)DidValues.SytavanBasic, (byte)BasicCidValues.SetTemporaryOptionFlags, commandData.ToArray(), targetId);
+            _toy.SendApiCommand(DidValues.SytavanBasic, BasicCidValues.SetTemporaryOptionFlags, commandData.ToArray(), targetId);
         }
         #endregion
 
@@ -122,7 +122,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan
             Array.Reverse(bitsBytes);
             commandData.AddRange(bitsBytes);
 
-            await _toy.SendApiCommandAsync((byte)DidValues.SytavanBasic, (byte)BasicCidValues.SetTemporaryOptionFlags, commandData.ToArray(), targetId);
+            await _toy.SendApiCommandAsync(DidValues.SytavanBasic, BasicCidValues.SetTemporaryOptionFlags, commandData.ToArray(), targetId);
         }
         #endregion
 
