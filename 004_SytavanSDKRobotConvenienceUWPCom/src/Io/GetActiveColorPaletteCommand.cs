@@ -70,8 +70,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 		{
 			
 			// The request carries no payload, so null is passed instead of an empty array.
-			var apiPayload =  (byte[])null; 
-			_toy.SendApiCommand( 0x1a, 0x44, apiPayload, targetId);
+			_toy.SendApiCommand( 0x1a, 0x44, null, targetId);
 		}
 
 		
@@ -89,8 +88,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 		private async Task GetActiveColorPaletteInternalAsync(byte targetId)
 		{
 			
-			var apiPayload = (byte[])null; 
-			await _toy.SendApiCommandAsync( 0x1a, 0x44, apiPayload, targetId);
+			await _toy.SendApiCommandAsync( 0x1a, 0x44, null, targetId);
 		}
 	}
 }

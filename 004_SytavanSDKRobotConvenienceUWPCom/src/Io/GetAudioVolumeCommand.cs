@@ -61,8 +61,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 		{
 			
 			// The request carries no payload.
-			var apiPayload =  (byte[])null; 
-			_toy.SendApiCommand( 0x1a, 0x9, apiPayload, targetId);
+			_toy.SendApiCommand( 0x1a, 0x9, null, targetId);
 		}
 
 		
@@ -80,8 +79,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 		private async Task GetAudioVolumeInternalAsync(byte targetId)
 		{
 			
-			var apiPayload = (byte[])null; 
-			await _toy.SendApiCommandAsync( 0x1a, 0x9, apiPayload, targetId);
+			await _toy.SendApiCommandAsync( 0x1a, 0x9, null, targetId);
 		}
 	}
 }

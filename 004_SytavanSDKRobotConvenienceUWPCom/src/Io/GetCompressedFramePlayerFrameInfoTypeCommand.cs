@@ -62,8 +62,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 		{
 			
 			// The request carries no payload.
-			var apiPayload =  (byte[])null; 
-			_toy.SendApiCommand( 0x1a, 0x4c, apiPayload, targetId);
+			_toy.SendApiCommand( 0x1a, 0x4c, null, targetId);
 		}
 
 		
@@ -81,8 +80,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 		private async Task GetCompressedFramePlayerFrameInfoTypeInternalAsync(byte targetId)
 		{
 			
-			var apiPayload = (byte[])null; 
-			await _toy.SendApiCommandAsync( 0x1a, 0x4c, apiPayload, targetId);
+			await _toy.SendApiCommandAsync( 0x1a, 0x4c, null, targetId);
 		}
 	}
 }

@@ -73,8 +73,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 		{
 			
 			// The request carries no payload.
-			var apiPayload =  (byte[])null; 
-			_toy.SendApiCommand( 0x1a, 0x34, apiPayload, targetId);
+			_toy.SendApiCommand( 0x1a, 0x34, null, targetId);
 		}
 
 		
@@ -92,8 +91,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 		private async Task GetCompressedFramePlayerListOfFramesInternalAsync(byte targetId)
 		{
 			
-			var apiPayload = (byte[])null; 
-			await _toy.SendApiCommandAsync( 0x1a, 0x34, apiPayload, targetId);
+			await _toy.SendApiCommandAsync( 0x1a, 0x34, null, targetId);
 		}
 	}
 }

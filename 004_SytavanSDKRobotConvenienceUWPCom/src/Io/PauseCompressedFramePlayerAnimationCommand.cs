@@ -51,8 +51,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 		{
 			
 			// The request carries no payload.
-			var apiPayload =  (byte[])null; 
-			_toy.SendApiCommand( 0x1a, 0x36, apiPayload, targetId);
+			_toy.SendApiCommand( 0x1a, 0x36, null, targetId);
 		}
 
 		
@@ -70,8 +69,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 		private async Task PauseCompressedFramePlayerAnimationInternalAsync(byte targetId)
 		{
 			
-			var apiPayload = (byte[])null; 
-			await _toy.SendApiCommandAsync( 0x1a, 0x36, apiPayload, targetId);
+			await _toy.SendApiCommandAsync( 0x1a, 0x36, null, targetId);
 		}
 	}
 }

@@ -100,8 +100,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Sistrs
                 }
             }
 
-            var parsedSistr = new ParsedSistr(type, name, dataDictionary);
-            return parsedSistr;
+            return new ParsedSistr(type, name, dataDictionary);
         }
 
         private static string MakeSistr(char type, string name, string args)
