@@ -19,7 +19,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 			_toy = toy;
 			// Registering in the constructor ties replies for device 0x1a, command 0x44 to this
 			// instance, so the constructor must run before any request is sent.
-			_toy.RegisterApiResponseHandler(0x1a, 0x44, this);
+			_toy.RegisterApiResponseHandler(DeviceId.Io, 0x44, this);
 		}
 
 		void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source)
@@ -70,7 +70,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 		{
 			
 			// The request carries no payload, so null is passed instead of an empty array.
-			_toy.SendApiCommand( 0x1a, 0x44, null, targetId);
+			_toy.SendApiCommand( DeviceId.Io, 0x44, null, targetId);
 		}
 
 		
@@ -88,7 +88,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 		private async Task GetActiveColorPaletteInternalAsync(byte targetId)
 		{
 			
-			await _toy.SendApiCommandAsync( 0x1a, 0x44, null, targetId);
+			await _toy.SendApiCommandAsync( DeviceId.Io, 0x44, null, targetId);
 		}
 	}
 }

@@ -17,7 +17,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 		{
 			_toy = toy;
 			// Replies for device 0x1a, command 0x9 are routed here once the constructor has run.
-			_toy.RegisterApiResponseHandler(0x1a, 0x9, this);
+			_toy.RegisterApiResponseHandler(DeviceId.Io, 0x9, this);
 		}
 
 		void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source)
@@ -61,7 +61,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 		{
 			
 			// The request carries no payload.
-			_toy.SendApiCommand( 0x1a, 0x9, null, targetId);
+			_toy.SendApiCommand( DeviceId.Io, 0x9, null, targetId);
 		}
 
 		
@@ -79,7 +79,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 		private async Task GetAudioVolumeInternalAsync(byte targetId)
 		{
 			
-			await _toy.SendApiCommandAsync( 0x1a, 0x9, null, targetId);
+			await _toy.SendApiCommandAsync( DeviceId.Io, 0x9, null, targetId);
 		}
 	}
 }

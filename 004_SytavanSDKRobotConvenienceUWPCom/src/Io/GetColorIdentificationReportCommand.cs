@@ -18,7 +18,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 		{
 			_toy = toy;
 			// Replies for device 0x1a, command 0x46 are routed here once the constructor has run.
-			_toy.RegisterApiResponseHandler(0x1a, 0x46, this);
+			_toy.RegisterApiResponseHandler(DeviceId.Io, 0x46, this);
 		}
 
 		void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source)
@@ -74,7 +74,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 						apiPayload.Add(green);
 						apiPayload.Add(blue);
 						apiPayload.Add(confidenceThreshold);
-			_toy.SendApiCommand( 0x1a, 0x46, apiPayload.ToArray(), targetId);
+			_toy.SendApiCommand( DeviceId.Io, 0x46, apiPayload.ToArray(), targetId);
 		}
 
 		
@@ -98,7 +98,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 						apiPayload.Add(green);
 						apiPayload.Add(blue);
 						apiPayload.Add(confidenceThreshold);
-			await _toy.SendApiCommandAsync( 0x1a, 0x46, apiPayload.ToArray(), targetId);
+			await _toy.SendApiCommandAsync( DeviceId.Io, 0x46, apiPayload.ToArray(), targetId);
 		}
 	}
 }

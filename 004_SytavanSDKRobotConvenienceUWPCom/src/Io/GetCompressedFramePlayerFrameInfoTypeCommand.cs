@@ -17,7 +17,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 		{
 			_toy = toy;
 			// Replies for device 0x1a, command 0x4c are routed here once the constructor has run.
-			_toy.RegisterApiResponseHandler(0x1a, 0x4c, this);
+			_toy.RegisterApiResponseHandler(DeviceId.Io, 0x4c, this);
 		}
 
 		void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source)
@@ -62,7 +62,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 		{
 			
 			// The request carries no payload.
-			_toy.SendApiCommand( 0x1a, 0x4c, null, targetId);
+			_toy.SendApiCommand( DeviceId.Io, 0x4c, null, targetId);
 		}
 
 		
@@ -80,7 +80,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 		private async Task GetCompressedFramePlayerFrameInfoTypeInternalAsync(byte targetId)
 		{
 			
-			await _toy.SendApiCommandAsync( 0x1a, 0x4c, null, targetId);
+			await _toy.SendApiCommandAsync( DeviceId.Io, 0x4c, null, targetId);
 		}
 	}
 }

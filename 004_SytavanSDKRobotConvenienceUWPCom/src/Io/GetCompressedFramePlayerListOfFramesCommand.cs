@@ -17,7 +17,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 		{
 			_toy = toy;
 			// Replies for device 0x1a, command 0x34 are routed here once the constructor has run.
-			_toy.RegisterApiResponseHandler(0x1a, 0x34, this);
+			_toy.RegisterApiResponseHandler(DeviceId.Io, 0x34, this);
 		}
 
 		void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source)
@@ -73,7 +73,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 		{
 			
 			// The request carries no payload.
-			_toy.SendApiCommand( 0x1a, 0x34, null, targetId);
+			_toy.SendApiCommand( DeviceId.Io, 0x34, null, targetId);
 		}
 
 		
@@ -91,7 +91,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 		private async Task GetCompressedFramePlayerListOfFramesInternalAsync(byte targetId)
 		{
 			
-			await _toy.SendApiCommandAsync( 0x1a, 0x34, null, targetId);
+			await _toy.SendApiCommandAsync( DeviceId.Io, 0x34, null, targetId);
 		}
 	}
 }

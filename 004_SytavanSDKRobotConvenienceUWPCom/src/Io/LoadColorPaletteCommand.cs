@@ -17,7 +17,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 		{
 			_toy = toy;
 			// Replies for device 0x1a, command 0x47 are routed here once the constructor has run.
-			_toy.RegisterApiResponseHandler(0x1a, 0x47, this);
+			_toy.RegisterApiResponseHandler(DeviceId.Io, 0x47, this);
 		}
 
 		void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source)
@@ -53,7 +53,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 			var apiPayload = new List<byte>();
 						// The enum is cast to one byte, so only its low 8 bits are sent.
 						apiPayload.Add((byte)paletteIndex);
-			_toy.SendApiCommand( 0x1a, 0x47, apiPayload.ToArray(), targetId);
+			_toy.SendApiCommand( DeviceId.Io, 0x47, apiPayload.ToArray(), targetId);
 		}
 
 		
@@ -73,7 +73,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 			
 			var apiPayload = new List<byte>();
 						apiPayload.Add((byte)paletteIndex);
-			await _toy.SendApiCommandAsync( 0x1a, 0x47, apiPayload.ToArray(), targetId);
+			await _toy.SendApiCommandAsync( DeviceId.Io, 0x47, apiPayload.ToArray(), targetId);
 		}
 	}
 }

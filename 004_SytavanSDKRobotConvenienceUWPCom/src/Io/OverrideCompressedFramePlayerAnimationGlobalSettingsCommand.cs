@@ -17,7 +17,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 		{
 			_toy = toy;
 			// Replies for device 0x1a, command 0x39 are routed here once the constructor has run.
-			_toy.RegisterApiResponseHandler(0x1a, 0x39, this);
+			_toy.RegisterApiResponseHandler(DeviceId.Io, 0x39, this);
 		}
 
 		void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source)
@@ -55,7 +55,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 			var apiPayload = new List<byte>();
 						apiPayload.Add(speedFps);
 						apiPayload.Add((byte)fadeOption);
-			_toy.SendApiCommand( 0x1a, 0x39, apiPayload.ToArray(), targetId);
+			_toy.SendApiCommand( DeviceId.Io, 0x39, apiPayload.ToArray(), targetId);
 		}
 
 		
@@ -77,7 +77,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 			var apiPayload = new List<byte>();
 						apiPayload.Add(speedFps);
 						apiPayload.Add((byte)fadeOption);
-			await _toy.SendApiCommandAsync( 0x1a, 0x39, apiPayload.ToArray(), targetId);
+			await _toy.SendApiCommandAsync( DeviceId.Io, 0x39, apiPayload.ToArray(), targetId);
 		}
 	}
 }

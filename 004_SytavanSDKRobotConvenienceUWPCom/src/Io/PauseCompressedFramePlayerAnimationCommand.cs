@@ -16,7 +16,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 		{
 			_toy = toy;
 			// Replies for device 0x1a, command 0x36 are routed here once the constructor has run.
-			_toy.RegisterApiResponseHandler(0x1a, 0x36, this);
+			_toy.RegisterApiResponseHandler(DeviceId.Io, 0x36, this);
 		}
 
 		void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source)
@@ -51,7 +51,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 		{
 			
 			// The request carries no payload.
-			_toy.SendApiCommand( 0x1a, 0x36, null, targetId);
+			_toy.SendApiCommand( DeviceId.Io, 0x36, null, targetId);
 		}
 
 		
@@ -69,7 +69,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 		private async Task PauseCompressedFramePlayerAnimationInternalAsync(byte targetId)
 		{
 			
-			await _toy.SendApiCommandAsync( 0x1a, 0x36, null, targetId);
+			await _toy.SendApiCommandAsync( DeviceId.Io, 0x36, null, targetId);
 		}
 	}
 }

@@ -19,7 +19,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 		{
 			_toy = toy;
 			// Replies for device 0x1a, command 0x7 are routed here once the constructor has run.
-			_toy.RegisterApiResponseHandler(0x1a, 0x7, this);
+			_toy.RegisterApiResponseHandler(DeviceId.Io, 0x7, this);
 		}
 
 		void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source)
@@ -76,7 +76,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 							Array.Reverse(startingSectorBytes);
 							apiPayload.AddRange(startingSectorBytes);
 						apiPayload.Add((byte)audioPlaybackMode);
-			_toy.SendApiCommand( 0x1a, 0x7, apiPayload.ToArray(), targetId);
+			_toy.SendApiCommand( DeviceId.Io, 0x7, apiPayload.ToArray(), targetId);
 		}
 
 		
@@ -100,7 +100,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 							Array.Reverse(startingSectorBytes);
 							apiPayload.AddRange(startingSectorBytes);
 						apiPayload.Add((byte)audioPlaybackMode);
-			await _toy.SendApiCommandAsync( 0x1a, 0x7, apiPayload.ToArray(), targetId);
+			await _toy.SendApiCommandAsync( DeviceId.Io, 0x7, apiPayload.ToArray(), targetId);
 		}
 	}
 }

@@ -17,7 +17,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 		{
 			_toy = toy;
 			// Replies for device 0x1a, command 0x32 are routed here once the constructor has run.
-			_toy.RegisterApiResponseHandler(0x1a, 0x32, this);
+			_toy.RegisterApiResponseHandler(DeviceId.Io, 0x32, this);
 		}
 
 		void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source)
@@ -54,7 +54,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 			var apiPayload = new List<byte>();
 						// The payload is the single index byte.
 						apiPayload.Add(animationIndex);
-			_toy.SendApiCommand( 0x1a, 0x32, apiPayload.ToArray(), targetId);
+			_toy.SendApiCommand( DeviceId.Io, 0x32, apiPayload.ToArray(), targetId);
 		}
 
 		
@@ -74,7 +74,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 			
 			var apiPayload = new List<byte>();
 						apiPayload.Add(animationIndex);
-			await _toy.SendApiCommandAsync( 0x1a, 0x32, apiPayload.ToArray(), targetId);
+			await _toy.SendApiCommandAsync( DeviceId.Io, 0x32, apiPayload.ToArray(), targetId);
 		}
 	}
 }

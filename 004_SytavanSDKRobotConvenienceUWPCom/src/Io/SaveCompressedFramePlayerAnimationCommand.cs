@@ -19,7 +19,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 			_toy = toy;
 			// Registering in the constructor routes replies for this device and command pair to
 			// this object; the pair must match the one used when sending.
-			_toy.RegisterApiResponseHandler(26 /* OSToyDID */, 49 /* Save Compressed Frame Player Animation */, this);
+			_toy.RegisterApiResponseHandler(DeviceId.Io /* OSToyDID */, 49 /* Save Compressed Frame Player Animation */, this);
 		}
 
 		void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source)
@@ -100,7 +100,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 				Array.Reverse(byteArr);
 				data.AddRange(byteArr);
 			}
-			_toy.SendApiCommand(26 /* OSToyDID */, 49 /* Save Compressed Frame Player Animation */, data.ToArray(), targetId);
+			_toy.SendApiCommand(DeviceId.Io /* OSToyDID */, 49 /* Save Compressed Frame Player Animation */, data.ToArray(), targetId);
 		}
 
 		///<inheritdoc cref="ISaveCompressedFramePlayerAnimationCommand.SaveCompressedFramePlayerAnimationAsync(byte, byte, bool, byte, byte[], ushort, ushort[])"/>
@@ -139,7 +139,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 				Array.Reverse(byteArr);
 				data.AddRange(byteArr);
 			}
-			await _toy.SendApiCommandAsync(26 /* OSToyDID */, 49 /* Save Compressed Frame Player Animation */, data.ToArray(), targetId);
+			await _toy.SendApiCommandAsync(DeviceId.Io /* OSToyDID */, 49 /* Save Compressed Frame Player Animation */, data.ToArray(), targetId);
 		}
 	}
 }

@@ -19,7 +19,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 			_toy = toy;
 			// Replies for this device and command pair come back here, so the pair must match the
 			// one used when sending.
-			_toy.RegisterApiResponseHandler(26 /* OSToyDID */, 65 /* Save Compressed Frame Player Animation Without Frames */, this);
+			_toy.RegisterApiResponseHandler(DeviceId.Io /* OSToyDID */, 65 /* Save Compressed Frame Player Animation Without Frames */, this);
 		}
 
 		void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source)
@@ -98,7 +98,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 			// The total frame count is sent big-endian, so 600 becomes 0x02 0x58.
 			Array.Reverse(totalFrameCountBytes);
 			data.AddRange(totalFrameCountBytes);
-			_toy.SendApiCommand(26 /* OSToyDID */, 65 /* Save Compressed Frame Player Animation Without Frames */, data.ToArray(), targetId);
+			_toy.SendApiCommand(DeviceId.Io /* OSToyDID */, 65 /* Save Compressed Frame Player Animation Without Frames */, data.ToArray(), targetId);
 		}
 
 		///<inheritdoc cref="ISaveCompressedFramePlayerAnimationWithoutFramesCommand.SaveCompressedFramePlayerAnimationWithoutFramesAsync(byte, byte, bool, byte, byte[], ushort)"/>
@@ -131,7 +131,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 			byte[] totalFrameCountBytes = BitConverter.GetBytes(totalFrameCount);
 			Array.Reverse(totalFrameCountBytes);
 			data.AddRange(totalFrameCountBytes);
-			await _toy.SendApiCommandAsync(26 /* OSToyDID */, 65 /* Save Compressed Frame Player Animation Without Frames */, data.ToArray(), targetId);
+			await _toy.SendApiCommandAsync(DeviceId.Io /* OSToyDID */, 65 /* Save Compressed Frame Player Animation Without Frames */, data.ToArray(), targetId);
 		}
 	}
 }

@@ -17,7 +17,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 		{
 			_toy = toy;
 			// Replies to device 26, command 69 are routed to this handler.
-			_toy.RegisterApiResponseHandler(26 /* OSToyDID */, 69 /* Set Active Color Palette */, this);
+			_toy.RegisterApiResponseHandler(DeviceId.Io /* OSToyDID */, 69 /* Set Active Color Palette */, this);
 		}
 
 		void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source)
@@ -61,7 +61,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 			{
 				data.Add(rgbIndexBytes[i]);
 			}
-			_toy.SendApiCommand(26 /* OSToyDID */, 69 /* Set Active Color Palette */, data.ToArray(), targetId);
+			_toy.SendApiCommand(DeviceId.Io /* OSToyDID */, 69 /* Set Active Color Palette */, data.ToArray(), targetId);
 		}
 
 		///<inheritdoc cref="ISetActiveColorPaletteCommand.SetActiveColorPaletteAsync(byte[])"/>
@@ -87,7 +87,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 			{
 				data.Add(rgbIndexBytes[i]);
 			}
-			await _toy.SendApiCommandAsync(26 /* OSToyDID */, 69 /* Set Active Color Palette */, data.ToArray(), targetId);
+			await _toy.SendApiCommandAsync(DeviceId.Io /* OSToyDID */, 69 /* Set Active Color Palette */, data.ToArray(), targetId);
 		}
 	}
 }

@@ -17,7 +17,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 		{
 			_toy = toy;
 			// Command 14 on device 26; this registration routes the acknowledgement here.
-			_toy.RegisterApiResponseHandler(26 /* OSToyDID */, 14 /* Set All LEDs With 16-Bit Mask */, this);
+			_toy.RegisterApiResponseHandler(DeviceId.Io /* OSToyDID */, 14 /* Set All LEDs With 16-Bit Mask */, this);
 		}
 
 		void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source)
@@ -69,7 +69,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 			{
 				data.Add(ledBrightnessValues[i]);
 			}
-			_toy.SendApiCommand(26 /* OSToyDID */, 14 /* Set All LEDs With 16-Bit Mask */, data.ToArray(), targetId);
+			_toy.SendApiCommand(DeviceId.Io /* OSToyDID */, 14 /* Set All LEDs With 16-Bit Mask */, data.ToArray(), targetId);
 		}
 
 		///<inheritdoc cref="ISetAllLedsWith16BitMaskCommand.SetAllLedsWith16BitMaskAsync(ushort, byte[])"/>
@@ -98,7 +98,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 			{
 				data.Add(ledBrightnessValues[i]);
 			}
-			await _toy.SendApiCommandAsync(26 /* OSToyDID */, 14 /* Set All LEDs With 16-Bit Mask */, data.ToArray(), targetId);
+			await _toy.SendApiCommandAsync(DeviceId.Io /* OSToyDID */, 14 /* Set All LEDs With 16-Bit Mask */, data.ToArray(), targetId);
 		}
 	}
 }

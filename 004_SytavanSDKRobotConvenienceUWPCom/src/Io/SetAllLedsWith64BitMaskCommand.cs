@@ -17,7 +17,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 		{
 			_toy = toy;
 			// Command 27 on device 26; the reply is routed to this handler.
-			_toy.RegisterApiResponseHandler(26 /* OSToyDID */, 27 /* Set All LEDs With 64-Bit Mask */, this);
+			_toy.RegisterApiResponseHandler(DeviceId.Io /* OSToyDID */, 27 /* Set All LEDs With 64-Bit Mask */, this);
 		}
 
 		void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source)
@@ -68,7 +68,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 			{
 				data.Add(ledBrightnessValues[i]);
 			}
-			_toy.SendApiCommand(26 /* OSToyDID */, 27 /* Set All LEDs With 64-Bit Mask */, data.ToArray(), targetId);
+			_toy.SendApiCommand(DeviceId.Io /* OSToyDID */, 27 /* Set All LEDs With 64-Bit Mask */, data.ToArray(), targetId);
 		}
 
 		///<inheritdoc cref="ISetAllLedsWith64BitMaskCommand.SetAllLedsWith64BitMaskAsync(ulong, byte[])"/>
@@ -97,7 +97,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 			{
 				data.Add(ledBrightnessValues[i]);
 			}
-			await _toy.SendApiCommandAsync(26 /* OSToyDID */, 27 /* Set All LEDs With 64-Bit Mask */, data.ToArray(), targetId);
+			await _toy.SendApiCommandAsync(DeviceId.Io /* OSToyDID */, 27 /* Set All LEDs With 64-Bit Mask */, data.ToArray(), targetId);
 		}
 	}
 }

@@ -17,7 +17,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 		{
 			_toy = toy;
 			// Command 28 on device 26; the reply is routed to this handler.
-			_toy.RegisterApiResponseHandler(26 /* OSToyDID */, 28 /* Set All LEDs With 8-Bit Mask */, this);
+			_toy.RegisterApiResponseHandler(DeviceId.Io /* OSToyDID */, 28 /* Set All LEDs With 8-Bit Mask */, this);
 		}
 
 		void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source)
@@ -65,7 +65,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 			{
 				data.Add(ledBrightnessValues[i]);
 			}
-			_toy.SendApiCommand(26 /* OSToyDID */, 28 /* Set All LEDs With 8-Bit Mask */, data.ToArray(), targetId);
+			_toy.SendApiCommand(DeviceId.Io /* OSToyDID */, 28 /* Set All LEDs With 8-Bit Mask */, data.ToArray(), targetId);
 		}
 
 		///<inheritdoc cref="ISetAllLedsWith8BitMaskCommand.SetAllLedsWith8BitMaskAsync(byte, byte[])"/>
@@ -92,7 +92,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 			{
 				data.Add(ledBrightnessValues[i]);
 			}
-			await _toy.SendApiCommandAsync(26 /* OSToyDID */, 28 /* Set All LEDs With 8-Bit Mask */, data.ToArray(), targetId);
+			await _toy.SendApiCommandAsync(DeviceId.Io /* OSToyDID */, 28 /* Set All LEDs With 8-Bit Mask */, data.ToArray(), targetId);
 		}
 	}
 }

@@ -17,7 +17,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 		{
 			_toy = toy;
 			// Command 8 on device 26; the reply is routed to this handler.
-			_toy.RegisterApiResponseHandler(26 /* OSToyDID */, 8 /* Set Audio Volume */, this);
+			_toy.RegisterApiResponseHandler(DeviceId.Io /* OSToyDID */, 8 /* Set Audio Volume */, this);
 		}
 
 		void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source)
@@ -59,7 +59,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 		{
 			List<byte> data = new List<byte>();
 			data.Add(audioVolume);
-			_toy.SendApiCommand(26 /* OSToyDID */, 8 /* Set Audio Volume */, data.ToArray(), targetId);
+			_toy.SendApiCommand(DeviceId.Io /* OSToyDID */, 8 /* Set Audio Volume */, data.ToArray(), targetId);
 		}
 
 		///<inheritdoc cref="ISetAudioVolumeCommand.SetAudioVolumeAsync(byte)"/>
@@ -82,7 +82,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 		{
 			List<byte> data = new List<byte>();
 			data.Add(audioVolume);
-			await _toy.SendApiCommandAsync(26 /* OSToyDID */, 8 /* Set Audio Volume */, data.ToArray(), targetId);
+			await _toy.SendApiCommandAsync(DeviceId.Io /* OSToyDID */, 8 /* Set Audio Volume */, data.ToArray(), targetId);
 		}
 	}
 }

@@ -18,7 +18,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 
             // The handler must be registered under the same pair the command is sent on, or
             // replies never reach this object.
-            _toy.RegisterApiResponseHandler(26, 46, this);
+            _toy.RegisterApiResponseHandler(DeviceId.Io, 46, this);
         }
 
         void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source)
@@ -52,7 +52,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
             // For example, a 200-byte array sends bytes 0 to 191.
             for (int i = 0; i < rgbValues.Length && i < 192;i++)
                 parameters.Add(rgbValues[i]);
-            _toy.SendApiCommand(26, 46, parameters.ToArray(), targetId);
+            _toy.SendApiCommand(DeviceId.Io, 46, parameters.ToArray(), targetId);
         }
         public async Task SetCompressedFramePlayerAsync(byte[] rgbValues)
         {
@@ -70,7 +70,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
             for (int i = 0; i < rgbValues.Length && i < 192; i++)
                 parameters.Add(rgbValues[i]);
 
-            await _toy.SendApiCommandAsync(26, 46, parameters.ToArray(), targetId);
+            await _toy.SendApiCommandAsync(DeviceId.Io, 46, parameters.ToArray(), targetId);
         }
     }
 }

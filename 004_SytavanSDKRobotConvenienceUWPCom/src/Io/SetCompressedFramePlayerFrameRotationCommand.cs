@@ -18,7 +18,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
 
             // Registration uses the same pair as the send calls below; changing one without the
             // other loses replies.
-            _toy.RegisterApiResponseHandler(26, 58, this);
+            _toy.RegisterApiResponseHandler(DeviceId.Io, 58, this);
         }
 
         void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source)
@@ -51,7 +51,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
             // The enum is narrowed to one byte, so its underlying values must fit in 0 to 255 to
             // arrive unchanged.
             parameters.Add((byte)frameRotation);
-            _toy.SendApiCommand(26, 58, parameters.ToArray(), targetId);
+            _toy.SendApiCommand(DeviceId.Io, 58, parameters.ToArray(), targetId);
         }
         public async Task SetCompressedFramePlayerFrameRotationAsync(FrameRotationOptions frameRotation)
         {
@@ -68,7 +68,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
             // One-byte payload, the same layout as the synchronous path.
             parameters.Add((byte)frameRotation);
 
-            await _toy.SendApiCommandAsync(26, 58, parameters.ToArray(), targetId);
+            await _toy.SendApiCommandAsync(DeviceId.Io, 58, parameters.ToArray(), targetId);
         }
     }
 }

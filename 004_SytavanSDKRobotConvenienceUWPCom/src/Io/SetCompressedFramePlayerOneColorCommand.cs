@@ -17,7 +17,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
             _toy = toy;
 
             // Replies are matched by this pair, which must equal the pair used when sending.
-            _toy.RegisterApiResponseHandler(26, 47, this);
+            _toy.RegisterApiResponseHandler(DeviceId.Io, 47, this);
         }
 
         void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source)
@@ -52,7 +52,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
             parameters.Add(red);
             parameters.Add(green);
             parameters.Add(blue);
-            _toy.SendApiCommand(26, 47, parameters.ToArray(), targetId);
+            _toy.SendApiCommand(DeviceId.Io, 47, parameters.ToArray(), targetId);
         }
         public async Task SetCompressedFramePlayerOneColorAsync(byte red, byte green, byte blue)
         {
@@ -71,7 +71,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
             parameters.Add(green);
             parameters.Add(blue);
 
-            await _toy.SendApiCommandAsync(26, 47, parameters.ToArray(), targetId);
+            await _toy.SendApiCommandAsync(DeviceId.Io, 47, parameters.ToArray(), targetId);
         }
     }
 }

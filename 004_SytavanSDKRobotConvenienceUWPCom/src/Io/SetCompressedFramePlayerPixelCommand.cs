@@ -17,7 +17,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
             _toy = toy;
 
             // Must match the pair used in the send calls, or responses go unhandled.
-            _toy.RegisterApiResponseHandler(26, 45, this);
+            _toy.RegisterApiResponseHandler(DeviceId.Io, 45, this);
         }
 
         void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source)
@@ -54,7 +54,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
             parameters.Add(red);
             parameters.Add(green);
             parameters.Add(blue);
-            _toy.SendApiCommand(26, 45, parameters.ToArray(), targetId);
+            _toy.SendApiCommand(DeviceId.Io, 45, parameters.ToArray(), targetId);
         }
         public async Task SetCompressedFramePlayerPixelAsync(byte x, byte y, byte red, byte green, byte blue)
         {
@@ -76,7 +76,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
             parameters.Add(green);
             parameters.Add(blue);
 
-            await _toy.SendApiCommandAsync(26, 45, parameters.ToArray(), targetId);
+            await _toy.SendApiCommandAsync(DeviceId.Io, 45, parameters.ToArray(), targetId);
         }
     }
 }

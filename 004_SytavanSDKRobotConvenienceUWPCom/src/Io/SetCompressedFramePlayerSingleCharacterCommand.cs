@@ -17,7 +17,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
             _toy = toy;
 
             // The registration pair must equal the send pair so the reply is routed here.
-            _toy.RegisterApiResponseHandler(26, 66, this);
+            _toy.RegisterApiResponseHandler(DeviceId.Io, 66, this);
         }
 
         void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source)
@@ -53,7 +53,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
             parameters.Add(green);
             parameters.Add(blue);
             parameters.Add(character);
-            _toy.SendApiCommand(26, 66, parameters.ToArray(), targetId);
+            _toy.SendApiCommand(DeviceId.Io, 66, parameters.ToArray(), targetId);
         }
         public async Task SetCompressedFramePlayerSingleCharacterAsync(byte red, byte green, byte blue, byte character)
         {
@@ -73,7 +73,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
             parameters.Add(blue);
             parameters.Add(character);
 
-            await _toy.SendApiCommandAsync(26, 66, parameters.ToArray(), targetId);
+            await _toy.SendApiCommandAsync(DeviceId.Io, 66, parameters.ToArray(), targetId);
         }
     }
 }

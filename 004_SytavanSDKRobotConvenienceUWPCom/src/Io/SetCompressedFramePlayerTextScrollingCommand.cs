@@ -18,7 +18,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
             _toy = toy;
 
             // Must match the pair in the send calls below.
-            _toy.RegisterApiResponseHandler(26, 59, this);
+            _toy.RegisterApiResponseHandler(DeviceId.Io, 59, this);
         }
 
         void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source)
@@ -59,7 +59,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
             // fails before anything is sent.
             byte[] textBytes = SytavanUtilities.ToIso88591ByteArray(text);
             parameters.AddRange(textBytes);
-            _toy.SendApiCommand(26, 59, parameters.ToArray(), targetId);
+            _toy.SendApiCommand(DeviceId.Io, 59, parameters.ToArray(), targetId);
         }
         public async Task SetCompressedFramePlayerTextScrollingAsync(byte red, byte green, byte blue, byte speed, bool isLoopEnabled, string text)
         {
@@ -82,7 +82,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
             byte[] textBytes = SytavanUtilities.ToIso88591ByteArray(text);
             parameters.AddRange(textBytes);
 
-            await _toy.SendApiCommandAsync(26, 59, parameters.ToArray(), targetId);
+            await _toy.SendApiCommandAsync(DeviceId.Io, 59, parameters.ToArray(), targetId);
         }
     }
 }

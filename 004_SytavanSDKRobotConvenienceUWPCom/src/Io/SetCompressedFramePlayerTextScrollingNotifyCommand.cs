@@ -15,7 +15,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
         {
             _toy = toy;
 
-            _toy.RegisterApiResponseHandler(26, 60, this);
+            _toy.RegisterApiResponseHandler(DeviceId.Io, 60, this);
         }
 
         void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source)

@@ -17,7 +17,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
             _toy = toy;
 
             // Registration must use the same pair as sending so replies reach this handler.
-            _toy.RegisterApiResponseHandler(26, 4, this);
+            _toy.RegisterApiResponseHandler(DeviceId.Io, 4, this);
         }
 
         void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source)
@@ -53,7 +53,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
             parameters.Add(red);
             parameters.Add(green);
             parameters.Add(blue);
-            _toy.SendApiCommand(26, 4, parameters.ToArray(), targetId);
+            _toy.SendApiCommand(DeviceId.Io, 4, parameters.ToArray(), targetId);
         }
         public async Task SetLedAsync(byte ledIndex, byte red, byte green, byte blue)
         {
@@ -73,7 +73,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
             parameters.Add(green);
             parameters.Add(blue);
 
-            await _toy.SendApiCommandAsync(26, 4, parameters.ToArray(), targetId);
+            await _toy.SendApiCommandAsync(DeviceId.Io, 4, parameters.ToArray(), targetId);
         }
     }
 }

@@ -15,7 +15,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
             _toy = toy;
 
             // The same pair is used for sending, so replies are routed back here.
-            _toy.RegisterApiResponseHandler(26, 25, this);
+            _toy.RegisterApiResponseHandler(DeviceId.Io, 25, this);
         }
 
         void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source)
@@ -45,7 +45,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
         private void StartIdleLedAnimationInternal(byte targetId)
         {
             // Passes null instead of an empty array because there is no payload.
-            _toy.SendApiCommand(26, 25, null, targetId);
+            _toy.SendApiCommand(DeviceId.Io, 25, null, targetId);
         }
         public async Task StartIdleLedAnimationAsync()
         {
@@ -58,7 +58,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
         }
         private async Task StartIdleLedAnimationInternalAsync(byte targetId)
         {
-            await _toy.SendApiCommandAsync(26, 25, null, targetId);
+            await _toy.SendApiCommandAsync(DeviceId.Io, 25, null, targetId);
         }
     }
 }

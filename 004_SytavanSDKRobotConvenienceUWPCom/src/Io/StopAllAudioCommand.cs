@@ -15,7 +15,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
             _toy = toy;
 
             // Replies arrive only if this pair matches the send pair.
-            _toy.RegisterApiResponseHandler(26, 10, this);
+            _toy.RegisterApiResponseHandler(DeviceId.Io, 10, this);
         }
 
         void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source)
@@ -45,7 +45,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
         private void StopAllAudioInternal(byte targetId)
         {
             // A null payload means the command has no parameters.
-            _toy.SendApiCommand(26, 10, null, targetId);
+            _toy.SendApiCommand(DeviceId.Io, 10, null, targetId);
         }
         public async Task StopAllAudioAsync()
         {
@@ -58,7 +58,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Io
         }
         private async Task StopAllAudioInternalAsync(byte targetId)
         {
-            await _toy.SendApiCommandAsync(26, 10, null, targetId);
+            await _toy.SendApiCommandAsync(DeviceId.Io, 10, null, targetId);
         }
     }
 }
