@@ -76,7 +76,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
 
       // The leading byte is fixed at 1 here, whereas the sensitivity-based command sends 0 in the
       // same position.
-      var bTemp = (byte)1;
+      var bTemp = (byte)CollisionDetectionMethods.AccelerometerBasedDetection;
       payload.Add(bTemp);
 
       payload.Add(xThreshold);
@@ -121,7 +121,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
       // This must build the same six-byte layout as the synchronous path, so keep the two in step.
       var payload = new List<byte>();
 
-      var bTemp = (byte)1;
+      var bTemp = (byte)CollisionDetectionMethods.AccelerometerBasedDetection;
       payload.Add(bTemp);
 
       payload.Add(xThreshold);

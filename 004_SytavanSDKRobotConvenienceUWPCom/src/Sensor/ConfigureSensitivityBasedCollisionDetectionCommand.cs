@@ -72,7 +72,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
 
       // The leading byte is 0 here, whereas the manual collision-detection command sends 1 in the
       // same position.
-      var bTemp = (byte)0;
+      var bTemp = (byte)SensitivityBasedCollisionDetectionMethods.AccelerometerBasedDetection;
       payload.Add(bTemp);
 
 		  // The enum is cast to a byte, so any underlying value above 255 would be truncated.
@@ -114,7 +114,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sensor
       // This must match the synchronous four-byte layout exactly.
       var payload = new List<byte>();
 
-      var bTemp = (byte)0;
+      var bTemp = (byte)SensitivityBasedCollisionDetectionMethods.AccelerometerBasedDetection;
       payload.Add(bTemp);
 
       payload.Add((byte)sensitivity);

@@ -18,7 +18,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan
             _toy = toy;
 
             // Replies for device 2, command 49 are routed to this instance from construction on.
-            _toy.RegisterApiResponseHandler(2, 49, this);
+            _toy.RegisterApiResponseHandler(DidValues.SytavanBasic, 49, this);
         }
 
         void IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source)
@@ -67,7 +67,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan
             Array.Reverse(headingBytes);
             values.AddRange(headingBytes);
 
-            this._toy.SendApiCommand(2, 49, values.ToArray(), targetId);
+            this._toy.SendApiCommand(DidValues.SytavanBasic, 49, values.ToArray(), targetId);
         }
 
         public async Task BoostAsync(byte time, short heading)
@@ -95,7 +95,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan
             Array.Reverse(headingBytes);
             values.AddRange(headingBytes);
 
-            await this._toy.SendApiCommandAsync(2, 49, values.ToArray(), targetId);
+            await this._toy.SendApiCommandAsync(DidValues.SytavanBasic, 49, values.ToArray(), targetId);
         }
     }
 }

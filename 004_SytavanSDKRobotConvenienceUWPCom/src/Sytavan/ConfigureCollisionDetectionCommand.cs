@@ -16,7 +16,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan
             _toy = toy;
 
             // Replies for device 2, command 18 are routed to this instance from construction on.
-            _toy.RegisterApiResponseHandler(2, 18, this);
+            _toy.RegisterApiResponseHandler(DidValues.SytavanBasic, 18, this);
         }
 
         void global::Sytavan.SDK.Robot.Convenience.UWP.API.IApiResponseHandler.HandleApiReponse(byte[] data, uint dataLength, byte source)
@@ -59,7 +59,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan
         {
             var values = new List<byte>();
             // The method byte is always 1; callers cannot choose another.
-            byte collisionMethod = 1;
+            byte collisionMethod = (byte)CollisionDetectionMethods.Default;
             values.Add(collisionMethod);
             values.Add(xThreshold);
             values.Add(xSpeed);
@@ -68,7 +68,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan
             values.Add(deadTime);
 
 
-            this._toy.SendApiCommand(2, 18, values.ToArray(), targetId);
+            this._toy.SendApiCommand(DidValues.SytavanBasic, 18, values.ToArray(), targetId);
         }
 
 
@@ -90,7 +90,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan
         private async Task ConfigureCollisionDetectionInternalAsync(byte xThreshold, byte xSpeed, byte yThreshold, byte ySpeed, byte deadTime, byte targetId)
         {
             var values = new List<byte>();
-            byte collisionMethod = 1;
+            byte collisionMethod = (byte)CollisionDetectionMethods.Default;
             values.Add(collisionMethod);
             values.Add(xThreshold);
             values.Add(xSpeed);
@@ -98,7 +98,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Commands.Sytavan
             values.Add(ySpeed);
             values.Add(deadTime);
 
-            await this._toy.SendApiCommandAsync(2, 18, values.ToArray(), targetId);
+            await this._toy.SendApiCommandAsync(DidValues.SytavanBasic, 18, values.ToArray(), targetId);
         }
     }
 }

@@ -390,7 +390,7 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Firmware
             var name = pSistr.Name;
 
             // State 0 on a toy state change marks the disconnect that starts the update.
-            if (name == "toychangedstate" && int.Parse(pSistr.DataDictionary["state"]) == 0)
+            if (name == "toychangedstate" && int.Parse(pSistr.DataDictionary["state"]) == (int)ToyStates.Disconnected)
             {
                 SdkLogger.Instance.Information(string.Format("Toy {0} disconnected.", _toy.Name));
                 HandleToyDisconnected();
