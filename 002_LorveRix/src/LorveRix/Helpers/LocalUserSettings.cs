@@ -440,8 +440,8 @@ namespace LorveRix.Helpers
                     SetSytavanBotConfig(null);
                 else
                 {
-                    string sphBotConfig = (string)localSettings.Values[Constants.SYTAVAN_BOT_CONFIG];
-                    SytavanBotConfig = JsonConvert.DeserializeObject<SytavanBotConfig>(sphBotConfig);
+                    string botConfigJson = (string)localSettings.Values[Constants.SYTAVAN_BOT_CONFIG];
+                    SytavanBotConfig = JsonConvert.DeserializeObject<SytavanBotConfig>(botConfigJson);
                 }
             }
             catch (Exception ex)

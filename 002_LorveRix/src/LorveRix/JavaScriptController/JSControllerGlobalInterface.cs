@@ -106,18 +106,18 @@ namespace LorveRix.JavaScriptController
             {
                 if (intervalCallback != null)
                 {
-                    var arguments0 = new JavaScriptValue[1];
-                    arguments0[0] = JavaScriptValue.GlobalObject;
-                    JavaScriptErrorCode err0 = Native.JsCallFunction(intervalCallback.Value, arguments0, 1, out JavaScriptValue result0);
-                    if (err0 != JavaScriptErrorCode.NoError)
+                    var intervalArguments = new JavaScriptValue[1];
+                    intervalArguments[0] = JavaScriptValue.GlobalObject;
+                    JavaScriptErrorCode intervalError = Native.JsCallFunction(intervalCallback.Value, intervalArguments, 1, out JavaScriptValue intervalResult);
+                    if (intervalError != JavaScriptErrorCode.NoError)
                     {
-                        Logger.Instance.Error($"Error in GlobalInterface: " + err0.ToString(), isCalledFromUIThread: false);
+                        Logger.Instance.Error($"Error in GlobalInterface: " + intervalError.ToString(), isCalledFromUIThread: false);
                         return;
                     }
 
-                    if (result0.ValueType != JavaScriptValueType.Undefined)
+                    if (intervalResult.ValueType != JavaScriptValueType.Undefined)
                     {
-                        Logger.Instance.Debug("GlobalInterface result is: " + result0.ConvertToString().ToString());
+                        Logger.Instance.Debug("GlobalInterface result is: " + intervalResult.ConvertToString().ToString());
                     }
                 }
             }

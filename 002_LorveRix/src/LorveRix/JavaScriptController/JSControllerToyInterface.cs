@@ -91,177 +91,177 @@ namespace LorveRix.JavaScriptController
         /// </summary>
         public void RegisterWithJavascript()
         {
-            JavaScriptValue globalObject = JavaScriptUtilities.AddObjectToJavaScriptGlobalScope("_Toy");
+            JavaScriptValue toyObject = JavaScriptUtilities.AddObjectToJavaScriptGlobalScope("_Toy");
 
             getTypeDelegate = new JavaScriptNativeFunction(GetType);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "getType", getTypeDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "getType", getTypeDelegate);
 
             getSafeIntervalDelegate = new JavaScriptNativeFunction(GetSafeInterval);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "getSafeInterval", getSafeIntervalDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "getSafeInterval", getSafeIntervalDelegate);
 
             rollDelegate = new JavaScriptNativeFunction(Roll);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "roll", rollDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "roll", rollDelegate);
 
             stopRollDelegate = new JavaScriptNativeFunction(StopRoll);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "stopRoll", stopRollDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "stopRoll", stopRollDelegate);
 
             rollToDistanceDelegate = new JavaScriptNativeFunction(RollToDistance);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "rollToDistance", rollToDistanceDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "rollToDistance", rollToDistanceDelegate);
 
             // The JavaScript name "rollForTime" maps to DriveForTime, so renaming either side
             // alone breaks existing scripts.
             driveForTimeDelegate = new JavaScriptNativeFunction(DriveForTime);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "rollForTime", driveForTimeDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "rollForTime", driveForTimeDelegate);
             
             setMainLedDelegate = new JavaScriptNativeFunction(SetMainLed);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "setMainLed", setMainLedDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "setMainLed", setMainLedDelegate);
 
             setFrontLedDelegate = new JavaScriptNativeFunction(SetFrontLed);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "setFrontLed", setFrontLedDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "setFrontLed", setFrontLedDelegate);
 
             setLedDelegate = new JavaScriptNativeFunction(SetLed);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "setLed", setLedDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "setLed", setLedDelegate);
 
             setBackLedDelegate = new JavaScriptNativeFunction(SetBackLed);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "setBackLed", setBackLedDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "setBackLed", setBackLedDelegate);
 
             setBackLedBrightnessDelegate = new JavaScriptNativeFunction(SetBackLedBrightness);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "setBackLedBrightness", setBackLedBrightnessDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "setBackLedBrightness", setBackLedBrightnessDelegate);
 
             setRawMotorDelegate = new JavaScriptNativeFunction(SetRawMotor);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "setRawMotor", setRawMotorDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "setRawMotor", setRawMotorDelegate);
 
             setStabilizationDelegate = new JavaScriptNativeFunction(SetStabilization);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "setStabilization", setStabilizationDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "setStabilization", setStabilizationDelegate);
             
             resetAimDelegate = new JavaScriptNativeFunction(ResetAim);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "resetAim", resetAimDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "resetAim", resetAimDelegate);
 
             playSoundDelegate = new JavaScriptNativeFunction(PlaySound);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "playSound", playSoundDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "playSound", playSoundDelegate);
 
             playAnimationDelegate = new JavaScriptNativeFunction(PlayAnimation);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "playAnimation", playAnimationDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "playAnimation", playAnimationDelegate);
 
             setDomePositionDelegate = new JavaScriptNativeFunction(SetDomePosition);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "setDomePosition", setDomePositionDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "setDomePosition", setDomePositionDelegate);
 
             setShoulderModeDelegate = new JavaScriptNativeFunction(SetShoulderMode);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "setShoulderMode", setShoulderModeDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "setShoulderMode", setShoulderModeDelegate);
 
             setHoloProjectorLedDelegate = new JavaScriptNativeFunction(SetHoloProjectorLed);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "setHoloProjectorLed", setHoloProjectorLedDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "setHoloProjectorLed", setHoloProjectorLedDelegate);
 
             setLogicDisplayLedsDelegate = new JavaScriptNativeFunction(SetLogicDisplayLeds);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "setLogicDisplayLeds", setLogicDisplayLedsDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "setLogicDisplayLeds", setLogicDisplayLedsDelegate);
 
             setDomeLedsDelegate = new JavaScriptNativeFunction(SetDomeLeds);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "setDomeLeds", setDomeLedsDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "setDomeLeds", setDomeLedsDelegate);
 
             startIRBroadcastDelegate = new JavaScriptNativeFunction(StartIRBroadcast);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "startIRBroadcast", startIRBroadcastDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "startIRBroadcast", startIRBroadcastDelegate);
 
             stopIRBroadcastDelegate = new JavaScriptNativeFunction(StopIRBroadcast);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "stopIRBroadcast", stopIRBroadcastDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "stopIRBroadcast", stopIRBroadcastDelegate);
 
             startIRFollowDelegate = new JavaScriptNativeFunction(StartIRFollow);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "startIRFollow", startIRFollowDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "startIRFollow", startIRFollowDelegate);
 
             stopIRFollowDelegate = new JavaScriptNativeFunction(StopIRFollow);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "stopIRFollow", stopIRFollowDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "stopIRFollow", stopIRFollowDelegate);
 
             startIREvadeDelegate = new JavaScriptNativeFunction(StartIREvade);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "startIREvade", startIREvadeDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "startIREvade", startIREvadeDelegate);
 
             stopIREvadeDelegate = new JavaScriptNativeFunction(StopIREvade);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "stopIREvade", stopIREvadeDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "stopIREvade", stopIREvadeDelegate);
 
             sendIRMessageDelegate = new JavaScriptNativeFunction(SendIRMessage);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "sendIRMessage", sendIRMessageDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "sendIRMessage", sendIRMessageDelegate);
 
             listenForColorSensorDelegate = new JavaScriptNativeFunction(ListenForColorSensor);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "listenForColorSensor", listenForColorSensorDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "listenForColorSensor", listenForColorSensorDelegate);
             
             listenForIRMessageDelegate = new JavaScriptNativeFunction(ListenForIRMessage);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "listenForIRMessage", listenForIRMessageDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "listenForIRMessage", listenForIRMessageDelegate);
 
             clearMatrixDelegate = new JavaScriptNativeFunction(ClearMatrix);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "clearMatrix", clearMatrixDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "clearMatrix", clearMatrixDelegate);
 
             clearAnimationDelegate = new JavaScriptNativeFunction(ClearAnimation);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "clearAnimation", clearAnimationDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "clearAnimation", clearAnimationDelegate);
             
             setMatrixRotationDelegate = new JavaScriptNativeFunction(SetMatrixRotation);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "setMatrixRotation", setMatrixRotationDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "setMatrixRotation", setMatrixRotationDelegate);
 
             drawMatrixPixelDelegate = new JavaScriptNativeFunction(DrawMatrixPixel);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "drawMatrixPixel", drawMatrixPixelDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "drawMatrixPixel", drawMatrixPixelDelegate);
 
             drawMatrixLineDelegate = new JavaScriptNativeFunction(DrawMatrixLine);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "drawMatrixLine", drawMatrixLineDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "drawMatrixLine", drawMatrixLineDelegate);
 
             drawMatrixFillDelegate = new JavaScriptNativeFunction(DrawMatrixFill);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "drawMatrixFill", drawMatrixFillDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "drawMatrixFill", drawMatrixFillDelegate);
 
             scrollMatrixTextDelegate = new JavaScriptNativeFunction(ScrollMatrixText);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "scrollMatrixText", scrollMatrixTextDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "scrollMatrixText", scrollMatrixTextDelegate);
 
             setMatrixCharacterDelegate = new JavaScriptNativeFunction(SetMatrixCharacter);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "setMatrixCharacter", setMatrixCharacterDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "setMatrixCharacter", setMatrixCharacterDelegate);
 
             playMatrixAnimationDelegate = new JavaScriptNativeFunction(PlayMatrixAnimation);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "playMatrixAnimation", playMatrixAnimationDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "playMatrixAnimation", playMatrixAnimationDelegate);
 
             pauseMatrixAnimationDelegate = new JavaScriptNativeFunction(PauseMatrixAnimation);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "pauseMatrixAnimation", pauseMatrixAnimationDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "pauseMatrixAnimation", pauseMatrixAnimationDelegate);
 
             pauseAnimationDelegate = new JavaScriptNativeFunction(PauseAnimation);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "pauseAnimation", pauseAnimationDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "pauseAnimation", pauseAnimationDelegate);
 
             resumeMatrixAnimationDelegate = new JavaScriptNativeFunction(ResumeMatrixAnimation);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "resumeMatrixAnimation", resumeMatrixAnimationDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "resumeMatrixAnimation", resumeMatrixAnimationDelegate);
 
             resumeAnimationDelegate = new JavaScriptNativeFunction(ResumeAnimation);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "resumeAnimation", resumeAnimationDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "resumeAnimation", resumeAnimationDelegate);
 
             overrideMatrixAnimationSettingsDelegate = new JavaScriptNativeFunction(OverrideMatrixAnimationSettings);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "overrideMatrixAnimationSettings", overrideMatrixAnimationSettingsDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "overrideMatrixAnimationSettings", overrideMatrixAnimationSettingsDelegate);
 
             saveMatrixAnimationsDelegate = new JavaScriptNativeFunction(SaveMatrixAnimations);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "saveMatrixAnimations", saveMatrixAnimationsDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "saveMatrixAnimations", saveMatrixAnimationsDelegate);
             
             calibrateMagnetometerDelegate = new JavaScriptNativeFunction(CalibrateMagnetometer);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "calibrateMagnetometer", calibrateMagnetometerDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "calibrateMagnetometer", calibrateMagnetometerDelegate);
 
             setLiveSensorDataDelegate = new JavaScriptNativeFunction(SetLiveSensorData);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "setLiveSensorData", setLiveSensorDataDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "setLiveSensorData", setLiveSensorDataDelegate);
 
             clearDisplayDelegate = new JavaScriptNativeFunction(ClearDisplay);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "clearDisplay", clearDisplayDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "clearDisplay", clearDisplayDelegate);
 
             setDisplayRotationDelegate = new JavaScriptNativeFunction(SetDisplayRotation);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "setDisplayRotation", setDisplayRotationDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "setDisplayRotation", setDisplayRotationDelegate);
 
             setDisplayImageDelegate = new JavaScriptNativeFunction(SetDisplayImage);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "setDisplayImage", setDisplayImageDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "setDisplayImage", setDisplayImageDelegate);
 
             setDisplayTextDelegate = new JavaScriptNativeFunction(SetDisplayText);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "setDisplayText", setDisplayTextDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "setDisplayText", setDisplayTextDelegate);
 
             setDisplayAnimationDelegate = new JavaScriptNativeFunction(SetDisplayAnimation);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "setDisplayAnimation", setDisplayAnimationDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "setDisplayAnimation", setDisplayAnimationDelegate);
 
             setDisplayColorDelegate = new JavaScriptNativeFunction(SetDisplayColor);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "setDisplayColor", setDisplayColorDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "setDisplayColor", setDisplayColorDelegate);
 
             listenForAnimationCompleteDelegate = new JavaScriptNativeFunction(ListenForAnimationComplete);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "listenForAnimationComplete", listenForAnimationCompleteDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "listenForAnimationComplete", listenForAnimationCompleteDelegate);
 
             getAnimationCompleteStatusDelegate = new JavaScriptNativeFunction(GetAnimationCompleteStatus);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "getAnimationCompleteStatus", getAnimationCompleteStatusDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "getAnimationCompleteStatus", getAnimationCompleteStatusDelegate);
 
             getActiveControlSystemDelegate = new JavaScriptNativeFunction(GetActiveControlSystem);
-            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(globalObject, "getActiveControlSystem", getActiveControlSystemDelegate);
+            JavaScriptUtilities.RegisterNativeFunctionWithJavaScriptObject(toyObject, "getActiveControlSystem", getActiveControlSystemDelegate);
         }
 
         /// <summary>
@@ -823,7 +823,7 @@ namespace LorveRix.JavaScriptController
             // At most eight codes are read. Extra array elements are ignored.
             const int MaximumCodes = 8;
             
-            JavaScriptValue irmessageStrengthArray = arguments[1];
+            JavaScriptValue messageCodes = arguments[1];
             // uint.Parse throws on text that is not an unsigned integer, such as "-1", "2.5" or ""
             // (the string form of undefined), so a bad strength ends the call with an exception.
             uint strength = uint.Parse(arguments[2].ConvertToString().ToString());
@@ -834,14 +834,14 @@ namespace LorveRix.JavaScriptController
             for (var i = 0; i < MaximumCodes; i++)
             {
                 var arrayIndexValue = JavaScriptValue.FromInt32(i);
-                if (!irmessageStrengthArray.HasIndexedProperty(arrayIndexValue))
+                if (!messageCodes.HasIndexedProperty(arrayIndexValue))
                 {
                     break;
                 }
 
                 // The code is read with ToInt32 directly, without ConvertToNumber, so each element
                 // is expected to already be a number.
-                codes.Add(irmessageStrengthArray.GetIndexedProperty(arrayIndexValue).ToInt32());
+                codes.Add(messageCodes.GetIndexedProperty(arrayIndexValue).ToInt32());
             }
 
             Logger.Instance.Information("JSControllerToyInterface.ListenForIRMessage");
@@ -866,9 +866,9 @@ namespace LorveRix.JavaScriptController
             // No more than twelve colours are read. Later entries are ignored.
             int maximumColors = 12;
 
-            JavaScriptValue key0 = JavaScriptValue.FromString("r");
-            JavaScriptValue key1 = JavaScriptValue.FromString("g");
-            JavaScriptValue key2 = JavaScriptValue.FromString("b");
+            JavaScriptValue redKey = JavaScriptValue.FromString("r");
+            JavaScriptValue greenKey = JavaScriptValue.FromString("g");
+            JavaScriptValue blueKey = JavaScriptValue.FromString("b");
 
             var colorPallete = new List<RobotColor>();
             for (var i = 0; i < maximumColors; i++)
@@ -886,9 +886,9 @@ namespace LorveRix.JavaScriptController
                 var colorObject = colorPalleteArray.GetIndexedProperty(arrayIndexValue).ConvertToObject();
                 // Looking up a string key through GetIndexedProperty reads the named property.
                 // Each channel is truncated to a byte.
-                var red = (byte)colorObject.GetIndexedProperty(key0).ToInt32();
-                var green = (byte)colorObject.GetIndexedProperty(key1).ToInt32();
-                var blue = (byte)colorObject.GetIndexedProperty(key2).ToInt32();
+                var red = (byte)colorObject.GetIndexedProperty(redKey).ToInt32();
+                var green = (byte)colorObject.GetIndexedProperty(greenKey).ToInt32();
+                var blue = (byte)colorObject.GetIndexedProperty(blueKey).ToInt32();
 
                 var color = new RobotColor();
                 color.Red = red;
@@ -1139,13 +1139,13 @@ namespace LorveRix.JavaScriptController
            IntPtr data)
         {
             byte fps = (byte)arguments[1].ConvertToNumber().ToInt32();
-            string fadeFrames = arguments[2].ConvertToString().ToString();
+            string transition = arguments[2].ConvertToString().ToString();
 
-            Logger.Instance.Information($"JSControllerToyInterface.OverrideMatrixAnimationSettings: fps: {fps}, transition: {fadeFrames}");
+            Logger.Instance.Information($"JSControllerToyInterface.OverrideMatrixAnimationSettings: fps: {fps}, transition: {transition}");
             Sytavan.SDK.Robot.Convenience.UWP.Commands.Io.FadeOverrideOptions fadeOption;
             // Only the exact, case-sensitive string "fade" turns transitions on. "none" and every
             // other value give no transition.
-            switch (fadeFrames) {
+            switch (transition) {
                 case "none" :
                     fadeOption = Sytavan.SDK.Robot.Convenience.UWP.Commands.Io.FadeOverrideOptions.NoFading;
                     break;
@@ -1255,21 +1255,21 @@ namespace LorveRix.JavaScriptController
             // a real newline, so "a\\nb" shows on two lines.
             string text = arguments[1].ConvertToString().ToString().Trim().Replace("\\n", "\n");
 
-            JavaScriptValue red = JavaScriptValue.FromString("r");
-            JavaScriptValue green = JavaScriptValue.FromString("g");
-            JavaScriptValue blue = JavaScriptValue.FromString("b");
+            JavaScriptValue redKey = JavaScriptValue.FromString("r");
+            JavaScriptValue greenKey = JavaScriptValue.FromString("g");
+            JavaScriptValue blueKey = JavaScriptValue.FromString("b");
 
             // Both colour objects are read by their r, g and b properties and truncated to bytes.
             // A missing property reads as undefined.
             JavaScriptValue textColorObject = arguments[2].ConvertToObject();
-            byte textRed = (byte)textColorObject.GetIndexedProperty(red).ToInt32();
-            byte textGreen = (byte)textColorObject.GetIndexedProperty(green).ToInt32();
-            byte textBlue = (byte)textColorObject.GetIndexedProperty(blue).ToInt32();
+            byte textRed = (byte)textColorObject.GetIndexedProperty(redKey).ToInt32();
+            byte textGreen = (byte)textColorObject.GetIndexedProperty(greenKey).ToInt32();
+            byte textBlue = (byte)textColorObject.GetIndexedProperty(blueKey).ToInt32();
 
             JavaScriptValue backgroundColorObject = arguments[3].ConvertToObject();
-            byte backgroundRed = (byte)backgroundColorObject.GetIndexedProperty(red).ToInt32();
-            byte backgroundGreen = (byte)backgroundColorObject.GetIndexedProperty(green).ToInt32();
-            byte backgroundBlue = (byte)backgroundColorObject.GetIndexedProperty(blue).ToInt32();
+            byte backgroundRed = (byte)backgroundColorObject.GetIndexedProperty(redKey).ToInt32();
+            byte backgroundGreen = (byte)backgroundColorObject.GetIndexedProperty(greenKey).ToInt32();
+            byte backgroundBlue = (byte)backgroundColorObject.GetIndexedProperty(blueKey).ToInt32();
 
             string fontName = arguments[4].ConvertToString().ToString();
             FontIndices fontIndex;

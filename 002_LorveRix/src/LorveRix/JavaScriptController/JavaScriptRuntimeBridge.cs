@@ -144,12 +144,12 @@ namespace LorveRix.JavaScriptController
                         // the message, line and column taken from the result object instead.
                         if (transformedCode == "undefined")
                         {
-                            JavaScriptPropertyId prop = JavaScriptPropertyId.FromString("errorMessage");
-                            JavaScriptValue err = scriptResult.GetProperty(prop);
-                            JavaScriptPropertyId prop1 = JavaScriptPropertyId.FromString("errorLine");
-                            JavaScriptValue lineNum = scriptResult.GetProperty(prop1);
-                            JavaScriptPropertyId prop2 = JavaScriptPropertyId.FromString("errorColumn");
-                            JavaScriptValue columnNum = scriptResult.GetProperty(prop2);
+                            JavaScriptPropertyId errorMessageId = JavaScriptPropertyId.FromString("errorMessage");
+                            JavaScriptValue err = scriptResult.GetProperty(errorMessageId);
+                            JavaScriptPropertyId errorLineId = JavaScriptPropertyId.FromString("errorLine");
+                            JavaScriptValue lineNum = scriptResult.GetProperty(errorLineId);
+                            JavaScriptPropertyId errorColumnId = JavaScriptPropertyId.FromString("errorColumn");
+                            JavaScriptValue columnNum = scriptResult.GetProperty(errorColumnId);
                             var errConvert = err.ConvertToString();
                             var lineNumConvert = lineNum.ConvertToNumber();
                             var columnNumConvert = columnNum.ConvertToNumber();
@@ -512,8 +512,8 @@ namespace LorveRix.JavaScriptController
         /// </summary>
         private string TransformUserCode(string jsCode)
         {
-            var jsBase64 = RemoveComments(jsCode);
-            jsBase64 = jsBase64
+            var escapedCode = RemoveComments(jsCode);
+            escapedCode = escapedCode
                 .Replace("\\", "\\\\")
                 .Replace("'", "\\'")
                 .Replace("%", "\\u0025")
@@ -524,7 +524,7 @@ namespace LorveRix.JavaScriptController
                 .Append("try { ")
                 .Append("Transformer.load(")
                 .Append("'")
-                .Append(jsBase64)
+                .Append(escapedCode)
                 .Append("'")
                 .Append("); } catch (err) { NativeAppBridge.log(err); }")
                 .ToString();

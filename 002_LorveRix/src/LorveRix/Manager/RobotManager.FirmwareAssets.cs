@@ -45,9 +45,9 @@ namespace LorveRix.Manager
                 FirmwareAsset nordicBinImage = manifest?.Files?.Where(file => file.Path.Value == FirmwareUpdatePath.NordicBinPath.Value).FirstOrDefault();
                 FirmwareAsset nordicDat = manifest?.Files?.Where(file => file.Path.Value == FirmwareUpdatePath.NordicDatPath.Value).FirstOrDefault();
                 FirmwareAsset nordicMetadata = manifest?.Files?.Where(file => file.Path.Value == FirmwareUpdatePath.NordicMetadataPath.Value).FirstOrDefault();
-                FirmwareAsset boltCycleImage = manifest?.Files?.Where(file => file.Path.Value == FirmwareUpdatePath.BoltPlusImagePath.Value).FirstOrDefault();
-                FirmwareAsset boltCycleCRC = manifest?.Files?.Where(file => file.Path.Value == FirmwareUpdatePath.BoltPlusCRCTablePath.Value).FirstOrDefault();
-                FirmwareAsset boltCycleHeader = manifest?.Files?.Where(file => file.Path.Value == FirmwareUpdatePath.BoltPlusManifestHeaderPath.Value).FirstOrDefault();
+                FirmwareAsset boltPlusImage = manifest?.Files?.Where(file => file.Path.Value == FirmwareUpdatePath.BoltPlusImagePath.Value).FirstOrDefault();
+                FirmwareAsset boltPlusCrc = manifest?.Files?.Where(file => file.Path.Value == FirmwareUpdatePath.BoltPlusCRCTablePath.Value).FirstOrDefault();
+                FirmwareAsset boltPlusManifestHeader = manifest?.Files?.Where(file => file.Path.Value == FirmwareUpdatePath.BoltPlusManifestHeaderPath.Value).FirstOrDefault();
 
                 // Companion files are queued only when their image is queued, so a companion is
                 // never sent on its own.
@@ -85,19 +85,19 @@ namespace LorveRix.Manager
                     }
                 }
 
-                var liveCycleImageFirmware = await FetchUpdatedFirmwareAsset(FirmwareUpdatePath.BoltPlusImagePath, boltCycleImage, robotBoltplusImage, forceUpdate);
-                if (liveCycleImageFirmware != null)
+                var liveBoltPlusImageFirmware = await FetchUpdatedFirmwareAsset(FirmwareUpdatePath.BoltPlusImagePath, boltPlusImage, robotBoltplusImage, forceUpdate);
+                if (liveBoltPlusImageFirmware != null)
                 {
-                    firmwareAssets.Add(liveCycleImageFirmware);
+                    firmwareAssets.Add(liveBoltPlusImageFirmware);
 
-                    if (boltCycleHeader != null)
+                    if (boltPlusManifestHeader != null)
                     {
-                        firmwareAssets.Add(new FirmwareAsset(boltCycleHeader.Path, liveCycleImageFirmware.Version, "local", false, "0.0.0"));
+                        firmwareAssets.Add(new FirmwareAsset(boltPlusManifestHeader.Path, liveBoltPlusImageFirmware.Version, "local", false, "0.0.0"));
                     }
 
-                    if (boltCycleCRC != null)
+                    if (boltPlusCrc != null)
                     {
-                        firmwareAssets.Add(new FirmwareAsset(boltCycleCRC.Path, liveCycleImageFirmware.Version, "local", false, "0.0.0"));
+                        firmwareAssets.Add(new FirmwareAsset(boltPlusCrc.Path, liveBoltPlusImageFirmware.Version, "local", false, "0.0.0"));
                     }
                 }
 

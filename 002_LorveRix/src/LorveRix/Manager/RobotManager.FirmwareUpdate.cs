@@ -228,13 +228,13 @@ namespace LorveRix.Manager
                 // The manifest's minimum version is wrapped with its path so it can be compared
                 // against the bundled asset's version. A positive CompareTo result means the
                 // minimum is greater, so the bundled file is too old.
-                var currentVersion = new FirmwareAsset(file.Path, file.MinVersion).GetFirmwareVersion();
+                var minimumVersion = new FirmwareAsset(file.Path, file.MinVersion).GetFirmwareVersion();
 
                 if (file.Path.Value == FirmwareUpdatePath.NordicBinPath.Value)
                 {
                     if (_nordicFirmwareImage != null)
                     {
-                        if (currentVersion.CompareTo(_nordicFirmwareImage.GetFirmwareVersion()) > 0)
+                        if (minimumVersion.CompareTo(_nordicFirmwareImage.GetFirmwareVersion()) > 0)
                         {
                             meetsMinimum = false;
                             break;
@@ -249,7 +249,7 @@ namespace LorveRix.Manager
                 {
                     if (_nordicFirmwareDat != null)
                     {
-                        if (currentVersion.CompareTo(_nordicFirmwareDat.GetFirmwareVersion()) > 0)
+                        if (minimumVersion.CompareTo(_nordicFirmwareDat.GetFirmwareVersion()) > 0)
                         {
                             meetsMinimum = false;
                             break;
@@ -264,7 +264,7 @@ namespace LorveRix.Manager
                 {
                     if (_nordicFirmwareMetadata != null)
                     {
-                        if (currentVersion.CompareTo(_nordicFirmwareMetadata.GetFirmwareVersion()) > 0)
+                        if (minimumVersion.CompareTo(_nordicFirmwareMetadata.GetFirmwareVersion()) > 0)
                         {
                             meetsMinimum = false;
                             break;
@@ -279,7 +279,7 @@ namespace LorveRix.Manager
                 {
                     if (_stFirmwareImage != null)
                     {
-                        if (currentVersion.CompareTo(_stFirmwareImage.GetFirmwareVersion()) > 0)
+                        if (minimumVersion.CompareTo(_stFirmwareImage.GetFirmwareVersion()) > 0)
                         {
                             meetsMinimum = false;
                             break;
@@ -294,7 +294,7 @@ namespace LorveRix.Manager
                 {
                     if (_stFirmwareMetadata != null)
                     {
-                        if (currentVersion.CompareTo(_stFirmwareMetadata.GetFirmwareVersion()) > 0)
+                        if (minimumVersion.CompareTo(_stFirmwareMetadata.GetFirmwareVersion()) > 0)
                         {
                             meetsMinimum = false;
                             break;
@@ -309,7 +309,7 @@ namespace LorveRix.Manager
                 {
                     if (_v1FirmwareImage != null)
                     {
-                        if (currentVersion.CompareTo(_v1FirmwareImage.GetFirmwareVersion()) > 0)
+                        if (minimumVersion.CompareTo(_v1FirmwareImage.GetFirmwareVersion()) > 0)
                         {
                             meetsMinimum = false;
                             break;
@@ -324,7 +324,7 @@ namespace LorveRix.Manager
                 {
                     if (_boltplusImage != null)
                     {
-                        if (currentVersion.CompareTo(_boltplusImage.GetFirmwareVersion()) > 0)
+                        if (minimumVersion.CompareTo(_boltplusImage.GetFirmwareVersion()) > 0)
                         {
                             meetsMinimum = false;
                             break;
@@ -339,7 +339,7 @@ namespace LorveRix.Manager
                 {
                     if (_boltplusCRC != null)
                     {
-                        if (currentVersion.CompareTo(_boltplusCRC.GetFirmwareVersion()) > 0)
+                        if (minimumVersion.CompareTo(_boltplusCRC.GetFirmwareVersion()) > 0)
                         {
                             meetsMinimum = false;
                             break;
@@ -354,7 +354,7 @@ namespace LorveRix.Manager
                 {
                     if (_boltplusManifest != null)
                     {
-                        if (currentVersion.CompareTo(_boltplusManifest.GetFirmwareVersion()) > 0)
+                        if (minimumVersion.CompareTo(_boltplusManifest.GetFirmwareVersion()) > 0)
                         {
                             meetsMinimum = false;
                             break;
@@ -389,7 +389,7 @@ namespace LorveRix.Manager
         /// </summary>
         /// <returns>List of FirmwareAssets that need to be updated</returns>
         private async Task<List<FirmwareAsset>> GetFirmwareAssetsNeedingUpdate(FirmwareAsset robotStImage,
-            FirmwareAsset robotStMetadata, FirmwareAsset robotNordicImage, FirmwareAsset _robotNordicDat,
+            FirmwareAsset robotStMetadata, FirmwareAsset robotNordicImage, FirmwareAsset robotNordicDat,
             FirmwareAsset robotNordicMetadata, FirmwareAsset robotV1Image, FirmwareAsset robotBoltplusImage,
             FirmwareAsset robotBoltplusCRC, FirmwareAsset robotBoltplusManifest, FirmwareManifest manifest, bool forceUpdate = false)
         {
@@ -432,8 +432,8 @@ namespace LorveRix.Manager
                     (manifest != null && forceUpdate && cmsNordic.IsOptionalUpdateFromVersion(robotNordicImage, false))))
                     ? cmsNordic
                     : null,
-                (_nordicFirmwareDat != null && _robotNordicDat != null && (_nordicFirmwareDat.IsRequiredUpdateFromVersion(_robotNordicDat, false) ||
-                    (manifest != null && forceUpdate && _nordicFirmwareDat.IsOptionalUpdateFromVersion(_robotNordicDat, false))))
+                (_nordicFirmwareDat != null && robotNordicDat != null && (_nordicFirmwareDat.IsRequiredUpdateFromVersion(robotNordicDat, false) ||
+                    (manifest != null && forceUpdate && _nordicFirmwareDat.IsOptionalUpdateFromVersion(robotNordicDat, false))))
                     ? _nordicFirmwareDat
                     : null,
                 (_nordicFirmwareMetadata != null && robotNordicMetadata != null && (_nordicFirmwareMetadata.IsRequiredUpdateFromVersion(robotNordicMetadata, false) ||
@@ -479,7 +479,7 @@ namespace LorveRix.Manager
 
             // The bundled asset's major, minor and revision are sent so the service can answer
             // relative to the version shipped with the app.
-            var request = await cmsService.GetCMSAsset(productSlug,
+            var cmsResponse = await cmsService.GetCMSAsset(productSlug,
                 contentSlug, new CMSAssetVersion
                 {
                     major = localAsset.GetFirmwareVersion().Major,
@@ -487,19 +487,19 @@ namespace LorveRix.Manager
                     revision = localAsset.GetFirmwareVersion().Revision
                 });
 
-            FirmwareAsset cmsStFirmware;
+            FirmwareAsset latestAsset;
             // The CMS answer is used only when all three conditions hold. Any failure or missing
             // field falls back to the bundled asset, so later checks still compare the bundled
             // version against the robot.
-            if (request.success && request.latestVersion != null && request.nameWithVersion != null)
+            if (cmsResponse.success && cmsResponse.latestVersion != null && cmsResponse.nameWithVersion != null)
             {
                 // The new asset keeps the requested update path and takes the latest CMS version
                 // as its version string, with "local" as its file name.
-                cmsStFirmware = new FirmwareAsset(updatePath, $"{request.latestVersion}", "local");
+                latestAsset = new FirmwareAsset(updatePath, $"{cmsResponse.latestVersion}", "local");
             }
             else
             {
-                cmsStFirmware = localAsset;
+                latestAsset = localAsset;
             }
 
             // The optional-update flag is cleared on every call, so after
@@ -511,19 +511,19 @@ namespace LorveRix.Manager
             // robot's version, and the optional flag stays false.
             if (forceUpdate)
             {
-                return cmsStFirmware;
+                return latestAsset;
             }
 
             // A required update takes precedence. Only this check passes the CMS flag saying the
             // embedded and remote versions are confirmed to be the same; the optional check below
             // always passes false.
-            if (robotAsset != null && cmsStFirmware.IsRequiredUpdateFromVersion(robotAsset,
-                request.embeddedAndRemoteVersionsAreConfirmedToBeTheSame))
+            if (robotAsset != null && latestAsset.IsRequiredUpdateFromVersion(robotAsset,
+                cmsResponse.embeddedAndRemoteVersionsAreConfirmedToBeTheSame))
             {
-                return cmsStFirmware;
+                return latestAsset;
             }
             // Required update has precedence, so don't inspect optional updates in that case
-            if (robotAsset != null && cmsStFirmware.IsOptionalUpdateFromVersion(robotAsset, false))
+            if (robotAsset != null && latestAsset.IsOptionalUpdateFromVersion(robotAsset, false))
             {
                 _hasOptionalFirmwareUpdate = true;
             }

@@ -496,7 +496,7 @@ namespace LorveRix.Manager
             }
         }
 
-        public void SetDriveDisplay(StateMachine<RobotDisplayState, RobotDisplayTrigger>.Transition a)
+        public void SetDriveDisplay(StateMachine<RobotDisplayState, RobotDisplayTrigger>.Transition transition)
         {
             if (_activeToy is SytavanEduBoltPlus)
             {

@@ -825,21 +825,21 @@ namespace LorveRix.Manager
         {
             // A numeric string is used directly as the firmware asset id. For example, "12" sends
             // 12 and skips the manifest lookup.
-            uint intAssetId = 0;
-            var isParsed = UInt32.TryParse(imageId, out intAssetId);
+            uint assetId = 0;
+            var isParsed = UInt32.TryParse(imageId, out assetId);
             if (!isParsed) // Look up image manifest from name
             {
                 var image = GetRobotImageManifest().FirstOrDefault(m => m.Id == imageId);
                 if (image != null)
                 {
-                    intAssetId = (uint)image.FirmwareId;
+                    assetId = (uint)image.FirmwareId;
                     isParsed = true;
                 }
             }
             // If the name is neither a number nor a manifest Id, no command is sent and nothing
             // reports the failure.
             if (isParsed)
-                _activeToy?.SetDisplayImage(intAssetId, notSupportedHandler);
+                _activeToy?.SetDisplayImage(assetId, notSupportedHandler);
         }
 
         /// <summary>
@@ -852,19 +852,19 @@ namespace LorveRix.Manager
         {
             // This uses the same rule as the image lookup: a numeric text is the firmware id, and
             // any other text is looked up by manifest Id.
-            uint intAssetId = 0;
-            var isParsed = UInt32.TryParse(animationId, out intAssetId);
+            uint assetId = 0;
+            var isParsed = UInt32.TryParse(animationId, out assetId);
             if (!isParsed) // Look up animation manifest from name
             {
                 var animation = GetRobotAnimationManifest().FirstOrDefault(m => m.Id == animationId);
                 if (animation != null)
                 {
-                    intAssetId = (uint) animation.FirmwareId;
+                    assetId = (uint) animation.FirmwareId;
                     isParsed = true;
                 }
             }
             // An unknown animation name sends nothing.
-            if (isParsed) _activeToy?.SetDisplayAnimation(intAssetId, isLooping, notSupportedHandler);
+            if (isParsed) _activeToy?.SetDisplayAnimation(assetId, isLooping, notSupportedHandler);
         }
 
         /// <summary>

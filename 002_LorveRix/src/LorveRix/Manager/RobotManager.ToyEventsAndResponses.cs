@@ -53,11 +53,11 @@ namespace LorveRix.Manager
                 return false;
             }
 
-            // This toy type alone gets an update control built with an extra target argument.
+            // This toy type alone gets an update control built with an extra macAddress argument.
             if (_activeToy.GetSdkToy().ToyType == TargetedFirmwareUpdateToyType)
             {
-                string target = "?";
-                _firmwareUpdateControl = new FirmwareUpdateControl(_activeToy.GetSdkToy(), target);
+                string macAddress = "?";
+                _firmwareUpdateControl = new FirmwareUpdateControl(_activeToy.GetSdkToy(), macAddress);
             }
             else
             {

@@ -157,9 +157,9 @@ public class SytavanEduBolt : SytavanEduToy
         RobotManager.Instance.AnimationFinished();
     }
 
-    private void MatrixAnimationControl_AnimationSavedHandler(object sender, AnimationSavedArgs animationFrameSaved)
+    private void MatrixAnimationControl_AnimationSavedHandler(object sender, AnimationSavedArgs animationSaved)
     {
-        Logger.Instance.Debug($"MatrixAnimationControl_AnimationSavedHandler index: {animationFrameSaved.AnimationIndex}");
+        Logger.Instance.Debug($"MatrixAnimationControl_AnimationSavedHandler index: {animationSaved.AnimationIndex}");
     }
 
     /// <summary>

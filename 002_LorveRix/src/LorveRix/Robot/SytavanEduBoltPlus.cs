@@ -228,9 +228,9 @@ namespace LorveRix.Robot
 
 
 
-        private void MatrixAnimationControl_AnimationSavedHandler(object sender, AnimationSavedArgs animationFrameSaved)
+        private void MatrixAnimationControl_AnimationSavedHandler(object sender, AnimationSavedArgs animationSaved)
         {
-            Logger.Instance.Debug($"MatrixAnimationControl_AnimationSavedHandler index: {animationFrameSaved.AnimationIndex}");
+            Logger.Instance.Debug($"MatrixAnimationControl_AnimationSavedHandler index: {animationSaved.AnimationIndex}");
         }
         private void MatrixAnimationControl_AnimationFrameSavedHandler(object sender, AnimationFrameSavedArgs animationFrameSaved)
         {
