@@ -186,11 +186,11 @@ namespace LorveRix.Manager
             Logger.Instance.Debug("RobotManagerConnection.StartConnectionTimer");
             CancelConnectionTimer();
 
-            // The interval is in milliseconds, so 20000 is a 20 s window. Any previous timer is
-            // cancelled first so only one Elapsed handler is ever live.
+            // The interval is in milliseconds, so RobotConnectionTimeout is a 20 s window. Any
+            // previous timer is cancelled first so only one Elapsed handler is ever live.
             _connectionTimer = new Timer
             {
-                Interval = 20000
+                Interval = RobotConnectionTimeout
             };
             _connectionTimer.Elapsed += ConnectionTimerElapsed;
             _connectionTimer.Start();
@@ -285,7 +285,7 @@ namespace LorveRix.Manager
 
             _validateFirmwareTimer =  new Timer
             {
-                Interval = 20000
+                Interval = RobotVerificationTimeout
             };
             _validateFirmwareTimer.Elapsed += ValidateFirmwareTimerElapsed;
             _validateFirmwareTimer.Start();
@@ -767,7 +767,7 @@ namespace LorveRix.Manager
         public string GetDefaultImageUrl()
         {
             // This throws if no display manifest has id 10.
-            return GetDisplayManifest(10).ImagePath;
+            return GetDisplayManifest(RobotDisplayAssets.BOLT_PLUS_DEFAULT_IMAGE).ImagePath;
         }
         
         /// <summary>

@@ -512,7 +512,7 @@ namespace LorveRix.Manager
 
                 // Alpha is always sent as 255, so any transparency in the stored user color is
                 // dropped.
-                SetRobotColor(calculatedColor.R, calculatedColor.G, calculatedColor.B, 255);
+                SetRobotColor(calculatedColor.R, calculatedColor.G, calculatedColor.B, MAX_ALPHA);
 
                 // When the display is linked, it shows the same dimmed color as the body light.
                 // Otherwise it shows the saved image or animation, with image 10 as the fallback
@@ -539,7 +539,7 @@ namespace LorveRix.Manager
                     }
                     else
                     {
-                        _activeToy?.SetDisplayImage(10u, null);
+                        _activeToy?.SetDisplayImage(RobotDisplayAssets.BOLT_PLUS_DEFAULT_IMAGE, null);
                     }
                 }
 

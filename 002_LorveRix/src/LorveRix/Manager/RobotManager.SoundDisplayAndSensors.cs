@@ -913,7 +913,7 @@ namespace LorveRix.Manager
         {
             // Only a BOLT+ plays this, as a looping display animation with id 2.
             if(_activeToy is SytavanEduBoltPlus)
-                _activeToy?.SetDisplayAnimation(2, true);
+                _activeToy?.SetDisplayAnimation(RobotDisplayAssets.BOLT_PLUS_AIM_ANIMATION, true);
         }
 
         public void ShowLowBatteryDisplay()

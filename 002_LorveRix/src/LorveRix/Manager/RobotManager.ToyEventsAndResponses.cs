@@ -35,10 +35,10 @@ namespace LorveRix.Manager
 {
     public partial class RobotManager
     {
-        private const ToyTypes TargetedFirmwareUpdateToyType = (ToyTypes)7;
-        private const RobotConnectionStatus ConnectionFailedStatus = (RobotConnectionStatus)3;
-        private const RobotConnectionStatus ConnectionFailedInChargerStatus = (RobotConnectionStatus)7;
-        private const RobotWarningState DisconnectingWarningState = (RobotWarningState)7;
+        private const ToyTypes TargetedFirmwareUpdateToyType = ToyTypes.Sytavan;
+        private const RobotConnectionStatus ConnectionFailedStatus = RobotConnectionStatus.FAILED;
+        private const RobotConnectionStatus ConnectionFailedInChargerStatus = RobotConnectionStatus.FAILED_IN_CHARGER;
+        private const RobotWarningState DisconnectingWarningState = RobotWarningState.CriticalLowBattery;
 
         /// <summary>
         /// Builds the update control for the active toy and maps each asset path to a local file
@@ -450,7 +450,7 @@ namespace LorveRix.Manager
                 return;
             }
 
-            if (responseArgs?.ResponseStatus?.StatusCode == 2 && _robotStateMachine.IsInState(RobotState.VALIDATING) && _activeToy != null)
+            if (responseArgs?.ResponseStatus?.StatusCode == RESPONSE_CODE_BAD_COMMAND_ID && _robotStateMachine.IsInState(RobotState.VALIDATING) && _activeToy != null)
             {
                 if (_activeToy.HasV1Path)
                 {
