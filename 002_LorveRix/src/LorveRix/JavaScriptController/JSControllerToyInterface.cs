@@ -1217,8 +1217,7 @@ namespace LorveRix.JavaScriptController
             // passes through unchanged.
             int rotation = arguments[1].ConvertToNumber().ToInt32();
             Logger.Instance.Information($"JSControllerToyInterface.SetDisplayRotation rotation: {rotation}");
-            DisplayRotations displayRotation = (DisplayRotations)rotation;
-            RobotManager.Instance.SetDisplayRotation(displayRotation);
+            RobotManager.Instance.SetDisplayRotation((DisplayRotations)rotation);
             
             return JavaScriptValue.Invalid;
         }

@@ -520,7 +520,7 @@ namespace LorveRix.JavaScriptController
                 .Replace("\t", " ")
                 .ReplaceLineEndings("\\n");
 
-            var scriptToInject = new StringBuilder()
+            return new StringBuilder()
                 .Append("try { ")
                 .Append("Transformer.load(")
                 .Append("'")
@@ -528,8 +528,6 @@ namespace LorveRix.JavaScriptController
                 .Append("'")
                 .Append("); } catch (err) { NativeAppBridge.log(err); }")
                 .ToString();
-
-            return scriptToInject;
 
         }
 

@@ -725,9 +725,7 @@ namespace LorveRix.Manager
             }
 
             // If several entries map to the same toy type, the first one in the file wins.
-            var manifest = manifestList.Where(it => it.ToyType == _activeToy?.GetSdkToy()?.ToyType).FirstOrDefault();
-
-            return manifest;
+            return manifestList.Where(it => it.ToyType == _activeToy?.GetSdkToy()?.ToyType).FirstOrDefault();
         }
         #endregion
     }

@@ -473,7 +473,6 @@ namespace LorveRix.Manager
             // Invalid readings, index 255 and confidence below 0.71 are ignored. The trigger flag
             // stays false, so a later good reading of the same chip can still fire.
             if (!colorData.IsValid || colorData.Index == 255 || colorData.Confidence < 0.71) return;
-            var robotColor = new RobotColor();
             // The event carries the palette entry's colour, not the measured RGB, written as a
             // JavaScript object literal such as {r: 255, g: 0, b: 0}.
             var color = $"{{r: {_activeToy!.ColorPalette[colorData.Index].Red}, g: {_activeToy!.ColorPalette[colorData.Index].Green}, b: {_activeToy!.ColorPalette[colorData.Index].Blue}}}";

@@ -263,8 +263,7 @@ namespace LorveRix.Robot
                 { "right motor temperature", args.RightMotorTemperature.ToString() },
             };
 
-            ThermalProtectionStatus thermalStatus = MotorThermalState(args);
-            switch (thermalStatus)
+            switch (MotorThermalState(args))
             {
                 case ThermalProtectionStatus.Warn:
                     RobotManager.Instance.SetRobotWarning(new RobotWarning()
