@@ -214,7 +214,7 @@ namespace LorveRix.Manager
         /// </summary>
         private bool FirmwareMeetsMinimum(FirmwareManifest manifest)
         {
-            // There is no manifest/minimum version for the bolt standalone firmware (IOS-749)
+            // There is no manifest/minimum version for the bolt standalone firmware
             if (manifest == null)
             {
                 // With no manifest there is no minimum to enforce, so the firmware is treated as
