@@ -518,29 +518,29 @@ namespace SyriDex.Controls
                 return true;
             }
 
-            // The variable names are swapped: leftRight holds W/S and forwardBackward holds A/D.
+            // forwardBackwardKey holds W/S and leftRightKey holds A/D.
             // LastOrDefault returns default(VirtualKey) when there is no match, so that value
             // falls through to the later branches.
-            var leftRight = _keysPressedMap.LastOrDefault(it => it == VirtualKey.W || it == VirtualKey.S);
-            var forwardBackward = _keysPressedMap.LastOrDefault(it => it == VirtualKey.A || it == VirtualKey.D);
+            var forwardBackwardKey = _keysPressedMap.LastOrDefault(it => it == VirtualKey.W || it == VirtualKey.S);
+            var leftRightKey = _keysPressedMap.LastOrDefault(it => it == VirtualKey.A || it == VirtualKey.D);
 
             // Headings are in degrees, clockwise from forward. For example, W+D gives 45, W+A
             // gives 315, S+D gives 135, S+A gives 225, A alone gives 270, and D alone gives 90.
-            if (leftRight == VirtualKey.W && forwardBackward == VirtualKey.D)
+            if (forwardBackwardKey == VirtualKey.W && leftRightKey == VirtualKey.D)
                 _driveHeading = KEYBOARD_DRIVING_DIAGONAL_INCREMENT;
-            else if (leftRight == VirtualKey.W && forwardBackward == VirtualKey.A)
+            else if (forwardBackwardKey == VirtualKey.W && leftRightKey == VirtualKey.A)
                 _driveHeading = 360 - KEYBOARD_DRIVING_DIAGONAL_INCREMENT;
-            else if (leftRight == VirtualKey.S && forwardBackward == VirtualKey.D)
+            else if (forwardBackwardKey == VirtualKey.S && leftRightKey == VirtualKey.D)
                 _driveHeading = 180 - KEYBOARD_DRIVING_DIAGONAL_INCREMENT;
-            else if (leftRight == VirtualKey.S && forwardBackward == VirtualKey.A)
+            else if (forwardBackwardKey == VirtualKey.S && leftRightKey == VirtualKey.A)
                 _driveHeading = 180 + KEYBOARD_DRIVING_DIAGONAL_INCREMENT;
-            else if (leftRight == VirtualKey.W)
+            else if (forwardBackwardKey == VirtualKey.W)
                 _driveHeading = 0;
-            else if (leftRight == VirtualKey.S)
+            else if (forwardBackwardKey == VirtualKey.S)
                 _driveHeading = 180;
-            else if (forwardBackward == VirtualKey.A)
+            else if (leftRightKey == VirtualKey.A)
                 _driveHeading = 270;
-            else if (forwardBackward == VirtualKey.D)
+            else if (leftRightKey == VirtualKey.D)
                 _driveHeading = 90;
             else
                 _driveHeading = 0; // reset heading

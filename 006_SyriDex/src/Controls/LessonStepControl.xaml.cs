@@ -1014,13 +1014,13 @@ public sealed partial class LessonStepControl : UserControl
 
         // Editing is available only when the view model has a code fetcher set. This is applied
         // only to steps that have the AI assistant.
-        bool canOpenVJ = ViewModel.FetchProgramCodeForAiAsync != null;
+        bool isEditorAvailable = ViewModel.FetchProgramCodeForAiAsync != null;
 
         foreach (var step in StepContainer.StepItems)
         {
             if (step.HasAiAssistant)
             {
-                step.SetEditorAvailability(canOpenVJ);
+                step.SetEditorAvailability(isEditorAvailable);
             }
         }
     }

@@ -100,17 +100,17 @@ public sealed partial class SensorGraphControl : UserControl
 		}
 		else
 		{
-			var mulberryStyle = Application.Current.Resources["GraphToggleButtonBlueStyle"] as Style;
-			ButtonA.Style = mulberryStyle;
+			var blueStyle = Application.Current.Resources["GraphToggleButtonBlueStyle"] as Style;
+			ButtonA.Style = blueStyle;
 
-			var asparagusStyle = Application.Current.Resources["GraphToggleButtonGreenStyle"] as Style;
-			ButtonB.Style = asparagusStyle;
+			var greenStyle = Application.Current.Resources["GraphToggleButtonGreenStyle"] as Style;
+			ButtonB.Style = greenStyle;
 
-			var slateStyle = Application.Current.Resources["GraphToggleButtonPurpleStyle"] as Style;
-			ButtonC.Style = slateStyle;
+			var purpleStyle = Application.Current.Resources["GraphToggleButtonPurpleStyle"] as Style;
+			ButtonC.Style = purpleStyle;
 
-			var lemonStyle = Application.Current.Resources["GraphToggleButtonYellowStyle"] as Style;
-			ButtonD.Style = lemonStyle;
+			var yellowStyle = Application.Current.Resources["GraphToggleButtonYellowStyle"] as Style;
+			ButtonD.Style = yellowStyle;
 		}
 	}
 

@@ -21,7 +21,7 @@ public sealed partial class ConnectionAnimationDialog : ContentDialogBase
     private int _connectionInterval;
     private const int _successTimerInterval = 2000;
     private object _connectionLock = new();
-    private object _scanningLock = new();
+    private object _successTimerLock = new();
     public RobotConnectionStatus ConnectionStatus = RobotConnectionStatus.CONNECTING;
     private bool _isHidden = false;
 
@@ -171,7 +171,7 @@ public sealed partial class ConnectionAnimationDialog : ContentDialogBase
 
     private void CancelSuccessTimer()
     {
-        lock(_scanningLock)
+        lock(_successTimerLock)
         {
             if (_successTimer != null)
             {

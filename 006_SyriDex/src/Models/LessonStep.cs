@@ -121,19 +121,19 @@ namespace SyriDex.Models
             // The stored answer is matched to this step by the step's SortOrder, not by its id.
             // The same string then serves as the photo answer, the text answer and the answered
             // flag.
-            var imageUri = _eduChallenge?.ChallengeAnswers?.FirstOrDefault(a => a.SortOrder == _eduStep.SortOrder)?.Answer;
-            MediaAnswer = !string.IsNullOrEmpty(imageUri) ? imageUri : "../Images/program_placeholder.svg";
+            var storedAnswer = _eduChallenge?.ChallengeAnswers?.FirstOrDefault(a => a.SortOrder == _eduStep.SortOrder)?.Answer;
+            MediaAnswer = !string.IsNullOrEmpty(storedAnswer) ? storedAnswer : "../Images/program_placeholder.svg";
 
             // Any non-empty stored answer marks the step as answered and turns its background
             // green, whatever the answer type.
-            HasAwnser = !string.IsNullOrEmpty(imageUri);
+            HasAwnser = !string.IsNullOrEmpty(storedAnswer);
             Background = new SolidColorBrush(HasAwnser ? Microsoft.UI.Colors.LightGreen : Microsoft.UI.Colors.LightGray);
 
             // For text steps the stored answer is put into the text box. The submit button shows
             // only while no answer has been stored.
             if (HasTextAwnser)
             {
-                TextAnswer = imageUri;
+                TextAnswer = storedAnswer;
                 if (string.IsNullOrEmpty(TextAnswer))
                 {
                     ShowSubmitTextAnswerButton = true;
@@ -374,8 +374,8 @@ namespace SyriDex.Models
         {
             for (int i = 0; i < QuestionChoices.Count; i++)
             {
-                var cho = QuestionChoices[i];
-                if (cho.Choice == lessonStepChoice.Choice)
+                var choice = QuestionChoices[i];
+                if (choice.Choice == lessonStepChoice.Choice)
                     QuestionChoices[i] = new LessonStepChoice() { Choice = QuestionChoices[i].Choice };
                 else if (QuestionChoices[i].Choice.Selected)
                     QuestionChoices[i] = new LessonStepChoice() { Choice = QuestionChoices[i].Choice };

@@ -57,17 +57,17 @@ namespace SyriDex.Pages
 
             HyperlinkHelper helper = new HyperlinkHelper();
 
-            Color borderColor = Color.FromArgb(255, 24, 172, 242);
+            Color linkColor = Color.FromArgb(255, 24, 172, 242);
 
             // TermsBody is expected to hold one {…} placeholder: text before '{' goes before the
             // link and text after '}' goes after it, and the braced text is replaced by
-            // TermsTitle. Without a '}' matLink has one element and matLink[1] throws.
-            var materials = ViewModel.TermsBody.Split('{');
-            var matLink = ViewModel.TermsBody.Split('}');
+            // TermsTitle. Without a '}' textAfterLink has one element and textAfterLink[1] throws.
+            var textBeforeLink = ViewModel.TermsBody.Split('{');
+            var textAfterLink = ViewModel.TermsBody.Split('}');
 
-            termsText.Inlines.Add(helper.CreateTextRun(materials[0]));
-            termsText.Inlines.Add(helper.CreateHyperLink(ViewModel.TermsTitle, "https://legal.example/pages/terms-of-use", borderColor));
-            termsText.Inlines.Add(helper.CreateTextRun(matLink[1]));
+            termsText.Inlines.Add(helper.CreateTextRun(textBeforeLink[0]));
+            termsText.Inlines.Add(helper.CreateHyperLink(ViewModel.TermsTitle, "https://legal.example/pages/terms-of-use", linkColor));
+            termsText.Inlines.Add(helper.CreateTextRun(textAfterLink[1]));
             // Index 1 places the terms paragraph right after TermsCheckbox, as declared in the
             // XAML. This runs in the constructor, before the page is loaded, so the panel holds
             // only its four XAML children here.
@@ -99,9 +99,9 @@ namespace SyriDex.Pages
                 }
                 
                 privacyText.Inlines.Add(helper.CreateTextRun(parts[0]));
-                privacyText.Inlines.Add(helper.CreateHyperLink(ViewModel.PolicyLinkText1, "https://legal.example/pages/privacy", borderColor));
+                privacyText.Inlines.Add(helper.CreateHyperLink(ViewModel.PolicyLinkText1, "https://legal.example/pages/privacy", linkColor));
                 privacyText.Inlines.Add(helper.CreateTextRun(parts[1]));
-                privacyText.Inlines.Add(helper.CreateHyperLink(ViewModel.PolicyLinkText2, "https://edu.legal.example/child-policy", borderColor));
+                privacyText.Inlines.Add(helper.CreateHyperLink(ViewModel.PolicyLinkText2, "https://edu.legal.example/child-policy", linkColor));
 
                 // A body that ends right after its second placeholder still yields an empty third
                 // part, so this only skips a trailing run when fewer pieces came back.
@@ -116,9 +116,9 @@ namespace SyriDex.Pages
                 // separated by single spaces.
                 privacyText.Inlines.Add(helper.CreateTextRun(ViewModel.PrivacyBody + " "));
 
-                privacyText.Inlines.Add(helper.CreateHyperLink(ViewModel.PolicyLinkText1, "https://legal.example/pages/privacy", borderColor));
+                privacyText.Inlines.Add(helper.CreateHyperLink(ViewModel.PolicyLinkText1, "https://legal.example/pages/privacy", linkColor));
                 privacyText.Inlines.Add(helper.CreateTextRun(" "));
-                privacyText.Inlines.Add(helper.CreateHyperLink(ViewModel.PolicyLinkText2, "https://edu.legal.example/child-policy", borderColor));
+                privacyText.Inlines.Add(helper.CreateHyperLink(ViewModel.PolicyLinkText2, "https://edu.legal.example/child-policy", linkColor));
             }
 
             // Index 3 counts the terms paragraph inserted above, so the privacy paragraph lands

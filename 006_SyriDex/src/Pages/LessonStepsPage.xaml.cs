@@ -60,9 +60,9 @@ namespace SyriDex.Pages
 
             if (result == ContentDialogResult.Primary == false) return;
 
-            var canDeleteProgram = await ViewModel.CancelChallenge();
+            var hasRemainingChallenges = await ViewModel.CancelChallenge();
 
-            if (canDeleteProgram == true)
+            if (hasRemainingChallenges == true)
             {
                 Frame.Navigate(typeof(WorkbookPage));
             }
@@ -233,17 +233,17 @@ namespace SyriDex.Pages
 
         private async void ReplaceButton_Click(object sender, RoutedEventArgs e)
         {
-            var addActivityDialog = new ReplaceProgramDialog(ViewModel.GetChallengeRaldanexId());
-            addActivityDialog.Title = "select_your_program".GetLocalized();
-            addActivityDialog.CloseButtonText = "cancel".GetLocalized();
-            addActivityDialog.PrimaryButtonText = "replace".GetLocalized();
-            addActivityDialog.XamlRoot = XamlRoot;
+            var replaceProgramDialog = new ReplaceProgramDialog(ViewModel.GetChallengeRaldanexId());
+            replaceProgramDialog.Title = "select_your_program".GetLocalized();
+            replaceProgramDialog.CloseButtonText = "cancel".GetLocalized();
+            replaceProgramDialog.PrimaryButtonText = "replace".GetLocalized();
+            replaceProgramDialog.XamlRoot = XamlRoot;
 
-            var result = await addActivityDialog.ShowAsync();
+            var result = await replaceProgramDialog.ShowAsync();
 
-            if (result == ContentDialogResult.Primary && addActivityDialog.ContentItem != null)
+            if (result == ContentDialogResult.Primary && replaceProgramDialog.ContentItem != null)
             {
-                await ViewModel.ReplaceAttachedProgram(addActivityDialog.ContentItem.CwistId.ToString());
+                await ViewModel.ReplaceAttachedProgram(replaceProgramDialog.ContentItem.CwistId.ToString());
             }
         }
 

@@ -41,7 +41,7 @@ namespace SyriDex.Pages
         /// Lock object for UpdateMenuItems, which is called from Loaded, from the lesson-loading
         /// continuation and from challenge changes.
         /// </summary>
-        private object _updateMenuItems { get; } = new object();
+        private object _updateMenuItemsLock { get; } = new object();
         /// <summary>
         /// Exposed for the AdaptiveTrigger binding in XAML.
         /// </summary>
@@ -191,7 +191,7 @@ namespace SyriDex.Pages
 
         private void UpdateMenuItems(bool navigateToDefault = true)
         {
-            lock (_updateMenuItems)
+            lock (_updateMenuItemsLock)
             {
                 // Both collections are cleared so that repeated rebuilds, such as after a
                 // challenge change, never duplicate entries.

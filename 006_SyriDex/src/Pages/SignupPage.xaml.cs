@@ -68,16 +68,16 @@ public sealed partial class SignUpPage : Page
         HyperlinkHelper hyperlinkHelper = new HyperlinkHelper();
 
         Color HyperlinkColor = Color.FromArgb(0xff, 0x18, 0xAC, 0xF2); /* Selected from figma */
-        string[] termsSplitted = ViewModel.TermsBody.Split('{');
+        string[] textBeforeLink = ViewModel.TermsBody.Split('{');
         // The terms body carries one placeholder in braces: the run before '{' and the run after
         // '}' frame the link, and the text between the braces is dropped in favour of TermsTitle.
-        // A body without '}' makes termsSplitted2[1] throw.
-        string[] termsSplitted2 = ViewModel.TermsBody.Split('}');
+        // A body without '}' makes textAfterLink[1] throw.
+        string[] textAfterLink = ViewModel.TermsBody.Split('}');
 
 
-        TermsOfUseAgreement.Inlines.Add(hyperlinkHelper.CreateTextRun(termsSplitted[0]));
+        TermsOfUseAgreement.Inlines.Add(hyperlinkHelper.CreateTextRun(textBeforeLink[0]));
         TermsOfUseAgreement.Inlines.Add(hyperlinkHelper.CreateHyperLink(ViewModel.TermsTitle, "https://company.example/pages/terms-of-use", HyperlinkColor));
-        TermsOfUseAgreement.Inlines.Add(hyperlinkHelper.CreateTextRun(termsSplitted2[1]));
+        TermsOfUseAgreement.Inlines.Add(hyperlinkHelper.CreateTextRun(textAfterLink[1]));
 
 
         string[] policySplitted = ViewModel.PrivacyBody.Split('{');
@@ -91,8 +91,8 @@ public sealed partial class SignUpPage : Page
             {
                 if (str.Contains('}'))
                 {
-                    string[] tmp = str.Split('}');
-                    policySplittedList.Add(tmp[1]);
+                    string[] closingSplit = str.Split('}');
+                    policySplittedList.Add(closingSplit[1]);
                 }
                 else
                 {

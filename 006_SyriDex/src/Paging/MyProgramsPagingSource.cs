@@ -38,8 +38,8 @@ public class MyProgramsPagingSource : BasePagingSource<IContentItem>
         var response = await SytavanEduRepository.Instance.Programs.GetMyProgramsAsync(_defaultQuery, pageIndex, pageSize);
         // Only synchronized programs count toward deciding whether the store holds enough, so
         // locally pending programs do not stop a refill from the service.
-        var totalPendingSync = response?.Items.Where(item => item.SyncState == SyncState.Synced).Count() ?? 0;
-        if (ShouldLoadMore(totalPendingSync, response?.NextPage, pageSize, pageIndex))
+        var syncedCount = response?.Items.Where(item => item.SyncState == SyncState.Synced).Count() ?? 0;
+        if (ShouldLoadMore(syncedCount, response?.NextPage, pageSize, pageIndex))
         {
             var newPageIndex = GetPageNumber(response.NextPage);
             Logger.Instance.Debug($"MyProgramsPagingSource API pageIndex: {newPageIndex}");

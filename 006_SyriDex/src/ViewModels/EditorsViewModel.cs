@@ -452,13 +452,13 @@ namespace SyriDex.ViewModels
                 return;
             }
 
-            DateTimeOffset sessionStart = DateTimeOffset.Now;
+            DateTimeOffset readingTime = DateTimeOffset.Now;
             List<ISensorData> rawSensorDataList = new List<ISensorData>();
 
             // Reading types not listed below are skipped.
             foreach (var currentReading in sensorData)
             {
-                ISensorData sensorDataType = null;
+                ISensorData sensorRecord = null;
 
                 if (currentReading is SensorDataLocatorArgs locatorArgs)
                 {
@@ -478,10 +478,10 @@ namespace SyriDex.ViewModels
                         totalDistance = (float)(_previousLocation.TotalDistance + travelDist);
                     }
 
-                    sensorDataType = new LocationSensor()
+                    sensorRecord = new LocationSensor()
                     {
                         SessionIndex = this._currentSensorSessionIndex,
-                        Date = sessionStart,
+                        Date = readingTime,
                         ProgramId = this._currentLoadedProgramIdentifier,
                         X = locatorArgs.X,
                         Y = locatorArgs.Y,
@@ -492,14 +492,14 @@ namespace SyriDex.ViewModels
                     };
                     // The next reading measures its step from this one. It never compares against
                     // the raw args.
-                    _previousLocation = (LocationSensor)sensorDataType;
+                    _previousLocation = (LocationSensor)sensorRecord;
                 }
                 else if (currentReading is SensorDataVelocityArgs velocityArgs)
                 {
-                    sensorDataType = new VelocitySensor()
+                    sensorRecord = new VelocitySensor()
                     {
                         SessionIndex = this._currentSensorSessionIndex,
-                        Date = sessionStart,
+                        Date = readingTime,
                         ProgramId = this._currentLoadedProgramIdentifier,
                         Magnitude = velocityArgs.Magnitude,
                         X = velocityArgs.X,
@@ -508,10 +508,10 @@ namespace SyriDex.ViewModels
                 }
                 else if (currentReading is SensorDataAttitudeArgs attitudeArgs)
                 {
-                    sensorDataType = new AttitudeSensor()
+                    sensorRecord = new AttitudeSensor()
                     {
                         SessionIndex = this._currentSensorSessionIndex,
-                        Date = sessionStart,
+                        Date = readingTime,
                         ProgramId = this._currentLoadedProgramIdentifier,
                         Pitch = attitudeArgs.Pitch,
                         Roll = attitudeArgs.Roll,
@@ -523,10 +523,10 @@ namespace SyriDex.ViewModels
                     // For every toy except the Bolt+, the Y acceleration sign is flipped before
                     // storing, so values line up across toy types.
                     float yAxis = RobotManager.Instance.GetToy() is SytavanEduBoltPlus ? accelerationArgs.Y : (accelerationArgs.Y * -1);
-                    sensorDataType = new AccelerationSensor()
+                    sensorRecord = new AccelerationSensor()
                     {
                         SessionIndex = this._currentSensorSessionIndex,
-                        Date = sessionStart,
+                        Date = readingTime,
                         ProgramId = this._currentLoadedProgramIdentifier,
                         Magnitude = accelerationArgs.Magnitude,
                         X = accelerationArgs.X,
@@ -536,10 +536,10 @@ namespace SyriDex.ViewModels
                 }
                 else if (currentReading is SensorDataGyroscopeArgs gyroscopeArgs)
                 {
-                    sensorDataType = new GyroscopeSensor()
+                    sensorRecord = new GyroscopeSensor()
                     {
                         SessionIndex = this._currentSensorSessionIndex,
-                        Date = sessionStart,
+                        Date = readingTime,
                         ProgramId = this._currentLoadedProgramIdentifier,
                         Magnitude = gyroscopeArgs.Magnitude,
                         X = gyroscopeArgs.X,
@@ -549,20 +549,20 @@ namespace SyriDex.ViewModels
                 }
                 else if (currentReading is SensorDataAmbientLightArgs ambientLightArgs)
                 {
-                    sensorDataType = new AmbientLightSensor()
+                    sensorRecord = new AmbientLightSensor()
                     {
                         SessionIndex = this._currentSensorSessionIndex,
-                        Date = sessionStart,
+                        Date = readingTime,
                         ProgramId = this._currentLoadedProgramIdentifier,
                         AmbientLight = ambientLightArgs.AmbientLight,
                     };
                 }
                 else if (currentReading is SensorDataColorDetectionArgs colorDetectionArgs)
                 {
-                    sensorDataType = new ColorSensor()
+                    sensorRecord = new ColorSensor()
                     {
                         SessionIndex = this._currentSensorSessionIndex,
-                        Date = sessionStart,
+                        Date = readingTime,
                         ProgramId = this._currentLoadedProgramIdentifier,
                         Red = colorDetectionArgs.Red,
                         Blue = colorDetectionArgs.Blue,
@@ -573,9 +573,9 @@ namespace SyriDex.ViewModels
                     };
                 }
 
-                if (sensorDataType != null)
+                if (sensorRecord != null)
                 {
-                    rawSensorDataList.Add(sensorDataType);
+                    rawSensorDataList.Add(sensorRecord);
                 }
             }
 

@@ -162,9 +162,9 @@ public class RobotWarningViewModel : ObservableObject
                 ShowWarningSection2 = false;
                 // Prefers the user's chosen robot type name, then the name on the warning, and
                 // falls back to an empty string so the format never receives null.
-                var robots = LocalUserSettings.Instance.UserRobotType?.DisplayName ?? _robotWarning.RobotName ?? "";
+                var robotName = LocalUserSettings.Instance.UserRobotType?.DisplayName ?? _robotWarning.RobotName ?? "";
                 WarningTitle1 = "low_battery_title".GetLocalized();
-                WarningText1 = string.Format(CultureInfo.CurrentCulture, "low_battery_message".GetLocalized(), robots);
+                WarningText1 = string.Format(CultureInfo.CurrentCulture, "low_battery_message".GetLocalized(), robotName);
                 WarningTitle2 = "";
                 WarningText2 = "";
                 ActionButtonText = "close".GetLocalized();

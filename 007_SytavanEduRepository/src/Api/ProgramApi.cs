@@ -214,10 +214,10 @@ public class ProgramApi
             SharedWithClassmates = programData.SharedWithClassmates
         };
 
-        var obj = JsonConvert.SerializeObject(shareData);
+        var json = JsonConvert.SerializeObject(shareData);
 
         var requestUri = $"/api/v1/fastclass/{classCode}/share_program/{programData.CwistId}/";
-        var body = new StringContent(obj.ToString(), Encoding.UTF8, "application/json");
+        var body = new StringContent(json.ToString(), Encoding.UTF8, "application/json");
 
         return await _http.PostAsync(requestUri, body).ConfigureAwait(false);
     }
@@ -299,14 +299,14 @@ public class ProgramApi
     }
 
     /// <summary>
-    /// The type parameter shadows any model of the same name, so the caller chooses the response
-    /// type; an empty id returns status 0 with no data and no request.
+    /// The caller chooses the response type through TResponse; an empty id returns status 0
+    /// with no data and no request.
     /// </summary>
-    public async Task<ServerResponse<EduProgramFlagResponse>> FlagProgram<EduProgramFlagResponse>(string programCwistId)
+    public async Task<ServerResponse<TResponse>> FlagProgram<TResponse>(string programCwistId)
     {
         if (String.IsNullOrEmpty(programCwistId))
         {
-            return new ServerResponse<EduProgramFlagResponse>(0, null);
+            return new ServerResponse<TResponse>(0, null);
         }
 
         var requestUri = "/api/v1/remixes/flags/";
@@ -321,9 +321,9 @@ public class ProgramApi
             Logger.Instance.Error(ex,"Error generating FlagProgram body", false);            
         }
 
-        var logActivityBody = new StringContent(flagInfo.ToString(), Encoding.UTF8, "application/json");
+        var flagBody = new StringContent(flagInfo.ToString(), Encoding.UTF8, "application/json");
 
-        var response = await _http.PostAsync<EduProgramFlagResponse>(requestUri, logActivityBody);
+        var response = await _http.PostAsync<TResponse>(requestUri, flagBody);
 
         return response;
     }

@@ -283,7 +283,7 @@ namespace SyriDex.ViewModels.Graphing
         /// Adds one live or recorded position to the path. The path is drawn left or right along X;
         /// when X reverses, the previous position is added again before the new one so the line
         /// turns back from that point. For example, with last X 5 moving right, a new X of 3 gives
-        /// t = -2: (5, lastY) and then (3, y) are added and the direction flips to left. A point
+        /// deltaX = -2: (5, lastY) and then (3, y) are added and the direction flips to left. A point
         /// equal to the last one is skipped, and so is its timestamp.
         /// </summary>
         private void AddPositionEntry(ObservableCollection<SensorDataPoint> sensorDataPoints, long time, double x, double y)
@@ -292,19 +292,19 @@ namespace SyriDex.ViewModels.Graphing
             {
                 // Before any position is stored, the last X counts as 0, so the first point is
                 // measured against the origin.
-                var t = x - GetLastX();
+                var deltaX = x - GetLastX();
                 if (IsPointSameAsLast(x, y))
                 {
                     return;
                 }
                 var item = new SensorDataPoint(x, y, time);
-                // A t of 0 keeps the current direction, whichever it is, so a vertical move never
+                // A deltaX of 0 keeps the current direction, whichever it is, so a vertical move never
                 // causes a turn.
-                if ((t >= 0 && GetDrawDirection()) || (t <= 0 && !GetDrawDirection()))
+                if ((deltaX >= 0 && GetDrawDirection()) || (deltaX <= 0 && !GetDrawDirection()))
                 {
                     sensorDataPoints.Add(item);
                 }
-                else if ((t > 0 && !GetDrawDirection()) || (t < 0 && GetDrawDirection()))
+                else if ((deltaX > 0 && !GetDrawDirection()) || (deltaX < 0 && GetDrawDirection()))
                 {
                     // Draw direction of line has changed, we have to pull the line back
                     // using the last data point before continuing.

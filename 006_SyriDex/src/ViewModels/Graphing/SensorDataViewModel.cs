@@ -253,11 +253,11 @@ public class SensorDataViewModel : GraphingBaseViewModel
 			if (sessions != null)
 			{
 				_sessionIndexes = sessions.ToArray();
-				foreach (var epoch in sessions)
+				foreach (var sessionTicks in sessions)
 				{
 					// The session id is used directly as DateTimeOffset ticks at UTC+0. The title
 					// is then formatted with the user's culture, with no conversion to local time.
-					var dateTimeOffset = new DateTimeOffset(epoch, TimeSpan.FromMinutes(0));
+					var dateTimeOffset = new DateTimeOffset(sessionTicks, TimeSpan.FromMinutes(0));
 
 					var readableDateTime = dateTimeOffset.ToString("F", CultureInfo.CurrentCulture); 
 					
@@ -329,11 +329,11 @@ public class SensorDataViewModel : GraphingBaseViewModel
     		var isColorEnabled = graphButtonState?.SensorGraphType == SensorGraphType.Color;
     		// Colour graphs draw their lines in red, green, blue, yellow, in place of the default
     		// palette.
-    		var colorSeries = new[]
+    		var lineColors = new[]
     		{
     			graphRed, graphGreen, graphBlue, graphYellow
     		};
-    		ColorSeries = GetChartSeries<Sytavan.Edu.Models.Sensor.ColorSensor>(sensors, true, true, true, false, isColorEnabled ? graphButtonState : null, colorSeries);
+    		ColorSeries = GetChartSeries<Sytavan.Edu.Models.Sensor.ColorSensor>(sensors, true, true, true, false, isColorEnabled ? graphButtonState : null, lineColors);
     	}
 	
 	/// <summary>

@@ -104,7 +104,7 @@ internal class StartStopButtonViewModel : ObservableObject
             IsProgramRunning = isProgramRunning;
             // The event may arrive off the UI thread, so the bound properties are updated through
             // the dispatcher queue.
-            _dispatcherQueue.EnqueueAsync(StartStopProgram);
+            _dispatcherQueue.EnqueueAsync(UpdateButtonAppearance);
         }
 
         Logger.Instance.Debug($"ProgramRunningStatus IsProgramRunning: {isProgramRunning}");
@@ -114,7 +114,7 @@ internal class StartStopButtonViewModel : ObservableObject
     /// Text, icon and background are switched together from IsProgramRunning; the text foreground
     /// stays as set in the constructor.
     /// </summary>
-    private void StartStopProgram()
+    private void UpdateButtonAppearance()
     {
         StartStopButtonText = IsProgramRunning ? "stop".GetLocalized() : "start".GetLocalized();
         StartStopButtonImage = IsProgramRunning ? "../Images/stop_icon.svg" : "../Images/start_icon.svg";
