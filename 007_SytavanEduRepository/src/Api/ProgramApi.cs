@@ -217,7 +217,7 @@ public class ProgramApi
         var json = JsonConvert.SerializeObject(shareData);
 
         var requestUri = $"/api/v1/fastclass/{classCode}/share_program/{programData.CwistId}/";
-        var body = new StringContent(json.ToString(), Encoding.UTF8, "application/json");
+        var body = new StringContent(json, Encoding.UTF8, "application/json");
 
         return await _http.PostAsync(requestUri, body).ConfigureAwait(false);
     }
