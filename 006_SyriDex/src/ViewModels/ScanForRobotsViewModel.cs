@@ -9,13 +9,12 @@ using LorveRix.Helpers;
 using LorveRix.Manager;
 using Sytavan.Edu.Models;
 using Sytavan.SDK.Robot.Convenience.UWP.Toys.Filters;
-using SCCore = LorveRix;
 
 using static CommunityToolkit.WinUI.DispatcherQueueExtensions;
 using static CommunityToolkit.WinUI.StringExtensions;
 using static LorveRix.Extensions.TaskExtensions;
 using CommunityToolkit.Mvvm.ComponentModel;
-using SCH = Sytavan.Edu.Helper;
+using Sytavan.Edu.Helper;
 using Microsoft.UI.Dispatching;
 
 namespace SyriDex.ViewModels;
@@ -232,7 +231,7 @@ public class ScanForRobotsViewModel : ObservableObject
 
     void ToyFoundHandler(object sender, ScanningRobot e)
     {
-        SCH.Logger.Instance.Debug("ToyFoundHandler Name: " + e.ToyName);
+        Logger.Instance.Debug("ToyFoundHandler Name: " + e.ToyName);
         if (!_rssiByRobot.ContainsKey(e.ToyName))
         {
             _rssiByRobot[e.ToyName] = new Queue<int>();
