@@ -101,7 +101,7 @@ namespace SyriDex.Models
         public IEnumerable<EditorRobot> Robots
         {
             // Only robot ids are written; names are left out.
-            get => this._eduProgramFile?.Robots?.Select(r => new EditorRobot { id = (int)r.RobotId });
+            get => this._eduProgramFile?.Robots?.Select(r => new EditorRobot { id = r.RobotId });
             
             set
             {

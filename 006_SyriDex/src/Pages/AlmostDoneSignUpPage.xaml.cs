@@ -112,8 +112,8 @@ public sealed partial class AlmostDoneSignUpPage : Page
         {
             var response = await ViewModel.LoginGoogle(_naviagtionObject?.Profile?.Token);
 
-            // The cast to bool throws InvalidOperationException if IsSuccessful is null.
-            if ((bool)response.IsSuccessful)
+            // A null response throws NullReferenceException here.
+            if (response.IsSuccessful)
             {
                 // A successful sign-in navigates the main frame only, while the guest path accepts
                 // any parent frame.
@@ -134,7 +134,7 @@ public sealed partial class AlmostDoneSignUpPage : Page
 
             var response = await ViewModel.LoginSytavan(username, _naviagtionObject?.Profile?.Password);
 
-            if ((bool)response.IsSuccessful)
+            if (response.IsSuccessful)
             {
                 var frame = XamlControlsHelper.GetParentFrame(this, true);
                 frame?.Navigate(typeof(MainNavigationPage), null, XamlControlsHelper.DefaultSlideFromRightTransition);
@@ -151,7 +151,7 @@ public sealed partial class AlmostDoneSignUpPage : Page
         var response = await ViewModel.ResendActivationEmail(_naviagtionObject?.Profile?.EmailAddress,
                                                         _naviagtionObject?.Profile?.UserName);
 
-        if ((bool)response.IsSuccessful)
+        if (response.IsSuccessful)
         {
             await ApplicationDialogHelper.ShowResendActivationSuccess<object>(this.XamlRoot, response?.PlatformError);
         }

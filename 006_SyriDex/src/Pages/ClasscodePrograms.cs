@@ -58,7 +58,7 @@ public sealed partial class ClasscodePrograms : ProgramsBase
 
     private void ItemShareClicked(object sender, EventArgs e)
     {
-        if ((e as ContentItemEventArgs) is ContentItemEventArgs args)
+        if (e is ContentItemEventArgs args)
         {
             ViewModel.ShareProgram(args);
         }

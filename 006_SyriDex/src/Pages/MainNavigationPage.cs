@@ -300,7 +300,7 @@ namespace SyriDex.Pages
             }
             else if (ContentFrame.SourcePageType != null)
             {
-                var menuTags = NavView.MenuItems.OfType<NavigationViewItem>().Select(n => ((FrameworkElement)n).Tag);
+                var menuTags = NavView.MenuItems.OfType<NavigationViewItem>().Select(n => n.Tag);
                 var item = _pages.FirstOrDefault(p => p.Page == e.SourcePageType && menuTags.Contains(p.Tag))
                     ?? _pages.FirstOrDefault(p => p.Page == e.SourcePageType);
                 if(item != null)
@@ -308,7 +308,7 @@ namespace SyriDex.Pages
                     // Keeps the menu highlight in step with the frame after back navigation or
                     // code-driven navigation. Only MenuItems are searched, not FooterMenuItems,
                     // which is why ProfilePage has its own branch above.
-                    NavView.SelectedItem = NavView.MenuItems.OfType<NavigationViewItem>().FirstOrDefault(n => ((FrameworkElement)n).Tag.Equals(item.Tag));
+                    NavView.SelectedItem = NavView.MenuItems.OfType<NavigationViewItem>().FirstOrDefault(n => n.Tag.Equals(item.Tag));
                     ViewModel.SetHeaderDetail(item.Title);
 
                     if (NavView.SelectedItem != null)

@@ -256,7 +256,7 @@ namespace SyriDex.Services
                 // mapping used by the other sign-in paths.
                 LocalUserSettings.Instance.SetUserType(UserMode.Classroom);
                 // The class id, code and name are stored so the session can be tied to that class.
-                LocalUserSettings.Instance.SetClasscode((long)fastClassInfoResponse.Id, fastClassInfoResponse.ClassCode, fastClassInfoResponse.Name);
+                LocalUserSettings.Instance.SetClasscode(fastClassInfoResponse.Id, fastClassInfoResponse.ClassCode, fastClassInfoResponse.Name);
                 await LoginSuccessAsync();
             }
             return loginResponse;

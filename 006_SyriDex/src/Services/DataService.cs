@@ -234,7 +234,7 @@ namespace SyriDex.Services
             // Robots are written both on the program and on its file, as two separate lists built
             // from the same robot set.
             program.EduRobots = robots.Select(p => new EduProgramRobot() { RobotId = p.RobotId, Name = p.DisplayName }).ToList();
-            program.ProgramFile.Robots = (IEnumerable<EduProgramRobot>)robots.Select(p => new EduProgramRobot() { RobotId = p.RobotId, Name = p.DisplayName }).ToList();
+            program.ProgramFile.Robots = robots.Select(p => new EduProgramRobot() { RobotId = p.RobotId, Name = p.DisplayName }).ToList();
 
             var savedProgram = await UpdateProgramAsync(program);
 

@@ -141,13 +141,13 @@ public abstract class BaseLessonViewModel : ObservableObject
         SigninButton = "sign_in".GetLocalized();
         // The page size is passed as 25, the same value as PageSize. The start, end and error
         // callbacks are async void lambdas, so the collection does not wait for them to finish.
-        LessonItems = new IncrementalLoadingCollection<IIncrementalSource<IContentItem>, IContentItem>(pagingSource, 25, (Action)async delegate
+        LessonItems = new IncrementalLoadingCollection<IIncrementalSource<IContentItem>, IContentItem>(pagingSource, 25, async delegate
         {
             await _dispatcherQueue.EnqueueAsync(delegate
             {
                 IsLoading = true;
             });
-        }, (Action)async delegate
+        }, async delegate
         {
             await _dispatcherQueue.EnqueueAsync(delegate
             {
@@ -156,7 +156,7 @@ public abstract class BaseLessonViewModel : ObservableObject
                 ShowNoContent(LessonItems.Count > 0);
                 IsLoading = false;
             });
-        }, (Action<Exception>)async delegate(Exception ex)
+        }, async delegate(Exception ex)
         {
             await _dispatcherQueue.EnqueueAsync(delegate
             {
