@@ -105,8 +105,7 @@ public class AccountManager
             _isStudent = SytavanEduRepository.Instance.Accounts.IsStudent();
             _isInstructor = SytavanEduRepository.Instance.Accounts.IsInstructor();
 
-            var parentProfile = await SytavanEduRepository.Instance.Accounts.IsParentProfile();
-            _isParentProfile = parentProfile;
+            _isParentProfile = await SytavanEduRepository.Instance.Accounts.IsParentProfile();
         }
     }
 
@@ -120,8 +119,7 @@ public class AccountManager
         _isStudent = SytavanEduRepository.Instance.Accounts.IsStudent();
         _isInstructor = SytavanEduRepository.Instance.Accounts.IsInstructor();
 
-        var parentProfile = await SytavanEduRepository.Instance.Accounts.IsParentProfile();
-        _isParentProfile = parentProfile;
+        _isParentProfile = await SytavanEduRepository.Instance.Accounts.IsParentProfile();
 
         if (_isAuthenticated ?? false)
         {

@@ -155,8 +155,7 @@ public sealed partial class LessonStepControl : UserControl
     /// <param name="e"></param>
     private async void CheckAnswer_Click(object sender, RoutedEventArgs e)
     {
-        var i = e.OriginalSource;
-        if (i is CheckBox box)
+        if (e.OriginalSource is CheckBox box)
         {
             var isValid = true;
             var startActivityWithAnswer = false;
@@ -275,9 +274,7 @@ public sealed partial class LessonStepControl : UserControl
     /// <param name="e"></param>
     private async void SubmitTextAnswer_Click(object sender, RoutedEventArgs e)
     {
-        var i = e.OriginalSource;
-
-        if (i is Button button)
+        if (e.OriginalSource is Button button)
         {
             var isValid = true;
             var startActivityWithAnswer = false;
@@ -388,8 +385,7 @@ public sealed partial class LessonStepControl : UserControl
     /// <param name="e"></param>
     private async void UploadMedia_Click(object sender, RoutedEventArgs e)
     {
-        var i = e.OriginalSource;
-        if (i is Button button)
+        if (e.OriginalSource is Button button)
         {
             var isValid = true;
             var startActivityWithAnswer = false;
@@ -468,8 +464,7 @@ public sealed partial class LessonStepControl : UserControl
     /// <param name="e"></param>
     private async void QuizCheck_Click(object sender, RoutedEventArgs e)
     {
-        var i = e.OriginalSource;
-        if (i is CheckBox box)
+        if (e.OriginalSource is CheckBox box)
         {
             var isValid = true;
             var startActivityWithAnswer = false;
@@ -592,8 +587,7 @@ public sealed partial class LessonStepControl : UserControl
     /// <param name="e"></param>
     private void VideoImage_Tapped(object sender, TappedRoutedEventArgs e)
     {
-        var i = e.OriginalSource;
-        if (i is Image image)
+        if (e.OriginalSource is Image image)
         {
             var video = image.DataContext as VideoDetail;
             // The video id is appended to the watch URL and opened in the default browser. The
@@ -630,8 +624,7 @@ public sealed partial class LessonStepControl : UserControl
     /// <param name="e"></param>
     private async void RemoveMedia_Tapped(object sender, TappedRoutedEventArgs e)
     {
-        var i = e.OriginalSource;
-        if (i is Image image)
+        if (e.OriginalSource is Image image)
         {
             var dialog = new ContentDialog
             {

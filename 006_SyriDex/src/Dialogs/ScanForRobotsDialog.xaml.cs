@@ -38,8 +38,7 @@ namespace SyriDex.Dialogs
             var button = sender as Button;
             if (button == null) return;
 
-            var tag = button.Tag;
-            string? toyName = tag as string;
+            string? toyName = button.Tag as string;
             // Each robot button carries its ToyName as Tag; the first robot with that name is
             // taken, so robots sharing a name cannot be told apart.
             if (toyName == null) return;

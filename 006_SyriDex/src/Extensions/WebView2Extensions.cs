@@ -13,10 +13,9 @@ public static class WebView2Extensions
         {
             try
             {
-                String empty = "{}";
                 // The DevTools method needs a JSON parameter object, and "{}" supplies none. This
                 // call is not awaited, so its failures are not caught here.
-                webView.CoreWebView2.CallDevToolsProtocolMethodAsync("Network.clearBrowserCache", empty);
+                webView.CoreWebView2.CallDevToolsProtocolMethodAsync("Network.clearBrowserCache", "{}");
                 webView.CoreWebView2.CookieManager.DeleteAllCookies();
             }
             catch (Exception e)

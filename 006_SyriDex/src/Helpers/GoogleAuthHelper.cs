@@ -209,8 +209,7 @@ namespace SyriDex.Helpers
                         string responseText = await reader.ReadToEndAsync();
                         // Deserializing into Dictionary<string,string> expects flat JSON; fields
                         // such as "expires_in" are returned as strings.
-                        Dictionary<string, string> tokenEndpointDecoded = JsonConvert.DeserializeObject<Dictionary<string, string>>(responseText);
-                        return tokenEndpointDecoded;
+                        return JsonConvert.DeserializeObject<Dictionary<string, string>>(responseText);
                     }
                 }
                 catch (Exception ex)

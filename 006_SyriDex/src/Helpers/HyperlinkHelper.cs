@@ -34,11 +34,10 @@ namespace SyriDex.Helpers
 
         public Run CreateTextRun(string text)
         {
-            Run norm = new Run()
+            return new Run()
             {
                 Text = text
             };
-            return norm;
         }
     }
 }

@@ -29,9 +29,7 @@ public sealed partial class CommunityActivitiesPage : ContentPageBase
 
     private async void GridView_ItemClick(object sender, ItemClickEventArgs e)
     {
-        var item = e.ClickedItem;
-
-        if (item is IContentItem lesson)
+        if (e.ClickedItem is IContentItem lesson)
         {
             // Only items with loadable details open the steps page; a false result shows the
             // no-internet dialog instead of navigating.

@@ -31,10 +31,9 @@ public sealed partial class LessonStepsEditorPage : Page
 
     protected override async void OnNavigatedTo(NavigationEventArgs e)
     {
-        var parameter = e.Parameter;
         // Only an IContentItem parameter loads a lesson and program; any other parameter keeps the
         // lesson already in the view model.
-        if (parameter is IContentItem lesson)
+        if (e.Parameter is IContentItem lesson)
         {
             // This should only happen once, when navigating to the page from the lesson selection screen.
             await ViewModel.SetLesson(lesson);

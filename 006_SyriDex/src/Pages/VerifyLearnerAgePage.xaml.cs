@@ -37,8 +37,7 @@ namespace SyriDex.Pages
         public VerifyLearnerAgePage()
         {
             InitializeComponent();
-            DateTime dt = DateTime.Today;
-            BirthDatePicker.MaxYear = new DateTimeOffset(dt);
+            BirthDatePicker.MaxYear = new DateTimeOffset(DateTime.Today);
         }
 
         protected override void OnNavigatedTo(NavigationEventArgs e)

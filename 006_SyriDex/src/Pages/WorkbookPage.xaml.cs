@@ -33,8 +33,7 @@ public sealed partial class WorkbookPage : ContentPageBase
 
     private async void GridView_ItemClick(object sender, ItemClickEventArgs e)
     {
-        var obj = e.ClickedItem;
-        if(obj is IContentItem item)
+        if(e.ClickedItem is IContentItem item)
         {
             // Lessons without detail content open the offline dialog instead of navigating, so
             // LessonStepsPage only ever receives items that passed this check.

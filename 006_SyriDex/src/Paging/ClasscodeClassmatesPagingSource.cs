@@ -104,9 +104,7 @@ public class ClasscodeClassmatesPagingSource : BasePagingSource<IContentItem>
                         Updated = DateTimeOffset.Now,
                     };
 
-                    List<MyProgramItem> programs = response.Items.Select(program => new MyProgramItem { ProgramData = program }).ToList();
-
-                    return programs;
+                    return response.Items.Select(program => new MyProgramItem { ProgramData = program }).ToList();
                 }
             }
         }

@@ -74,12 +74,10 @@ public class ClasscodeTeachersPagingSource : BasePagingSource<IContentItem>
             }
         }
 
-        var dataList = response.Items.Select(program => new MyProgramItem
+        return response.Items.Select(program => new MyProgramItem
         {
             ProgramData = program
         }).ToList();
-
-        return dataList;
     }
 
     private async Task<IEnumerable<MyProgramItem>> SearchAndFilter(int pageIndex)
@@ -103,12 +101,10 @@ public class ClasscodeTeachersPagingSource : BasePagingSource<IContentItem>
                         Updated = DateTimeOffset.Now
                     };
 
-                    var dataList = loadFromApiResponse.Items.Select(program => new MyProgramItem
+                    return loadFromApiResponse.Items.Select(program => new MyProgramItem
                     {
                         ProgramData = program,
                     }).ToList();
-
-                    return dataList;
                 }
             }
         }

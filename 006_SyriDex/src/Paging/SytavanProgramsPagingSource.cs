@@ -32,8 +32,6 @@ public class SytavanProgramsPagingSource : BasePagingSource<IContentItem>
             return await SearchAndFilter(pageIndex);
         }
 
-        IEnumerable<SytavanProgramItem>? response = null;
-
         PageableResponse<EduProgram> pageableResponseLocal = await SytavanEduRepository.Instance.Programs.GetSytavanProgramsAsync(_defaultQuery, pageIndex, pageSize);
         // Counts and the next-page token are null-coalesced so that a missing local response still
         // reaches ShouldLoadMore as an empty page.
@@ -74,9 +72,7 @@ public class SytavanProgramsPagingSource : BasePagingSource<IContentItem>
 
         // If the online fetch returns nothing, the original local page is returned unchanged,
         // which may be short or empty.
-        response = pageableResponseLocal.Items.Select(program => new SytavanProgramItem { ProgramData = program });
-        
-        return response;
+        return pageableResponseLocal.Items.Select(program => new SytavanProgramItem { ProgramData = program });
     }
 
     #region Filtered/Searched

@@ -61,8 +61,7 @@ public class WorkbookPagingSource : BasePagingSource<IContentItem>
             }
         }
 
-        List<Challenge>? challenges = await GetChallengesFromResponse(pageableResponseLocal);
-        return challenges;
+        return await GetChallengesFromResponse(pageableResponseLocal);
     }
 
     #region Filtered/Searched

@@ -56,14 +56,12 @@ namespace SyriDex.Services
                     // The id token, not the access token, goes to the platform login; that
                     // overload is what stores the session and switches the user mode.
                     var response = await LoginGoogle(googleIdToken);
-                    var result = new Models.GoogleSSOLoginResponse()
+                    return new Models.GoogleSSOLoginResponse()
                     {
                         IsSuccessful = response.IsSuccessful,
                         PlatformError = response?.PlatformError,
                         GoogleProfile = googleProfile
                     };
-
-                    return result;
                 }
             }
             catch (Exception ex)

@@ -153,8 +153,7 @@ public class AccountSignInControlViewModel : ObservableObject
                 cancellationTokenSource.Cancel();
             };
 
-            var response = await _accountService.LoginGoogle(cancellationTokenSource);
-            return response;
+            return await _accountService.LoginGoogle(cancellationTokenSource);
         }
         catch (Exception e)
         {

@@ -151,8 +151,7 @@ namespace SyriDex.ViewModels
         {
             // Throws if FastClassInfoResponse has not been set, because ClassCode is read before
             // the try block in the helper.
-            var result = await AttemptToRegisterAndLogInNewName(_fastClassInfoResponse.ClassCode, firstName, lastInitial, isCollision);
-            return result;
+            return await AttemptToRegisterAndLogInNewName(_fastClassInfoResponse.ClassCode, firstName, lastInitial, isCollision);
         }
 
         /// <summary>

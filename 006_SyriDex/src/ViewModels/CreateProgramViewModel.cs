@@ -131,12 +131,11 @@ namespace SyriDex.ViewModels
             };
             
             //Enqueue the save on the correct thread.
-            var dispatcherResult = await _dispatcherQueue.EnqueueAsync(async () =>
+            return await _dispatcherQueue.EnqueueAsync(async () =>
             {
                 // Runs the save on the dispatcher thread captured at construction.
                 return await SaveProgram(programFile);
             });
-            return dispatcherResult;
 
 
         }
@@ -439,11 +438,10 @@ namespace SyriDex.ViewModels
 
                         // The file is read on the calling thread and only the save is moved to the
                         // dispatcher.
-                        var programFile = await _dispatcherQueue.EnqueueAsync(async () =>
+                        programResult = await _dispatcherQueue.EnqueueAsync(async () =>
                         {
                             return await SaveProgram(program, true);
                         });
-                        programResult = programFile;
 
                         if(programResult == null)
                         {

@@ -656,8 +656,7 @@ namespace SyriDex.ViewModels
                 // challenge is dropped.
                 if (lessonDetail != null && LessonContentItem.CwistId > 0 && LessonContentItem is Challenge)
                 {
-                    var challenge = await SytavanEduRepository.Instance.Activities.GetChallengeAsync(LessonContentItem.CwistId);
-                    _challenge = challenge;
+                    _challenge = await SytavanEduRepository.Instance.Activities.GetChallengeAsync(LessonContentItem.CwistId);
                     IsChallengeStarted = true;
                     AllowCancelChallenge = _challenge.IsSelfAssigned;
                 }
@@ -689,8 +688,7 @@ namespace SyriDex.ViewModels
                     // Downloading sets challengeUpdated so the challenge is upserted further down.
                     if ((_challenge.ChallengeAnswers?.Count ?? 0) <= 0 && !string.IsNullOrEmpty(_challenge.AnswersUrl))
                     {
-                        var challange = _challenge;
-                        challange.ChallengeAnswers = await SytavanEduApiService.Instance.Activities.GetChallengeAnswersAync(_challenge.AnswersUrl);
+                        _challenge.ChallengeAnswers = await SytavanEduApiService.Instance.Activities.GetChallengeAnswersAync(_challenge.AnswersUrl);
                         challengeUpdated = true;
                     }
                     else
@@ -840,8 +838,7 @@ namespace SyriDex.ViewModels
             // Newlines are normalized to "\n", then each one is prefixed with two spaces, which is
             // a Markdown hard line break. Without this, single newlines would be joined into one
             // paragraph.
-            var result = convertedString.Replace("\r\n", "\n").Replace("\n", "  \n");
-            return result;
+            return convertedString.Replace("\r\n", "\n").Replace("\n", "  \n");
         }
         
         /// <summary>

@@ -476,8 +476,7 @@ public class AccountApi
     {
         // The format uses the invariant culture's Gregorian calendar, so 2010-03-05 prints as
         // "2010-03-05" under any culture.
-        string formattedDate = date.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
-        return formattedDate;
+        return date.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
     }
 
     #endregion

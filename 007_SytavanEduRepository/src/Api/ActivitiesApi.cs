@@ -94,8 +94,7 @@ public class ActivitiesApi
         // Get the parameters of the FilterType and manipulation
         dataQuery?.DataManipulation?.AppendManipulationQuery(query, dataQuery.DataType);
             
-        var results = await GetActivitiesAsync<EduLesson>(query);
-        return results;
+        return await GetActivitiesAsync<EduLesson>(query);
     }
 
     public async Task<PageableResponse<EduLesson>> GetCommunityActivitiesAsync(int page, DataQuery dataQuery)
@@ -381,8 +380,7 @@ public class ActivitiesApi
         }
 
         var url = $"/api/v1/challenges/{challenge.CwistId}/add_program/{challenge.AttachedProgramIdentifier}/";
-        var response = await _http.DeleteAsync(url).ConfigureAwait(false);
-        return response;
+        return await _http.DeleteAsync(url).ConfigureAwait(false);
     }
 
     public async Task<bool> AddProgramAsync(EduChallenge challenge, string programCwistId)
@@ -393,7 +391,6 @@ public class ActivitiesApi
         }
 
         var url = $"/api/v1/challenges/{challenge.CwistId}/add_program/{programCwistId}/";
-        var response = await _http.PostAsync(url).ConfigureAwait(false);
-        return response;
+        return await _http.PostAsync(url).ConfigureAwait(false);
     }
 }

@@ -323,9 +323,7 @@ public class ProgramApi
 
         var flagBody = new StringContent(flagInfo.ToString(), Encoding.UTF8, "application/json");
 
-        var response = await _http.PostAsync<TResponse>(requestUri, flagBody);
-
-        return response;
+        return await _http.PostAsync<TResponse>(requestUri, flagBody);
     }
         
     #endregion

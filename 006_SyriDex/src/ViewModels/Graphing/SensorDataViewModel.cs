@@ -285,9 +285,8 @@ public class SensorDataViewModel : GraphingBaseViewModel
 	/// </summary>
 	public async Task SetGraphData(long selectedIndex, GraphState graphButtonState = null)
     	{
-    		var sessionIndex = _sessionIndexes[selectedIndex];;
-    		var sensorsList = await SytavanEduRepository.Instance.SensorData.GetSensorDataForSession(sessionIndex);
-    		var sensors = sensorsList;
+    		var sessionIndex = _sessionIndexes[selectedIndex];
+    		var sensors = await SytavanEduRepository.Instance.SensorData.GetSensorDataForSession(sessionIndex);
     
     		await _dispatcher.EnqueueAsync(async () =>
     		{
