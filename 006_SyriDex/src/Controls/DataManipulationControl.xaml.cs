@@ -110,10 +110,10 @@ namespace SyriDex.Controls
         /// </summary>
         private bool IsVisible => DataManipulation != DataManipulationType.NONE;
         /// <summary>
-        /// Search, sort and filter are shown only for types whose underlying value is below 9, so
+        /// Search, sort and filter are shown only for types declared before REFRESH_ONLY, so
         /// reordering the enum changes which types get them.
         /// </summary>
-        private bool IsSearchAndFilterVisible => (int)DataManipulation < 9;
+        private bool IsSearchAndFilterVisible => DataManipulation < DataManipulationType.REFRESH_ONLY;
 
         private void Refresh_Tapped(object sender, TappedRoutedEventArgs e)
         {

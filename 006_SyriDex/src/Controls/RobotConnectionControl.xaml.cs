@@ -102,7 +102,7 @@ namespace SyriDex.Controls
                 // window checked above.
                 _robotDisconnectedTimer = new Timer
                 {
-                    Interval = 5 * 60 * 1000
+                    Interval = _requestReconnectTime * 60 * 1000
                 };
                 _robotDisconnectedTimer.Elapsed += RobotDisconnectedTimer_Elapsed;
                 _robotDisconnectedTimer.Start();

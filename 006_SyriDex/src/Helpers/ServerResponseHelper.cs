@@ -96,8 +96,8 @@ namespace SyriDex.Helpers
                     break;
                 // HTTP-style codes 401 and 403 coming through as platform codes are both shown as
                 // an expired session.
-                case 401:
-                case 403:
+                case (int)System.Net.HttpStatusCode.Unauthorized:
+                case (int)System.Net.HttpStatusCode.Forbidden:
                     errorMessage = "error_session_expired".GetLocalized();
                     break;
                 case 1110:

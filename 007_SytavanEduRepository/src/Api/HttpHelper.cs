@@ -471,7 +471,7 @@ internal class HttpHelper
             {                
                 SytavanEduApiService.Instance.InvalidTokenError(platformError.Code);
 
-                return new ServerResponse<T>(response.StatusCode, new PlatformError(401));
+                return new ServerResponse<T>(response.StatusCode, new PlatformError((int)HttpStatusCode.Unauthorized));
             }
 
             return new ServerResponse<T>(response.StatusCode, platformError);

@@ -139,9 +139,9 @@ public abstract class BaseLessonViewModel : ObservableObject
         IsAuthenticated = AccountManager.Instance.IsAuthenticated;
         SigninText = "sign_in_to_load_the_activities".GetLocalized();
         SigninButton = "sign_in".GetLocalized();
-        // The page size is passed as 25, the same value as PageSize. The start, end and error
-        // callbacks are async void lambdas, so the collection does not wait for them to finish.
-        LessonItems = new IncrementalLoadingCollection<IIncrementalSource<IContentItem>, IContentItem>(pagingSource, 25, async delegate
+        // The start, end and error callbacks are async void lambdas, so the collection does not
+        // wait for them to finish.
+        LessonItems = new IncrementalLoadingCollection<IIncrementalSource<IContentItem>, IContentItem>(pagingSource, PageSize, async delegate
         {
             await _dispatcherQueue.EnqueueAsync(delegate
             {

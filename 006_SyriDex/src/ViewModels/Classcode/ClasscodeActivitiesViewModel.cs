@@ -28,7 +28,7 @@ public class ClasscodeActivitiesViewModel : BaseLessonViewModel
     private static SemaphoreSlim semaphoreSlim = new SemaphoreSlim(1, 1);
     private bool _showCloseButton;
     private ObservableCollection<IActivityContentItem> _gettingStarted = new ObservableCollection<IActivityContentItem>();
-    protected override ProgramRequestType LessonProgramRequestType => (ProgramRequestType)0;
+    protected override ProgramRequestType LessonProgramRequestType => ProgramRequestType.MyPrograms;
 
     public ObservableCollection<IActivityContentItem> GettingStarted
     {

@@ -71,7 +71,7 @@ public class ClasscodeProgramsViewModel : BaseProgramsViewModel
     {
         await _dispatcherQueue.EnqueueAsync(async delegate
         {
-            await _dataService.SafeDeleteProgramsAsync((ProgramRequestType)0);
+            await _dataService.SafeDeleteProgramsAsync(ProgramRequestType.FromCloud);
             await ProgramItems.RefreshAsync();
         });
     }

@@ -257,7 +257,7 @@ public class SensorDataViewModel : GraphingBaseViewModel
 				{
 					// The session id is used directly as DateTimeOffset ticks at UTC+0. The title
 					// is then formatted with the user's culture, with no conversion to local time.
-					var dateTimeOffset = new DateTimeOffset(sessionTicks, TimeSpan.FromMinutes(0));
+					var dateTimeOffset = new DateTimeOffset(sessionTicks, TimeSpan.Zero);
 
 					var readableDateTime = dateTimeOffset.ToString("F", CultureInfo.CurrentCulture); 
 					
