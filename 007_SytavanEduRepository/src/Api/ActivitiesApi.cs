@@ -107,7 +107,7 @@ public class ActivitiesApi
             { "page", intPage.ToString() }
         };
 
-        // ES-1303: For the community view, the default sort criteria should be modified desc
+        // For the community view, the default sort criteria should be modified desc
         if (dataQuery?.DataManipulation?.OrderBy == SortByType.Popularity)
         {
             query["order_by"] = "modified_desc";

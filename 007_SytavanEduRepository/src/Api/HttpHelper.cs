@@ -466,7 +466,7 @@ internal class HttpHelper
 
             // Both 401 and 403 in the body's code are treated as an expired login: the service is
             // told, and the caller always sees 401 whichever of the two it was.
-            if (platformError.Code == (int)HttpStatusCode.Unauthorized || // NIG-3323 handle classmates removing device
+            if (platformError.Code == (int)HttpStatusCode.Unauthorized || // handle classmates removing device
                 platformError.Code == (int)HttpStatusCode.Forbidden)
             {                
                 SytavanEduApiService.Instance.InvalidTokenError(platformError.Code);
