@@ -105,20 +105,6 @@ namespace SyriDex.ViewModels.AccountCreation
         }
         #region NotifyPropertyChanged
 
-        public event PropertyChangedEventHandler PropertyChanged;
-
-        /// <summary>
-        /// Raises PropertyChanged with the caller's member name, so the property name never has to
-        /// be passed by hand. Nothing is raised when there are no subscribers.
-        /// </summary>
-        private void NotifyPropertyChanged([CallerMemberName] string propertyName = "")
-        {
-            if (PropertyChanged != null)
-            {
-                PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
-            }
-        }
-
         /// <summary>
         /// Stores the value and notifies only when it changed. Setting an equal value, including
         /// null to null, raises nothing.

@@ -185,16 +185,6 @@ namespace SyriDex.ViewModels.AccountCreation
 
         #region NotifyPropertyChanged
 
-        public event PropertyChangedEventHandler PropertyChanged;
-
-        private void NotifyPropertyChanged([CallerMemberName] string propertyName = "")
-        {
-            if (PropertyChanged != null)
-            {
-                PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
-            }
-        }
-
         /// <summary>
         /// Assigns and notifies only when the value differs under
         /// EqualityComparer&lt;T&gt;.Default. For strings that is an ordinal, case-sensitive
