@@ -255,8 +255,8 @@ namespace Sytavan.SDK.Robot.Convenience.UWP.Bridge
 
         public static async Task EnableForwardAllAsyncs(bool enable)
         {
-            // The enable argument is not used to build this sistr.
-            var sistr = SistrFactory.MakeSistr('b', "forwardasyncs");
+            // The flag is carried as in setlogs: one "enable" or "disable" entry valued "1".
+            var sistr = SistrFactory.MakeSistr('b', "forwardasyncs", new Dictionary<string, string> { { enable ? "enable" : "disable", "1" } });
             await SendSistrAsync(sistr);
         }
     }
