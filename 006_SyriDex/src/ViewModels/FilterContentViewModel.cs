@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.WinUI;
+using Microsoft.UI.Dispatching;
 using Sytavan.Edu.Models;
 using Sytavan.Edu.Models.Filtering;
 using LorveRix.Extensions;
@@ -172,7 +173,8 @@ namespace SyriDex.ViewModels
         {
             // Runs off the UI thread and is not awaited, so the four tag lists can still be empty
             // when the view binds or when SetDataQuery runs. Failures go to HandleContinue rather
-            // than out of the constructor.
+            // than out of the constructor. The bound lists are filled back on the UI thread.
+            var dispatcherQueue = DispatcherQueue.GetForCurrentThread();
             Task.Run(async () =>
             {
                 await EduPlatformTags.Instance.Init();
@@ -187,14 +189,17 @@ namespace SyriDex.ViewModels
 
                 // Each list gets its placeholder first so that the item at index 0 reads as "no
                 // selection" and the real tags start at 1.
-                _gradeLevels.Add("grade_level".GetLocalized());
-                EduPlatformTags.Instance.EduGradeLevels.ForEach(item => _gradeLevels.Add(item.Name));  
-                _eduStandards.Add("edu_standards".GetLocalized());
-                EduPlatformTags.Instance.EduStandards.ForEach(item => _eduStandards.Add(item.Title));  
-                _eduThemeTags.Add("tags".GetLocalized());
-                EduPlatformTags.Instance.EduThemeTags.ForEach(item => _eduThemeTags.Add(item.Title));  
-                _eduLanguages.Add("language".GetLocalized());
-                EduPlatformTags.Instance.EduLanguages.ForEach(item => _eduLanguages.Add(item.Name));  
+                await dispatcherQueue.EnqueueAsync(() =>
+                {
+                    _gradeLevels.Add("grade_level".GetLocalized());
+                    EduPlatformTags.Instance.EduGradeLevels.ForEach(item => _gradeLevels.Add(item.Name));  
+                    _eduStandards.Add("edu_standards".GetLocalized());
+                    EduPlatformTags.Instance.EduStandards.ForEach(item => _eduStandards.Add(item.Title));  
+                    _eduThemeTags.Add("tags".GetLocalized());
+                    EduPlatformTags.Instance.EduThemeTags.ForEach(item => _eduThemeTags.Add(item.Title));  
+                    _eduLanguages.Add("language".GetLocalized());
+                    EduPlatformTags.Instance.EduLanguages.ForEach(item => _eduLanguages.Add(item.Name));  
+                });
             })
             .ContinueWith(t => t.HandleContinue("FilterContentViewModel error"));
             
