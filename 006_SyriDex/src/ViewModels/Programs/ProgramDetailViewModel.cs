@@ -428,7 +428,9 @@ namespace SyriDex.ViewModels.Programs
                 return;
             }
 
+            // The copy gets its own file, made from the document, so the original keeps its own.
             // Generate a new identifier and a new file row for the copy
+            programFile = JsonConvert.DeserializeObject<EduProgramFile>(programFile.ToJson())!;
             programFile.Identifier = Guid.NewGuid().ToString();
             programFile.Id = 0;
             programFile.ModifiedOn = DateTimeOffset.Now;
