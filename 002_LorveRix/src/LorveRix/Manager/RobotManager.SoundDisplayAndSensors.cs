@@ -441,6 +441,7 @@ namespace LorveRix.Manager
                     {
                         sync.AddRange(_sensorDataCache);
                         SendSensorDataToCanvas(sync);
+                        sync.Clear();
                         _sensorDataCache.Clear();
                         _cachedSensorTypes.Clear();
                     }
