@@ -705,7 +705,7 @@ namespace LorveRix.Manager
         /// <param name="distance"></param>
         public void OnTotalDistanceRecieved(float distance)
         {
-            _javaScriptRuntimeBridge?.TriggerEvent("onTotalDistance", distance.ToString());
+            _javaScriptRuntimeBridge?.TriggerEvent("onTotalDistance", distance.ToString(System.Globalization.CultureInfo.InvariantCulture));
         }
 
         /// <summary>
