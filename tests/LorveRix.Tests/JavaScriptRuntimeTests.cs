@@ -161,6 +161,35 @@ public class JavaScriptRuntimeTests
         Assert.False(rolled);
     }
 
+    [Fact]
+    public void TextProgramKeepsADoubleSlashInsideAQuotedString()
+    {
+        using var host = new Host();
+        var bridge = Bridge("var site = \"http://x\"; // the site\nasync function startProgram() { roll(site); }");
+        new JSControllerNativeInterface(bridge).RegisterWithJavascript();
+        host.Eval(Bundle("transformer.bundle.js"));
+        host.Eval(Bundle("canvas.bundle.js"));
+        string? rolled = null;
+        host.AddFunction(JavaScriptValue.GlobalObject, "roll", (callee, isConstructCall, arguments, argumentCount, data) =>
+        {
+            rolled = arguments[1].ToString();
+            bridge.StopProgram();
+            return JavaScriptValue.Invalid;
+        });
+        var manager = RobotWrapperTests.Instance.Value;
+        manager.CurrentCanvasType = Sytavan.Edu.Models.EduCanvasType.TEXT;
+        try
+        {
+            typeof(JavaScriptRuntimeBridge).GetMethod("WaitForUserCodeReady", BindingFlags.NonPublic | BindingFlags.Instance)!.Invoke(bridge, null);
+        }
+        finally
+        {
+            manager.CurrentCanvasType = null;
+        }
+
+        Assert.Equal("http://x", rolled);
+    }
+
     [Theory]
     [InlineData("var a = 1;\n  var b = ;", JavaScriptErrorCode.ScriptCompile, "Unexpected token ';'", 1, 10)]
     [InlineData("var a = 1;\nthrow new Error('boom');", JavaScriptErrorCode.ScriptException, "boom", 1, 1)]

@@ -532,12 +532,12 @@ namespace LorveRix.JavaScriptController
         }
 
         /// <summary>
-        /// Text inside backticks is kept through group 1, so comment-like text in template literals
-        /// survives. Comment markers inside ordinary quoted strings are still stripped.
+        /// Quoted strings and text inside backticks are kept through group 1, so comment-like text
+        /// in string and template literals survives.
         /// </summary>
         private string RemoveComments(string jsCode)
         {
-            var regex = @"(`[^`]*`)|(?<!`)(//.*(?=\n|\r|$)|/\*[\s\S]*?\*/)(?!`)";
+            var regex = @"(""(?:[^""\\\r\n]|\\.)*""|'(?:[^'\\\r\n]|\\.)*'|`[^`]*`)|(?<!`)(//.*(?=\n|\r|$)|/\*[\s\S]*?\*/)(?!`)";
             return Regex.Replace(jsCode, regex, match => match.Groups[1].Success ? match.Value : "");
         }
 
