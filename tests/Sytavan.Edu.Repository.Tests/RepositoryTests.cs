@@ -351,6 +351,29 @@ public class RepositoryTests : IDisposable
     }
 
     [Fact]
+    public async Task DownloadAnsweredWithAnErrorStatusWritesNoFile()
+    {
+        var port = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        port.Start();
+        var url = $"http://localhost:{((System.Net.IPEndPoint)port.LocalEndpoint).Port}/";
+        port.Stop();
+        using var server = new System.Net.HttpListener { Prefixes = { url } };
+        server.Start();
+        var answer = Task.Run(async () =>
+        {
+            var context = await server.GetContextAsync();
+            context.Response.StatusCode = 404;
+            context.Response.Close("Not found"u8.ToArray(), false);
+        });
+        var path = Path.Combine(Path.GetTempPath(), $"syridex-{Guid.NewGuid():N}.pdf");
+
+        await Sytavan.Edu.Repository.Api.HttpUtils.Instance.DownloadAsync(new Uri(url + "plan.pdf"), path);
+        await answer;
+
+        Assert.False(File.Exists(path));
+    }
+
+    [Fact]
     public void RegistrationSendsTheBirthdateInTheGregorianCalendarUnderAnyCulture()
     {
         var culture = System.Globalization.CultureInfo.CurrentCulture;

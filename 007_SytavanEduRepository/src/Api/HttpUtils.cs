@@ -43,9 +43,9 @@ public class HttpUtils
             using var httpClient = new HttpClient(new LoggingHandler(new HttpClientHandler()))
                 { Timeout = TimeSpan.FromSeconds(API_TIMEOUT) };
             using var request = new HttpRequestMessage(HttpMethod.Get, requestUri);
-            // The status code is never checked, so an error response body is written to the file
-            // as if it were the download.
+            // An error status throws here, before the file is opened, so its body is not saved.
             var response = await httpClient.SendAsync(request);
+            response.EnsureSuccessStatusCode();
             using var contentStream = await response.Content.ReadAsStreamAsync();
             using Stream stream = new FileStream(filename, FileMode.Create, FileAccess.Write, FileShare.None,
                 LargeBufferSize, true);
