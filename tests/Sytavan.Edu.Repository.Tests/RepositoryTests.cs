@@ -146,6 +146,16 @@ public class RepositoryTests : IDisposable
     }
 
     [Fact]
+    public async Task CreatingAProgramReportsWhetherItWasSaved()
+    {
+        var saved = await Store.Programs.CreateOrUpdateProgram(new EduProgramFile { Identifier = "file-1", Name = "Mine" }, 0, false);
+        // A file without an identifier breaks the table's NOT NULL rule, so the save fails.
+        var unsaved = await Store.Programs.CreateOrUpdateProgram(new EduProgramFile { Name = "No identifier" }, 0, false);
+
+        Assert.Equal((true, false), (saved.Success, unsaved.Success));
+    }
+
+    [Fact]
     public async Task RefreshingMyProgramsDropsTheSyncedCopiesAndKeepsPendingOnes()
     {
         var pending = Program("Pending", ProgramRequestType.MyPrograms);

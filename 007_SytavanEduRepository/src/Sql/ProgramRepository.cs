@@ -629,6 +629,9 @@ namespace Sytavan.Edu.Repository.Sql
             eduProgram.ProgramFile = eduProgramFile;
 
             var finalProgram = await UpsertAsync(eduProgram);
+            // UpsertAsync only logs a failed save, which leaves the program's changes pending here.
+            if (_db.ChangeTracker.HasChanges())
+                return Error(0, 0, "Program could not be saved", finalProgram);
 
 
             // A challenge id of zero or less means no activity; otherwise the challenge is pointed
@@ -672,8 +675,7 @@ namespace Sytavan.Edu.Repository.Sql
 
             AnalyticsService.Instance.Track(new AnalyticsEvent { EventName = "new program created", Properties = eventProperties });
 
-            // This always reports success and a new program, even when an existing program was
-            // updated or the save failed.
+            // This reports a new program even when an existing program was updated.
             return new ProgramResponse
             {
                 Success = true,
