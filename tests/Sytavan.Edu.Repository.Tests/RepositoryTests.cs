@@ -257,6 +257,15 @@ public class RepositoryTests : IDisposable
     }
 
     [Fact]
+    public async Task ChallengeRefreshedFromThePlatformKeepsItsStoredAndNewAnswers()
+    {
+        await Store.Activities.UpsertAsync(new EduChallenge { Id = 4, CwistId = 104, Name = "p40", ChallengeAnswers = { new EduChallengeAnswer { Id = 9, Answer = "41" } } });
+        await Store.Activities.UpsertAsync(new EduChallenge { Id = 4, CwistId = 104, Name = "p40", ChallengeAnswers = { new EduChallengeAnswer { Id = 9, Answer = "42" }, new EduChallengeAnswer { Id = 10, Answer = "7" } } });
+
+        Assert.Equal(new[] { "42", "7" }, (await Store.Activities.GetChallengeAsync(104)).ChallengeAnswers.OrderBy(a => a.Id).Select(a => a.Answer));
+    }
+
+    [Fact]
     public async Task HomeFeedShowsGettingStartedFeaturedAndRecentItems()
     {
         Assert.Null(await Store.HomeFeed.GetHomeFeedAsync());

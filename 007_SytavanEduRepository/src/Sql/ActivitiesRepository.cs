@@ -359,6 +359,9 @@ namespace Sytavan.Edu.Repository.Sql
             else
             {
                 _db.Entry(existing).CurrentValues.SetValues(challenge);
+                // Answers not stored yet carry the platform's Id, so they are added as new rows;
+                // without this they would be taken for stored rows and updated.
+                _db.ChallengeAnswers.AddRange(challenge.ChallengeAnswers?.Where(a => existing.ChallengeAnswers.All(e => e.Id != a.Id)) ?? []);
                 // This assigns the incoming answer collection to the tracked challenge, after
                 // SetValues has copied its scalar values.
                 existing.ChallengeAnswers = challenge.ChallengeAnswers;
