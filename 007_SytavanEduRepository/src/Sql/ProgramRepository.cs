@@ -940,7 +940,7 @@ namespace Sytavan.Edu.Repository.Sql
             }
             else
             {
-                result = Error(response.PlatformError.Code, (int)response.HttpCode, response.PlatformError.Message, program);
+                result = response != null ? Error(response.PlatformError.Code, (int)response.HttpCode, response.PlatformError.Message, program) : Error(0, 0, "Program response was null", program);
             }
             return result;
         }
