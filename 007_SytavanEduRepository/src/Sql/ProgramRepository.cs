@@ -882,7 +882,8 @@ namespace Sytavan.Edu.Repository.Sql
                 var serverProgram = response.Data;
                 if (serverProgram != null)
                 {
-                    var serverIncludedProgramFile = await SytavanEduApiService.Instance.Programs.GetProgramFile(response.Data.ProgramUrl);
+                    // If the file cannot be fetched, the local one is kept, as in PerformPatch.
+                    var serverIncludedProgramFile = await SytavanEduApiService.Instance.Programs.GetProgramFile(response.Data.ProgramUrl) ?? program.ProgramFile;
                     if (serverIncludedProgramFile != null)
                     {
                         if (program.ProgramFile != null)
