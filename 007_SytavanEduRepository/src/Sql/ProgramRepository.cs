@@ -197,7 +197,7 @@ namespace Sytavan.Edu.Repository.Sql
                         if (!string.IsNullOrEmpty(toBeSyncedFile.CwistId))
                         {
                             var deleteResponse = await SytavanEduApiService.Instance.Programs.DeleteByCwistIdAsync(toBeSyncedFile.CwistId);
-                            if (!deleteResponse.IsSuccessful)
+                            if (deleteResponse?.IsSuccessful != true)
                             {
                                 Logger.Instance.Debug($"Delete Program with PENDING_UPLOAD IsSuccessful: {deleteResponse?.IsSuccessful ?? false} HttpCode: {deleteResponse?.HttpCode ?? 0}");
                             }
@@ -230,7 +230,7 @@ namespace Sytavan.Edu.Repository.Sql
                         var deleteResult = await SytavanEduApiService.Instance.Programs.DeleteByCwistIdAsync(toBeSyncedFile.CwistId);
                         // NotFound and Unauthorized are treated as done, since there is no
                         // platform copy this user can remove.
-                        if (deleteResult.IsSuccessful || deleteResult.HttpCode == HttpStatusCode.NotFound || deleteResult.HttpCode == HttpStatusCode.Unauthorized)
+                        if (deleteResult?.IsSuccessful == true || deleteResult?.HttpCode == HttpStatusCode.NotFound || deleteResult?.HttpCode == HttpStatusCode.Unauthorized)
                         {
                             _db.Programs.Remove(toBeSyncedFile);
                             await _db.SaveChangesAsync();
